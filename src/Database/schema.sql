@@ -1,0 +1,49 @@
+-- The tables the program reads and writes, in their plainest form. Loaded into the terminal's
+-- own database and into the branch server's database.
+CREATE TABLE possettings (
+  terminal INT NOT NULL,
+  branchid INT NOT NULL,
+  businessname VARCHAR(100) NOT NULL DEFAULT '',
+  PRIMARY KEY (terminal, branchid)
+);
+
+CREATE TABLE terminal (
+  terminalno INT NOT NULL,
+  branchid INT NOT NULL,
+  PRIMARY KEY (terminalno, branchid)
+);
+
+CREATE TABLE cutoffs (
+  id BIGINT NOT NULL PRIMARY KEY,
+  `date` DATETIME NOT NULL,
+  cutofftime TIME NOT NULL,
+  effectivedate DATETIME NOT NULL
+);
+
+CREATE TABLE users (
+  wid BIGINT NOT NULL PRIMARY KEY,
+  username VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE userpermission (
+  userid BIGINT NOT NULL,
+  code INT NOT NULL
+);
+
+CREATE TABLE product (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  product VARCHAR(100) NOT NULL,
+  barcode VARCHAR(50) NOT NULL,
+  clientbarcode VARCHAR(50) NOT NULL DEFAULT '',
+  stockno VARCHAR(50) NOT NULL DEFAULT '',
+  memo VARCHAR(255) NOT NULL DEFAULT '',
+  purchaseprice DECIMAL(12,2) NOT NULL DEFAULT 0,
+  departmentid INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE branchprice (
+  productid BIGINT NOT NULL,
+  branchid INT NOT NULL,
+  price DECIMAL(12,2) NOT NULL
+);

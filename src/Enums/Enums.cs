@@ -1,0 +1,13 @@
+namespace RetailPOS.Enums
+{
+    /// <summary>
+    /// How the business day moves when a new cut-off time takes effect: IdleTime when the new
+    /// cut-off is later than the current one, BackwardTime when it is earlier.
+    /// </summary>
+    public enum CutoffTransitionType
+    {
+        NormalTime,
+        IdleTime,
+        BackwardTime
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+
+namespace RetailPOS.cls
+{
+    /// <summary>
+    /// The program's settings, loaded once at start: the settings file beside the program
+    /// (key=value lines: this terminal, its branch and the database it uses), then this
+    /// terminal's row of `possettings`, whose columns fill the properties of the same name.
+    /// </summary>
+    public static class cls_globalvariables
+    {
+        public static string settingspath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.txt");
+
+        public static string Terminal { get; set; } = "1";
+        public static string BranchId { get; set; } = "10";
+
+        public static string DbServer { get; set; } = "127.0.0.1";
+        public static string DbPort { get; set; } = "3306";
+        public static string DbUser { get; set; } = "root";
+        public static string DbPassword { get; set; } = "";
+        public static string DbName { get; set; } = "retailpos";
+        public static string BranchDbName { get; set; } = "retailpos_branch";
+
+        /// <summary>Seconds after midnight at which the business day starts and ends (cls_cutoffdata).</summary>
+        public static long StartTime { get; set; }
+        public static long EndTime { get; set; }
+
+        public static bool TestMode { get; set; }
+        public static string BusinessName { get; set; } = "";
+
+        /// <summary>
+        /// Reads the settings file, then this terminal's `possettings` row.
+        /// </summary>
+        public static void Load()
+        {
+            var file = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string line in File.ReadAllLines(settingspath))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0)
+                    file[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+            }
+            foreach (var pair in new Dictionary<string, Action<string>> {
+                { "terminal", v => Terminal = v }, { "branchid", v => BranchId = v },
+                { "server", v => DbServer = v }, { "port", v => DbPort = v },
+                { "user", v => DbUser = v }, { "password", v => DbPassword = v },
+                { "database", v => DbName = v }, { "branchdatabase", v => BranchDbName = v } })
+            {
+                string value;
+                if (file.TryGetValue(pair.Key, out value))
+                    pair.Value(value);
+            }
+
+            DataTable row = mySQLFunc.getdb("SELECT * FROM possettings WHERE terminal = @terminal AND branchid = @branchid",
+                new MySql.Data.MySqlClient.MySqlParameter("@terminal", Terminal), new MySql.Data.MySqlClient.MySqlParameter("@branchid", BranchId));
+            if (row.Rows.Count == 0)
+                return;
+            foreach (DataColumn column in row.Columns)
+            {
+                PropertyInfo property = typeof(cls_globalvariables).GetProperty(column.ColumnName, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
+                object value = row.Rows[0][column];
+                if (property == null || !property.CanWrite || value == DBNull.Value || column.ColumnName == "terminal" || column.ColumnName == "branchid")
+                    continue;
+                property.SetValue(null, ToSettingValue(property.PropertyType, value.ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Turns a stored setting back into its property's type: enums from their number or name,
+        /// bools from "True"/"False" or 1/0, TimeSpan from "hh:mm:ss".
+        /// </summary>
+        public static object ToSettingValue(Type type, string text)
+        {
+            if (type == typeof(string))
+                return text;
+            if (type.IsEnum)
+                return Enum.Parse(type, text == "" ? "0" : text, true);
+            if (type == typeof(bool))
+                return text == "1" || text.Equals("true", StringComparison.OrdinalIgnoreCase);
+            if (type == typeof(TimeSpan))
+                return TimeSpan.Parse(text, CultureInfo.InvariantCulture);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+    }
+}

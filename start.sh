@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Starts the till: builds it, brings up its database, and opens the main window as the seeded
+# administrator (user 1; another user id may be given). Without a display it runs on Xvfb :99.
+set -e
+cd "$(dirname "$0")"
+dotnet build src/RetailPOS.csproj -v q -nologo >/dev/null
+bash scripts/db.sh
+if [ -z "$DISPLAY" ]; then
+  Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  export DISPLAY=:99
+fi
+cd src/bin/Debug/net48
+MONO_IOMAP=all exec mono RetailPOS.exe "${1:-1}"

@@ -1,0 +1,65 @@
+using RetailPOS;
+using RetailPOS.cls;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RetailPOS.Tests
+{
+    /// <summary>
+    /// Runs against the seeded database that scripts/db.sh brings up.
+    /// </summary>
+    public class FoundationTests
+    {
+        public FoundationTests()
+        {
+            cls_globalvariables.Load();
+            cls_globalvariables.TestMode = true;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void Start_loads_the_settings_and_opens_the_main_window_for_the_user()
+        {
+            cls_cutoffdata.refreshStartAndEndTime();
+            Assert.Equal(0, cls_globalvariables.StartTime);
+            Assert.Equal(86399, cls_globalvariables.EndTime);
+            using (var main = new POSMain(new cls_user(1)))
+            {
+                Assert.Equal("RETAIL POS - Terminal 1 - Administrator", main.Text);
+                Assert.Contains(100, main.cur_cashier.getpermission());
+            }
+        }
+
+        [Fact]
+        public void Add_product_saves_the_product_and_refuses_a_blank_price()
+        {
+            using (var form = new frmAddProduct())
+            {
+                form.Show();
+                string barcode = Find<TextBox>(form, "txtboxBarcode").Text;
+                string stockno = Find<TextBox>(form, "txtboxStockNo").Text;
+                Assert.Equal(mySQLFunc.getdb("SELECT MAX(CAST(barcode AS UNSIGNED)) + 1 FROM product").Rows[0][0].ToString(), barcode);
+                Find<TextBox>(form, "txtboxProductName").Text = "Test Soap";
+                Find<TextBox>(form, "txtboxClientBarcode").Text = "CB-1";
+                Find<TextBox>(form, "txtboxMemo").Text = "aisle 2";
+                Find<TextBox>(form, "txtboxPurchasePrice").Text = "7.25";
+
+                form.F1();
+                Assert.Contains("Purchase Price and Selling Price must not be blank!", File.ReadAllText(LOGS.logpath));
+                Assert.Equal(0, mySQLFunc.getdb("SELECT * FROM product WHERE barcode = '" + barcode + "'").Rows.Count);
+
+                Find<TextBox>(form, "txtboxSellingPrice").Text = "10.50";
+                form.F1();
+                DataTable saved = mySQLFunc.getdb("SELECT p.product, p.stockno, p.clientbarcode, p.memo, p.purchaseprice, b.price FROM product p JOIN branchprice b ON b.productid = p.wid AND b.branchid = 10 WHERE p.barcode = '" + barcode + "'");
+                Assert.Equal(1, saved.Rows.Count);
+                Assert.Equal(new object[] { "Test Soap", stockno, "CB-1", "aisle 2", 7.25m, 10.50m }, saved.Rows[0].ItemArray);
+            }
+        }
+    }
+}
