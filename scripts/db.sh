@@ -1,14 +1,16 @@
 #!/usr/bin/env bash
-# Brings up a private MariaDB on 127.0.0.1:3310 (data under /tmp/retailpos-db) with the
-# terminal's database and the branch server's database, both loaded fresh from schema and seed.
+# Brings up a private MariaDB on 127.0.0.1 at the port src/settings.txt names (data under
+# /tmp/retailpos-db-PORT) with the terminal's database and the branch server's database, both
+# loaded fresh from schema and seed.
 set -e
 here=$(cd "$(dirname "$0")/.." && pwd)
-data=/tmp/retailpos-db
+port=$(sed -n 's/^port=\([0-9]*\).*/\1/p' "$here/src/settings.txt")
+data=/tmp/retailpos-db-$port
 sock=$data/mysqld.sock
 if ! mariadb-admin --socket=$sock ping >/dev/null 2>&1; then
   rm -rf $data && mkdir -p $data && chown mysql:mysql $data
   mariadb-install-db --user=mysql --datadir=$data/data --auth-root-authentication-method=socket >/dev/null
-  mysqld --user=mysql --datadir=$data/data --socket=$sock --port=3310 --bind-address=127.0.0.1 \
+  mysqld --user=mysql --datadir=$data/data --socket=$sock --port=$port --bind-address=127.0.0.1 \
     --pid-file=$data/mysqld.pid --sql-mode=NO_ENGINE_SUBSTITUTION >$data/mysqld.log 2>&1 &
   for i in $(seq 60); do mariadb-admin --socket=$sock ping >/dev/null 2>&1 && break; sleep 0.5; done
 fi
