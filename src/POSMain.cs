@@ -15,7 +15,7 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[1] Add Product" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page" };
 
         public cls_user cur_cashier;
         public TextBox txtBarcode = new TextBox();
@@ -64,6 +64,26 @@ namespace RetailPOS
         {
             switch (command)
             {
+                case "0":
+                    // Only the super user (1) and administrators may change settings.
+                    if (cur_cashier.getwid() != 1 && !fncFilter.check_permission_admin(cur_cashier.getpermission()))
+                    {
+                        fncFilter.alert("[0] Open Settings 2 (No permission)");
+                        break;
+                    }
+                    LOGS.LOG_PRINT("[0] Open Settings 2");
+                    using (var form = new frmPOSConfig { user = cur_cashier })
+                        form.ShowDialog(this);
+                    break;
+                case "9":
+                    if (cur_cashier.getwid() != 1)
+                    {
+                        fncFilter.alert("[9] Open SuperAdmin Page (No permission)");
+                        break;
+                    }
+                    using (var form = new View.SuperAdminForm())
+                        form.ShowDialog(this);
+                    break;
                 case "1":
                     using (var form = new frmAddProduct())
                         form.ShowDialog(this);

@@ -1,8 +1,13 @@
 using MySql.Data.MySqlClient;
+using RetailPOS.Attributes;
 using RetailPOS.cls;
+using str_encode_decode;
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace RetailPOS
 {
@@ -78,6 +83,101 @@ namespace RetailPOS
         public static DataTable getdb_branch(string sql)
         {
             return Fill(cls_globalvariables.BranchDbName, sql, new MySqlParameter[0]);
+        }
+
+        /// <summary>
+        /// Runs a maintenance script in one transaction; false, with a line in the error log, on
+        /// failure. The number the callers pass is not used.
+        /// </summary>
+        public static bool runSpecialCaseQuery(string script, int n)
+        {
+            try
+            {
+                using (MySqlConnection connection = Connect(cls_globalvariables.DbName))
+                using (MySqlTransaction transaction = connection.BeginTransaction())
+                {
+                    new MySqlCommand(script, connection, transaction).ExecuteNonQuery();
+                    transaction.Commit();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                WriteToErrorLog(ex.Message + Environment.NewLine + script);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes this terminal's changed settings to its `possettings` row. Keys are the
+        /// cls_globalvariables property names (the column of the same name); values come escaped
+        /// for SQL text, enums as their number. `[Encrypted]` settings are stored encrypted.
+        /// Throws when the row cannot be written.
+        /// </summary>
+        public static void UpdateSettings(Dictionary<string, string> changes, bool flag)
+        {
+            using (MySqlConnection connection = Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                foreach (KeyValuePair<string, string> change in changes)
+                {
+                    var property = typeof(cls_globalvariables).GetProperty(change.Key);
+                    string text = Regex.Replace(change.Value, @"\\(.)", "$1");
+                    object value = property.PropertyType == typeof(bool) ? (object)bool.Parse(text) : text;
+                    if (property.IsDefined(typeof(EncryptedAttribute), true))
+                        value = cls_encdec.Encrypt(text);
+                    var command = new MySqlCommand("UPDATE possettings SET `" + property.Name.ToLower() + "` = @value WHERE terminal = @terminal AND branchid = @branchid", connection, transaction);
+                    command.Parameters.AddWithValue("@value", value);
+                    command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                    command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                    command.ExecuteNonQuery();
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Dumps the terminal's database with mysqldump into Backup/ beside the program.
+        /// </summary>
+        public static bool BackupDatabase()
+        {
+            try
+            {
+                string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backup");
+                Directory.CreateDirectory(folder);
+                string file = Path.Combine(folder, cls_globalvariables.DbName + DateTime.Now.ToString("_yyyyMMdd_HHmmss") + ".sql");
+                var info = new ProcessStartInfo("mysqldump", string.Format("-h {0} -P {1} -u {2} --password={3} --result-file=\"{4}\" {5}",
+                    cls_globalvariables.DbServer, cls_globalvariables.DbPort, cls_globalvariables.DbUser, cls_globalvariables.DbPassword, file, cls_globalvariables.DbName))
+                { UseShellExecute = false, RedirectStandardError = true };
+                using (Process dump = Process.Start(info))
+                {
+                    string error = dump.StandardError.ReadToEnd();
+                    dump.WaitForExit();
+                    if (dump.ExitCode == 0)
+                        return true;
+                    WriteToErrorLog("Backup failed: " + error);
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteToErrorLog("Backup failed: " + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The number of sales of that terminal in this branch.
+        /// </summary>
+        public static long CheckTerminalTransactionCount(int terminalNo)
+        {
+            return Convert.ToInt64(getdb("SELECT COUNT(*) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid",
+                new MySqlParameter("@terminal", terminalNo), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows[0][0]);
+        }
+
+        public static bool CheckSalesIfExist()
+        {
+            return getdb("SELECT wid FROM saleshead LIMIT 1").Rows.Count > 0;
         }
 
         public static void WriteToErrorLog(string text)

@@ -4,6 +4,15 @@ CREATE TABLE possettings (
   terminal INT NOT NULL,
   branchid INT NOT NULL,
   businessname VARCHAR(100) NOT NULL DEFAULT '',
+  posuitype TINYINT(1) NOT NULL DEFAULT 0,
+  syncmode INT NOT NULL DEFAULT 0,
+  hasolddata TINYINT(1) NOT NULL DEFAULT 0,
+  crepdsop INT NOT NULL DEFAULT 100,
+  nimdsop INT NOT NULL DEFAULT 0,
+  xamdsop INT NOT NULL DEFAULT 0,
+  wechatpassword VARCHAR(255) NOT NULL DEFAULT '',
+  allowedreadingstarttime TIME NOT NULL DEFAULT '00:00:00',
+  allowedreadingendtime TIME NOT NULL DEFAULT '23:59:59',
   PRIMARY KEY (terminal, branchid)
 );
 
@@ -46,4 +55,22 @@ CREATE TABLE branchprice (
   productid BIGINT NOT NULL,
   branchid INT NOT NULL,
   price DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE saleshead (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ornumber BIGINT NOT NULL,
+  terminalno INT NOT NULL,
+  branchid INT NOT NULL,
+  `date` DATETIME NOT NULL
+);
+
+CREATE TABLE posxyzread (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  readingdate DATETIME NOT NULL,
+  readtype INT NOT NULL,
+  startor BIGINT NOT NULL DEFAULT 0,
+  endor BIGINT NOT NULL DEFAULT 0,
+  terminalno INT NOT NULL,
+  branchid INT NOT NULL
 );

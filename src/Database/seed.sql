@@ -11,3 +11,5 @@ INSERT INTO product (wid, product, barcode, stockno, purchaseprice) VALUES
 INSERT INTO branchprice (productid, branchid, price) VALUES (3, 10, 12.00), (4, 10, 50.00), (5, 10, 120.00);
 INSERT INTO userpermission (userid, code) SELECT 1, seq FROM seq_100_to_120;
 INSERT INTO userpermission (userid, code) VALUES (10, 101);
+INSERT INTO users (wid, username, fullname) VALUES (2, 'manager', 'Store Manager');
+INSERT INTO userpermission (userid, code) VALUES (2, 100);

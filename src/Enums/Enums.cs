@@ -10,4 +10,13 @@ namespace RetailPOS.Enums
         IdleTime,
         BackwardTime
     }
+
+    /// <summary>
+    /// Where the terminal keeps its data: its own database, or the branch server's.
+    /// </summary>
+    public enum PosSyncMode
+    {
+        PosOwnDb,
+        BranchDb
+    }
 }

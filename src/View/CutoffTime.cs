@@ -44,14 +44,14 @@ namespace RetailPOS.View
             // none, today is allowed.
             if (mySQLFunc.CheckSalesIfExist())
             {
-                // Text is set before MinDate, so a stored date earlier than tomorrow is then
+                // Value is set before MinDate, so a stored date earlier than tomorrow is then
                 // raised to MinDate by the picker.
-                effectiveDateTimePicker.Text = effectiveDate == "" ? todayDate.AddDays(1).ToString() : effectiveDate;
+                effectiveDateTimePicker.Value = Convert.ToDateTime(effectiveDate == "" ? todayDate.AddDays(1).ToString() : effectiveDate);
                 effectiveDateTimePicker.MinDate = todayDate.AddDays(1);
             } else
             {
                 effectiveDateTimePicker.MinDate = todayDate;
-                effectiveDateTimePicker.Text = todayDate.ToString();
+                effectiveDateTimePicker.Value = todayDate;
             }
             if (effectiveDate != "")
             {
@@ -74,7 +74,7 @@ namespace RetailPOS.View
             }
 
             // Shows the pending cutoff if one exists, otherwise midnight.
-            cutoffDateTimePicker.Text = (newCutoff == "" ? "00:00:00" : newCutoff);
+            cutoffDateTimePicker.Value = Convert.ToDateTime(newCutoff == "" ? "00:00:00" : newCutoff);
 
 
 

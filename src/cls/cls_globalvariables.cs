@@ -1,8 +1,13 @@
+using RetailPOS.Attributes;
+using RetailPOS.Enums;
+using str_encode_decode;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace RetailPOS.cls
@@ -30,11 +35,40 @@ namespace RetailPOS.cls
         public static long StartTime { get; set; }
         public static long EndTime { get; set; }
 
+        public static string ReadingJsonPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reading.json");
+
         public static bool TestMode { get; set; }
+
+        [Setting(SettingType.POSSettings), DisplayName("Business Name"), ClientVisibleSetting(true)]
         public static string BusinessName { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("New POS UI")]
+        public static bool POSUIType { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("Sync Mode")]
+        public static PosSyncMode SyncMode { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("Has Old Data")]
+        public static bool HasOldData { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("CrepDsop")]
+        public static int CrepDsop { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("NimDsop")]
+        public static int NimDsop { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("XamDsop")]
+        public static int XamDsop { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Password"), Encrypted]
+        public static string WeChatPassword { get; set; } = "";
+        [Setting(SettingType.Readings), DisplayName("Allowed Reading Start Time"), ClientVisibleSetting(true)]
+        public static TimeSpan AllowedReadingStartTime { get; set; }
+        [Setting(SettingType.Readings), DisplayName("Allowed Reading End Time"), ClientVisibleSetting(true)]
+        public static TimeSpan AllowedReadingEndTime { get; set; }
 
         /// <summary>
-        /// Reads the settings file, then this terminal's `possettings` row.
+        /// The settings the editors show: the properties with one display name.
+        /// </summary>
+        public static IEnumerable<PropertyInfo> SettingPropertyList = typeof(cls_globalvariables).GetProperties()
+            .Where(p => p.GetCustomAttributes(typeof(DisplayNameAttribute), true).Length == 1).ToList();
+
+        /// <summary>
+        /// Reads the settings file, then this terminal's `possettings` row (`[Encrypted]` settings
+        /// are stored encrypted).
         /// </summary>
         public static void Load()
         {
@@ -66,7 +100,8 @@ namespace RetailPOS.cls
                 object value = row.Rows[0][column];
                 if (property == null || !property.CanWrite || value == DBNull.Value || column.ColumnName == "terminal" || column.ColumnName == "branchid")
                     continue;
-                property.SetValue(null, ToSettingValue(property.PropertyType, value.ToString()));
+                string text = property.IsDefined(typeof(EncryptedAttribute), true) ? cls_encdec.Decrypt(value.ToString()) : value.ToString();
+                property.SetValue(null, ToSettingValue(property.PropertyType, text));
             }
         }
 

@@ -1,4 +1,5 @@
 using RetailPOS.cls;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace RetailPOS.fnc
@@ -20,6 +21,11 @@ namespace RetailPOS.fnc
             MessageBox.Show(msg);
         }
 
+        public static bool ConfirmYesNo(string msg)
+        {
+            return ConfirmYesNo(msg, "Confirm Box");
+        }
+
         public static bool ConfirmYesNo(string msg, string caption)
         {
             if (cls_globalvariables.TestMode)
@@ -33,6 +39,36 @@ namespace RetailPOS.fnc
         public static void set_theme_color(Form form)
         {
             form.BackColor = cls_uidesign.FormBackColor;
+        }
+
+        /// <summary>
+        /// Editors built at run time take the program's font and label colour.
+        /// </summary>
+        public static void set_all_controls(Control container)
+        {
+            foreach (Control control in container.Controls)
+                if (control is Label)
+                    control.ForeColor = cls_uidesign.RegularForeColor;
+        }
+
+        /// <summary>
+        /// A grid built in code: read-only, one whole row selected at a time.
+        /// </summary>
+        public static void set_dgv_inherit(DataGridView grid)
+        {
+            grid.ReadOnly = true;
+            grid.MultiSelect = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            grid.AllowUserToAddRows = false;
+            grid.RowHeadersVisible = false;
+        }
+
+        /// <summary>
+        /// Permission code 100 is the administrator's.
+        /// </summary>
+        public static bool check_permission_admin(List<int> permissions)
+        {
+            return permissions.Contains(100);
         }
     }
 }

@@ -18,11 +18,6 @@ namespace RetailPOS.Tests
             cls_globalvariables.TestMode = true;
         }
 
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void Start_loads_the_settings_and_opens_the_main_window_for_the_user()
         {
@@ -42,19 +37,19 @@ namespace RetailPOS.Tests
             using (var form = new frmAddProduct())
             {
                 form.Show();
-                string barcode = Find<TextBox>(form, "txtboxBarcode").Text;
-                string stockno = Find<TextBox>(form, "txtboxStockNo").Text;
+                string barcode = UI.Find<TextBox>(form, "txtboxBarcode").Text;
+                string stockno = UI.Find<TextBox>(form, "txtboxStockNo").Text;
                 Assert.Equal(mySQLFunc.getdb("SELECT MAX(CAST(barcode AS UNSIGNED)) + 1 FROM product").Rows[0][0].ToString(), barcode);
-                Find<TextBox>(form, "txtboxProductName").Text = "Test Soap";
-                Find<TextBox>(form, "txtboxClientBarcode").Text = "CB-1";
-                Find<TextBox>(form, "txtboxMemo").Text = "aisle 2";
-                Find<TextBox>(form, "txtboxPurchasePrice").Text = "7.25";
+                UI.Find<TextBox>(form, "txtboxProductName").Text = "Test Soap";
+                UI.Find<TextBox>(form, "txtboxClientBarcode").Text = "CB-1";
+                UI.Find<TextBox>(form, "txtboxMemo").Text = "aisle 2";
+                UI.Find<TextBox>(form, "txtboxPurchasePrice").Text = "7.25";
 
                 form.F1();
                 Assert.Contains("Purchase Price and Selling Price must not be blank!", File.ReadAllText(LOGS.logpath));
                 Assert.Equal(0, mySQLFunc.getdb("SELECT * FROM product WHERE barcode = '" + barcode + "'").Rows.Count);
 
-                Find<TextBox>(form, "txtboxSellingPrice").Text = "10.50";
+                UI.Find<TextBox>(form, "txtboxSellingPrice").Text = "10.50";
                 form.F1();
                 DataTable saved = mySQLFunc.getdb("SELECT p.product, p.stockno, p.clientbarcode, p.memo, p.purchaseprice, b.price FROM product p JOIN branchprice b ON b.productid = p.wid AND b.branchid = 10 WHERE p.barcode = '" + barcode + "'");
                 Assert.Equal(1, saved.Rows.Count);
