@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
 using System;
+using System.Data;
 
 namespace RetailPOS
 {
@@ -55,6 +56,78 @@ namespace RetailPOS
 
                 transaction.Commit();
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
+        /// type 3, shown and posted, with its lines in `salesdetail` and its cut-off in
+        /// `transactioncutoffs`) and its collection (`collectionhead`, the cash applied in
+        /// `collectiondetail` with method 1, and the link in `collectionsales`). The OR number is
+        /// the next one of this terminal: branch, terminal and a 7-digit counter.
+        /// </summary>
+        public void SaveSale(cls_POSTransaction tran, cls_user cashier)
+        {
+            long cutoffid = cls_cutoffdata.GetCurrentId(tran.getdatetime());
+            decimal total = tran.get_productlist().get_totalamount();
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                var command = new MySqlCommand("SELECT MAX(CAST(ornumber AS UNSIGNED)) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid FOR UPDATE", connection, transaction);
+                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                object last = command.ExecuteScalar();
+                tran.setORnumber(last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString());
+
+                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat)
+                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat)", connection, transaction);
+                command.Parameters.AddWithValue("@ornumber", tran.getORnumber());
+                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                command.Parameters.AddWithValue("@userid", cashier.getwid());
+                command.Parameters.AddWithValue("@date", tran.getdatetime());
+                command.Parameters.AddWithValue("@isnonvat", tran.get_productlist().get_isnonvat());
+                command.ExecuteNonQuery();
+                tran.setWid(command.LastInsertedId);
+
+                foreach (cls_product product in tran.get_productlist().get_productlist())
+                {
+                    command = new MySqlCommand("INSERT INTO salesdetail (headid, productid, quantity, price, oprice, vat) VALUES (@headid, @productid, @quantity, @price, @oprice, @vat)", connection, transaction);
+                    command.Parameters.AddWithValue("@headid", tran.getWid());
+                    command.Parameters.AddWithValue("@productid", product.getWid());
+                    command.Parameters.AddWithValue("@quantity", product.getQty());
+                    command.Parameters.AddWithValue("@price", product.getPrice());
+                    command.Parameters.AddWithValue("@oprice", product.getOrigPrice());
+                    command.Parameters.AddWithValue("@vat", product.getVat());
+                    command.ExecuteNonQuery();
+                }
+
+                command = new MySqlCommand("INSERT INTO transactioncutoffs (salesheadwid, cutoffid) VALUES (@wid, @cutoffid)", connection, transaction);
+                command.Parameters.AddWithValue("@wid", tran.getWid());
+                command.Parameters.AddWithValue("@cutoffid", cutoffid);
+                command.ExecuteNonQuery();
+
+                command = new MySqlCommand(@"INSERT INTO collectionhead (branchid, userid, collectiondate, `show`, `status`, changeamount)
+                    VALUES (@branchid, @userid, @date, 1, 1, @change)", connection, transaction);
+                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                command.Parameters.AddWithValue("@userid", cashier.getwid());
+                command.Parameters.AddWithValue("@date", tran.getdatetime());
+                command.Parameters.AddWithValue("@change", tran.get_changeamount());
+                command.ExecuteNonQuery();
+                long collectionwid = command.LastInsertedId;
+
+                command = new MySqlCommand("INSERT INTO collectiondetail (headid, method, amount) VALUES (@headid, 1, @amount)", connection, transaction);
+                command.Parameters.AddWithValue("@headid", collectionwid);
+                command.Parameters.AddWithValue("@amount", tran.getpayments().get_cash() - tran.get_changeamount());
+                command.ExecuteNonQuery();
+
+                command = new MySqlCommand("INSERT INTO collectionsales (headid, saleswid, amount) VALUES (@headid, @saleswid, @amount)", connection, transaction);
+                command.Parameters.AddWithValue("@headid", collectionwid);
+                command.Parameters.AddWithValue("@saleswid", tran.getWid());
+                command.Parameters.AddWithValue("@amount", total);
+                command.ExecuteNonQuery();
+
+                transaction.Commit();
             }
         }
     }

@@ -4,6 +4,8 @@ CREATE TABLE possettings (
   terminal INT NOT NULL,
   branchid INT NOT NULL,
   businessname VARCHAR(100) NOT NULL DEFAULT '',
+  vat DECIMAL(6,4) NOT NULL DEFAULT 0.12,
+  receiptprinter VARCHAR(100) NOT NULL DEFAULT 'PDF',
   PRIMARY KEY (terminal, branchid)
 );
 
@@ -39,11 +41,70 @@ CREATE TABLE product (
   stockno VARCHAR(50) NOT NULL DEFAULT '',
   memo VARCHAR(255) NOT NULL DEFAULT '',
   purchaseprice DECIMAL(12,2) NOT NULL DEFAULT 0,
-  departmentid INT NOT NULL DEFAULT 1
+  departmentid INT NOT NULL DEFAULT 1,
+  isvat TINYINT NOT NULL DEFAULT 1
 );
 
 CREATE TABLE branchprice (
   productid BIGINT NOT NULL,
   branchid INT NOT NULL,
   price DECIMAL(12,2) NOT NULL
+);
+
+-- A sale: type 3; a void has show = 0. isnonvat = 1 when it has VAT-exempt lines.
+CREATE TABLE saleshead (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ornumber VARCHAR(20) NOT NULL,
+  branchid INT NOT NULL,
+  terminalno INT NOT NULL,
+  userid BIGINT NOT NULL,
+  `date` DATETIME NOT NULL,
+  datecreated DATETIME NOT NULL,
+  `show` TINYINT NOT NULL DEFAULT 1,
+  `status` TINYINT NOT NULL DEFAULT 1,
+  `type` INT NOT NULL DEFAULT 3,
+  isnonvat TINYINT NOT NULL DEFAULT 0,
+  seniorno VARCHAR(50) NOT NULL DEFAULT '0',
+  seniorname VARCHAR(100) NOT NULL DEFAULT ''
+) AUTO_INCREMENT = 100000001;
+
+-- vat: the VAT inside one unit's price, 0 for a VAT-exempt line; oprice: the price before discounts.
+CREATE TABLE salesdetail (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  headid BIGINT NOT NULL,
+  productid BIGINT NOT NULL,
+  quantity DECIMAL(12,3) NOT NULL,
+  price DECIMAL(12,2) NOT NULL,
+  oprice DECIMAL(12,2) NOT NULL,
+  vat DECIMAL(12,2) NOT NULL DEFAULT 0,
+  senior TINYINT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE transactioncutoffs (
+  salesheadwid BIGINT NOT NULL,
+  cutoffid BIGINT NOT NULL
+);
+
+CREATE TABLE collectionhead (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  userid BIGINT NOT NULL,
+  collectiondate DATETIME NOT NULL,
+  `show` TINYINT NOT NULL DEFAULT 1,
+  `status` TINYINT NOT NULL DEFAULT 1,
+  changeamount DECIMAL(12,2) NOT NULL DEFAULT 0
+) AUTO_INCREMENT = 100000001;
+
+-- method: 1 cash, 2 bank cheque, 5 credit card, 6 debit card, 7 and 13 gift cheque.
+CREATE TABLE collectiondetail (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  headid BIGINT NOT NULL,
+  method INT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE collectionsales (
+  headid BIGINT NOT NULL,
+  saleswid BIGINT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
 );

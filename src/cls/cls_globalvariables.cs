@@ -33,6 +33,11 @@ namespace RetailPOS.cls
         public static bool TestMode { get; set; }
         public static string BusinessName { get; set; } = "";
 
+        /// <summary>The VAT rate as a fraction: prices include it.</summary>
+        public static decimal vat { get; set; } = 0.12m;
+        /// <summary>The printer receipts go to.</summary>
+        public static string ReceiptPrinter { get; set; } = "PDF";
+
         /// <summary>
         /// Reads the settings file, then this terminal's `possettings` row.
         /// </summary>

@@ -1,0 +1,32 @@
+using System;
+
+namespace RetailPOS.cls
+{
+    /// <summary>
+    /// One invoice at the till: its lines, and once it is paid its tenders, change, OR number,
+    /// date and the `saleshead` wid it was saved under (0 and "" until then).
+    /// </summary>
+    public class cls_POSTransaction
+    {
+        private long wid;
+        private string ornumber = "";
+        private DateTime datetime = DateTime.Now;
+        private cls_productlist productlist = new cls_productlist();
+        private cls_payment payments = new cls_payment();
+        private decimal changeamount;
+
+        public void setWid(long value) { wid = value; }
+        public void setORnumber(string value) { ornumber = value; }
+        public void setdatetime(DateTime value) { datetime = value; }
+        public void setpayments(cls_payment value) { payments = value; }
+        public void set_changeamount(decimal value) { changeamount = value; }
+
+        public long getWid() { return wid; }
+        public string getORnumber() { return ornumber; }
+        public DateTime getdatetime() { return datetime; }
+        public long gettransactionno() { return wid; }
+        public cls_productlist get_productlist() { return productlist; }
+        public cls_payment getpayments() { return payments; }
+        public decimal get_changeamount() { return changeamount; }
+    }
+}

@@ -1,0 +1,106 @@
+using RetailPOS;
+using RetailPOS.cls;
+using RetailPOS.moduletest;
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RetailPOS.Tests
+{
+    /// <summary>
+    /// The till's keys on POSMain as the module tester drives them (TestMode, answers in mt),
+    /// against the seeded database: 1001 water 12.00, 1002 bread 50.00, 1004 eggs 95.00 VAT-exempt.
+    /// </summary>
+    public class TillTests : IDisposable
+    {
+        private POSMain main;
+        private long logStart;
+        private static string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+        public TillTests()
+        {
+            cls_globalvariables.Load();
+            cls_globalvariables.TestMode = true;
+            main = new POSMain(new cls_user(1));
+            logStart = File.Exists(LOGS.logpath) ? new FileInfo(LOGS.logpath).Length : 0;
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+        }
+
+        private void Key(Keys key)
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(key));
+        }
+
+        private string NewLog()
+        {
+            using (var file = new FileStream(LOGS.logpath, FileMode.Open, FileAccess.Read))
+            {
+                file.Seek(logStart, SeekOrigin.Begin);
+                return new StreamReader(file).ReadToEnd();
+            }
+        }
+
+        private static object Value(string sql)
+        {
+            return mySQLFunc.getdb(sql).Rows[0][0];
+        }
+
+        /// <summary>The number of receipts CUPS has written, once it has written more than before.</summary>
+        private static int PdfCount(int before)
+        {
+            for (int i = 0; i < 40 && Directory.GetFiles(pdfs).Length <= before; i++)
+                Thread.Sleep(250);
+            return Directory.GetFiles(pdfs).Length;
+        }
+
+        [Fact]
+        public void Cash_sale_saves_the_rows_the_reports_read_and_prints_the_receipt()
+        {
+            Directory.CreateDirectory(pdfs);
+            int receipts = Directory.GetFiles(pdfs).Length;
+            Key(Keys.F1);
+            foreach (string barcode in new[] { "1001", "1002", "1001", "999999", "1004" })
+            {
+                main.txtBarcode.Text = barcode;
+                Key(Keys.Return);
+            }
+            mt.frmprodqty_qty = 3;
+            main.row_index = 1;
+            Key(Keys.F5);
+            cls_POSTransaction tran = main.get_curtrans();
+            Assert.Equal(269m, tran.get_productlist().get_totalamount());
+
+            var payment = new DataTable();
+            payment.Columns.Add("cash");
+            payment.Rows.Add("200");
+            mt.frmpayment_type = 0;
+            mt.frmpayment_paymentdt = payment;
+            Key(Keys.F8);
+            Assert.Equal("", tran.getORnumber());
+            payment.Rows[0][0] = "300";
+            Key(Keys.F8);
+
+            Assert.Equal(31m, tran.get_changeamount());
+            string wid = tran.getWid().ToString();
+            Assert.Equal(new object[] { tran.getORnumber(), 3, (sbyte)1, (sbyte)1, (sbyte)1, 1L },
+                mySQLFunc.getdb("SELECT H.ornumber, H.`type`, H.`show`, H.`status`, H.isnonvat, T.cutoffid FROM saleshead H JOIN transactioncutoffs T ON T.salesheadwid = H.wid WHERE H.wid = " + wid).Rows[0].ItemArray);
+            Assert.Equal("1:12.00:1.29|3:50.00:5.36|1:12.00:1.29|1:95.00:0.00", string.Join("|", mySQLFunc.getdb("SELECT quantity, price, vat FROM salesdetail WHERE headid = " + wid + " ORDER BY wid").Rows
+                .Cast<DataRow>().Select(r => Convert.ToDecimal(r[0]).ToString("G29") + ":" + r[1] + ":" + r[2])));
+            Assert.Equal(new object[] { 1, 269.00m, 269.00m, (sbyte)1 }, mySQLFunc.getdb("SELECT D.method, D.amount, S.amount, C.`show` FROM collectionsales S JOIN collectionhead C ON C.wid = S.headid JOIN collectiondetail D ON D.headid = C.wid WHERE S.saleswid = " + wid).Rows[0].ItemArray);
+
+            string log = NewLog();
+            Assert.Contains("Product not found: 999999", log);
+            Assert.Contains("Payment is less than the Total Amount Due!", log);
+            Assert.Contains(mt.logprint_orregprinted, log);
+            Assert.True(PdfCount(receipts) > receipts);
+        }
+    }
+}
