@@ -13,7 +13,7 @@ namespace RetailPOS
     /// <summary>
     /// The till's main window: the barcode box, the list of items of the current invoice, and
     /// F12 for the program's menu. F1 opens a new invoice, Enter scans the barcode in the box, F5
-    /// changes the quantity of the selected line, F8 takes the payment.
+    /// changes the quantity of the selected line, F8 takes the payment, F6 voids a sale.
     /// While the module tester runs (cls_globalvariables.TestMode) each dialog's answer is read
     /// from the value the tester put in mt instead.
     /// </summary>
@@ -62,7 +62,7 @@ namespace RetailPOS
             lblTotal.TextAlign = ContentAlignment.MiddleRight;
             lblTotal.ForeColor = cls_uidesign.MainLabelForeColor;
             lblTotal.Font = cls_uidesign.FormTitleMediumFontStyleBold;
-            lblTotal.Text = "F1 New Invoice   F5 Quantity   F8 Payment   F12 Menu";
+            lblTotal.Text = "F1 New Invoice   F5 Quantity   F6 Void   F8 Payment   F12 Menu";
             Controls.Add(dgvProducts);
             Controls.Add(txtBarcode);
             Controls.Add(lblTotal);
@@ -82,6 +82,9 @@ namespace RetailPOS
                     break;
                 case Keys.F5:
                     ChangeQuantity();
+                    break;
+                case Keys.F6:
+                    VoidTransaction();
                     break;
                 case Keys.F8:
                     Payment();
@@ -234,6 +237,38 @@ namespace RetailPOS
             if ((!cls_globalvariables.TestMode || mt.printreceipt) && fncHardware.print_receipt(tran, false))
                 LOGS.LOG_PRINT(mt.logprint_orregprinted);
             lblTotal.Text = "OR " + tran.getORnumber() + "   TOTAL: " + total.ToString("N2") + "   CHANGE: " + tran.get_changeamount().ToString("N2");
+        }
+
+        /// <summary>
+        /// F6: voids the sale of the OR number given, or this terminal's latest sale when none is.
+        /// </summary>
+        private void VoidTransaction()
+        {
+            string orno = mt.frmvoid_orno;
+            if (!cls_globalvariables.TestMode)
+            {
+                using (var form = new frmInput("Void", "OR number (blank: previous transaction):", ""))
+                {
+                    if (form.ShowDialog(this) != DialogResult.OK)
+                        return;
+                    orno = form.txtValue.Text.Trim();
+                }
+            }
+            if (orno == "")
+                orno = mysqlclass.GetLastORnumber();
+            cls_POSTransaction sale = mysqlclass.LoadSale(orno);
+            if (sale == null)
+            {
+                fncFilter.alert("OR number not found!");
+                return;
+            }
+            if (!mysqlclass.VoidSale(sale.getWid()))
+            {
+                fncFilter.alert("OR " + orno + " is already voided!");
+                return;
+            }
+            LOGS.LOG_PRINT(mt.logprint_orvoided + orno);
+            lblTotal.Text = "OR " + orno + " VOIDED";
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace RetailPOS
 {
     /// <summary>
-    /// A one-line question of the till (the quantity of F5): Enter answers,
+    /// A one-line question of the till (the quantity of F5, the OR number of F6): Enter answers,
     /// Esc cancels.
     /// </summary>
     public class frmInput : BaseForm

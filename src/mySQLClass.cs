@@ -130,5 +130,72 @@ namespace RetailPOS
                 transaction.Commit();
             }
         }
+
+        /// <summary>
+        /// The saved sale of this terminal with that OR number, its lines and cash, or null.
+        /// </summary>
+        public cls_POSTransaction LoadSale(string ornumber)
+        {
+            DataTable head = mySQLFunc.getdb(@"SELECT H.wid, H.`date`, C.changeamount, COALESCE(SUM(D.amount), 0) AS cash
+                FROM saleshead H LEFT JOIN collectionsales S ON S.saleswid = H.wid LEFT JOIN collectionhead C ON C.wid = S.headid
+                LEFT JOIN collectiondetail D ON D.headid = C.wid AND D.method = 1
+                WHERE H.ornumber = @ornumber AND H.terminalno = @terminal AND H.branchid = @branchid GROUP BY H.wid",
+                new MySqlParameter("@ornumber", ornumber), new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            if (head.Rows.Count == 0)
+                return null;
+            var tran = new cls_POSTransaction();
+            tran.setWid(Convert.ToInt64(head.Rows[0]["wid"]));
+            tran.setORnumber(ornumber);
+            tran.setdatetime(Convert.ToDateTime(head.Rows[0]["date"]));
+            tran.set_changeamount(head.Rows[0]["changeamount"] == DBNull.Value ? 0 : Convert.ToDecimal(head.Rows[0]["changeamount"]));
+            var payment = new cls_payment();
+            payment.set_cash(Convert.ToDecimal(head.Rows[0]["cash"]) + tran.get_changeamount());
+            tran.setpayments(payment);
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.productid, P.product, P.barcode, P.isvat, D.quantity, D.price, D.oprice
+                FROM salesdetail D JOIN product P ON P.wid = D.productid WHERE D.headid = @headid ORDER BY D.wid", new MySqlParameter("@headid", tran.getWid())).Rows)
+            {
+                var product = new cls_product();
+                product.setWid(Convert.ToInt64(row["productid"]));
+                product.setProductName(row["product"].ToString());
+                product.setBarcode(row["barcode"].ToString());
+                product.setIsVat(Convert.ToBoolean(row["isvat"]));
+                product.setQty(Convert.ToDecimal(row["quantity"]));
+                product.setPrice(Convert.ToDecimal(row["price"]));
+                product.setOrigPrice(Convert.ToDecimal(row["oprice"]));
+                tran.get_productlist().get_productlist().Add(product);
+            }
+            return tran;
+        }
+
+        /// <summary>
+        /// The OR number of this terminal's latest sale, or "" when it has none.
+        /// </summary>
+        public string GetLastORnumber()
+        {
+            DataTable last = mySQLFunc.getdb("SELECT ornumber FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid ORDER BY wid DESC LIMIT 1",
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            return last.Rows.Count > 0 ? last.Rows[0]["ornumber"].ToString() : "";
+        }
+
+        /// <summary>
+        /// Voids a sale as the reports read a void: its `saleshead` row and the `collectionhead`
+        /// rows that paid it get show = 0. False when the sale is already void.
+        /// </summary>
+        public bool VoidSale(long wid)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                var command = new MySqlCommand("UPDATE saleshead SET `show` = 0 WHERE wid = @wid AND `show` = 1", connection, transaction);
+                command.Parameters.AddWithValue("@wid", wid);
+                if (command.ExecuteNonQuery() == 0)
+                    return false;
+                command = new MySqlCommand("UPDATE collectionhead SET `show` = 0 WHERE wid IN (SELECT headid FROM collectionsales WHERE saleswid = @wid)", connection, transaction);
+                command.Parameters.AddWithValue("@wid", wid);
+                command.ExecuteNonQuery();
+                transaction.Commit();
+                return true;
+            }
+        }
     }
 }

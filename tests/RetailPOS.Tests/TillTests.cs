@@ -61,6 +61,20 @@ namespace RetailPOS.Tests
             return Directory.GetFiles(pdfs).Length;
         }
 
+        private cls_POSTransaction Sale(params string[] barcodes)
+        {
+            Key(Keys.F1);
+            foreach (string barcode in barcodes)
+            {
+                main.txtBarcode.Text = barcode;
+                Key(Keys.Return);
+            }
+            cls_POSTransaction tran = main.get_curtrans();
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            return tran;
+        }
+
         [Fact]
         public void Cash_sale_saves_the_rows_the_reports_read_and_prints_the_receipt()
         {
@@ -101,6 +115,24 @@ namespace RetailPOS.Tests
             Assert.Contains("Payment is less than the Total Amount Due!", log);
             Assert.Contains(mt.logprint_orregprinted, log);
             Assert.True(PdfCount(receipts) > receipts);
+        }
+
+        [Fact]
+        public void Void_marks_the_previous_or_the_given_sale_not_shown()
+        {
+            cls_POSTransaction first = Sale("1001");
+            cls_POSTransaction second = Sale("1002");
+            mt.frmvoid_orno = "";
+            Key(Keys.F6);
+            mt.frmvoid_orno = first.getORnumber();
+            Key(Keys.F6);
+
+            foreach (cls_POSTransaction tran in new[] { first, second })
+            {
+                Assert.Equal((sbyte)0, Value("SELECT `show` FROM saleshead WHERE wid = " + tran.getWid()));
+                Assert.Equal((sbyte)0, Value("SELECT C.`show` FROM collectionhead C JOIN collectionsales S ON S.headid = C.wid WHERE S.saleswid = " + tran.getWid()));
+                Assert.Contains(mt.logprint_orvoided + tran.getORnumber(), NewLog());
+            }
         }
     }
 }
