@@ -22,7 +22,7 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[1] Add Product" };
+        public static string[] menu_entries = { "[1] Add Product", "[F4] Reprint Receipt" };
 
         public cls_user cur_cashier;
         public cls_user cur_checker;
@@ -114,6 +114,19 @@ namespace RetailPOS
                 case "1":
                     using (var form = new frmAddProduct())
                         form.ShowDialog(this);
+                    break;
+                case "F4":
+                    using (var form = new frmReprintReceipt())
+                    {
+                        if (cls_globalvariables.TestMode)
+                        {
+                            form.frmReprintReceipt_Load(null, null);
+                            form.txtORNumber_d.Text = mt.frmreprint_orno;
+                            form.btnOK_Click(null, null);
+                        }
+                        else
+                            form.ShowDialog(this);
+                    }
                     break;
             }
         }

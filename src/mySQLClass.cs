@@ -197,5 +197,19 @@ namespace RetailPOS
                 return true;
             }
         }
+
+        /// <summary>
+        /// Counts a reprint of the sale, as the readings read it from `reprintcount`.
+        /// </summary>
+        public void SaveReprint(long saleswid)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            {
+                var command = new MySqlCommand("INSERT INTO reprintcount (salesheadwid, terminalnocreate, datecreate) VALUES (@wid, @terminal, NOW())", connection);
+                command.Parameters.AddWithValue("@wid", saleswid);
+                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                command.ExecuteNonQuery();
+            }
+        }
     }
 }

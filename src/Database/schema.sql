@@ -108,3 +108,10 @@ CREATE TABLE collectionsales (
   saleswid BIGINT NOT NULL,
   amount DECIMAL(12,2) NOT NULL
 );
+
+CREATE TABLE reprintcount (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesheadwid BIGINT NOT NULL,
+  terminalnocreate INT NOT NULL,
+  datecreate DATETIME NOT NULL
+);

@@ -134,5 +134,19 @@ namespace RetailPOS.Tests
                 Assert.Contains(mt.logprint_orvoided + tran.getORnumber(), NewLog());
             }
         }
+
+        [Fact]
+        public void Reprint_prints_the_receipt_again_and_counts_it()
+        {
+            cls_POSTransaction tran = Sale("1002", "1004");
+            int receipts = Directory.GetFiles(pdfs).Length;
+            mt.frmmenu_command = "F4";
+            mt.frmreprint_orno = tran.getORnumber();
+            Key(Keys.F12);
+
+            Assert.Equal(1L, Value("SELECT COUNT(*) FROM reprintcount WHERE salesheadwid = " + tran.getWid()));
+            Assert.Contains(mt.logprint_orreprinted + tran.getORnumber(), NewLog());
+            Assert.True(PdfCount(receipts) > receipts);
+        }
     }
 }
