@@ -147,10 +147,24 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// F1.
+        /// F1. Refused while a new, later cut-off is about to take effect (the till can't be used
+        /// between the current cut-off and the new one) and once today's Z-reading is done.
         /// </summary>
         private void NewInvoice()
         {
+            cls_cutoffdata.CheckNewCutoff();
+            cls_cutoffdata.CheckCutoffTransitionType();
+            if (cls_cutoffdata.HasNewCutofftime && cls_cutoffdata.CutoffTransType == Enums.CutoffTransitionType.IdleTime
+                && DateTime.Now >= Convert.ToDateTime(cls_cutoffdata.GetNewCutoffEffectiveDate()).Date + cls_cutoffdata.GetCurrentCutoff().TimeOfDay)
+            {
+                fncFilter.alert("Can't create invoice after cut off time! The new cut off time takes effect on " + cls_cutoffdata.GetNewCutoffEffectiveDate() + ".");
+                return;
+            }
+            if (zreadFunc.Zread_exist(cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now), 3))
+            {
+                fncFilter.alert("Can't create invoice after Z-reading is created!");
+                return;
+            }
             Trans.Add(new cls_POSTransaction());
             refresh_productlist_data(get_curtrans());
         }

@@ -115,3 +115,15 @@ CREATE TABLE reprintcount (
   terminalnocreate INT NOT NULL,
   datecreate DATETIME NOT NULL
 );
+
+-- readtype: 1 X-reading, 3 Z-reading; `date` is the business date read.
+CREATE TABLE posxyzread (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  readtype INT NOT NULL,
+  `date` DATE NOT NULL,
+  readingdate DATETIME NOT NULL,
+  terminalno INT NOT NULL,
+  branchid INT NOT NULL,
+  startor VARCHAR(20) NOT NULL DEFAULT '0',
+  endor VARCHAR(20) NOT NULL DEFAULT '0'
+);

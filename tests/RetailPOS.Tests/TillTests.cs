@@ -148,5 +148,25 @@ namespace RetailPOS.Tests
             Assert.Contains(mt.logprint_orreprinted + tran.getORnumber(), NewLog());
             Assert.True(PdfCount(receipts) > receipts);
         }
+
+        [Fact]
+        public void New_invoice_is_refused_before_a_later_cut_off_and_after_the_Z_reading()
+        {
+            try
+            {
+                mySQLFunc.setdb("INSERT INTO cutoffs (id, `date`, cutofftime, effectivedate) VALUES (2, NOW(), '23:59:59', CONCAT(CURDATE(), ' 23:59:59'))");
+                Key(Keys.F1);
+                mySQLFunc.setdb("DELETE FROM cutoffs WHERE id = 2");
+                mySQLFunc.setdb("INSERT INTO posxyzread (readtype, `date`, readingdate, terminalno, branchid) VALUES (3, CURDATE(), NOW(), 1, 10)");
+                Key(Keys.F1);
+                Assert.Empty(main.Trans);
+                Assert.Contains("Can't create invoice after cut off time!", NewLog());
+                Assert.Contains("Can't create invoice after Z-reading is created!", NewLog());
+            }
+            finally
+            {
+                mySQLFunc.setdb("DELETE FROM cutoffs WHERE id = 2; DELETE FROM posxyzread");
+            }
+        }
     }
 }
