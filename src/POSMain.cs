@@ -102,6 +102,9 @@ namespace RetailPOS
                     }
                     break;
             }
+            // Back from a dialog, the keys and the scanner go to the barcode box again.
+            Activate();
+            txtBarcode.Focus();
         }
 
         /// <summary>
