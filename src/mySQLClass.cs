@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
 using System;
+using System.Data;
 
 namespace RetailPOS
 {
@@ -55,6 +56,159 @@ namespace RetailPOS
 
                 transaction.Commit();
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
+        /// type 3, shown and posted, with its lines in `salesdetail` and its cut-off in
+        /// `transactioncutoffs`) and its collection (`collectionhead`, the cash applied in
+        /// `collectiondetail` with method 1, and the link in `collectionsales`). The OR number is
+        /// the next one of this terminal: branch, terminal and a 7-digit counter.
+        /// </summary>
+        public void SaveSale(cls_POSTransaction tran, cls_user cashier)
+        {
+            long cutoffid = cls_cutoffdata.GetCurrentId(tran.getdatetime());
+            decimal total = tran.get_productlist().get_totalamount();
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                var command = new MySqlCommand("SELECT MAX(CAST(ornumber AS UNSIGNED)) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid FOR UPDATE", connection, transaction);
+                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                object last = command.ExecuteScalar();
+                tran.setORnumber(last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString());
+
+                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat)
+                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat)", connection, transaction);
+                command.Parameters.AddWithValue("@ornumber", tran.getORnumber());
+                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                command.Parameters.AddWithValue("@userid", cashier.getwid());
+                command.Parameters.AddWithValue("@date", tran.getdatetime());
+                command.Parameters.AddWithValue("@isnonvat", tran.get_productlist().get_isnonvat());
+                command.ExecuteNonQuery();
+                tran.setWid(command.LastInsertedId);
+
+                foreach (cls_product product in tran.get_productlist().get_productlist())
+                {
+                    command = new MySqlCommand("INSERT INTO salesdetail (headid, productid, quantity, price, oprice, vat) VALUES (@headid, @productid, @quantity, @price, @oprice, @vat)", connection, transaction);
+                    command.Parameters.AddWithValue("@headid", tran.getWid());
+                    command.Parameters.AddWithValue("@productid", product.getWid());
+                    command.Parameters.AddWithValue("@quantity", product.getQty());
+                    command.Parameters.AddWithValue("@price", product.getPrice());
+                    command.Parameters.AddWithValue("@oprice", product.getOrigPrice());
+                    command.Parameters.AddWithValue("@vat", product.getVat());
+                    command.ExecuteNonQuery();
+                }
+
+                command = new MySqlCommand("INSERT INTO transactioncutoffs (salesheadwid, cutoffid) VALUES (@wid, @cutoffid)", connection, transaction);
+                command.Parameters.AddWithValue("@wid", tran.getWid());
+                command.Parameters.AddWithValue("@cutoffid", cutoffid);
+                command.ExecuteNonQuery();
+
+                command = new MySqlCommand(@"INSERT INTO collectionhead (branchid, userid, collectiondate, `show`, `status`, changeamount)
+                    VALUES (@branchid, @userid, @date, 1, 1, @change)", connection, transaction);
+                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+                command.Parameters.AddWithValue("@userid", cashier.getwid());
+                command.Parameters.AddWithValue("@date", tran.getdatetime());
+                command.Parameters.AddWithValue("@change", tran.get_changeamount());
+                command.ExecuteNonQuery();
+                long collectionwid = command.LastInsertedId;
+
+                command = new MySqlCommand("INSERT INTO collectiondetail (headid, method, amount) VALUES (@headid, 1, @amount)", connection, transaction);
+                command.Parameters.AddWithValue("@headid", collectionwid);
+                command.Parameters.AddWithValue("@amount", tran.getpayments().get_cash() - tran.get_changeamount());
+                command.ExecuteNonQuery();
+
+                command = new MySqlCommand("INSERT INTO collectionsales (headid, saleswid, amount) VALUES (@headid, @saleswid, @amount)", connection, transaction);
+                command.Parameters.AddWithValue("@headid", collectionwid);
+                command.Parameters.AddWithValue("@saleswid", tran.getWid());
+                command.Parameters.AddWithValue("@amount", total);
+                command.ExecuteNonQuery();
+
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// The saved sale of this terminal with that OR number, its lines and cash, or null.
+        /// </summary>
+        public cls_POSTransaction LoadSale(string ornumber)
+        {
+            DataTable head = mySQLFunc.getdb(@"SELECT H.wid, H.`date`, C.changeamount, COALESCE(SUM(D.amount), 0) AS cash
+                FROM saleshead H LEFT JOIN collectionsales S ON S.saleswid = H.wid LEFT JOIN collectionhead C ON C.wid = S.headid
+                LEFT JOIN collectiondetail D ON D.headid = C.wid AND D.method = 1
+                WHERE H.ornumber = @ornumber AND H.terminalno = @terminal AND H.branchid = @branchid GROUP BY H.wid",
+                new MySqlParameter("@ornumber", ornumber), new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            if (head.Rows.Count == 0)
+                return null;
+            var tran = new cls_POSTransaction();
+            tran.setWid(Convert.ToInt64(head.Rows[0]["wid"]));
+            tran.setORnumber(ornumber);
+            tran.setdatetime(Convert.ToDateTime(head.Rows[0]["date"]));
+            tran.set_changeamount(head.Rows[0]["changeamount"] == DBNull.Value ? 0 : Convert.ToDecimal(head.Rows[0]["changeamount"]));
+            var payment = new cls_payment();
+            payment.set_cash(Convert.ToDecimal(head.Rows[0]["cash"]) + tran.get_changeamount());
+            tran.setpayments(payment);
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.productid, P.product, P.barcode, P.isvat, D.quantity, D.price, D.oprice
+                FROM salesdetail D JOIN product P ON P.wid = D.productid WHERE D.headid = @headid ORDER BY D.wid", new MySqlParameter("@headid", tran.getWid())).Rows)
+            {
+                var product = new cls_product();
+                product.setWid(Convert.ToInt64(row["productid"]));
+                product.setProductName(row["product"].ToString());
+                product.setBarcode(row["barcode"].ToString());
+                product.setIsVat(Convert.ToBoolean(row["isvat"]));
+                product.setQty(Convert.ToDecimal(row["quantity"]));
+                product.setPrice(Convert.ToDecimal(row["price"]));
+                product.setOrigPrice(Convert.ToDecimal(row["oprice"]));
+                tran.get_productlist().get_productlist().Add(product);
+            }
+            return tran;
+        }
+
+        /// <summary>
+        /// The OR number of this terminal's latest sale, or "" when it has none.
+        /// </summary>
+        public string GetLastORnumber()
+        {
+            DataTable last = mySQLFunc.getdb("SELECT ornumber FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid ORDER BY wid DESC LIMIT 1",
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            return last.Rows.Count > 0 ? last.Rows[0]["ornumber"].ToString() : "";
+        }
+
+        /// <summary>
+        /// Voids a sale as the reports read a void: its `saleshead` row and the `collectionhead`
+        /// rows that paid it get show = 0. False when the sale is already void.
+        /// </summary>
+        public bool VoidSale(long wid)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                var command = new MySqlCommand("UPDATE saleshead SET `show` = 0 WHERE wid = @wid AND `show` = 1", connection, transaction);
+                command.Parameters.AddWithValue("@wid", wid);
+                if (command.ExecuteNonQuery() == 0)
+                    return false;
+                command = new MySqlCommand("UPDATE collectionhead SET `show` = 0 WHERE wid IN (SELECT headid FROM collectionsales WHERE saleswid = @wid)", connection, transaction);
+                command.Parameters.AddWithValue("@wid", wid);
+                command.ExecuteNonQuery();
+                transaction.Commit();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Counts a reprint of the sale, as the readings read it from `reprintcount`.
+        /// </summary>
+        public void SaveReprint(long saleswid)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            {
+                var command = new MySqlCommand("INSERT INTO reprintcount (salesheadwid, terminalnocreate, datecreate) VALUES (@wid, @terminal, NOW())", connection);
+                command.Parameters.AddWithValue("@wid", saleswid);
+                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+                command.ExecuteNonQuery();
             }
         }
     }

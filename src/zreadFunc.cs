@@ -6,10 +6,21 @@ using System.Data;
 namespace RetailPOS
 {
     /// <summary>
-    /// The readings (X, Z) and the dates they cover.
+    /// The terminal's X (readtype 1) and Z (readtype 3) readings in `posxyzread`, and the dates
+    /// they cover.
     /// </summary>
     public static class zreadFunc
     {
+        /// <summary>
+        /// Whether this terminal already has a reading of that type for the business date of date.
+        /// </summary>
+        public static bool Zread_exist(DateTime date, int readtype)
+        {
+            return mySQLFunc.getdb("SELECT id FROM posxyzread WHERE readtype = @readtype AND `date` = @date AND terminalno = @terminal AND branchid = @branchid LIMIT 1",
+                new MySqlParameter("@readtype", readtype), new MySqlParameter("@date", date.Date),
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows.Count > 0;
+        }
+
         /// <summary>
         /// The date of this terminal's first sale; today when there is none.
         /// </summary>

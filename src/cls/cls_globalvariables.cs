@@ -60,6 +60,11 @@ namespace RetailPOS.cls
         [Setting(SettingType.Readings), DisplayName("Allowed Reading End Time"), ClientVisibleSetting(true)]
         public static TimeSpan AllowedReadingEndTime { get; set; }
 
+        /// <summary>The VAT rate as a fraction: prices include it.</summary>
+        public static decimal vat { get; set; } = 0.12m;
+        /// <summary>The printer receipts go to.</summary>
+        public static string ReceiptPrinter { get; set; } = "PDF";
+
         /// <summary>
         /// The settings the editors show: the properties with one display name.
         /// </summary>

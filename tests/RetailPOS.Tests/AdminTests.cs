@@ -90,8 +90,9 @@ namespace RetailPOS.Tests
                 UI.Find<DateTimePicker>(form, "cutoffDateTimePicker").Value = DateTime.Today.AddHours(6);
                 UI.Find<Button>(form, "saveButton").PerformClick();
                 Assert.False(form.cancelFlag);
-                Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), form.effectiveDate);
-                Assert.Contains("New cutoff time will take effect today!", Log());
+                // With sales already made, the change can take effect tomorrow at the earliest.
+                Assert.Equal(DateTime.Today.AddDays(mySQLFunc.CheckSalesIfExist() ? 1 : 0).ToString("yyyy-MM-dd"), form.effectiveDate);
+                Assert.Contains("New cutoff time will take effect", Log());
                 Assert.True(cls_cutoffdata.SetNewCutoff("06:00:00", "2099-01-01 06:00:00"));
             }
             Assert.Equal("06:00:00", cls_cutoffdata.GetNewCutoffTime());
@@ -101,7 +102,7 @@ namespace RetailPOS.Tests
         [Fact]
         public void Terminal_form_refuses_zero_the_current_terminal_and_one_with_sales()
         {
-            mySQLFunc.setdb("INSERT INTO saleshead (ornumber, terminalno, branchid, `date`) VALUES (1, 3, 10, NOW())");
+            mySQLFunc.setdb("INSERT INTO saleshead (ornumber, terminalno, branchid, userid, `date`, datecreated) VALUES ('1', 3, 10, 1, NOW(), NOW())");
             using (var form = new TerminalForm())
             {
                 form.Show();
@@ -118,7 +119,7 @@ namespace RetailPOS.Tests
                 Assert.False(form.cancel);
                 Assert.Equal(2, form.terminalNumber);
             }
-            mySQLFunc.setdb("DELETE FROM saleshead");
+            mySQLFunc.setdb("DELETE FROM saleshead WHERE terminalno = 3");
         }
 
         [Fact]
