@@ -5,9 +5,10 @@ set -e
 cd "$(dirname "$0")"
 dotnet build src/RetailPOS.csproj -v q -nologo >/dev/null
 bash scripts/db.sh
+source stubs/gateway.sh
 if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   export DISPLAY=:99
 fi
 cd src/bin/Debug/net48
-MONO_IOMAP=all exec mono RetailPOS.exe "${1:-1}"
+MONO_IOMAP=all mono RetailPOS.exe "${1:-1}"

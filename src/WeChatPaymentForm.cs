@@ -194,7 +194,7 @@ namespace RetailPOS
             WeChatApi.IsWeChatLoggedIn(this);
 
             setTransactionValues();
-            string url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.ScanPay";
+            string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.ScanPay";
             var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string> {
                 { "pay_way", norberaMobilePayment.PayWay },
@@ -289,7 +289,7 @@ namespace RetailPOS
             setTransactionValues();
             string authCode = authCodeTextbox.Text;
 
-            string url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.QuickPay";
+            string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.QuickPay";
             var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string> {
                 { "pay_way", norberaMobilePayment.PayWay },
@@ -392,11 +392,11 @@ namespace RetailPOS
         /// </summary>
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            string url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.QueryOrder";
+            string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.QueryOrder";
 
             if (isOrderDetail)
             {
-                url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.OrderDetail";
+                url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.OrderDetail";
             }
 
             long ts = WeChatApiCommon.ConvertDateTimeInt(System.DateTime.Now);
@@ -636,7 +636,7 @@ namespace RetailPOS
         {
             WeChatApi.IsWeChatLoggedIn(this);
 
-            url = "https://pay.bananapay.cn/phl" + url;
+            url = WeChatApiCommon.ApiUrl + url;
             long ts = WeChatApiCommon.ConvertDateTimeInt(System.DateTime.Now);
 
             var wechatInfo = cls_globalvariables.WeChatInfo;

@@ -13,6 +13,24 @@ namespace RetailPOS
     {
         public BackgroundWorker BackgroundWorker { get; } = new BackgroundWorker();
         private Label label = new Label();
+        /// <summary>Hidden until the caller shows it (with Height 176); it or Esc sets isCanceled.</summary>
+        public Button escapeButton = new Button();
+        /// <summary>Read by the caller's worker, which ends its work when it sees it.</summary>
+        public volatile bool isCanceled;
+
+        public string Message
+        {
+            set { label.Text = value; }
+        }
+
+        public int TopPosition
+        {
+            set
+            {
+                StartPosition = FormStartPosition.Manual;
+                Location = new Point((Screen.PrimaryScreen.WorkingArea.Width - Width) / 2, value);
+            }
+        }
 
         public frmLoad(string message, string caption)
         {
@@ -23,6 +41,14 @@ namespace RetailPOS
             label.Font = cls.cls_uidesign.RegularFontStyleBold;
             label.ForeColor = cls.cls_uidesign.RegularForeColor;
             Controls.Add(label);
+            escapeButton.Text = "Cancel (ESC)";
+            escapeButton.Dock = DockStyle.Bottom;
+            escapeButton.Height = 30;
+            escapeButton.Visible = false;
+            escapeButton.Click += (s, e) => isCanceled = true;
+            Controls.Add(escapeButton);
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape && escapeButton.Visible) isCanceled = true; };
             Size = new Size(400, 150);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ControlBox = false;

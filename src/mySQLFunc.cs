@@ -58,6 +58,15 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// isOldData asks for the archived database of the sales before OldDataDate; this
+        /// terminal keeps no archive yet, so every query runs on its own database.
+        /// </summary>
+        public static DataTable getdb(string sql, bool isOldData)
+        {
+            return getdb(sql);
+        }
+
+        /// <summary>
         /// Runs one statement or a whole script; false, with a line in the error log, on failure.
         /// The number the callers pass is not used.
         /// </summary>

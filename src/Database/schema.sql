@@ -74,3 +74,30 @@ CREATE TABLE posxyzread (
   terminalno INT NOT NULL,
   branchid INT NOT NULL
 );
+
+-- mobile payments
+ALTER TABLE possettings
+  ADD COLUMN wechatusername VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatplatform VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatcallbackurl VARCHAR(255) NOT NULL DEFAULT '',
+  ADD COLUMN wechataccesskey VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatsignkey VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatverifyusername VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatverifypassword VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatrefundpassword VARCHAR(100) NOT NULL DEFAULT '',
+  ADD COLUMN wechatenableautorefund TINYINT(1) NOT NULL DEFAULT 0,
+  ADD COLUMN wechatapiurl VARCHAR(255) NULL;
+
+-- Payment methods: the mobile ones are 200 and up (Enums.PaymentCode). field1..6 label the
+-- fields a method asks for ('' hides one); apiwid is the online method a manual one uses.
+CREATE TABLE paymentmethod (
+  wid INT NOT NULL PRIMARY KEY,
+  name VARCHAR(100) NOT NULL,
+  field1 VARCHAR(100) NOT NULL DEFAULT '',
+  field2 VARCHAR(100) NOT NULL DEFAULT '',
+  field3 VARCHAR(100) NOT NULL DEFAULT '',
+  field4 VARCHAR(100) NOT NULL DEFAULT '',
+  field5 VARCHAR(100) NOT NULL DEFAULT '',
+  field6 VARCHAR(100) NOT NULL DEFAULT '',
+  apiwid INT NOT NULL DEFAULT 0
+);

@@ -13,3 +13,24 @@ INSERT INTO userpermission (userid, code) SELECT 1, seq FROM seq_100_to_120;
 INSERT INTO userpermission (userid, code) VALUES (10, 101);
 INSERT INTO users (wid, username, fullname) VALUES (2, 'manager', 'Store Manager');
 INSERT INTO userpermission (userid, code) VALUES (2, 100);
+
+-- mobile payments: the wallets the till takes (two pages of manual methods), and terminal 1's
+-- gateway account, the one stubs/gateway.py knows.
+INSERT INTO paymentmethod (wid, name, field1, field2, apiwid) VALUES
+  (201, 'ALIPAY', 'Reference No.', '', 203),
+  (202, 'WECHAT PAY', 'Reference No.', '', 204),
+  (203, 'ALIPAY (ONLINE)', '', '', 0),
+  (204, 'WECHAT PAY (ONLINE)', '', '', 0),
+  (205, 'GCASH', 'Reference No.', 'Mobile No.', 0),
+  (206, 'MAYA', 'Reference No.', 'Mobile No.', 0),
+  (207, 'GRABPAY', 'Reference No.', '', 0),
+  (208, 'SHOPEEPAY', 'Reference No.', '', 0),
+  (209, 'COINS.PH', 'Reference No.', '', 0),
+  (210, 'BDO PAY', 'Reference No.', 'Account Name', 0),
+  (211, 'BPI QR', 'Reference No.', '', 0),
+  (212, 'UNIONBANK QR', 'Reference No.', '', 0),
+  (213, 'PALAWANPAY', 'Reference No.', '', 0),
+  (214, 'INSTAPAY', 'Reference No.', 'Bank', 0);
+UPDATE possettings SET wechatplatform = 'POS', wechataccesskey = 'AK-TILL1', wechatsignkey = 'SK-TILL1',
+  wechatverifyusername = 'supervisor', wechatverifypassword = 'verify1', wechatrefundpassword = 'refund1'
+  WHERE terminal = 1 AND branchid = 10;

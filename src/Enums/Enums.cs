@@ -19,4 +19,37 @@ namespace RetailPOS.Enums
         PosOwnDb,
         BranchDb
     }
+
+    /// <summary>
+    /// Payment methods by their `paymentmethod.wid` (and `collectiondetail.method`). The mobile
+    /// methods are 200 and up; ALIPAY and WECHATPAY are the manual ones whose `apiwid` points at
+    /// their online (API) method.
+    /// </summary>
+    public enum PaymentCode
+    {
+        ALIPAY = 201,
+        WECHATPAY = 202,
+        ALIPAYPAPI = 203,
+        WECHATPAYAPI = 204
+    }
+
+    /// <summary>
+    /// Outcome of a gateway call. Values above 1 are failures that WeChatApi.IsWeChatErrorDisplayed
+    /// shows.
+    /// </summary>
+    public enum ResponseStatus
+    {
+        OK = 0,
+        Nothing = 1,
+        NoInternet = 2,
+        Error = 3
+    }
+
+    /// <summary>
+    /// The buttons an alert shows.
+    /// </summary>
+    public enum ErrorFormButtonType
+    {
+        Escape
+    }
 }

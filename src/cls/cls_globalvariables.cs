@@ -39,6 +39,10 @@ namespace RetailPOS.cls
 
         public static bool TestMode { get; set; }
 
+        public static string WarningAllFieldRequired = "All fields are required.";
+        public static string warning_amount_invalid = "Invalid amount.";
+        public static string WarningInvalidNonCashAmount = "Non-cash amount cannot exceed the amount due.";
+
         [Setting(SettingType.POSSettings), DisplayName("Business Name"), ClientVisibleSetting(true)]
         public static string BusinessName { get; set; } = "";
         [Setting(SettingType.POSSettings), DisplayName("New POS UI")]
@@ -55,6 +59,29 @@ namespace RetailPOS.cls
         public static int XamDsop { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("WeChat Password"), Encrypted]
         public static string WeChatPassword { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Username")]
+        public static string WeChatUsername { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Platform")]
+        public static string WeChatPlatform { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Callback Url")]
+        public static string WeChatCallbackUrl { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Access Key")]
+        public static string WeChatAccessKey { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Sign Key")]
+        public static string WeChatSignKey { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Verify Username")]
+        public static string WeChatVerifyUsername { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Verify Password")]
+        public static string WeChatVerifyPassword { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Refund Password")]
+        public static string WeChatRefundPassword { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Enable Auto Refund")]
+        public static bool WeChatEnableAutoRefund { get; set; }
+        /// <summary>The payment gateway's base address (WeChatApiCommon.ApiUrl).</summary>
+        [Setting(SettingType.POSSettings), DisplayName("WeChat Api Url")]
+        public static string WeChatApiUrl { get; set; } = "https://pay.bananapay.cn/phl";
+        /// <summary>The gateway login session (WeChatApi.WeChatLogin).</summary>
+        public static Entities.WeChatInfo WeChatInfo { get; set; } = new Entities.WeChatInfo();
         [Setting(SettingType.Readings), DisplayName("Allowed Reading Start Time"), ClientVisibleSetting(true)]
         public static TimeSpan AllowedReadingStartTime { get; set; }
         [Setting(SettingType.Readings), DisplayName("Allowed Reading End Time"), ClientVisibleSetting(true)]

@@ -138,7 +138,7 @@ namespace RetailPOS.fnc
 
     public class WeChatApiCommon
     {
-        public const string ApiUrl = "https://pay.bananapay.cn/phl";
+        public static string ApiUrl { get { return cls_globalvariables.WeChatApiUrl; } }
 
         /// <summary>
         /// Seconds since 1970-01-01 taken in local time. For example, one hour after local midnight

@@ -1,4 +1,5 @@
 using RetailPOS.cls;
+using RetailPOS.Enums;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -19,6 +20,36 @@ namespace RetailPOS.fnc
                 return;
             }
             MessageBox.Show(msg);
+        }
+
+        /// <summary>
+        /// Owned by owner; callers on a worker thread are marshalled to the owner's thread.
+        /// </summary>
+        public static void alert(string msg, Form owner)
+        {
+            alert(msg, "", owner, ErrorFormButtonType.Escape);
+        }
+
+        public static void alert(string msg, string caption, Form owner, ErrorFormButtonType buttons)
+        {
+            if (cls_globalvariables.TestMode)
+            {
+                LOGS.LOG_PRINT(msg);
+                return;
+            }
+            if (owner != null && owner.InvokeRequired)
+                owner.Invoke((MethodInvoker)delegate { MessageBox.Show(owner, msg, caption); });
+            else
+                MessageBox.Show(owner, msg, caption);
+        }
+
+        /// <summary>
+        /// 0 when the text is not a number.
+        /// </summary>
+        public static decimal getDecimalValue(string text)
+        {
+            decimal value;
+            return decimal.TryParse(text, out value) ? value : 0;
         }
 
         public static bool ConfirmYesNo(string msg)
@@ -61,6 +92,15 @@ namespace RetailPOS.fnc
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.AllowUserToAddRows = false;
             grid.RowHeadersVisible = false;
+        }
+
+        /// <summary>
+        /// A grid the designer built: one whole row selected at a time.
+        /// </summary>
+        public static void set_dgv_controls(DataGridView grid)
+        {
+            grid.MultiSelect = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         }
 
         /// <summary>
