@@ -387,8 +387,8 @@ namespace RetailPOS
         /// <summary>
         /// Polls about once a second until the gateway answers errno 0, the customer cancels, or
         /// the cashier presses escape. isOrderDetail selects the OrderDetail endpoint for QR orders
-        /// and QueryOrder for scanned-code orders. Every request reuses the single ts taken before
-        /// the loop.
+        /// and QueryOrder for scanned-code orders. Every request sends a copy of the same fields and
+        /// the single ts taken before the loop.
         /// </summary>
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -435,6 +435,7 @@ namespace RetailPOS
                     if (isOrderDetail)
                     {
                         WeChatApi.IsWeChatErrorDisplayed(cancelOrderMessage, "Cancel payment request failed.", "", loadForm);
+                        qrTradeNo = "";
                     }
                     else
                     {
@@ -446,7 +447,7 @@ namespace RetailPOS
                 }
                 System.Threading.Thread.Sleep(1000);
 
-                responseString = WeChatApiCommon.PostData(url, "", "", parameters, ts, 5000, loadForm, isToastDisplayed);
+                responseString = WeChatApiCommon.PostData(url, "", "", new SortedDictionary<string, string>(parameters), ts, 5000, loadForm, isToastDisplayed);
                 // An empty JSON array is treated as a definite payment failure, not as an
                 // unanswered request.
                 if (responseString == "[]")
@@ -503,6 +504,7 @@ namespace RetailPOS
         /// </summary>
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            isBackgroundWorkerRunning = false;
             if (isPaymentCancel)
             {
                 clearAuthCodeText();
@@ -550,7 +552,7 @@ namespace RetailPOS
                 LOGS.LOG_PRINT(string.Format("[NORBERA PAYMENT] Reference #: {0}, payment successful.", norberaMobilePayment.Field1Value));
             }
 
-            // queryOrderDetail sets this flag and nothing here clears it. Once any poll has run,
+            // queryOrderDetail sets this flag and RunWorkerCompleted clears it. While a poll runs,
             // closing is left to RunWorkerCompleted rather than done here.
             if (!isBackgroundWorkerRunning)
             {

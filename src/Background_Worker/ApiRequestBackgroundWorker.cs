@@ -31,9 +31,8 @@ namespace RetailPOS.Background_Worker
             switch (this.RequestType)
             {
                 case 0:
-                    // .Result blocks this worker thread until the request ends. An exception
-                    // escaping Get or Post arrives as an AggregateException in
-                    // RunWorkerCompletedEventArgs.Error.
+                    // .Result blocks this worker thread until the request ends. Get and Post
+                    // log a failed request and give null.
                     this.Response = Task.Run(async () => await (Get(this.Builder))).Result;
                     break;
                 case 1:
@@ -65,9 +64,9 @@ namespace RetailPOS.Background_Worker
                     return null;
                 }
             }
-            catch (WebException ex)
+            catch (Exception ex)
             {
-                LOGS.LOG_PRINT("Get Request Error. Exception: " + ex.Response);
+                LOGS.LOG_PRINT("Get Request Error. Exception: " + ex.Message);
                 return null;
             }
         }
@@ -92,10 +91,10 @@ namespace RetailPOS.Background_Worker
                         return response.Content.ReadAsStringAsync().Result;
                     }
 
-                    LOGS.LOG_PRINT(uri.Uri + " Post Request Failed! Response: " + response.StatusCode + " " + response.Content);
+                    LOGS.LOG_PRINT(uri.Uri + " Post Request Failed! Response: " + response.StatusCode + " " + await response.Content.ReadAsStringAsync());
                 }
             }
-            catch (WebException ex)
+            catch (Exception ex)
             {
                 LOGS.LOG_PRINT(" Post Request Error. Exception: " + ex.Message);
             }
