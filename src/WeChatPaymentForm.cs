@@ -86,6 +86,8 @@ namespace RetailPOS
             queryOrderTimer = new Timer();
             queryOrderTimer.Interval = 5000;
             queryOrderTimer.Tick += queryOrderTimer_Tick;
+            // Closing by the title bar also stops polling and cancels an open QR order.
+            FormClosing += (s, e) => { queryOrderTimer.Stop(); closeOrder(); };
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -154,7 +154,7 @@ namespace RetailPOS.Tests
                 Assert.Equal("200.00", UI.Find<TextBox>(pay, "totalAmountTextbox").Text);
                 UI.Press(pay, Keys.F2);
                 cancelled = TradeNo(pay);
-                UI.Press(pay, Keys.Escape);
+                pay.Close();
             });
             UI.Press(form, Keys.F3);
             Assert.Single(form.MobilePayments);
