@@ -67,13 +67,13 @@ namespace RetailPOS.Tests
             }
         }
 
-        /// <summary>The customer pays the form's order as soon as the gateway has it.</summary>
-        private static void CustomerPaysWhenAsked(WeChatPaymentForm form)
+        /// <summary>The customer pays (or cancels) the form's order as soon as the gateway has it.</summary>
+        private static void CustomerWhenAsked(WeChatPaymentForm form, string action)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                if (TradeNo(form) != null && Customer("pay", TradeNo(form)))
+                if (TradeNo(form) != null && Customer(action, TradeNo(form)))
                     timer.Dispose();
             };
             timer.Start();
@@ -221,12 +221,40 @@ namespace RetailPOS.Tests
                 UI.Find<TextBox>(pay, "totalAmountTextbox").Text = "1500.00";
                 var code = UI.Find<TextBox>(pay, "authCodeTextbox");
                 code.Text = "284567890123456789";
-                CustomerPaysWhenAsked(pay);
+                CustomerWhenAsked(pay, "pay");
                 UI.Press(code, Keys.Enter);
             });
             UI.Press(form, Keys.F3);
             Assert.Equal(new[] { 100m, 1500m }, form.MobilePayments.Select(p => p.Amount));
             Assert.StartsWith("TS", form.MobilePayments[1].Field1Value);
+            form.Close();
+        }
+
+        [Fact]
+        public void Scanned_code_paid_at_once_after_a_customer_cancelled_one_closes_the_dialog()
+        {
+            var form = Open(3000m, 3000m);
+            UI.Find<ListBox>(form, "paymentMethodListBox").SelectedIndex = 0;
+            bool closedByPayment = false;
+            UI.OnNextDialog<WeChatPaymentForm>(pay =>
+            {
+                var code = UI.Find<TextBox>(pay, "authCodeTextbox");
+                foreach (string amount in new[] { "1500.00", "100.00" })
+                {
+                    UI.Find<TextBox>(pay, "totalAmountTextbox").Text = amount;
+                    code.Text = "284567890123456789";
+                    if (amount == "1500.00")
+                        CustomerWhenAsked(pay, "cancel");
+                    UI.Press(code, Keys.Enter);
+                    Thread.Sleep(1000);
+                }
+                closedByPayment = !pay.Visible;
+                pay.Close();
+            });
+            UI.Press(form, Keys.F3);
+            Assert.Contains("Customer cancel payment.", Log());
+            Assert.Equal(100m, Assert.Single(form.MobilePayments).Amount);
+            Assert.True(closedByPayment);
             form.Close();
         }
 
