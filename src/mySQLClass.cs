@@ -62,8 +62,11 @@ namespace RetailPOS
         /// <summary>
         /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
         /// type 3, shown and posted, with its lines in `salesdetail` and its cut-off in
-        /// `transactioncutoffs`) and its collection (`collectionhead`, the cash applied in
-        /// `collectiondetail` with method 1, and the link in `collectionsales`). The OR number is
+        /// `transactioncutoffs`) and its collection (`collectionhead`, one `collectiondetail` row
+        /// per tender: method 1 the cash applied, 5 and 6 each credit and debit card with its
+        /// `poscardpayment`, 7 each gift cheque with its `posgiftchequepayment` (the cheque is used
+        /// up), 2 each bank cheque with its `posbankchequepayment`, 16 eplus, 26 smac, 17 online
+        /// deal, 24 coupon; and the link in `collectionsales`). The OR number is
         /// the next one of this terminal: branch, terminal and a 7-digit counter.
         /// </summary>
         public void SaveSale(cls_POSTransaction tran, cls_user cashier)
@@ -116,10 +119,56 @@ namespace RetailPOS
                 command.ExecuteNonQuery();
                 long collectionwid = command.LastInsertedId;
 
-                command = new MySqlCommand("INSERT INTO collectiondetail (headid, method, amount) VALUES (@headid, 1, @amount)", connection, transaction);
-                command.Parameters.AddWithValue("@headid", collectionwid);
-                command.Parameters.AddWithValue("@amount", tran.getpayments().get_cash() - tran.get_changeamount());
-                command.ExecuteNonQuery();
+                cls_payment payments = tran.getpayments();
+                Func<int, decimal, long> detail = (method, amount) =>
+                {
+                    var insert = new MySqlCommand("INSERT INTO collectiondetail (headid, method, amount) VALUES (@headid, @method, @amount)", connection, transaction);
+                    insert.Parameters.AddWithValue("@headid", collectionwid);
+                    insert.Parameters.AddWithValue("@method", method);
+                    insert.Parameters.AddWithValue("@amount", amount);
+                    insert.ExecuteNonQuery();
+                    return insert.LastInsertedId;
+                };
+                if (payments.get_cash() != 0 || payments.get_totalamount() == 0)
+                    detail(1, payments.get_cash() - tran.get_changeamount());
+                foreach (var card in new[] { Tuple.Create(5, payments.get_creditcard()), Tuple.Create(6, payments.get_debitcard()) })
+                    foreach (cls_cardinfo info in card.Item2)
+                    {
+                        command = new MySqlCommand(@"INSERT INTO poscardpayment (collectiondetailid, cardsettingwid, cardno, cardholder, expirydate, approvalcode)
+                            VALUES (@detailid, @cardsettingwid, @cardno, @cardholder, @expirydate, @approvalcode)", connection, transaction);
+                        command.Parameters.AddWithValue("@detailid", detail(card.Item1, info.getamount()));
+                        command.Parameters.AddWithValue("@cardsettingwid", info.getcardsettingwid());
+                        command.Parameters.AddWithValue("@cardno", info.getcardno());
+                        command.Parameters.AddWithValue("@cardholder", info.getname());
+                        command.Parameters.AddWithValue("@expirydate", info.getexpdate());
+                        command.Parameters.AddWithValue("@approvalcode", info.getapprovalcode());
+                        command.ExecuteNonQuery();
+                    }
+                foreach (cls_giftchequeinfo info in payments.get_giftcheque())
+                {
+                    command = new MySqlCommand(@"INSERT INTO posgiftchequepayment (collectiondetailid, giftchequeno, amount) VALUES (@detailid, @chequeno, @amount);
+                        UPDATE giftcheque SET `status` = 0 WHERE wid = @wid", connection, transaction);
+                    command.Parameters.AddWithValue("@detailid", detail(7, info.GetAmount()));
+                    command.Parameters.AddWithValue("@chequeno", info.GetChequeNo());
+                    command.Parameters.AddWithValue("@amount", info.GetAmount());
+                    command.Parameters.AddWithValue("@wid", info.GetWid());
+                    command.ExecuteNonQuery();
+                }
+                foreach (cls_bankcheque info in payments.get_bankcheque())
+                {
+                    command = new MySqlCommand(@"INSERT INTO posbankchequepayment (collectiondetailid, chequeno, chequedate, accountname, bankname, amount)
+                        VALUES (@detailid, @chequeno, @chequedate, @accountname, @bankname, @amount)", connection, transaction);
+                    command.Parameters.AddWithValue("@detailid", detail(2, info.getamount()));
+                    command.Parameters.AddWithValue("@chequeno", info.getchequeno());
+                    command.Parameters.AddWithValue("@chequedate", info.getchequedate());
+                    command.Parameters.AddWithValue("@accountname", info.getaccountname());
+                    command.Parameters.AddWithValue("@bankname", info.getbankname());
+                    command.Parameters.AddWithValue("@amount", info.getamount());
+                    command.ExecuteNonQuery();
+                }
+                foreach (var other in new[] { Tuple.Create(16, payments.get_eplus()), Tuple.Create(26, payments.get_smac()), Tuple.Create(17, payments.get_onlinedeal()), Tuple.Create(24, payments.get_coupons()) })
+                    if (other.Item2 != 0)
+                        detail(other.Item1, other.Item2);
 
                 command = new MySqlCommand("INSERT INTO collectionsales (headid, saleswid, amount) VALUES (@headid, @saleswid, @amount)", connection, transaction);
                 command.Parameters.AddWithValue("@headid", collectionwid);

@@ -58,6 +58,15 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// isOldData asks for the archived sales of an earlier database; this terminal keeps all
+        /// of its sales in the one database, so both read it.
+        /// </summary>
+        public static DataTable getdb(string sql, bool isOldData)
+        {
+            return getdb(sql);
+        }
+
+        /// <summary>
         /// Runs one statement or a whole script; false, with a line in the error log, on failure.
         /// The number the callers pass is not used.
         /// </summary>

@@ -136,3 +136,44 @@ CREATE TABLE posxyzread (
   startor VARCHAR(20) NOT NULL DEFAULT '0',
   endor VARCHAR(20) NOT NULL DEFAULT '0'
 );
+
+-- discounts, tenders, refunds, approvals
+-- status 1: not used yet; a sale paid with it sets 0.
+CREATE TABLE giftcheque (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  chequebarcode VARCHAR(50) NOT NULL DEFAULT '',
+  chequeno VARCHAR(50) NOT NULL,
+  amount DECIMAL(12,2) NOT NULL,
+  validdatefrom DATETIME NOT NULL,
+  validdateto DATETIME NOT NULL,
+  `status` INT NOT NULL DEFAULT 1
+);
+
+-- cardsettingwid: 1 Diners, 2 JCB, 3 AMEX, 4 VISA, 5 MasterCard, 0 other.
+CREATE TABLE poscardpayment (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  collectiondetailid BIGINT NOT NULL,
+  cardsettingwid INT NOT NULL,
+  cardno VARCHAR(30) NOT NULL,
+  cardholder VARCHAR(100) NOT NULL,
+  expirydate DATE NOT NULL,
+  approvalcode VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE posgiftchequepayment (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  collectiondetailid BIGINT NOT NULL,
+  giftchequeno VARCHAR(50) NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE posbankchequepayment (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  collectiondetailid BIGINT NOT NULL,
+  chequeno VARCHAR(50) NOT NULL,
+  chequedate DATE NOT NULL,
+  accountname VARCHAR(100) NOT NULL,
+  bankname VARCHAR(100) NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);

@@ -14,3 +14,8 @@ INSERT INTO userpermission (userid, code) SELECT 1, seq FROM seq_100_to_120;
 INSERT INTO userpermission (userid, code) VALUES (10, 101);
 INSERT INTO users (wid, username, fullname) VALUES (2, 'manager', 'Store Manager');
 INSERT INTO userpermission (userid, code) VALUES (2, 100);
+-- Gift cheques: two valid this year, one expired.
+INSERT INTO giftcheque (branchid, chequeno, amount, validdatefrom, validdateto) VALUES
+  (10, '2014-100-001', 100.00, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1)),
+  (10, '2014-100-002', 200.00, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1)),
+  (10, '2014-100-003', 100.00, '2014-01-01', '2014-12-31');

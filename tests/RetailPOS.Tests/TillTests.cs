@@ -168,5 +168,62 @@ namespace RetailPOS.Tests
                 mySQLFunc.setdb("DELETE FROM cutoffs WHERE id = 2; DELETE FROM posxyzread");
             }
         }
+    
+
+        /// <summary>A payment table of the module tester: cash, credit, debit, gift cheque, bank cheque, eplus, smac, online deal, coupon.</summary>
+        private static DataTable Tenders(params string[][] rows)
+        {
+            var table = new DataTable();
+            for (int i = 0; i < 9; i++)
+                table.Columns.Add("c" + i);
+            foreach (string[] row in rows)
+                table.Rows.Add(row);
+            return table;
+        }
+
+        private static string Rows(string sql)
+        {
+            return string.Join("|", mySQLFunc.getdb(sql).Rows.Cast<DataRow>().Select(r => string.Join(":", r.ItemArray)));
+        }
+
+        [Fact]
+        public void Card_gift_cheque_and_bank_cheque_tenders_are_saved_and_a_non_cash_tender_above_the_total_refused()
+        {
+            Key(Keys.F1);
+            main.txtBarcode.Text = "1002";
+            Key(Keys.Return);
+            cls_POSTransaction tran = main.get_curtrans();
+            mt.frmpayment_type = 0;
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string> { "%B5412345678901234^DOE/JOHN^2812101?\n;5412345678901234=28121010000000?" };
+            mt.frmpayment_paymentdt = Tenders(new[] { "", "60", "", "", "", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("", tran.getORnumber());
+            Assert.Contains(mt.logprint_tendergreaterthantotal, NewLog());
+            mt.frmpayment_paymentdt = Tenders(new[] { "30", "20", "", "", "", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("1:30.00|5:20.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + tran.getWid() + " ORDER BY D.wid"));
+            Assert.Equal("5:5412345678901234:JOHN DOE:2028-12-01", Rows("SELECT P.cardsettingwid, P.cardno, P.cardholder, DATE_FORMAT(P.expirydate, '%Y-%m-%d') FROM poscardpayment P JOIN collectiondetail D ON D.wid = P.collectiondetailid JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + tran.getWid()));
+
+            Key(Keys.F1);
+            foreach (string barcode in new[] { "1002", "1002", "1001" })
+            {
+                main.txtBarcode.Text = barcode;
+                Key(Keys.Return);
+            }
+            tran = main.get_curtrans();
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string> { "2014-999-999", "2014-100-003" };
+            mt.frmpayment_paymentdt = Tenders(new[] { "", "", "", "1", "", "", "", "", "" }, new[] { "", "", "", "1", "", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("", tran.getORnumber());
+            Assert.Contains("Gift cheque not found: 2014-999-999", NewLog());
+            Assert.Contains("Gift cheque expired: 2014-100-003", NewLog());
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string> { "2014-100-001" };
+            mt.frmpayment_bcnolist = new System.Collections.Generic.List<string> { "BC-0001" };
+            mt.frmpayment_paymentdt = Tenders(new[] { "", "", "", "100", "12", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("7:100.00|2:12.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + tran.getWid() + " ORDER BY D.wid"));
+            Assert.Equal(0, Value("SELECT `status` FROM giftcheque WHERE chequeno = '2014-100-001'"));
+            Assert.Equal(1L, Value("SELECT COUNT(*) FROM posbankchequepayment WHERE chequeno = 'BC-0001' AND amount = 12"));
+        }
     }
 }
