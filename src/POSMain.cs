@@ -22,7 +22,10 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT" };
+
+        /// <summary>The senior's and PWD's discount: a fraction of the VAT-exempt price.</summary>
+        public const decimal SeniorRate = 0.20m;
 
         public cls_user cur_cashier;
         public cls_user cur_checker;
@@ -138,6 +141,12 @@ namespace RetailPOS
                     using (var form = new frmAddProduct())
                         form.ShowDialog(this);
                     break;
+                case "F6":
+                    Discount();
+                    break;
+                case "F7":
+                    SeniorOrNonVat();
+                    break;
                 case "F4":
                     using (var form = new frmReprintReceipt())
                     {
@@ -244,6 +253,139 @@ namespace RetailPOS
                 }
             }
             product.setQty(qty);
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// The current invoice when it is open and has lines; else null, with a message.
+        /// </summary>
+        private cls_POSTransaction OpenTransaction()
+        {
+            cls_POSTransaction tran = get_curtrans();
+            if (tran == null || tran.getORnumber() != "" || tran.get_productlist().get_productlist().Count == 0)
+            {
+                fncFilter.alert("There are no items!");
+                return null;
+            }
+            return tran;
+        }
+
+        /// <summary>
+        /// One answer of the cashier, or null when cancelled.
+        /// </summary>
+        private string Ask(string caption, string prompt)
+        {
+            using (var form = new frmInput(caption, prompt, ""))
+                return form.ShowDialog(this) == DialogResult.OK ? form.txtValue.Text.Trim() : null;
+        }
+
+        /// <summary>
+        /// F12, F6: a discount of a `discounttype` (0: a regular one, type 1) with a new price or a
+        /// rate (none given: the type's own rate). A type on the whole sale (headdetail 0) is taken
+        /// off the invoice's amount; any other off the line row_index.
+        /// </summary>
+        private void Discount()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            long wid = mt.frmdiscount_wid;
+            decimal newprice = mt.frmdiscount_newprice, rate = mt.frmdiscount_discount;
+            if (!cls_globalvariables.TestMode)
+            {
+                string types = "";
+                foreach (DataRow row in mySQLFunc.getdb("SELECT wid, particular FROM discounttype WHERE branchid = @branchid", new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows)
+                    types += row["wid"] + " " + row["particular"] + "   ";
+                string answer = Ask("Discount", "Discount type (0: regular): " + types);
+                string price = answer == null ? null : Ask("Discount", "New price (blank: none):");
+                string percent = price == null ? null : Ask("Discount", "Discount % (blank: the type's):");
+                if (percent == null || !long.TryParse(answer, out wid))
+                    return;
+                decimal.TryParse(price, out newprice);
+                decimal.TryParse(percent, out rate);
+                rate /= 100;
+            }
+            int type = 1;
+            bool head = false;
+            if (wid != 0)
+            {
+                DataTable discounttype = mySQLFunc.getdb("SELECT `type`, headdetail, `value` FROM discounttype WHERE wid = @wid AND branchid = @branchid",
+                    new MySqlParameter("@wid", wid), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+                if (discounttype.Rows.Count == 0)
+                {
+                    fncFilter.alert("Discount type not found!");
+                    return;
+                }
+                type = Convert.ToInt32(discounttype.Rows[0]["type"]);
+                head = Convert.ToInt32(discounttype.Rows[0]["headdetail"]) == 0;
+                if (newprice == 0 && rate == 0)
+                    rate = Convert.ToDecimal(discounttype.Rows[0]["value"]);
+            }
+            if (head)
+            {
+                decimal total = tran.get_productlist().get_totalamount() + tran.get_productlist().get_headdiscount();
+                tran.get_productlist().set_headdiscount(type, newprice != 0 ? total - newprice : Math.Round(total * rate, 2, MidpointRounding.AwayFromZero));
+            }
+            else
+            {
+                if (row_index < 0 || row_index >= tran.get_productlist().get_productlist().Count)
+                    return;
+                cls_product product = tran.get_productlist().get_productlist()[row_index];
+                decimal price = product.getOrigPrice() - product.getNonVatDiscount();
+                product.setDiscount(type, newprice != 0 ? price - newprice : Math.Round(price * rate, 2, MidpointRounding.AwayFromZero));
+            }
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// F12, F7: the invoice is for a senior or PWD (every line VAT-exempt, then SeniorRate
+        /// off) or a non-VAT holder (every line VAT-exempt). In the module tester's runs the
+        /// holder it put in mt.clssenior or mt.clsnonvat, taken once.
+        /// </summary>
+        private void SeniorOrNonVat()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            cls_senior senior = mt.clssenior;
+            cls_nonvat nonvat = mt.clsnonvat;
+            mt.clssenior = null;
+            mt.clsnonvat = null;
+            if (!cls_globalvariables.TestMode)
+            {
+                string kind = Ask("Senior / PWD / Non-VAT", "1 Senior, 2 PWD, 3 Non-VAT:");
+                string id = kind == null ? null : Ask("Senior / PWD / Non-VAT", "ID number:");
+                string name = id == null ? null : Ask("Senior / PWD / Non-VAT", "Name:");
+                if (name == null || name == "" || (kind != "1" && kind != "2" && kind != "3"))
+                    return;
+                if (kind == "3")
+                {
+                    string address = Ask("Non-VAT", "Address:");
+                    string tin = address == null ? null : Ask("Non-VAT", "TIN:");
+                    if (tin == null)
+                        return;
+                    nonvat = new cls_nonvat();
+                    nonvat.set_nonvat(id, name, address, tin);
+                }
+                else
+                {
+                    senior = new cls_senior();
+                    senior.set_senior(id, name, 0, Convert.ToInt32(kind));
+                }
+            }
+            if (senior != null)
+            {
+                tran.setsenior(senior);
+                foreach (cls_product product in tran.get_productlist().get_productlist())
+                    product.setSenior(SeniorRate);
+                LOGS.LOG_PRINT(mt.setseniortransaction + senior.get_fullname());
+            }
+            else if (nonvat != null)
+            {
+                tran.setnonvat(nonvat);
+                foreach (cls_product product in tran.get_productlist().get_productlist())
+                    product.setVatExempt();
+            }
             refresh_productlist_data(tran);
         }
 

@@ -61,8 +61,10 @@ namespace RetailPOS
 
         /// <summary>
         /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
-        /// type 3, shown and posted, with its lines in `salesdetail` and its cut-off in
-        /// `transactioncutoffs`) and its collection (`collectionhead`, one `collectiondetail` row
+        /// type 3, shown and posted, with its lines in `salesdetail` and their discounts per unit
+        /// in `salesdetaildiscounts`, the discount on the whole sale in `salesheaddiscounts`, the
+        /// senior or PWD in `seniorpwd_details`, the non-VAT holder in `nonvat_details`, and its
+        /// cut-off in `transactioncutoffs`) and its collection (`collectionhead`, one `collectiondetail` row
         /// per tender: method 1 the cash applied, 5 and 6 each credit and debit card with its
         /// `poscardpayment`, 7 each gift cheque with its `posgiftchequepayment` (the cheque is used
         /// up), 2 each bank cheque with its `posbankchequepayment`, 16 eplus, 26 smac, 17 online
@@ -82,8 +84,10 @@ namespace RetailPOS
                 object last = command.ExecuteScalar();
                 tran.setORnumber(last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString());
 
-                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat)
-                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat)", connection, transaction);
+                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat, seniorno, seniorname)
+                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat, @seniorno, @seniorname)", connection, transaction);
+                command.Parameters.AddWithValue("@seniorno", tran.getsenior().get_fullname() == "" ? "0" : tran.getsenior().get_idnumber());
+                command.Parameters.AddWithValue("@seniorname", tran.getsenior().get_fullname());
                 command.Parameters.AddWithValue("@ornumber", tran.getORnumber());
                 command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
                 command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
@@ -95,13 +99,52 @@ namespace RetailPOS
 
                 foreach (cls_product product in tran.get_productlist().get_productlist())
                 {
-                    command = new MySqlCommand("INSERT INTO salesdetail (headid, productid, quantity, price, oprice, vat) VALUES (@headid, @productid, @quantity, @price, @oprice, @vat)", connection, transaction);
+                    command = new MySqlCommand("INSERT INTO salesdetail (headid, productid, quantity, price, oprice, vat, senior) VALUES (@headid, @productid, @quantity, @price, @oprice, @vat, @senior)", connection, transaction);
+                    command.Parameters.AddWithValue("@senior", product.getSenior());
                     command.Parameters.AddWithValue("@headid", tran.getWid());
                     command.Parameters.AddWithValue("@productid", product.getWid());
                     command.Parameters.AddWithValue("@quantity", product.getQty());
                     command.Parameters.AddWithValue("@price", product.getPrice());
                     command.Parameters.AddWithValue("@oprice", product.getOrigPrice());
                     command.Parameters.AddWithValue("@vat", product.getVat());
+                    command.ExecuteNonQuery();
+                    long detailwid = command.LastInsertedId;
+                    foreach (var discount in new[] { Tuple.Create(3, product.getNonVatDiscount()), Tuple.Create(product.getDiscountType(), product.getDiscount()) })
+                    {
+                        if (discount.Item2 == 0)
+                            continue;
+                        command = new MySqlCommand("INSERT INTO salesdetaildiscounts (salesdetailwid, `type`, amount) VALUES (@detailwid, @type, @amount)", connection, transaction);
+                        command.Parameters.AddWithValue("@detailwid", detailwid);
+                        command.Parameters.AddWithValue("@type", discount.Item1);
+                        command.Parameters.AddWithValue("@amount", discount.Item2);
+                        command.ExecuteNonQuery();
+                    }
+                }
+                if (tran.get_productlist().get_headdiscount() != 0)
+                {
+                    command = new MySqlCommand("INSERT INTO salesheaddiscounts (salesheadwid, `type`, amount) VALUES (@wid, @type, @amount)", connection, transaction);
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@type", tran.get_productlist().get_headdiscounttype());
+                    command.Parameters.AddWithValue("@amount", tran.get_productlist().get_headdiscount());
+                    command.ExecuteNonQuery();
+                }
+                if (tran.getsenior().get_fullname() != "")
+                {
+                    command = new MySqlCommand("INSERT INTO seniorpwd_details (salesheadwid, idnumber, fullname, `mode`) VALUES (@wid, @idnumber, @fullname, @mode)", connection, transaction);
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@idnumber", tran.getsenior().get_idnumber());
+                    command.Parameters.AddWithValue("@fullname", tran.getsenior().get_fullname());
+                    command.Parameters.AddWithValue("@mode", tran.getsenior().GetMode());
+                    command.ExecuteNonQuery();
+                }
+                if (tran.getnonvat() != null)
+                {
+                    command = new MySqlCommand("INSERT INTO nonvat_details (salesheadwid, idnumber, fullname, address, tin) VALUES (@wid, @idnumber, @fullname, @address, @tin)", connection, transaction);
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@idnumber", tran.getnonvat().get_idnumber());
+                    command.Parameters.AddWithValue("@fullname", tran.getnonvat().get_fullname());
+                    command.Parameters.AddWithValue("@address", tran.getnonvat().get_address());
+                    command.Parameters.AddWithValue("@tin", tran.getnonvat().get_tin());
                     command.ExecuteNonQuery();
                 }
 

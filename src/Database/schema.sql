@@ -177,3 +177,46 @@ CREATE TABLE posbankchequepayment (
   bankname VARCHAR(100) NOT NULL,
   amount DECIMAL(12,2) NOT NULL
 );
+
+-- headdetail 0: a discount on the whole sale (types 10 to 19, `salesheaddiscounts`); 1: on a line.
+-- value: the rate taken off, a fraction.
+CREATE TABLE discounttype (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  particular VARCHAR(50) NOT NULL,
+  `type` INT NOT NULL,
+  headdetail TINYINT NOT NULL DEFAULT 1,
+  isvat TINYINT NOT NULL DEFAULT 1,
+  `value` DECIMAL(20,16) NOT NULL DEFAULT 0
+);
+
+-- amount: per unit. type 2 senior or PWD, 3 the VAT taken off a VAT-exempt line, else discounttype.type.
+CREATE TABLE salesdetaildiscounts (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesdetailwid BIGINT NOT NULL,
+  `type` INT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE salesheaddiscounts (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesheadwid BIGINT NOT NULL,
+  `type` INT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+-- mode: 1 senior, 2 PWD.
+CREATE TABLE seniorpwd_details (
+  salesheadwid BIGINT NOT NULL,
+  idnumber VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL,
+  `mode` INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE nonvat_details (
+  salesheadwid BIGINT NOT NULL,
+  idnumber VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL,
+  address VARCHAR(200) NOT NULL,
+  tin VARCHAR(50) NOT NULL
+);

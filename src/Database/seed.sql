@@ -19,3 +19,8 @@ INSERT INTO giftcheque (branchid, chequeno, amount, validdatefrom, validdateto) 
   (10, '2014-100-001', 100.00, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1)),
   (10, '2014-100-002', 200.00, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1)),
   (10, '2014-100-003', 100.00, '2014-01-01', '2014-12-31');
+-- Discount types of branch 10: on a line (regular 1, member 4, POS promotion 6) and on the whole sale (10 and above).
+INSERT INTO discounttype (branchid, particular, `type`, headdetail, `value`) VALUES
+  (10, 'Regular Discount', 1, 1, 0), (10, 'Member Discount', 4, 1, 0), (10, 'POS Promotion', 6, 1, 0),
+  (10, 'Employee Discount', 10, 0, 0.05), (10, 'PWD Discount', 11, 0, 0.20), (10, 'GPC Discount', 12, 0, 0.20),
+  (10, 'VIP Discount', 13, 0, 0.10), (10, 'Discount 1', 14, 0, 0.05);

@@ -4,7 +4,8 @@ namespace RetailPOS.cls
 {
     /// <summary>
     /// One invoice at the till: its lines, and once it is paid its tenders, change, OR number,
-    /// date and the `saleshead` wid it was saved under (0 and "" until then).
+    /// date and the `saleshead` wid it was saved under (0 and "" until then); the senior or PWD
+    /// (a holder with an empty name when none) or the non-VAT holder (null when none) it is for.
     /// </summary>
     public class cls_POSTransaction
     {
@@ -14,12 +15,16 @@ namespace RetailPOS.cls
         private cls_productlist productlist = new cls_productlist();
         private cls_payment payments = new cls_payment();
         private decimal changeamount;
+        private cls_senior senior = new cls_senior();
+        private cls_nonvat nonvat;
 
         public void setWid(long value) { wid = value; }
         public void setORnumber(string value) { ornumber = value; }
         public void setdatetime(DateTime value) { datetime = value; }
         public void setpayments(cls_payment value) { payments = value; }
         public void set_changeamount(decimal value) { changeamount = value; }
+        public void setsenior(cls_senior value) { senior = value; }
+        public void setnonvat(cls_nonvat value) { nonvat = value; }
 
         public long getWid() { return wid; }
         public string getORnumber() { return ornumber; }
@@ -28,5 +33,7 @@ namespace RetailPOS.cls
         public cls_productlist get_productlist() { return productlist; }
         public cls_payment getpayments() { return payments; }
         public decimal get_changeamount() { return changeamount; }
+        public cls_senior getsenior() { return senior; }
+        public cls_nonvat getnonvat() { return nonvat; }
     }
 }

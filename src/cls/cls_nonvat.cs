@@ -17,5 +17,10 @@ namespace RetailPOS.cls
             address = address_d;
             tin = tin_d;
         }
+
+        public string get_idnumber() { return idnumber; }
+        public string get_fullname() { return fullname; }
+        public string get_address() { return address; }
+        public string get_tin() { return tin; }
     }
 }

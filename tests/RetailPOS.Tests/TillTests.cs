@@ -225,5 +225,60 @@ namespace RetailPOS.Tests
             Assert.Equal(0, Value("SELECT `status` FROM giftcheque WHERE chequeno = '2014-100-001'"));
             Assert.Equal(1L, Value("SELECT COUNT(*) FROM posbankchequepayment WHERE chequeno = 'BC-0001' AND amount = 12"));
         }
+    
+
+        private cls_POSTransaction Invoice(params string[] barcodes)
+        {
+            Key(Keys.F1);
+            foreach (string barcode in barcodes)
+            {
+                main.txtBarcode.Text = barcode;
+                Key(Keys.Return);
+            }
+            return main.get_curtrans();
+        }
+
+        private void Menu(string command)
+        {
+            mt.frmmenu_command = command;
+            Key(Keys.F12);
+        }
+
+        private static string Discounts(cls_POSTransaction tran)
+        {
+            return Rows("SELECT D.price, D.vat, D.senior, COALESCE(GROUP_CONCAT(CONCAT(DD.`type`, '=', DD.amount) ORDER BY DD.`type`), '') FROM salesdetail D LEFT JOIN salesdetaildiscounts DD ON DD.salesdetailwid = D.wid WHERE D.headid = " + tran.getWid() + " GROUP BY D.wid ORDER BY D.wid");
+        }
+
+        [Fact]
+        public void Item_senior_and_non_VAT_discounts_are_saved_per_unit_by_type()
+        {
+            cls_POSTransaction item = Invoice("1002", "1001");
+            mt.frmdiscount_wid = 0;
+            mt.frmdiscount_newprice = 0;
+            mt.frmdiscount_discount = 0.1m;
+            main.row_index = 0;
+            Menu("F6");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            Assert.Equal("45.00:4.82:0:1=5.00|12.00:1.29:0:", Discounts(item));
+
+            cls_POSTransaction senior = Invoice("1002", "1004");
+            var holder = new cls_senior();
+            holder.set_senior("123456789", "Senior Test", 300, 1);
+            mt.clssenior = holder;
+            Menu("F7");
+            Key(Keys.F8);
+            Assert.Equal("35.71:0.00:1:2=8.93,3=5.36|76.00:0.00:1:2=19.00", Discounts(senior));
+            Assert.Equal("123456789:Senior Test:1", Rows("SELECT idnumber, fullname, `mode` FROM seniorpwd_details WHERE salesheadwid = " + senior.getWid()));
+            Assert.Equal(111.71m, Value("SELECT amount FROM collectionsales WHERE saleswid = " + senior.getWid()));
+
+            cls_POSTransaction nonvat = Invoice("1001");
+            mt.clsnonvat = new cls_nonvat();
+            mt.clsnonvat.set_nonvat("123456789", "Non-Vat Test", "Address Test", "1234567");
+            Menu("F7");
+            Key(Keys.F8);
+            Assert.Equal("10.71:0.00:0:3=1.29", Discounts(nonvat));
+            Assert.Equal("1:Non-Vat Test:1234567", Rows("SELECT H.isnonvat, N.fullname, N.tin FROM saleshead H JOIN nonvat_details N ON N.salesheadwid = H.wid WHERE H.wid = " + nonvat.getWid()));
+        }
     }
 }
