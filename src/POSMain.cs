@@ -22,7 +22,7 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT", "[F8] Member", "[P] POS Promotion" };
 
         /// <summary>The senior's and PWD's discount: a fraction of the VAT-exempt price.</summary>
         public const decimal SeniorRate = 0.20m;
@@ -82,6 +82,9 @@ namespace RetailPOS
                     break;
                 case Keys.Return:
                     ScanBarcode();
+                    break;
+                case Keys.F2:
+                    SetCustomer();
                     break;
                 case Keys.F5:
                     ChangeQuantity();
@@ -147,6 +150,12 @@ namespace RetailPOS
                 case "F7":
                     SeniorOrNonVat();
                     break;
+                case "F8":
+                    Member();
+                    break;
+                case "P":
+                    Promotion();
+                    break;
                 case "F4":
                     using (var form = new frmReprintReceipt())
                     {
@@ -202,7 +211,8 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// Enter: adds one line for the product of the barcode in the box, at this branch's price.
+        /// Enter: adds one line for the product of the barcode in the box, at this branch's price
+        /// (the price of the customer's pricing type where it has one).
         /// </summary>
         private void ScanBarcode()
         {
@@ -216,8 +226,10 @@ namespace RetailPOS
                 fncFilter.alert("Press F1 to create a new invoice!");
                 return;
             }
-            DataTable row = mySQLFunc.getdb("SELECT P.wid, P.product, P.isvat, B.price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid WHERE P.barcode = @barcode",
-                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode));
+            DataTable row = mySQLFunc.getdb(@"SELECT P.wid, P.product, P.isvat, COALESCE(T.price, B.price) AS price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid
+                LEFT JOIN pricingtypeprice T ON T.productid = P.wid AND T.branchid = @branchid AND T.pricingtype = @pricingtype WHERE P.barcode = @barcode",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode),
+                new MySqlParameter("@pricingtype", tran.getcustomer() == null ? 0 : tran.getcustomer().getpricingtype()));
             if (row.Rows.Count == 0)
             {
                 fncFilter.alert("Product not found: " + barcode);
@@ -387,6 +399,109 @@ namespace RetailPOS
                     product.setVatExempt();
             }
             refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// F2: the invoice's customer (mt.clscustomer_wid in the module tester's runs); its lines
+        /// take the prices of its pricing type.
+        /// </summary>
+        private void SetCustomer()
+        {
+            cls_POSTransaction tran = get_curtrans();
+            if (tran == null || tran.getORnumber() != "")
+            {
+                fncFilter.alert("Press F1 to create a new invoice!");
+                return;
+            }
+            long wid = mt.clscustomer_wid;
+            if (!cls_globalvariables.TestMode)
+            {
+                string answer = Ask("Customer", "Customer no.:");
+                if (answer == null || !long.TryParse(answer, out wid))
+                    return;
+            }
+            var customer = new cls_customer(wid);
+            if (customer.getwid() == 0)
+            {
+                fncFilter.alert("Customer not found!");
+                return;
+            }
+            tran.setcustomer(customer);
+            foreach (cls_product product in tran.get_productlist().get_productlist())
+            {
+                DataTable price = mySQLFunc.getdb("SELECT price FROM pricingtypeprice WHERE productid = @productid AND branchid = @branchid AND pricingtype = @pricingtype",
+                    new MySqlParameter("@productid", product.getWid()), new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@pricingtype", customer.getpricingtype()));
+                if (price.Rows.Count == 0)
+                    continue;
+                product.setOrigPrice(Convert.ToDecimal(price.Rows[0]["price"]));
+                product.setDiscount(product.getDiscountType(), product.getDiscount());
+            }
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// The rate off each line, as a discount of the `discounttype` named particular.
+        /// </summary>
+        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate)
+        {
+            DataTable discounttype = mySQLFunc.getdb("SELECT `type` FROM discounttype WHERE particular = @particular AND branchid = @branchid",
+                new MySqlParameter("@particular", particular), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            int type = discounttype.Rows.Count == 0 ? 1 : Convert.ToInt32(discounttype.Rows[0]["type"]);
+            foreach (cls_product product in tran.get_productlist().get_productlist())
+                product.setDiscount(type, Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// F12, F8: the member of the card id (mt.member_cardid in the module tester's runs): the
+        /// discount of its rate off each line ("Member Discount"), and its points on the sale.
+        /// </summary>
+        private void Member()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            string cardid = cls_globalvariables.TestMode ? mt.member_cardid : Ask("Member", "Member card id:");
+            if (cardid == null)
+                return;
+            var member = new cls_member(cardid);
+            if (member.getwid() == 0)
+            {
+                fncFilter.alert("Member not found!");
+                return;
+            }
+            tran.setmember(member);
+            DiscountLines(tran, "Member Discount", member.getdiscount());
+        }
+
+        /// <summary>
+        /// F12, P: the POS promotion chosen (mt.frmpromo_promochosen in the module tester's runs),
+        /// when it is of this branch and runs today: its rate off each line ("POS Promotion").
+        /// </summary>
+        private void Promotion()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            DataTable promotions = mySQLFunc.getdb("SELECT wid, name, discount FROM pospromotion WHERE branchid = @branchid AND CURDATE() BETWEEN DATE(datefrom) AND DATE(dateto)",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            long wid = mt.frmpromo_promochosen;
+            if (!cls_globalvariables.TestMode)
+            {
+                string list = "";
+                foreach (DataRow row in promotions.Rows)
+                    list += row["wid"] + " " + row["name"] + "   ";
+                string answer = Ask("POS Promotion", "Promotion: " + list);
+                if (answer == null || !long.TryParse(answer, out wid))
+                    return;
+            }
+            DataRow[] chosen = promotions.Select("wid = " + wid);
+            if (chosen.Length == 0)
+            {
+                fncFilter.alert("No such promotion today!");
+                return;
+            }
+            DiscountLines(tran, "POS Promotion", Convert.ToDecimal(chosen[0]["discount"]));
         }
 
         /// <summary>

@@ -63,7 +63,8 @@ namespace RetailPOS
         /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
         /// type 3, shown and posted, with its lines in `salesdetail` and their discounts per unit
         /// in `salesdetaildiscounts`, the discount on the whole sale in `salesheaddiscounts`, the
-        /// senior or PWD in `seniorpwd_details`, the non-VAT holder in `nonvat_details`, and its
+        /// senior or PWD in `seniorpwd_details`, the non-VAT holder in `nonvat_details`, the points
+        /// its member earned in `memberpointtrans`, and its
         /// cut-off in `transactioncutoffs`) and its collection (`collectionhead`, one `collectiondetail` row
         /// per tender: method 1 the cash applied, 5 and 6 each credit and debit card with its
         /// `poscardpayment`, 7 each gift cheque with its `posgiftchequepayment` (the cheque is used
@@ -84,8 +85,10 @@ namespace RetailPOS
                 object last = command.ExecuteScalar();
                 tran.setORnumber(last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString());
 
-                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat, seniorno, seniorname)
-                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat, @seniorno, @seniorname)", connection, transaction);
+                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat, seniorno, seniorname, customerwid, memberwid)
+                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat, @seniorno, @seniorname, @customerwid, @memberwid)", connection, transaction);
+                command.Parameters.AddWithValue("@customerwid", tran.getcustomer() == null ? 0 : tran.getcustomer().getwid());
+                command.Parameters.AddWithValue("@memberwid", tran.getmember() == null ? 0 : tran.getmember().getwid());
                 command.Parameters.AddWithValue("@seniorno", tran.getsenior().get_fullname() == "" ? "0" : tran.getsenior().get_idnumber());
                 command.Parameters.AddWithValue("@seniorname", tran.getsenior().get_fullname());
                 command.Parameters.AddWithValue("@ornumber", tran.getORnumber());
@@ -135,6 +138,14 @@ namespace RetailPOS
                     command.Parameters.AddWithValue("@idnumber", tran.getsenior().get_idnumber());
                     command.Parameters.AddWithValue("@fullname", tran.getsenior().get_fullname());
                     command.Parameters.AddWithValue("@mode", tran.getsenior().GetMode());
+                    command.ExecuteNonQuery();
+                }
+                if (tran.getmember() != null)
+                {
+                    command = new MySqlCommand("INSERT INTO memberpointtrans (memberwid, salesheadwid, amount) VALUES (@memberwid, @wid, @amount)", connection, transaction);
+                    command.Parameters.AddWithValue("@memberwid", tran.getmember().getwid());
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@amount", Math.Round(total * tran.getmember().getpointrate(), 2, MidpointRounding.AwayFromZero));
                     command.ExecuteNonQuery();
                 }
                 if (tran.getnonvat() != null)

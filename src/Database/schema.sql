@@ -220,3 +220,55 @@ CREATE TABLE nonvat_details (
   address VARCHAR(200) NOT NULL,
   tin VARCHAR(50) NOT NULL
 );
+
+ALTER TABLE saleshead ADD COLUMN customerwid BIGINT NOT NULL DEFAULT 0, ADD COLUMN memberwid BIGINT NOT NULL DEFAULT 0;
+
+-- pricingtype: picks the customer's prices in pricingtypeprice (0: the branch's prices).
+CREATE TABLE customer (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fullname VARCHAR(100) NOT NULL,
+  address VARCHAR(200) NOT NULL DEFAULT '',
+  tinno VARCHAR(50) NOT NULL DEFAULT '',
+  pricingtype INT NOT NULL DEFAULT 0
+) AUTO_INCREMENT = 100000101;
+
+CREATE TABLE pricingtypeprice (
+  productid BIGINT NOT NULL,
+  branchid INT NOT NULL,
+  pricingtype INT NOT NULL,
+  price DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE member (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cardid VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL,
+  rateid BIGINT NOT NULL
+);
+
+-- A member rate from datefrom to dateto: discount off each line and points per peso paid, fractions.
+CREATE TABLE memberratedetail (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  rateid BIGINT NOT NULL,
+  discount DECIMAL(8,4) NOT NULL DEFAULT 0,
+  pointrate DECIMAL(8,4) NOT NULL DEFAULT 0,
+  datefrom DATETIME NOT NULL,
+  dateto DATETIME NOT NULL
+);
+
+CREATE TABLE memberpointtrans (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  memberwid BIGINT NOT NULL,
+  salesheadwid BIGINT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+-- discount: the rate off each line, a fraction.
+CREATE TABLE pospromotion (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  name VARCHAR(100) NOT NULL,
+  discount DECIMAL(8,4) NOT NULL DEFAULT 0,
+  datefrom DATETIME NOT NULL,
+  dateto DATETIME NOT NULL
+) AUTO_INCREMENT = 100000001;

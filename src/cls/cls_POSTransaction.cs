@@ -5,7 +5,8 @@ namespace RetailPOS.cls
     /// <summary>
     /// One invoice at the till: its lines, and once it is paid its tenders, change, OR number,
     /// date and the `saleshead` wid it was saved under (0 and "" until then); the senior or PWD
-    /// (a holder with an empty name when none) or the non-VAT holder (null when none) it is for.
+    /// (a holder with an empty name when none) or the non-VAT holder (null when none) it is for,
+    /// and its customer and member (null when none).
     /// </summary>
     public class cls_POSTransaction
     {
@@ -17,6 +18,8 @@ namespace RetailPOS.cls
         private decimal changeamount;
         private cls_senior senior = new cls_senior();
         private cls_nonvat nonvat;
+        private cls_customer customer;
+        private cls_member member;
 
         public void setWid(long value) { wid = value; }
         public void setORnumber(string value) { ornumber = value; }
@@ -25,6 +28,8 @@ namespace RetailPOS.cls
         public void set_changeamount(decimal value) { changeamount = value; }
         public void setsenior(cls_senior value) { senior = value; }
         public void setnonvat(cls_nonvat value) { nonvat = value; }
+        public void setcustomer(cls_customer value) { customer = value; }
+        public void setmember(cls_member value) { member = value; }
 
         public long getWid() { return wid; }
         public string getORnumber() { return ornumber; }
@@ -35,5 +40,7 @@ namespace RetailPOS.cls
         public decimal get_changeamount() { return changeamount; }
         public cls_senior getsenior() { return senior; }
         public cls_nonvat getnonvat() { return nonvat; }
+        public cls_customer getcustomer() { return customer; }
+        public cls_member getmember() { return member; }
     }
 }

@@ -280,5 +280,26 @@ namespace RetailPOS.Tests
             Assert.Equal("10.71:0.00:0:3=1.29", Discounts(nonvat));
             Assert.Equal("1:Non-Vat Test:1234567", Rows("SELECT H.isnonvat, N.fullname, N.tin FROM saleshead H JOIN nonvat_details N ON N.salesheadwid = H.wid WHERE H.wid = " + nonvat.getWid()));
         }
+    
+
+        [Fact]
+        public void Customer_prices_member_discount_and_points_and_POS_promotion()
+        {
+            cls_POSTransaction member = Invoice("1002", "1001");
+            mt.clscustomer_wid = 100000101;
+            Key(Keys.F2);
+            mt.member_cardid = "120000001";
+            Menu("F8");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            Assert.Equal("42.75:4.58:0:4=2.25|9.50:1.02:0:4=0.50", Discounts(member));
+            Assert.Equal("100000101:1:0.52", Rows("SELECT H.customerwid, H.memberwid, P.amount FROM saleshead H JOIN memberpointtrans P ON P.salesheadwid = H.wid WHERE H.wid = " + member.getWid()));
+
+            cls_POSTransaction promotion = Invoice("1002");
+            mt.frmpromo_promochosen = 100000001;
+            Menu("P");
+            Key(Keys.F8);
+            Assert.Equal("45.00:4.82:0:6=5.00", Discounts(promotion));
+        }
     }
 }
