@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RetailPOS
@@ -31,6 +32,11 @@ namespace RetailPOS
         public cls_user cur_checker;
         /// <summary>The open invoices; F1 adds one and the last one is the current.</summary>
         public List<cls_POSTransaction> Trans = new List<cls_POSTransaction>();
+        /// <summary>
+        /// In the module tester's runs, the supervisor's answer to a permission code prompt
+        /// (none: refused).
+        /// </summary>
+        public frmPermissionCode frmpermcode;
         /// <summary>The line F5 works on.</summary>
         public int row_index;
         public TextBox txtBarcode = new TextBox();
@@ -247,7 +253,8 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// F5: the quantity of line row_index; a negative quantity makes it a refund line.
+        /// F5: the quantity of line row_index; a negative quantity makes it a refund line, which
+        /// needs permission 103.
         /// </summary>
         private void ChangeQuantity()
         {
@@ -263,6 +270,12 @@ namespace RetailPOS
                     if (form.ShowDialog(this) != DialogResult.OK || !decimal.TryParse(form.txtValue.Text, out qty))
                         return;
                 }
+            }
+            if (qty < 0)
+            {
+                if (!Approve(tran, 103))
+                    return;
+                LOGS.LOG_PRINT(mt.logprint_itemrefunded);
             }
             product.setQty(qty);
             refresh_productlist_data(tran);
@@ -292,7 +305,32 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// F12, F6: a discount of a `discounttype` (0: a regular one, type 1) with a new price or a
+        /// True when the cashier holds the permission code, or a supervisor who does gives a
+        /// permission code (frmpermcode in the module tester's runs); the approval is kept on
+        /// the invoice for `approval_log`.
+        /// </summary>
+        private bool Approve(cls_POSTransaction tran, int permission)
+        {
+            if (cur_cashier.getpermission().Contains(permission))
+                return true;
+            frmPermissionCode form = cls_globalvariables.TestMode ? frmpermcode ?? new frmPermissionCode() : new frmPermissionCode();
+            if (!cls_globalvariables.TestMode)
+            {
+                form.permission = permission;
+                form.ShowDialog(this);
+            }
+            if (!form.permcode)
+            {
+                fncFilter.alert(mt.logprint_Permission_Denied);
+                return false;
+            }
+            LOGS.LOG_PRINT(mt.logprint_Permission_Granted);
+            tran.getapprovals().Add(new cls_approval_log { PermissionCode = permission, CurrentUser = cur_cashier.getwid(), ApprovedBy = form.approvedby });
+            return true;
+        }
+
+        /// <summary>
+        /// F12, F6 (permission 102): a discount of a `discounttype` (0: a regular one, type 1) with a new price or a
         /// rate (none given: the type's own rate). A type on the whole sale (headdetail 0) is taken
         /// off the invoice's amount; any other off the line row_index.
         /// </summary>
@@ -317,6 +355,8 @@ namespace RetailPOS
                 decimal.TryParse(percent, out rate);
                 rate /= 100;
             }
+            if (!Approve(tran, 102))
+                return;
             int type = 1;
             bool head = false;
             if (wid != 0)
@@ -539,9 +579,38 @@ namespace RetailPOS
             tran.set_changeamount(Math.Min(tran.getpayments().get_totalamount() - total, Math.Max(tran.getpayments().get_cash(), 0)));
             tran.setdatetime(DateTime.Now);
             mysqlclass.SaveSale(tran, cur_cashier);
+            foreach (cls_approval_log approval in tran.getapprovals())
+            {
+                approval.SalesWid = tran.getWid();
+                approval.save_log();
+            }
+            if (tran.get_productlist().get_productlist().Any(p => p.getQty() < 0))
+            {
+                if (total < 0 && tran.getpayments().get_totalamount() != tran.getpayments().get_cash())
+                    LOGS.LOG_PRINT(mt.logprint_noncashrefund);
+                if (cls_globalvariables.RefundMemo)
+                    SalesMemo(tran);
+            }
             if ((!cls_globalvariables.TestMode || mt.printreceipt) && fncHardware.print_receipt(tran, false))
                 LOGS.LOG_PRINT(mt.logprint_orregprinted);
             lblTotal.Text = "OR " + tran.getORnumber() + "   TOTAL: " + total.ToString("N2") + "   CHANGE: " + tran.get_changeamount().ToString("N2");
+        }
+
+        /// <summary>
+        /// The sales memo of a refund, saved for its sale: in the module tester's runs the OR
+        /// number it gave (mt.frmsalesmemo_refundorno), as its mt_makesalesmemo fills the form.
+        /// </summary>
+        private void SalesMemo(cls_POSTransaction tran)
+        {
+            using (var form = new frmSalesmemo())
+            {
+                form.salesheadwid = tran.getWid();
+                if (cls_globalvariables.TestMode)
+                    form.txtMemo_d.Text = mt.frmsalesmemo_refundorno;
+                else if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+                mysqlclass.SaveSalesMemo(form.salesheadwid, form.txtMemo_d.Text.Trim());
+            }
         }
 
         /// <summary>

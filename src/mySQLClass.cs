@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
 using System;
+using System.Collections.Generic;
 using System.Data;
 
 namespace RetailPOS
@@ -298,6 +299,55 @@ namespace RetailPOS
                 command.ExecuteNonQuery();
                 transaction.Commit();
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// The sales memo of a refund: the OR number its items come back from.
+        /// </summary>
+        public void SaveSalesMemo(long salesheadwid, string memo)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            {
+                var command = new MySqlCommand("INSERT INTO salesmemo (salesheadwid, memo, datecreated) VALUES (@wid, @memo, NOW())", connection);
+                command.Parameters.AddWithValue("@wid", salesheadwid);
+                command.Parameters.AddWithValue("@memo", memo);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// A new, empty row of the table, for the caller to fill: its wid.
+        /// </summary>
+        public long get_next_wid_withlock(string table)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            {
+                var command = new MySqlCommand("INSERT INTO `" + table + "` () VALUES ()", connection);
+                command.ExecuteNonQuery();
+                return command.LastInsertedId;
+            }
+        }
+
+        /// <summary>
+        /// The statements that queue the row of the table for the branch server (`synctable`).
+        /// </summary>
+        public List<string> update_synctable_liststring(string table, string wid)
+        {
+            return new List<string> { "INSERT INTO synctable (tablename, wid, datecreated) VALUES ('" + MySqlHelper.EscapeString(table) + "', '" + MySqlHelper.EscapeString(wid) + "', NOW())" };
+        }
+
+        /// <summary>
+        /// Runs the statements in one transaction: all of them or, on an error (thrown), none.
+        /// </summary>
+        public void exec_trans(List<string> statements)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                foreach (string statement in statements)
+                    new MySqlCommand(statement, connection, transaction).ExecuteNonQuery();
+                transaction.Commit();
             }
         }
 

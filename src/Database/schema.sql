@@ -272,3 +272,34 @@ CREATE TABLE pospromotion (
   datefrom DATETIME NOT NULL,
   dateto DATETIME NOT NULL
 ) AUTO_INCREMENT = 100000001;
+
+ALTER TABLE possettings ADD COLUMN refundmemo TINYINT(1) NOT NULL DEFAULT 1;
+-- permissioncode: what the user types to approve an action of another's ('' none).
+ALTER TABLE users ADD COLUMN permissioncode VARCHAR(50) NOT NULL DEFAULT '';
+
+-- memo: the OR number a refund's items come back from.
+CREATE TABLE salesmemo (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesheadwid BIGINT NOT NULL,
+  memo VARCHAR(100) NOT NULL,
+  datecreated DATETIME NOT NULL
+);
+
+CREATE TABLE approval_log (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  saleshead_wid BIGINT NOT NULL DEFAULT 0,
+  terminal_number INT NOT NULL DEFAULT 0,
+  branch_id INT NOT NULL DEFAULT 0,
+  permission_code INT NOT NULL DEFAULT 0,
+  current_user_id BIGINT NOT NULL DEFAULT 0,
+  approved_by BIGINT NOT NULL DEFAULT 0,
+  approved_date DATETIME NULL
+);
+
+-- Rows queued for the branch server.
+CREATE TABLE synctable (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tablename VARCHAR(100) NOT NULL,
+  wid VARCHAR(50) NOT NULL,
+  datecreated DATETIME NOT NULL
+);

@@ -31,3 +31,6 @@ INSERT INTO memberratedetail (rateid, discount, pointrate, datefrom, dateto) VAL
 INSERT INTO member (cardid, fullname, rateid) VALUES ('120000001', 'Member One', 1);
 INSERT INTO pospromotion (wid, branchid, name, discount, datefrom, dateto) VALUES
   (100000001, 10, 'TESTING PROMO', 0.10, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1));
+-- The manager approves discounts (102) and refunds (103) with permission code 4321.
+UPDATE users SET permissioncode = '4321' WHERE wid = 2;
+INSERT INTO userpermission (userid, code) VALUES (2, 102), (2, 103);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace RetailPOS.cls
 {
@@ -6,7 +7,7 @@ namespace RetailPOS.cls
     /// One invoice at the till: its lines, and once it is paid its tenders, change, OR number,
     /// date and the `saleshead` wid it was saved under (0 and "" until then); the senior or PWD
     /// (a holder with an empty name when none) or the non-VAT holder (null when none) it is for,
-    /// and its customer and member (null when none).
+    /// its customer and member (null when none), and the supervisors' approvals given on it.
     /// </summary>
     public class cls_POSTransaction
     {
@@ -20,6 +21,7 @@ namespace RetailPOS.cls
         private cls_nonvat nonvat;
         private cls_customer customer;
         private cls_member member;
+        private List<cls_approval_log> approvals = new List<cls_approval_log>();
 
         public void setWid(long value) { wid = value; }
         public void setORnumber(string value) { ornumber = value; }
@@ -42,5 +44,6 @@ namespace RetailPOS.cls
         public cls_nonvat getnonvat() { return nonvat; }
         public cls_customer getcustomer() { return customer; }
         public cls_member getmember() { return member; }
+        public List<cls_approval_log> getapprovals() { return approvals; }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RetailPOS.MenuForms;
 using Newtonsoft.Json;
 
 
@@ -87,7 +86,7 @@ namespace RetailPOS.cls
                 // Sync-table statements join the same list only when the database version is at
                 // least 3.8 and the till syncs its own database. Otherwise only the update is
                 // sent.
-                if (RetailPOS.cls_globalvariables.dbVersion >= 3.8M && RetailPOS.cls_globalvariables.SyncMode == RetailPOS.Enums.PosSyncMode.PosOwnDb)
+                if (RetailPOS.cls.cls_globalvariables.dbVersion >= 3.8M && RetailPOS.cls.cls_globalvariables.SyncMode == RetailPOS.Enums.PosSyncMode.PosOwnDb)
                 {
                     queryString.AddRange(mysqlObj.update_synctable_liststring("approval_log", logWid.ToString()));
                 }

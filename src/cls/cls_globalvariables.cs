@@ -45,6 +45,10 @@ namespace RetailPOS.cls
         public static bool POSUIType { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("Sync Mode")]
         public static PosSyncMode SyncMode { get; set; }
+        /// <summary>The version of the database's tables (approvals are queued for sync from 3.8).</summary>
+        public static decimal dbVersion { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("Refund Memo")]
+        public static bool RefundMemo { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("Has Old Data")]
         public static bool HasOldData { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("CrepDsop")]

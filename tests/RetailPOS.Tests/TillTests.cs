@@ -301,5 +301,52 @@ namespace RetailPOS.Tests
             Key(Keys.F8);
             Assert.Equal("45.00:4.82:0:6=5.00", Discounts(promotion));
         }
+    
+
+        [Fact]
+        public void Refund_saves_its_sales_memo_and_a_non_cash_refund_is_logged()
+        {
+            cls_POSTransaction sale = Sale("1002");
+            cls_POSTransaction refund = Invoice("1002");
+            mt.frmprodqty_qty = -1;
+            main.row_index = 0;
+            Key(Keys.F5);
+            mt.frmsalesmemo_refundorno = sale.getORnumber();
+            mt.frmpayment_type = 2;
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string> { "4111111111111111" };
+            Key(Keys.F8);
+
+            Assert.Equal(sale.getORnumber(), Value("SELECT memo FROM salesmemo WHERE salesheadwid = " + refund.getWid()));
+            Assert.Equal("5:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+            Assert.Contains(mt.logprint_itemrefunded, NewLog());
+            Assert.Contains(mt.logprint_noncashrefund, NewLog());
+        }
+
+        [Fact]
+        public void A_discount_needs_a_supervisors_permission_code_and_the_approval_is_logged()
+        {
+            main.cur_cashier = new cls_user(10);
+            cls_POSTransaction tran = Invoice("1002");
+            mt.frmdiscount_wid = 0;
+            mt.frmdiscount_newprice = 40;
+            mt.frmdiscount_discount = 0;
+            main.row_index = 0;
+            Menu("F6");
+            Assert.Equal(50m, tran.get_productlist().get_totalamount());
+            Assert.Contains(mt.logprint_Permission_Denied, NewLog());
+
+            var code = new frmPermissionCode { permission = 102 };
+            code.txtCode.Text = "1234";
+            code.btnOK_Click(null, null);
+            Assert.False(code.permcode);
+            code.txtCode.Text = "4321";
+            code.btnOK_Click(null, null);
+            main.frmpermcode = code;
+            Menu("F6");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            Assert.Equal(40m, tran.get_productlist().get_totalamount());
+            Assert.Equal("102:10:2:1:10", Rows("SELECT permission_code, current_user_id, approved_by, terminal_number, branch_id FROM approval_log WHERE saleshead_wid = " + tran.getWid()));
+        }
     }
 }
