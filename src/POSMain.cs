@@ -339,6 +339,8 @@ namespace RetailPOS
             cls_POSTransaction tran = OpenTransaction();
             if (tran == null)
                 return;
+            if (!Approve(tran, 102))
+                return;
             long wid = mt.frmdiscount_wid;
             decimal newprice = mt.frmdiscount_newprice, rate = mt.frmdiscount_discount;
             if (!cls_globalvariables.TestMode)
@@ -355,8 +357,6 @@ namespace RetailPOS
                 decimal.TryParse(percent, out rate);
                 rate /= 100;
             }
-            if (!Approve(tran, 102))
-                return;
             int type = 1;
             bool head = false;
             if (wid != 0)

@@ -42,6 +42,7 @@ namespace RetailPOS
                 Controls.Add(new Label { Text = field.Item1, Dock = DockStyle.Top, Height = 20, ForeColor = cls_uidesign.RegularForeColor });
             }
             Controls.Add(new Label { Text = "Enter: Add   F10: OK   Esc: Cancel", Dock = DockStyle.Bottom, ForeColor = cls_uidesign.RegularForeColor });
+            ActiveControl = txtCardNo_d;
             KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Return && ActiveControl == txtCardNo_d && txtCardNo_d.Text.StartsWith("%") && txtCardNo_d.Text.IndexOf(';') < 0)
@@ -105,6 +106,8 @@ namespace RetailPOS
                 || month < 1 || month > 12 || txtCardNo_d.Text.Trim() == "")
             {
                 fncFilter.alert("Please fill in the card's number, amount and expiry!");
+                Activate();
+                txtCardNo_d.Focus();
                 return;
             }
             var card = new cls_cardinfo();

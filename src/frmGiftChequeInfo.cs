@@ -34,6 +34,7 @@ namespace RetailPOS
             Controls.Add(txtScan);
             Controls.Add(new Label { Text = "Gift cheque no. (Enter: add, F10: OK):", Dock = DockStyle.Top, ForeColor = cls_uidesign.RegularForeColor });
             txtScan.KeyPress += txtScan_KeyPress;
+            ActiveControl = txtScan;
             KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.F10)
@@ -53,18 +54,18 @@ namespace RetailPOS
                 new MySqlParameter("@chequeno", chequeno), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
             if (cheque.Rows.Count == 0)
             {
-                fncFilter.alert("Gift cheque not found: " + chequeno);
+                Refuse("Gift cheque not found: " + chequeno);
                 return;
             }
             DataRow row = cheque.Rows[0];
             if (Convert.ToInt32(row["status"]) != 1 || giftchequeinfos.Any(g => g.GetChequeNo() == chequeno))
             {
-                fncFilter.alert("Gift cheque already used: " + chequeno);
+                Refuse("Gift cheque already used: " + chequeno);
                 return;
             }
             if (DateTime.Today < Convert.ToDateTime(row["validdatefrom"]).Date || DateTime.Today > Convert.ToDateTime(row["validdateto"]).Date)
             {
-                fncFilter.alert("Gift cheque expired: " + chequeno);
+                Refuse("Gift cheque expired: " + chequeno);
                 return;
             }
             var info = new cls_giftchequeinfo();
@@ -72,6 +73,13 @@ namespace RetailPOS
                 Convert.ToDateTime(row["validdatefrom"]), Convert.ToDateTime(row["validdateto"]), Convert.ToInt32(row["branchid"]), Convert.ToInt32(row["status"]));
             giftchequeinfos.Add(info);
             lstCheques.Items.Add(chequeno + "  " + info.GetAmount().ToString("N2"));
+        }
+
+        private void Refuse(string msg)
+        {
+            fncFilter.alert(msg);
+            Activate();
+            txtScan.Focus();
         }
 
         public void btnOK_Click(object sender, EventArgs e)

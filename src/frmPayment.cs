@@ -107,6 +107,9 @@ namespace RetailPOS
                     return;
             }
             ShowTenders();
+            // Back from a dialog, the keys go to the cash box again.
+            Activate();
+            txtCash.Focus();
         }
 
         private string Ask(string caption, string prompt)

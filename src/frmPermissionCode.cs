@@ -52,6 +52,8 @@ namespace RetailPOS
             {
                 fncFilter.alert("Invalid permission code!");
                 txtCode.Text = "";
+                Activate();
+                txtCode.Focus();
                 return;
             }
             DialogResult = DialogResult.OK;
