@@ -258,9 +258,13 @@ namespace RetailPOS.Tests
             mt.frmdiscount_discount = 0.1m;
             main.row_index = 0;
             Menu("F6");
+            mt.frmdiscount_wid = Convert.ToInt64(Value("SELECT wid FROM discounttype WHERE particular = 'Employee Discount'"));
+            mt.frmdiscount_discount = 0;
+            Menu("F6");
             mt.frmpayment_type = 1;
             Key(Keys.F8);
             Assert.Equal("45.00:4.82:0:1=5.00|12.00:1.29:0:", Discounts(item));
+            Assert.Equal("10:2.85:54.15", Rows("SELECT HD.`type`, HD.amount, S.amount FROM salesheaddiscounts HD JOIN collectionsales S ON S.saleswid = HD.salesheadwid WHERE HD.salesheadwid = " + item.getWid()));
 
             cls_POSTransaction senior = Invoice("1002", "1004");
             var holder = new cls_senior();
