@@ -36,8 +36,18 @@ namespace RetailPOS.fnc
             foreach (cls_product p in list.get_productlist())
                 text += p.getQty().ToString("G29").PadRight(5) + (p.getProductName() + " @P" + p.getPrice().ToString("N2") + "ea").PadRight(30) + p.getAmount().ToString("N2").PadLeft(12) + "\n";
             decimal vatable = Math.Round(list.get_vatablesale() - list.get_vat(), 2);
+            cls_payment pay = tran.getpayments();
+            string tenders = list.get_headdiscount() != 0 ? "LESS DISCOUNT    :" + list.get_headdiscount().ToString("N2").PadLeft(29) + "\n" : "";
+            foreach (var tender in new[] { Tuple.Create("CREDIT CARD", pay.get_creditamount()), Tuple.Create("DEBIT CARD", pay.get_debitamount()),
+                Tuple.Create("GIFT CHEQUE", pay.get_giftchequeamount()), Tuple.Create("BANK CHEQUE", pay.get_bankchequeamount()), Tuple.Create("EPLUS", pay.get_eplus()),
+                Tuple.Create("SMAC", pay.get_smac()), Tuple.Create("ONLINE DEAL", pay.get_onlinedeal()), Tuple.Create("COUPON", pay.get_coupons()) })
+                if (tender.Item2 != 0)
+                    tenders += tender.Item1.PadRight(17) + ":" + tender.Item2.ToString("N2").PadLeft(29) + "\n";
+            if (tran.getsenior().get_fullname() != "")
+                tenders += "SC/PWD           : " + tran.getsenior().get_fullname() + " " + tran.getsenior().get_idnumber() + "\n";
             return text + "\n"
                 + "AMOUNT DUE       :" + list.get_totalamount().ToString("N2").PadLeft(29) + "\n"
+                + tenders
                 + "CASH             :" + tran.getpayments().get_cash().ToString("N2").PadLeft(29) + "\n"
                 + "CHANGE           :" + tran.get_changeamount().ToString("N2").PadLeft(29) + "\n\n"
                 + "VATable Sales    :" + vatable.ToString("N2").PadLeft(29) + "\n"
