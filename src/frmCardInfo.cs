@@ -32,11 +32,14 @@ namespace RetailPOS
             fncFilter.set_theme_color(this);
             lstCards.Dock = DockStyle.Fill;
             Controls.Add(lstCards);
+            int tab = 6;
             foreach (var field in new[] { Tuple.Create("Approval Code:", txtApprovalCode_d), Tuple.Create("Valid Thru Year (yyyy):", txtValidThru_y),
                 Tuple.Create("Valid Thru Month (MM):", txtValidThru_m), Tuple.Create("Card Holder:", txtCardHolder_d),
                 Tuple.Create("Card No. (or swipe):", txtCardNo_d), Tuple.Create("Amount:", txtAmount_d) })
             {
                 field.Item2.Dock = DockStyle.Top;
+                // Tab goes down the boxes as they show.
+                field.Item2.TabIndex = tab--;
                 field.Item2.Font = cls_uidesign.RegularFontStyle;
                 Controls.Add(field.Item2);
                 Controls.Add(new Label { Text = field.Item1, Dock = DockStyle.Top, Height = 20, ForeColor = cls_uidesign.RegularForeColor });

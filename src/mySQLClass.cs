@@ -236,7 +236,7 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// The saved sale of this terminal with that OR number, its lines and cash, or null.
+        /// The saved sale of this terminal with that OR number, its lines and tenders, or null.
         /// </summary>
         public cls_POSTransaction LoadSale(string ornumber)
         {
@@ -254,8 +254,50 @@ namespace RetailPOS
             tran.set_changeamount(head.Rows[0]["changeamount"] == DBNull.Value ? 0 : Convert.ToDecimal(head.Rows[0]["changeamount"]));
             var payment = new cls_payment();
             payment.set_cash(Convert.ToDecimal(head.Rows[0]["cash"]) + tran.get_changeamount());
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.method, D.amount, C.cardno, C.cardholder, C.expirydate, C.approvalcode, G.giftchequeno, B.chequeno, B.chequedate, B.accountname, B.bankname
+                FROM collectionsales S JOIN collectiondetail D ON D.headid = S.headid LEFT JOIN poscardpayment C ON C.collectiondetailid = D.wid
+                LEFT JOIN posgiftchequepayment G ON G.collectiondetailid = D.wid LEFT JOIN posbankchequepayment B ON B.collectiondetailid = D.wid
+                WHERE S.saleswid = @wid AND D.method <> 1 ORDER BY D.wid", new MySqlParameter("@wid", tran.getWid())).Rows)
+            {
+                int method = Convert.ToInt32(row["method"]);
+                decimal amount = Convert.ToDecimal(row["amount"]);
+                if (method == 5 || method == 6)
+                {
+                    var card = new cls_cardinfo();
+                    card.setcardinfo(row["cardno"].ToString(), row["cardholder"].ToString(), row["expirydate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["expirydate"]), row["approvalcode"].ToString(), amount);
+                    (method == 5 ? payment.get_creditcard() : payment.get_debitcard()).Add(card);
+                }
+                else if (method == 7)
+                {
+                    var cheque = new cls_giftchequeinfo();
+                    cheque.SetGiftChequeInfo(0, row["giftchequeno"].ToString(), "", amount, DateTime.MinValue, DateTime.MinValue, 0, 0);
+                    payment.get_giftcheque().Add(cheque);
+                }
+                else if (method == 2)
+                {
+                    var cheque = new cls_bankcheque();
+                    cheque.setbankchqueinfo(row["chequedate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["chequedate"]), row["chequeno"].ToString(), amount, row["accountname"].ToString(), row["bankname"].ToString(), true);
+                    payment.get_bankcheque().Add(cheque);
+                }
+                else if (method == 16)
+                    payment.set_eplus(amount);
+                else if (method == 26)
+                    payment.set_smac(amount);
+                else if (method == 17)
+                    payment.set_onlinedeal(amount);
+                else if (method == 24)
+                    payment.set_coupon(amount);
+            }
             tran.setpayments(payment);
-            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.productid, P.product, P.barcode, P.isvat, D.quantity, D.price, D.oprice
+            foreach (DataRow row in mySQLFunc.getdb("SELECT `type`, amount FROM salesheaddiscounts WHERE salesheadwid = @wid", new MySqlParameter("@wid", tran.getWid())).Rows)
+                tran.get_productlist().set_headdiscount(Convert.ToInt32(row["type"]), Convert.ToDecimal(row["amount"]));
+            foreach (DataRow row in mySQLFunc.getdb("SELECT idnumber, fullname, `mode` FROM seniorpwd_details WHERE salesheadwid = @wid", new MySqlParameter("@wid", tran.getWid())).Rows)
+            {
+                var senior = new cls_senior();
+                senior.set_senior(row["idnumber"].ToString(), row["fullname"].ToString(), 0, Convert.ToInt32(row["mode"]));
+                tran.setsenior(senior);
+            }
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.wid, D.productid, P.product, P.barcode, P.isvat, D.quantity, D.price, D.oprice
                 FROM salesdetail D JOIN product P ON P.wid = D.productid WHERE D.headid = @headid ORDER BY D.wid", new MySqlParameter("@headid", tran.getWid())).Rows)
             {
                 var product = new cls_product();
@@ -266,6 +308,13 @@ namespace RetailPOS
                 product.setQty(Convert.ToDecimal(row["quantity"]));
                 product.setPrice(Convert.ToDecimal(row["price"]));
                 product.setOrigPrice(Convert.ToDecimal(row["oprice"]));
+                foreach (DataRow discount in mySQLFunc.getdb("SELECT `type`, amount FROM salesdetaildiscounts WHERE salesdetailwid = @wid ORDER BY `type` DESC", new MySqlParameter("@wid", row["wid"])).Rows)
+                {
+                    if (Convert.ToInt32(discount["type"]) == 3)
+                        product.setVatExempt();
+                    else
+                        product.setDiscount(Convert.ToInt32(discount["type"]), Convert.ToDecimal(discount["amount"]));
+                }
                 tran.get_productlist().get_productlist().Add(product);
             }
             return tran;
