@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RetailPOS
@@ -22,12 +23,20 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT", "[F8] Member", "[P] POS Promotion" };
+
+        /// <summary>The senior's and PWD's discount: a fraction of the VAT-exempt price.</summary>
+        public const decimal SeniorRate = 0.20m;
 
         public cls_user cur_cashier;
         public cls_user cur_checker;
         /// <summary>The open invoices; F1 adds one and the last one is the current.</summary>
         public List<cls_POSTransaction> Trans = new List<cls_POSTransaction>();
+        /// <summary>
+        /// In the module tester's runs, the supervisor's answer to a permission code prompt
+        /// (none: refused).
+        /// </summary>
+        public frmPermissionCode frmpermcode;
         /// <summary>The line F5 works on.</summary>
         public int row_index;
         public TextBox txtBarcode = new TextBox();
@@ -79,6 +88,9 @@ namespace RetailPOS
                     break;
                 case Keys.Return:
                     ScanBarcode();
+                    break;
+                case Keys.F2:
+                    SetCustomer();
                     break;
                 case Keys.F5:
                     ChangeQuantity();
@@ -138,6 +150,18 @@ namespace RetailPOS
                     using (var form = new frmAddProduct())
                         form.ShowDialog(this);
                     break;
+                case "F6":
+                    Discount();
+                    break;
+                case "F7":
+                    SeniorOrNonVat();
+                    break;
+                case "F8":
+                    Member();
+                    break;
+                case "P":
+                    Promotion();
+                    break;
                 case "F4":
                     using (var form = new frmReprintReceipt())
                     {
@@ -193,7 +217,8 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// Enter: adds one line for the product of the barcode in the box, at this branch's price.
+        /// Enter: adds one line for the product of the barcode in the box, at this branch's price
+        /// (the price of the customer's pricing type where it has one).
         /// </summary>
         private void ScanBarcode()
         {
@@ -207,8 +232,10 @@ namespace RetailPOS
                 fncFilter.alert("Press F1 to create a new invoice!");
                 return;
             }
-            DataTable row = mySQLFunc.getdb("SELECT P.wid, P.product, P.isvat, B.price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid WHERE P.barcode = @barcode",
-                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode));
+            DataTable row = mySQLFunc.getdb(@"SELECT P.wid, P.product, P.isvat, COALESCE(T.price, B.price) AS price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid
+                LEFT JOIN pricingtypeprice T ON T.productid = P.wid AND T.branchid = @branchid AND T.pricingtype = @pricingtype WHERE P.barcode = @barcode",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode),
+                new MySqlParameter("@pricingtype", tran.getcustomer() == null ? 0 : tran.getcustomer().getpricingtype()));
             if (row.Rows.Count == 0)
             {
                 fncFilter.alert("Product not found: " + barcode);
@@ -226,7 +253,8 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// F5: the quantity of line row_index; a negative quantity makes it a refund line.
+        /// F5: the quantity of line row_index; a negative quantity makes it a refund line, which
+        /// needs permission 103.
         /// </summary>
         private void ChangeQuantity()
         {
@@ -243,8 +271,277 @@ namespace RetailPOS
                         return;
                 }
             }
+            if (qty < 0)
+            {
+                if (!Approve(tran, 103))
+                    return;
+                LOGS.LOG_PRINT(mt.logprint_itemrefunded);
+            }
             product.setQty(qty);
             refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// The current invoice when it is open and has lines; else null, with a message.
+        /// </summary>
+        private cls_POSTransaction OpenTransaction()
+        {
+            cls_POSTransaction tran = get_curtrans();
+            if (tran == null || tran.getORnumber() != "" || tran.get_productlist().get_productlist().Count == 0)
+            {
+                fncFilter.alert("There are no items!");
+                return null;
+            }
+            return tran;
+        }
+
+        /// <summary>
+        /// One answer of the cashier, or null when cancelled.
+        /// </summary>
+        private string Ask(string caption, string prompt)
+        {
+            using (var form = new frmInput(caption, prompt, ""))
+                return form.ShowDialog(this) == DialogResult.OK ? form.txtValue.Text.Trim() : null;
+        }
+
+        /// <summary>
+        /// True when the cashier holds the permission code, or a supervisor who does gives a
+        /// permission code (frmpermcode in the module tester's runs); the approval is kept on
+        /// the invoice for `approval_log`.
+        /// </summary>
+        private bool Approve(cls_POSTransaction tran, int permission)
+        {
+            if (cur_cashier.getpermission().Contains(permission))
+                return true;
+            frmPermissionCode form = cls_globalvariables.TestMode ? frmpermcode ?? new frmPermissionCode() : new frmPermissionCode();
+            if (!cls_globalvariables.TestMode)
+            {
+                form.permission = permission;
+                form.ShowDialog(this);
+            }
+            if (!form.permcode)
+            {
+                fncFilter.alert(mt.logprint_Permission_Denied);
+                return false;
+            }
+            LOGS.LOG_PRINT(mt.logprint_Permission_Granted);
+            tran.getapprovals().Add(new cls_approval_log { PermissionCode = permission, CurrentUser = cur_cashier.getwid(), ApprovedBy = form.approvedby });
+            return true;
+        }
+
+        /// <summary>
+        /// F12, F6 (permission 102): a discount of a `discounttype` (0: a regular one, type 1) with a new price or a
+        /// rate (none given: the type's own rate). A type on the whole sale (headdetail 0) is taken
+        /// off the invoice's amount; any other off the line row_index.
+        /// </summary>
+        private void Discount()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            if (!Approve(tran, 102))
+                return;
+            long wid = mt.frmdiscount_wid;
+            decimal newprice = mt.frmdiscount_newprice, rate = mt.frmdiscount_discount;
+            if (!cls_globalvariables.TestMode)
+            {
+                string types = "";
+                foreach (DataRow row in mySQLFunc.getdb("SELECT wid, particular FROM discounttype WHERE branchid = @branchid", new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows)
+                    types += row["wid"] + " " + row["particular"] + "   ";
+                string answer = Ask("Discount", "Discount type (0: regular): " + types);
+                string price = answer == null ? null : Ask("Discount", "New price (blank: none):");
+                string percent = price == null ? null : Ask("Discount", "Discount % (blank: the type's):");
+                if (percent == null || !long.TryParse(answer, out wid))
+                    return;
+                decimal.TryParse(price, out newprice);
+                decimal.TryParse(percent, out rate);
+                rate /= 100;
+            }
+            int type = 1;
+            bool head = false;
+            if (wid != 0)
+            {
+                DataTable discounttype = mySQLFunc.getdb("SELECT `type`, headdetail, `value` FROM discounttype WHERE wid = @wid AND branchid = @branchid",
+                    new MySqlParameter("@wid", wid), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+                if (discounttype.Rows.Count == 0)
+                {
+                    fncFilter.alert("Discount type not found!");
+                    return;
+                }
+                type = Convert.ToInt32(discounttype.Rows[0]["type"]);
+                head = Convert.ToInt32(discounttype.Rows[0]["headdetail"]) == 0;
+                if (newprice == 0 && rate == 0)
+                    rate = Convert.ToDecimal(discounttype.Rows[0]["value"]);
+            }
+            if (head)
+            {
+                decimal total = tran.get_productlist().get_totalamount() + tran.get_productlist().get_headdiscount();
+                tran.get_productlist().set_headdiscount(type, newprice != 0 ? total - newprice : Math.Round(total * rate, 2, MidpointRounding.AwayFromZero));
+            }
+            else
+            {
+                if (row_index < 0 || row_index >= tran.get_productlist().get_productlist().Count)
+                    return;
+                cls_product product = tran.get_productlist().get_productlist()[row_index];
+                decimal price = product.getOrigPrice() - product.getNonVatDiscount();
+                product.setDiscount(type, newprice != 0 ? price - newprice : Math.Round(price * rate, 2, MidpointRounding.AwayFromZero));
+            }
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// F12, F7: the invoice is for a senior or PWD (every line VAT-exempt, then SeniorRate
+        /// off) or a non-VAT holder (every line VAT-exempt). In the module tester's runs the
+        /// holder it put in mt.clssenior or mt.clsnonvat, taken once.
+        /// </summary>
+        private void SeniorOrNonVat()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            cls_senior senior = mt.clssenior;
+            cls_nonvat nonvat = mt.clsnonvat;
+            mt.clssenior = null;
+            mt.clsnonvat = null;
+            if (!cls_globalvariables.TestMode)
+            {
+                string kind = Ask("Senior / PWD / Non-VAT", "1 Senior, 2 PWD, 3 Non-VAT:");
+                string id = kind == null ? null : Ask("Senior / PWD / Non-VAT", "ID number:");
+                string name = id == null ? null : Ask("Senior / PWD / Non-VAT", "Name:");
+                if (name == null || name == "" || (kind != "1" && kind != "2" && kind != "3"))
+                    return;
+                if (kind == "3")
+                {
+                    string address = Ask("Non-VAT", "Address:");
+                    string tin = address == null ? null : Ask("Non-VAT", "TIN:");
+                    if (tin == null)
+                        return;
+                    nonvat = new cls_nonvat();
+                    nonvat.set_nonvat(id, name, address, tin);
+                }
+                else
+                {
+                    senior = new cls_senior();
+                    senior.set_senior(id, name, 0, Convert.ToInt32(kind));
+                }
+            }
+            if (senior != null)
+            {
+                tran.setsenior(senior);
+                foreach (cls_product product in tran.get_productlist().get_productlist())
+                    product.setSenior(SeniorRate);
+                LOGS.LOG_PRINT(mt.setseniortransaction + senior.get_fullname());
+            }
+            else if (nonvat != null)
+            {
+                tran.setnonvat(nonvat);
+                foreach (cls_product product in tran.get_productlist().get_productlist())
+                    product.setVatExempt();
+            }
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// F2: the invoice's customer (mt.clscustomer_wid in the module tester's runs); its lines
+        /// take the prices of its pricing type.
+        /// </summary>
+        private void SetCustomer()
+        {
+            cls_POSTransaction tran = get_curtrans();
+            if (tran == null || tran.getORnumber() != "")
+            {
+                fncFilter.alert("Press F1 to create a new invoice!");
+                return;
+            }
+            long wid = mt.clscustomer_wid;
+            if (!cls_globalvariables.TestMode)
+            {
+                string answer = Ask("Customer", "Customer no.:");
+                if (answer == null || !long.TryParse(answer, out wid))
+                    return;
+            }
+            var customer = new cls_customer(wid);
+            if (customer.getwid() == 0)
+            {
+                fncFilter.alert("Customer not found!");
+                return;
+            }
+            tran.setcustomer(customer);
+            foreach (cls_product product in tran.get_productlist().get_productlist())
+            {
+                DataTable price = mySQLFunc.getdb("SELECT price FROM pricingtypeprice WHERE productid = @productid AND branchid = @branchid AND pricingtype = @pricingtype",
+                    new MySqlParameter("@productid", product.getWid()), new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@pricingtype", customer.getpricingtype()));
+                if (price.Rows.Count == 0)
+                    continue;
+                product.setOrigPrice(Convert.ToDecimal(price.Rows[0]["price"]));
+                product.setDiscount(product.getDiscountType(), product.getDiscount());
+            }
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// The rate off each line, as a discount of the `discounttype` named particular.
+        /// </summary>
+        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate)
+        {
+            DataTable discounttype = mySQLFunc.getdb("SELECT `type` FROM discounttype WHERE particular = @particular AND branchid = @branchid",
+                new MySqlParameter("@particular", particular), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            int type = discounttype.Rows.Count == 0 ? 1 : Convert.ToInt32(discounttype.Rows[0]["type"]);
+            foreach (cls_product product in tran.get_productlist().get_productlist())
+                product.setDiscount(type, Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
+            refresh_productlist_data(tran);
+        }
+
+        /// <summary>
+        /// F12, F8: the member of the card id (mt.member_cardid in the module tester's runs): the
+        /// discount of its rate off each line ("Member Discount"), and its points on the sale.
+        /// </summary>
+        private void Member()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            string cardid = cls_globalvariables.TestMode ? mt.member_cardid : Ask("Member", "Member card id:");
+            if (cardid == null)
+                return;
+            var member = new cls_member(cardid);
+            if (member.getwid() == 0)
+            {
+                fncFilter.alert("Member not found!");
+                return;
+            }
+            tran.setmember(member);
+            DiscountLines(tran, "Member Discount", member.getdiscount());
+        }
+
+        /// <summary>
+        /// F12, P: the POS promotion chosen (mt.frmpromo_promochosen in the module tester's runs),
+        /// when it is of this branch and runs today: its rate off each line ("POS Promotion").
+        /// </summary>
+        private void Promotion()
+        {
+            cls_POSTransaction tran = OpenTransaction();
+            if (tran == null)
+                return;
+            DataTable promotions = mySQLFunc.getdb("SELECT wid, name, discount FROM pospromotion WHERE branchid = @branchid AND CURDATE() BETWEEN DATE(datefrom) AND DATE(dateto)",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            long wid = mt.frmpromo_promochosen;
+            if (!cls_globalvariables.TestMode)
+            {
+                string list = "";
+                foreach (DataRow row in promotions.Rows)
+                    list += row["wid"] + " " + row["name"] + "   ";
+                string answer = Ask("POS Promotion", "Promotion: " + list);
+                if (answer == null || !long.TryParse(answer, out wid))
+                    return;
+            }
+            DataRow[] chosen = promotions.Select("wid = " + wid);
+            if (chosen.Length == 0)
+            {
+                fncFilter.alert("No such promotion today!");
+                return;
+            }
+            DiscountLines(tran, "POS Promotion", Convert.ToDecimal(chosen[0]["discount"]));
         }
 
         /// <summary>
@@ -265,10 +562,7 @@ namespace RetailPOS
                 form.totalamtdue = total;
                 if (cls_globalvariables.TestMode)
                 {
-                    // The tender the module tester chose: 1 pays the total in cash; otherwise the
-                    // cash column of its payment table.
-                    form.paymentdata = new cls_payment();
-                    form.paymentdata.set_cash(mt.frmpayment_type == 1 ? total : Convert.ToDecimal(mt.frmpayment_paymentdt.Rows[0][0]));
+                    form.paymentdata = TestPayment(total);
                     form.frmPayment_Load(null, null);
                     form.btnOK_Click(null, null);
                     if (mt.failpayment)
@@ -281,12 +575,118 @@ namespace RetailPOS
                     return;
                 tran.setpayments(form.paymentdata);
             }
-            tran.set_changeamount(tran.getpayments().get_totalamount() - total);
+            // Only cash is given back: gift cheques above the amount due leave no change.
+            tran.set_changeamount(Math.Min(tran.getpayments().get_totalamount() - total, Math.Max(tran.getpayments().get_cash(), 0)));
             tran.setdatetime(DateTime.Now);
             mysqlclass.SaveSale(tran, cur_cashier);
+            foreach (cls_approval_log approval in tran.getapprovals())
+            {
+                approval.SalesWid = tran.getWid();
+                approval.save_log();
+            }
+            if (tran.get_productlist().get_productlist().Any(p => p.getQty() < 0))
+            {
+                if (total < 0 && tran.getpayments().get_totalamount() != tran.getpayments().get_cash())
+                    LOGS.LOG_PRINT(mt.logprint_noncashrefund);
+                if (cls_globalvariables.RefundMemo)
+                    SalesMemo(tran);
+            }
             if ((!cls_globalvariables.TestMode || mt.printreceipt) && fncHardware.print_receipt(tran, false))
                 LOGS.LOG_PRINT(mt.logprint_orregprinted);
             lblTotal.Text = "OR " + tran.getORnumber() + "   TOTAL: " + total.ToString("N2") + "   CHANGE: " + tran.get_changeamount().ToString("N2");
+        }
+
+        /// <summary>
+        /// The sales memo of a refund, saved for its sale: in the module tester's runs the OR
+        /// number it gave (mt.frmsalesmemo_refundorno), as its mt_makesalesmemo fills the form.
+        /// </summary>
+        private void SalesMemo(cls_POSTransaction tran)
+        {
+            using (var form = new frmSalesmemo())
+            {
+                form.salesheadwid = tran.getWid();
+                if (cls_globalvariables.TestMode)
+                    form.txtMemo_d.Text = mt.frmsalesmemo_refundorno;
+                else if (form.ShowDialog(this) != DialogResult.OK)
+                    return;
+                mysqlclass.SaveSalesMemo(form.salesheadwid, form.txtMemo_d.Text.Trim());
+            }
+        }
+
+        /// <summary>
+        /// The tenders the module tester chose, built as its mt_makepayment builds them:
+        /// mt.frmpayment_type 1 to 9 (cash, credit card, debit card, gift cheque, bank cheque,
+        /// eplus, smac, online deal, coupon) pays the total by that tender, each card or cheque
+        /// of its list for the total; 0 or below takes the rows of mt.frmpayment_paymentdt, whose
+        /// columns are those tenders in that order (a blank cell is no tender).
+        /// </summary>
+        private cls_payment TestPayment(decimal total)
+        {
+            var pay = new cls_payment();
+            var credit = new List<cls_cardinfo>();
+            var debit = new List<cls_cardinfo>();
+            var giftcheques = new List<cls_giftchequeinfo>();
+            var bankcheques = new List<cls_bankcheque>();
+            int cards = 0, gcs = 0, bcs = 0;
+            Action<int, decimal> tender = (column, amount) =>
+            {
+                switch (column)
+                {
+                    case 0: pay.set_cash(amount); break;
+                    case 1:
+                    case 2:
+                        using (var form = new frmCardInfo())
+                        {
+                            form.txtAmount_d.Text = amount.ToString();
+                            form.txtCardHolder_d.Text = column == 1 ? "Creditcard Test" : "Debitcard Test";
+                            form.txtCardNo_d.Text = mt.frmpayment_ccnolist[cards++];
+                            form.txtValidThru_m.Text = DateTime.Now.ToString("MM");
+                            form.txtValidThru_y.Text = DateTime.Now.ToString("yyyy");
+                            form.txtApprovalCode_d.Text = "Approve Test";
+                            form.btnAdd_Click(null, null);
+                            form.btnOK_Click(null, null);
+                            (column == 1 ? credit : debit).AddRange(form.cardinfos);
+                        }
+                        break;
+                    case 3:
+                        using (var form = new frmGiftChequeInfo())
+                        {
+                            form.txtScan.Text = mt.frmpayment_gcnolist[gcs++];
+                            form.txtScan_KeyPress(null, mt.KPEENTER);
+                            form.btnOK_Click(null, null);
+                            giftcheques.AddRange(form.giftchequeinfos);
+                        }
+                        break;
+                    case 4:
+                        var cheque = new cls_bankcheque();
+                        cheque.setbankchqueinfo(DateTime.Now, mt.frmpayment_bcnolist[bcs++], amount, "Bank Cheque Test", "Bank Test", true);
+                        bankcheques.Add(cheque);
+                        break;
+                    case 5: pay.set_eplus(amount); break;
+                    case 6: pay.set_smac(amount); break;
+                    case 7: pay.set_onlinedeal(amount); break;
+                    case 8: pay.set_coupon(amount); break;
+                }
+            };
+            int type = mt.frmpayment_type;
+            if (type > 0)
+            {
+                int count = type == 2 || type == 3 ? mt.frmpayment_ccnolist.Count : type == 4 ? mt.frmpayment_gcnolist.Count : type == 5 ? mt.frmpayment_bcnolist.Count : 1;
+                for (int i = 0; i < count; i++)
+                    tender(type - 1, total);
+            }
+            else
+            {
+                foreach (DataRow row in mt.frmpayment_paymentdt.Rows)
+                    for (int i = 0; i < mt.frmpayment_paymentdt.Columns.Count; i++)
+                        if (row[i].ToString() != "")
+                            tender(i, Convert.ToDecimal(row[i]));
+            }
+            pay.set_creditcard(credit);
+            pay.set_debitcard(debit);
+            pay.set_giftcheque(giftcheques);
+            pay.set_bankcheque(bankcheques);
+            return pay;
         }
 
         /// <summary>

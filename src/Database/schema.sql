@@ -163,3 +163,170 @@ CREATE TABLE paymentmethod (
   field6 VARCHAR(100) NOT NULL DEFAULT '',
   apiwid INT NOT NULL DEFAULT 0
 );
+
+-- discounts, tenders, refunds, approvals
+-- status 1: not used yet; a sale paid with it sets 0.
+CREATE TABLE giftcheque (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  chequebarcode VARCHAR(50) NOT NULL DEFAULT '',
+  chequeno VARCHAR(50) NOT NULL,
+  amount DECIMAL(12,2) NOT NULL,
+  validdatefrom DATETIME NOT NULL,
+  validdateto DATETIME NOT NULL,
+  `status` INT NOT NULL DEFAULT 1
+);
+
+-- cardsettingwid: 1 Diners, 2 JCB, 3 AMEX, 4 VISA, 5 MasterCard, 0 other.
+CREATE TABLE poscardpayment (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  collectiondetailid BIGINT NOT NULL,
+  cardsettingwid INT NOT NULL,
+  cardno VARCHAR(30) NOT NULL,
+  cardholder VARCHAR(100) NOT NULL,
+  expirydate DATE NOT NULL,
+  approvalcode VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE posgiftchequepayment (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  collectiondetailid BIGINT NOT NULL,
+  giftchequeno VARCHAR(50) NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE posbankchequepayment (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  collectiondetailid BIGINT NOT NULL,
+  chequeno VARCHAR(50) NOT NULL,
+  chequedate DATE NOT NULL,
+  accountname VARCHAR(100) NOT NULL,
+  bankname VARCHAR(100) NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+-- headdetail 0: a discount on the whole sale (types 10 to 19, `salesheaddiscounts`); 1: on a line.
+-- value: the rate taken off, a fraction.
+CREATE TABLE discounttype (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  particular VARCHAR(50) NOT NULL,
+  `type` INT NOT NULL,
+  headdetail TINYINT NOT NULL DEFAULT 1,
+  isvat TINYINT NOT NULL DEFAULT 1,
+  `value` DECIMAL(20,16) NOT NULL DEFAULT 0
+);
+
+-- amount: per unit. type 2 senior or PWD, 3 the VAT taken off a VAT-exempt line, else discounttype.type.
+CREATE TABLE salesdetaildiscounts (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesdetailwid BIGINT NOT NULL,
+  `type` INT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE salesheaddiscounts (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesheadwid BIGINT NOT NULL,
+  `type` INT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+-- mode: 1 senior, 2 PWD.
+CREATE TABLE seniorpwd_details (
+  salesheadwid BIGINT NOT NULL,
+  idnumber VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL,
+  `mode` INT NOT NULL DEFAULT 1
+);
+
+CREATE TABLE nonvat_details (
+  salesheadwid BIGINT NOT NULL,
+  idnumber VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL,
+  address VARCHAR(200) NOT NULL,
+  tin VARCHAR(50) NOT NULL
+);
+
+ALTER TABLE saleshead ADD COLUMN customerwid BIGINT NOT NULL DEFAULT 0, ADD COLUMN memberwid BIGINT NOT NULL DEFAULT 0;
+
+-- pricingtype: picks the customer's prices in pricingtypeprice (0: the branch's prices).
+CREATE TABLE customer (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fullname VARCHAR(100) NOT NULL,
+  address VARCHAR(200) NOT NULL DEFAULT '',
+  tinno VARCHAR(50) NOT NULL DEFAULT '',
+  pricingtype INT NOT NULL DEFAULT 0
+) AUTO_INCREMENT = 100000101;
+
+CREATE TABLE pricingtypeprice (
+  productid BIGINT NOT NULL,
+  branchid INT NOT NULL,
+  pricingtype INT NOT NULL,
+  price DECIMAL(12,2) NOT NULL
+);
+
+CREATE TABLE member (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cardid VARCHAR(50) NOT NULL,
+  fullname VARCHAR(100) NOT NULL,
+  rateid BIGINT NOT NULL
+);
+
+-- A member rate from datefrom to dateto: discount off each line and points per peso paid, fractions.
+CREATE TABLE memberratedetail (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  rateid BIGINT NOT NULL,
+  discount DECIMAL(8,4) NOT NULL DEFAULT 0,
+  pointrate DECIMAL(8,4) NOT NULL DEFAULT 0,
+  datefrom DATETIME NOT NULL,
+  dateto DATETIME NOT NULL
+);
+
+CREATE TABLE memberpointtrans (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  memberwid BIGINT NOT NULL,
+  salesheadwid BIGINT NOT NULL,
+  amount DECIMAL(12,2) NOT NULL
+);
+
+-- discount: the rate off each line, a fraction.
+CREATE TABLE pospromotion (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  branchid INT NOT NULL,
+  name VARCHAR(100) NOT NULL,
+  discount DECIMAL(8,4) NOT NULL DEFAULT 0,
+  datefrom DATETIME NOT NULL,
+  dateto DATETIME NOT NULL
+) AUTO_INCREMENT = 100000001;
+
+ALTER TABLE possettings ADD COLUMN refundmemo TINYINT(1) NOT NULL DEFAULT 1;
+-- permissioncode: what the user types to approve an action of another's ('' none).
+ALTER TABLE users ADD COLUMN permissioncode VARCHAR(50) NOT NULL DEFAULT '';
+
+-- memo: the OR number a refund's items come back from.
+CREATE TABLE salesmemo (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  salesheadwid BIGINT NOT NULL,
+  memo VARCHAR(100) NOT NULL,
+  datecreated DATETIME NOT NULL
+);
+
+CREATE TABLE approval_log (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  saleshead_wid BIGINT NOT NULL DEFAULT 0,
+  terminal_number INT NOT NULL DEFAULT 0,
+  branch_id INT NOT NULL DEFAULT 0,
+  permission_code INT NOT NULL DEFAULT 0,
+  current_user_id BIGINT NOT NULL DEFAULT 0,
+  approved_by BIGINT NOT NULL DEFAULT 0,
+  approved_date DATETIME NULL
+);
+
+-- Rows queued for the branch server.
+CREATE TABLE synctable (
+  id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tablename VARCHAR(100) NOT NULL,
+  wid VARCHAR(50) NOT NULL,
+  datecreated DATETIME NOT NULL
+);

@@ -168,5 +168,189 @@ namespace RetailPOS.Tests
                 mySQLFunc.setdb("DELETE FROM cutoffs WHERE id = 2; DELETE FROM posxyzread");
             }
         }
+    
+
+        /// <summary>A payment table of the module tester: cash, credit, debit, gift cheque, bank cheque, eplus, smac, online deal, coupon.</summary>
+        private static DataTable Tenders(params string[][] rows)
+        {
+            var table = new DataTable();
+            for (int i = 0; i < 9; i++)
+                table.Columns.Add("c" + i);
+            foreach (string[] row in rows)
+                table.Rows.Add(row);
+            return table;
+        }
+
+        private static string Rows(string sql)
+        {
+            return string.Join("|", mySQLFunc.getdb(sql).Rows.Cast<DataRow>().Select(r => string.Join(":", r.ItemArray)));
+        }
+
+        [Fact]
+        public void Card_gift_cheque_and_bank_cheque_tenders_are_saved_and_a_non_cash_tender_above_the_total_refused()
+        {
+            Key(Keys.F1);
+            main.txtBarcode.Text = "1002";
+            Key(Keys.Return);
+            cls_POSTransaction tran = main.get_curtrans();
+            mt.frmpayment_type = 0;
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string> { "%B5412345678901234^DOE/JOHN^2812101?\n;5412345678901234=28121010000000?" };
+            mt.frmpayment_paymentdt = Tenders(new[] { "", "60", "", "", "", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("", tran.getORnumber());
+            Assert.Contains(mt.logprint_tendergreaterthantotal, NewLog());
+            mt.frmpayment_paymentdt = Tenders(new[] { "30", "20", "", "", "", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("1:30.00|5:20.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + tran.getWid() + " ORDER BY D.wid"));
+            Assert.Equal("5:5412345678901234:JOHN DOE:2028-12-01", Rows("SELECT P.cardsettingwid, P.cardno, P.cardholder, DATE_FORMAT(P.expirydate, '%Y-%m-%d') FROM poscardpayment P JOIN collectiondetail D ON D.wid = P.collectiondetailid JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + tran.getWid()));
+
+            Key(Keys.F1);
+            foreach (string barcode in new[] { "1002", "1002", "1001" })
+            {
+                main.txtBarcode.Text = barcode;
+                Key(Keys.Return);
+            }
+            tran = main.get_curtrans();
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string> { "2014-999-999", "2014-100-003" };
+            mt.frmpayment_paymentdt = Tenders(new[] { "", "", "", "1", "", "", "", "", "" }, new[] { "", "", "", "1", "", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("", tran.getORnumber());
+            Assert.Contains("Gift cheque not found: 2014-999-999", NewLog());
+            Assert.Contains("Gift cheque expired: 2014-100-003", NewLog());
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string> { "2014-100-001" };
+            mt.frmpayment_bcnolist = new System.Collections.Generic.List<string> { "BC-0001" };
+            mt.frmpayment_paymentdt = Tenders(new[] { "", "", "", "100", "12", "", "", "", "" });
+            Key(Keys.F8);
+            Assert.Equal("7:100.00|2:12.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + tran.getWid() + " ORDER BY D.wid"));
+            Assert.Equal(0, Value("SELECT `status` FROM giftcheque WHERE chequeno = '2014-100-001'"));
+            Assert.Equal(1L, Value("SELECT COUNT(*) FROM posbankchequepayment WHERE chequeno = 'BC-0001' AND amount = 12"));
+        }
+    
+
+        private cls_POSTransaction Invoice(params string[] barcodes)
+        {
+            Key(Keys.F1);
+            foreach (string barcode in barcodes)
+            {
+                main.txtBarcode.Text = barcode;
+                Key(Keys.Return);
+            }
+            return main.get_curtrans();
+        }
+
+        private void Menu(string command)
+        {
+            mt.frmmenu_command = command;
+            Key(Keys.F12);
+        }
+
+        private static string Discounts(cls_POSTransaction tran)
+        {
+            return Rows("SELECT D.price, D.vat, D.senior, COALESCE(GROUP_CONCAT(CONCAT(DD.`type`, '=', DD.amount) ORDER BY DD.`type`), '') FROM salesdetail D LEFT JOIN salesdetaildiscounts DD ON DD.salesdetailwid = D.wid WHERE D.headid = " + tran.getWid() + " GROUP BY D.wid ORDER BY D.wid");
+        }
+
+        [Fact]
+        public void Item_senior_and_non_VAT_discounts_are_saved_per_unit_by_type()
+        {
+            cls_POSTransaction item = Invoice("1002", "1001");
+            mt.frmdiscount_wid = 0;
+            mt.frmdiscount_newprice = 0;
+            mt.frmdiscount_discount = 0.1m;
+            main.row_index = 0;
+            Menu("F6");
+            mt.frmdiscount_wid = Convert.ToInt64(Value("SELECT wid FROM discounttype WHERE particular = 'Employee Discount'"));
+            mt.frmdiscount_discount = 0;
+            Menu("F6");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            Assert.Equal("45.00:4.82:0:1=5.00|12.00:1.29:0:", Discounts(item));
+            Assert.Equal("10:2.85:54.15", Rows("SELECT HD.`type`, HD.amount, S.amount FROM salesheaddiscounts HD JOIN collectionsales S ON S.saleswid = HD.salesheadwid WHERE HD.salesheadwid = " + item.getWid()));
+
+            cls_POSTransaction senior = Invoice("1002", "1004");
+            var holder = new cls_senior();
+            holder.set_senior("123456789", "Senior Test", 300, 1);
+            mt.clssenior = holder;
+            Menu("F7");
+            Key(Keys.F8);
+            Assert.Equal("35.71:0.00:1:2=8.93,3=5.36|76.00:0.00:1:2=19.00", Discounts(senior));
+            Assert.Equal("123456789:Senior Test:1", Rows("SELECT idnumber, fullname, `mode` FROM seniorpwd_details WHERE salesheadwid = " + senior.getWid()));
+            Assert.Equal(111.71m, Value("SELECT amount FROM collectionsales WHERE saleswid = " + senior.getWid()));
+
+            cls_POSTransaction nonvat = Invoice("1001");
+            mt.clsnonvat = new cls_nonvat();
+            mt.clsnonvat.set_nonvat("123456789", "Non-Vat Test", "Address Test", "1234567");
+            Menu("F7");
+            Key(Keys.F8);
+            Assert.Equal("10.71:0.00:0:3=1.29", Discounts(nonvat));
+            Assert.Equal("1:Non-Vat Test:1234567", Rows("SELECT H.isnonvat, N.fullname, N.tin FROM saleshead H JOIN nonvat_details N ON N.salesheadwid = H.wid WHERE H.wid = " + nonvat.getWid()));
+        }
+    
+
+        [Fact]
+        public void Customer_prices_member_discount_and_points_and_POS_promotion()
+        {
+            cls_POSTransaction member = Invoice("1002", "1001");
+            mt.clscustomer_wid = 100000101;
+            Key(Keys.F2);
+            mt.member_cardid = "120000001";
+            Menu("F8");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            Assert.Equal("42.75:4.58:0:4=2.25|9.50:1.02:0:4=0.50", Discounts(member));
+            Assert.Equal("100000101:1:0.52", Rows("SELECT H.customerwid, H.memberwid, P.amount FROM saleshead H JOIN memberpointtrans P ON P.salesheadwid = H.wid WHERE H.wid = " + member.getWid()));
+
+            cls_POSTransaction promotion = Invoice("1002");
+            mt.frmpromo_promochosen = 100000001;
+            Menu("P");
+            Key(Keys.F8);
+            Assert.Equal("45.00:4.82:0:6=5.00", Discounts(promotion));
+        }
+    
+
+        [Fact]
+        public void Refund_saves_its_sales_memo_and_a_non_cash_refund_is_logged()
+        {
+            cls_POSTransaction sale = Sale("1002");
+            cls_POSTransaction refund = Invoice("1002");
+            mt.frmprodqty_qty = -1;
+            main.row_index = 0;
+            Key(Keys.F5);
+            mt.frmsalesmemo_refundorno = sale.getORnumber();
+            mt.frmpayment_type = 2;
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string> { "4111111111111111" };
+            Key(Keys.F8);
+
+            Assert.Equal(sale.getORnumber(), Value("SELECT memo FROM salesmemo WHERE salesheadwid = " + refund.getWid()));
+            Assert.Equal("5:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+            Assert.Contains(mt.logprint_itemrefunded, NewLog());
+            Assert.Contains(mt.logprint_noncashrefund, NewLog());
+        }
+
+        [Fact]
+        public void A_discount_needs_a_supervisors_permission_code_and_the_approval_is_logged()
+        {
+            main.cur_cashier = new cls_user(10);
+            cls_POSTransaction tran = Invoice("1002");
+            mt.frmdiscount_wid = 0;
+            mt.frmdiscount_newprice = 40;
+            mt.frmdiscount_discount = 0;
+            main.row_index = 0;
+            Menu("F6");
+            Assert.Equal(50m, tran.get_productlist().get_totalamount());
+            Assert.Contains(mt.logprint_Permission_Denied, NewLog());
+
+            var code = new frmPermissionCode { permission = 102 };
+            code.txtCode.Text = "1234";
+            code.btnOK_Click(null, null);
+            Assert.False(code.permcode);
+            code.txtCode.Text = "4321";
+            code.btnOK_Click(null, null);
+            main.frmpermcode = code;
+            Menu("F6");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+            Assert.Equal(40m, tran.get_productlist().get_totalamount());
+            Assert.Equal("102:10:2:1:10", Rows("SELECT permission_code, current_user_id, approved_by, terminal_number, branch_id FROM approval_log WHERE saleshead_wid = " + tran.getWid()));
+        }
     }
 }
