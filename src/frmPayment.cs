@@ -2,7 +2,9 @@ using RetailPOS.cls;
 using RetailPOS.fnc;
 using RetailPOS.moduletest;
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RetailPOS
@@ -10,7 +12,8 @@ namespace RetailPOS
     /// <summary>
     /// Payment (F8): shows the amount due and takes the cash tendered, and the other tenders by
     /// their keys (F2 credit card, F3 debit card, F4 gift cheque, F5 bank cheque, F6 eplus, F7
-    /// smac, F9 online deal, F11 coupon); OK (Enter) accepts them when they cover the amount due.
+    /// smac, F9 online deal, F11 coupon, F12 mobile payments); OK (Enter) accepts them when they
+    /// cover the amount due.
     /// </summary>
     public class frmPayment : BaseForm
     {
@@ -103,6 +106,18 @@ namespace RetailPOS
                     else
                         paymentdata.set_coupon(value);
                     break;
+                case Keys.F12:
+                    using (var form = new MobilePaymentForm())
+                    using (var connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+                    {
+                        form.TotalAmountDue = totalamtdue;
+                        form.TotalRemainingWithOutMobilePayments = totalamtdue - paymentdata.get_totalamount() + paymentdata.get_mobileamount();
+                        form.OrNumber = mySQLClass.GetNextORNumber(connection, null);
+                        form.MobilePayments = new BindingList<MobilePayment>(paymentdata.get_mobilepayments());
+                        form.ShowDialog(this);
+                        paymentdata.set_mobilepayments(form.MobilePayments.ToList());
+                    }
+                    break;
                 default:
                     return;
             }
@@ -124,7 +139,8 @@ namespace RetailPOS
                 + "\nGift cheque: " + paymentdata.get_giftchequeamount().ToString("N2") + "   Bank cheque: " + paymentdata.get_bankchequeamount().ToString("N2")
                 + "\nEplus: " + paymentdata.get_eplus().ToString("N2") + "   SMAC: " + paymentdata.get_smac().ToString("N2")
                 + "\nOnline deal: " + paymentdata.get_onlinedeal().ToString("N2") + "   Coupon: " + paymentdata.get_coupons().ToString("N2")
-                + "\nF2 Credit F3 Debit F4 GC F5 Bank cheque F6 Eplus F7 SMAC F9 Online deal F11 Coupon";
+                + "   Mobile: " + paymentdata.get_mobileamount().ToString("N2")
+                + "\nF2 Credit F3 Debit F4 GC F5 Bank cheque F6 Eplus F7 SMAC F9 Online deal F11 Coupon F12 Mobile";
         }
 
         public void frmPayment_Load(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using RetailPOS.cls;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace RetailPOS
 {
@@ -70,9 +71,19 @@ namespace RetailPOS
         /// per tender: method 1 the cash applied, 5 and 6 each credit and debit card with its
         /// `poscardpayment`, 7 each gift cheque with its `posgiftchequepayment` (the cheque is used
         /// up), 2 each bank cheque with its `posbankchequepayment`, 16 eplus, 26 smac, 17 online
-        /// deal, 24 coupon; and the link in `collectionsales`). The OR number is
+        /// deal, 24 coupon, each mobile payment under its `paymentmethod` with its fields in
+        /// `posmobilepayments`; and the link in `collectionsales`). The OR number is
         /// the next one of this terminal: branch, terminal and a 7-digit counter.
         /// </summary>
+        public static string GetNextORNumber(MySqlConnection connection, MySqlTransaction transaction)
+        {
+            var command = new MySqlCommand("SELECT MAX(CAST(ornumber AS UNSIGNED)) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid FOR UPDATE", connection, transaction);
+            command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+            command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+            object last = command.ExecuteScalar();
+            return last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString();
+        }
+
         public void SaveSale(cls_POSTransaction tran, cls_user cashier)
         {
             long cutoffid = cls_cutoffdata.GetCurrentId(tran.getdatetime());
@@ -80,13 +91,9 @@ namespace RetailPOS
             using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
             using (MySqlTransaction transaction = connection.BeginTransaction())
             {
-                var command = new MySqlCommand("SELECT MAX(CAST(ornumber AS UNSIGNED)) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid FOR UPDATE", connection, transaction);
-                command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
-                command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
-                object last = command.ExecuteScalar();
-                tran.setORnumber(last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString());
+                tran.setORnumber(GetNextORNumber(connection, transaction));
 
-                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat, seniorno, seniorname, customerwid, memberwid)
+                var command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat, seniorno, seniorname, customerwid, memberwid)
                     VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat, @seniorno, @seniorname, @customerwid, @memberwid)", connection, transaction);
                 command.Parameters.AddWithValue("@customerwid", tran.getcustomer() == null ? 0 : tran.getcustomer().getwid());
                 command.Parameters.AddWithValue("@memberwid", tran.getmember() == null ? 0 : tran.getmember().getwid());
@@ -186,6 +193,15 @@ namespace RetailPOS
                 };
                 if (payments.get_cash() != 0 || payments.get_totalamount() == 0)
                     detail(1, payments.get_cash() - tran.get_changeamount());
+                foreach (MobilePayment mobile in payments.get_mobilepayments())
+                {
+                    command = new MySqlCommand(@"INSERT INTO posmobilepayments (detailid, field1, field2, field3, field4, field5, field6)
+                        VALUES (@detailid, @field1, @field2, @field3, @field4, @field5, @field6)", connection, transaction);
+                    command.Parameters.AddWithValue("@detailid", detail((int)mobile.MethodWid, mobile.Amount));
+                    foreach (var field in new[] { mobile.Field1Value, mobile.Field2Value, mobile.Field3Value, mobile.Field4Value, mobile.Field5Value, mobile.Field6Value }.Select((v, i) => new { v, i }))
+                        command.Parameters.AddWithValue("@field" + (field.i + 1), field.v);
+                    command.ExecuteNonQuery();
+                }
                 foreach (var card in new[] { Tuple.Create(5, payments.get_creditcard()), Tuple.Create(6, payments.get_debitcard()) })
                     foreach (cls_cardinfo info in card.Item2)
                     {

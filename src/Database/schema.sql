@@ -330,3 +330,14 @@ CREATE TABLE synctable (
   wid VARCHAR(50) NOT NULL,
   datecreated DATETIME NOT NULL
 );
+
+-- The fields of a mobile payment's collectiondetail row.
+CREATE TABLE posmobilepayments (
+  detailid BIGINT NOT NULL PRIMARY KEY,
+  field1 VARCHAR(100) NOT NULL DEFAULT '',
+  field2 VARCHAR(100) NOT NULL DEFAULT '',
+  field3 VARCHAR(100) NOT NULL DEFAULT '',
+  field4 VARCHAR(100) NOT NULL DEFAULT '',
+  field5 VARCHAR(100) NOT NULL DEFAULT '',
+  field6 VARCHAR(100) NOT NULL DEFAULT ''
+);

@@ -17,6 +17,7 @@ namespace RetailPOS.cls
         private decimal smac;
         private decimal onlinedeal;
         private decimal coupon;
+        private List<MobilePayment> mobilepayments = new List<MobilePayment>();
 
         public void set_cash(decimal amount) { cash = amount; }
         public void set_creditcard(List<cls_cardinfo> cards) { creditcard = cards; }
@@ -27,6 +28,7 @@ namespace RetailPOS.cls
         public void set_smac(decimal amount) { smac = amount; }
         public void set_onlinedeal(decimal amount) { onlinedeal = amount; }
         public void set_coupon(decimal amount) { coupon = amount; }
+        public void set_mobilepayments(List<MobilePayment> payments) { mobilepayments = payments; }
 
         public decimal get_cash() { return cash; }
         public List<cls_cardinfo> get_creditcard() { return creditcard; }
@@ -37,16 +39,18 @@ namespace RetailPOS.cls
         public decimal get_smac() { return smac; }
         public decimal get_onlinedeal() { return onlinedeal; }
         public decimal get_coupons() { return coupon; }
+        public List<MobilePayment> get_mobilepayments() { return mobilepayments; }
 
         public decimal get_creditamount() { return creditcard.Sum(c => c.getamount()); }
         public decimal get_debitamount() { return debitcard.Sum(c => c.getamount()); }
         public decimal get_giftchequeamount() { return giftcheque.Sum(g => g.GetAmount()); }
         public decimal get_bankchequeamount() { return bankcheque.Sum(b => b.getamount()); }
+        public decimal get_mobileamount() { return mobilepayments.Sum(m => m.Amount); }
 
         /// <summary>The tenders other than cash and gift cheques.</summary>
         public decimal get_noncashamount()
         {
-            return get_creditamount() + get_debitamount() + get_bankchequeamount() + eplus + smac + onlinedeal + coupon;
+            return get_creditamount() + get_debitamount() + get_bankchequeamount() + get_mobileamount() + eplus + smac + onlinedeal + coupon;
         }
 
         public decimal get_totalamount() { return cash + get_noncashamount() + get_giftchequeamount(); }

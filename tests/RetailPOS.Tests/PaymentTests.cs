@@ -88,6 +88,35 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_sale_paid_with_a_wallet_payment_at_F8_saves_the_line_and_its_fields()
+        {
+            cls_globalvariables.TestMode = false;
+            using (var main = new POSMain(new cls_user(1)))
+            {
+                main.Show();
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+                main.txtBarcode.Text = "1002";
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+                UI.OnNextDialog<frmPayment>(payment =>
+                {
+                    UI.OnNextDialog<MobilePaymentForm>(mobile =>
+                    {
+                        UI.Find<ListBox>(mobile, "paymentMethodListBox").SelectedIndex = 2;
+                        UI.Press(mobile, Keys.Enter);
+                        UI.Find<TextBox>(mobile, "field1Textbox").Text = "REF-9";
+                        UI.Find<TextBox>(mobile, "field2Textbox").Text = "09170000009";
+                        UI.Press(mobile, Keys.Enter);
+                    });
+                    UI.Press(payment, Keys.F12);
+                    UI.Press(payment, Keys.Enter);
+                });
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+                var line = mySQLFunc.getdb("SELECT D.method, D.amount, M.field1, M.field2 FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid JOIN collectiondetail D ON D.headid = S.headid JOIN posmobilepayments M ON M.detailid = D.wid WHERE H.ornumber = '" + main.get_curtrans().getORnumber() + "'");
+                Assert.Equal(new object[] { 205, 50.00m, "REF-9", "09170000009" }, line.Rows[0].ItemArray);
+            }
+        }
+
+        [Fact]
         public void Manual_wallet_payment_pages_the_methods_checks_the_amount_adds_and_deletes_a_line()
         {
             var form = Open(500m, 300m);
