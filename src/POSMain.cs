@@ -22,7 +22,7 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F3] Readings and Reports" };
 
         public cls_user cur_cashier;
         public cls_user cur_checker;
@@ -136,6 +136,10 @@ namespace RetailPOS
                     break;
                 case "1":
                     using (var form = new frmAddProduct())
+                        form.ShowDialog(this);
+                    break;
+                case "F3":
+                    using (var form = new Reports.frmGenerateReadings())
                         form.ShowDialog(this);
                     break;
                 case "F4":

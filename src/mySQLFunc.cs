@@ -58,6 +58,30 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// This terminal's latest Z-reading; a ReadingInfo with Date "" when there is none.
+        /// </summary>
+        internal static ReadingInfo GetLastReadingInfo()
+        {
+            DataTable table = getdb("SELECT `date`, startor, endor, oldgrandtotal, newgrandtotal, readcount FROM posxyzread WHERE readtype = 3 AND terminalno = @terminal AND branchid = @branchid ORDER BY `date` DESC, id DESC LIMIT 1",
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            if (table.Rows.Count == 0)
+                return new ReadingInfo();
+            DataRow row = table.Rows[0];
+            return new ReadingInfo(Convert.ToDateTime(row["date"]).ToString("yyyy-MM-dd"), row["startor"].ToString(), row["endor"].ToString(),
+                row["oldgrandtotal"].ToString(), row["newgrandtotal"].ToString(), Convert.ToInt32(row["readcount"]));
+        }
+
+        /// <summary>
+        /// The date of that terminal's latest POSD Z-reading; 1000-01-01 when there is none.
+        /// </summary>
+        internal static DateTime GetLastGeneratedPosdDate(short terminalNo)
+        {
+            DataTable table = getdb("SELECT MAX(`date`) FROM posxyzread_posd WHERE readtype = 3 AND terminalno = @terminal AND branchid = @branchid",
+                new MySqlParameter("@terminal", terminalNo), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            return table.Rows.Count > 0 && table.Rows[0][0] != DBNull.Value ? Convert.ToDateTime(table.Rows[0][0]) : new DateTime(1000, 1, 1);
+        }
+
+        /// <summary>
         /// Runs one statement or a whole script; false, with a line in the error log, on failure.
         /// The number the callers pass is not used.
         /// </summary>

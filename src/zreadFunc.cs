@@ -1,7 +1,10 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
+using RetailPOS.moduletest;
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 
 namespace RetailPOS
 {
@@ -16,9 +19,178 @@ namespace RetailPOS
         /// </summary>
         public static bool Zread_exist(DateTime date, int readtype)
         {
-            return mySQLFunc.getdb("SELECT id FROM posxyzread WHERE readtype = @readtype AND `date` = @date AND terminalno = @terminal AND branchid = @branchid LIMIT 1",
+            return Zread_exist(date, readtype, false, false);
+        }
+
+        /// <summary>
+        /// isposd reads posxyzread_posd; every caller passes false for the last argument.
+        /// </summary>
+        public static bool Zread_exist(DateTime date, int readtype, bool isposd, bool isbranch)
+        {
+            return mySQLFunc.getdb("SELECT id FROM posxyzread" + (isposd ? "_posd" : "") + " WHERE readtype = @readtype AND `date` = @date AND terminalno = @terminal AND branchid = @branchid LIMIT 1",
                 new MySqlParameter("@readtype", readtype), new MySqlParameter("@date", date.Date),
                 new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// " AND column BETWEEN ..." over the business days from..to: each starts at the cut-off
+        /// (StartTime seconds after midnight) and ends just before the next (EndTime).
+        /// </summary>
+        public static string GetSQLDateRange(string column, DateTime from, DateTime to)
+        {
+            return " AND " + column + " BETWEEN '" + from.Date.AddSeconds(cls_globalvariables.StartTime).ToString("yyyy-MM-dd HH:mm:ss")
+                + "' AND '" + to.Date.AddSeconds(cls_globalvariables.EndTime).ToString("yyyy-MM-dd HH:mm:ss") + "'";
+        }
+
+        /// <summary>
+        /// The sales of the cut-off periods of from..to, through the alias TC of
+        /// `transactioncutoffs` (a sale without one counts too).
+        /// </summary>
+        public static string getCutOffWhere(DateTime from, DateTime to)
+        {
+            return "(TC.`cutoffid` IN " + cls_cutoffdata.GetCutOffIDRange(from, to) + " OR TC.`cutoffid` IS NULL)";
+        }
+
+        /// <summary>
+        /// The Z counter of that business date's reading; 0 when there is none.
+        /// </summary>
+        public static int get_readcount(int readtype, DateTime date)
+        {
+            DataTable table = mySQLFunc.getdb("SELECT readcount FROM posxyzread WHERE readtype = @readtype AND `date` = @date AND terminalno = @terminal AND branchid = @branchid ORDER BY id DESC LIMIT 1",
+                new MySqlParameter("@readtype", readtype), new MySqlParameter("@date", date.Date),
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            return table.Rows.Count > 0 ? Convert.ToInt32(table.Rows[0][0]) : 0;
+        }
+
+        /// <summary>
+        /// The totals of the sales of this terminal in the business days from..to, as a reading
+        /// row holds them (returns negative): VAT, VAT-exempt and senior lines, discounts,
+        /// quantities, voids (show = 0), the OR range, and the tenders of the sales' collections.
+        /// </summary>
+        public static DataRow compute_reading(DateTime from, DateTime to)
+        {
+            string where = " WHERE H.branchid = @branchid AND H.terminalno = @terminal AND H.`type` = 3" + GetSQLDateRange("H.`date`", from, to)
+                + " AND " + getCutOffWhere(from, to).Replace("saleshead", "H");
+            var parameters = new[] { new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId) };
+            DataTable sales = mySQLFunc.getdb(@"SELECT
+                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat > 0 AND D.quantity > 0, D.quantity * D.price, 0)), 0) AS vatable_sale,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat > 0 AND D.quantity < 0, D.quantity * D.price, 0)), 0) AS vatable_return,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity > 0, D.quantity * D.price, 0)), 0) AS nonvat_sale,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity < 0, D.quantity * D.price, 0)), 0) AS nonvat_return,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity > 0, D.quantity * D.price, 0)), 0) AS senior_sale,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity < 0, D.quantity * D.price, 0)), 0) AS senior_return,
+                COALESCE(SUM(IF(H.`show` = 1, D.quantity * (D.oprice - D.price), 0)), 0) AS total_discount,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.quantity > 0, D.quantity, 0)), 0) AS total_qty,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.quantity < 0, -D.quantity, 0)), 0) AS total_return_qty,
+                COUNT(DISTINCT IF(H.`show` = 0, H.wid, NULL)) AS total_void_qty,
+                COALESCE(SUM(IF(H.`show` = 0, D.quantity * D.price, 0)), 0) AS total_void_amount,
+                COUNT(DISTINCT IF(H.`show` = 1, H.wid, NULL)) AS success_trans,
+                CAST(COALESCE(MIN(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS startor,
+                CAST(COALESCE(MAX(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS endor
+                FROM saleshead H JOIN salesdetail D ON D.headid = H.wid LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where, parameters);
+            DataTable tenders = mySQLFunc.getdb(@"SELECT
+                COALESCE(SUM(IF(CD.method = 1, CD.amount, 0)), 0) AS cash,
+                COALESCE(SUM(IF(CD.method = 2, CD.amount, 0)), 0) AS bankcheque,
+                COALESCE(SUM(IF(CD.method = 5, CD.amount, 0)), 0) AS creditcard,
+                COALESCE(SUM(IF(CD.method = 6, CD.amount, 0)), 0) AS debitcard,
+                COALESCE(SUM(IF(CD.method IN (7, 13), CD.amount, 0)), 0) AS giftcheque
+                FROM collectionhead CH JOIN collectiondetail CD ON CD.headid = CH.wid
+                WHERE CH.`show` = 1 AND CH.wid IN (SELECT CS.headid FROM collectionsales CS JOIN saleshead H ON H.wid = CS.saleswid
+                LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where + ")",
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            foreach (DataColumn column in tenders.Columns)
+                sales.Columns.Add(column.ColumnName, typeof(decimal));
+            foreach (DataColumn column in tenders.Columns)
+                sales.Rows[0][column.ColumnName] = tenders.Rows[0][column];
+            return sales.Rows[0];
+        }
+
+        /// <summary>
+        /// Writes the reading of readtype (1 X, 3 Z) of the business day date falls in into
+        /// posxyzread (posxyzread_posd when isposd): the day's totals, the grand total carried on
+        /// from the previous Z-reading and its counter. A day already read is read again only by
+        /// an X-reading; false when a Z-reading exists.
+        /// </summary>
+        public static bool generate_posxyzread(DateTime date, int readtype, bool isposd)
+        {
+            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(date).Date;
+            if (readtype == 3 && Zread_exist(day, 3, isposd, false))
+                return false;
+            string table = "posxyzread" + (isposd ? "_posd" : "");
+            DataRow sales = compute_reading(day, day);
+            DataTable last = mySQLFunc.getdb("SELECT newgrandtotal FROM " + table + " WHERE readtype = 3 AND `date` < @date AND terminalno = @terminal AND branchid = @branchid ORDER BY `date` DESC, id DESC LIMIT 1",
+                new MySqlParameter("@date", day), new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            decimal oldgrandtotal = last.Rows.Count > 0 ? Convert.ToDecimal(last.Rows[0][0]) : 0;
+            decimal netsales = 0;
+            foreach (string column in new[] { "vatable_sale", "vatable_return", "nonvat_sale", "nonvat_return", "senior_sale", "senior_return" })
+                netsales += Convert.ToDecimal(sales[column]);
+            DateTime endofday = day.AddSeconds(cls_globalvariables.EndTime);
+
+            var parameters = new List<MySqlParameter> {
+                new MySqlParameter("@readtype", readtype), new MySqlParameter("@date", day),
+                new MySqlParameter("@readingdate", DateTime.Now < endofday ? DateTime.Now : endofday),
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId),
+                new MySqlParameter("@oldgrandtotal", oldgrandtotal), new MySqlParameter("@newgrandtotal", oldgrandtotal + netsales) };
+            foreach (DataColumn column in sales.Table.Columns)
+                parameters.Add(new MySqlParameter("@" + column.ColumnName, sales[column]));
+            return mySQLFunc.getdb("INSERT INTO " + table + @" (readtype, `date`, readingdate, terminalno, branchid, startor, endor, readcount, oldgrandtotal, newgrandtotal,
+                vatable_sales_amt, vat_returns_amt, nonvat_sales_amt, nonvat_returns_amt, senior_sales_amt, senior_returns_amt, total_discount, total_qty, total_return_qty,
+                total_void_qty, total_void_amount, success_trans, cash, bankcheque, creditcard, debitcard, giftcheque)
+                SELECT @readtype, @date, @readingdate, @terminal, @branchid, @startor, @endor, COUNT(*) + 1, @oldgrandtotal, @newgrandtotal,
+                @vatable_sale, @vatable_return, @nonvat_sale, @nonvat_return, @senior_sale, @senior_return, @total_discount, @total_qty, @total_return_qty,
+                @total_void_qty, @total_void_amount, @success_trans, @cash, @bankcheque, @creditcard, @debitcard, @giftcheque
+                FROM " + table + " WHERE readtype = @readtype AND terminalno = @terminal AND branchid = @branchid; SELECT ROW_COUNT()", parameters.ToArray()).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// The first day's reading: today's, with no earlier grand total to carry on.
+        /// </summary>
+        public static void generate_posxyzread_firstday(int readtype, bool isposd)
+        {
+            generate_posxyzread(DateTime.Now, readtype, isposd);
+        }
+
+        /// <summary>
+        /// Catches up the readings of readtype missed since the first sale: one for each business
+        /// day before today's that has none.
+        /// </summary>
+        public static void generate_ungenerated_readings(int readtype, bool isposd = false)
+        {
+            DateTime today = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
+            for (DateTime day = GetMinSalesDate(); day < today; day = day.AddDays(1))
+                if (!Zread_exist(day, readtype, isposd, false))
+                    generate_posxyzread(day.AddSeconds(cls_globalvariables.StartTime), readtype, isposd);
+        }
+
+        /// <summary>
+        /// After a Z-reading: the day's flag file Z&lt;yyMMdd&gt;.flg in the sales log folder.
+        /// </summary>
+        public static void After_Reading_Process(DateTime date, int readtype)
+        {
+            if (readtype != 3)
+                return;
+            Directory.CreateDirectory(mt.mtsaleslogpath);
+            File.WriteAllText(mt.mtsaleslogpath + "Z" + date.ToString("yyMMdd") + ".flg", "");
+        }
+
+        /// <summary>
+        /// The readings of readtype for the business days from..to, as one row: an X-reading is
+        /// the day's latest; Z-readings add up, from the first's start OR and old grand total to
+        /// the last's end OR and new grand total. No row when there is no reading.
+        /// </summary>
+        public static DataRow get_reading_summary(int readtype, DateTime from, DateTime to, bool isposd)
+        {
+            DataTable table = mySQLFunc.getdb(@"SELECT MAX(readcount) AS readcount, CAST(COALESCE(MIN(NULLIF(CAST(startor AS UNSIGNED), 0)), 0) AS CHAR) AS startor,
+                CAST(MAX(CAST(endor AS UNSIGNED)) AS CHAR) AS endor, MIN(oldgrandtotal) AS oldgrandtotal, MAX(newgrandtotal) AS newgrandtotal,
+                SUM(vatable_sales_amt) AS vatable_sale, SUM(vat_returns_amt) AS vatable_return, SUM(nonvat_sales_amt) AS nonvat_sale, SUM(nonvat_returns_amt) AS nonvat_return,
+                SUM(senior_sales_amt) AS senior_sale, SUM(senior_returns_amt) AS senior_return, SUM(total_discount) AS total_discount, SUM(total_qty) AS total_qty,
+                SUM(total_return_qty) AS total_return_qty, SUM(total_void_qty) AS total_void_qty, SUM(total_void_amount) AS total_void_amount, SUM(success_trans) AS success_trans,
+                SUM(cash) AS cash, SUM(bankcheque) AS bankcheque, SUM(creditcard) AS creditcard, SUM(debitcard) AS debitcard, SUM(giftcheque) AS giftcheque
+                FROM (SELECT * FROM posxyzread" + (isposd ? "_posd" : "") + @" WHERE readtype = @readtype AND `date` BETWEEN @from AND @to AND terminalno = @terminal AND branchid = @branchid
+                ORDER BY id DESC" + (readtype == 1 ? " LIMIT 1" : "") + ") R HAVING COUNT(*) > 0",
+                new MySqlParameter("@readtype", readtype), new MySqlParameter("@from", from.Date), new MySqlParameter("@to", to.Date),
+                new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            return table.Rows.Count > 0 ? table.Rows[0] : null;
         }
 
         /// <summary>

@@ -136,3 +136,36 @@ CREATE TABLE posxyzread (
   startor VARCHAR(20) NOT NULL DEFAULT '0',
   endor VARCHAR(20) NOT NULL DEFAULT '0'
 );
+
+-- readings
+-- A reading's totals (returns negative), its Z counter (readcount), the grand totals before and
+-- after it, and for the mall files whether it was sent and its batch. posxyzread_posd is its twin.
+ALTER TABLE posxyzread
+  ADD readcount INT NOT NULL DEFAULT 0,
+  ADD oldgrandtotal DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD newgrandtotal DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD vatable_sales_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD vat_returns_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD nonvat_sales_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD nonvat_returns_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD senior_sales_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD senior_returns_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD total_discount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD total_qty DECIMAL(14,3) NOT NULL DEFAULT 0,
+  ADD total_return_qty DECIMAL(14,3) NOT NULL DEFAULT 0,
+  ADD total_void_qty INT NOT NULL DEFAULT 0,
+  ADD total_void_amount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD success_trans INT NOT NULL DEFAULT 0,
+  ADD cash DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD bankcheque DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD creditcard DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD debitcard DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD giftcheque DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD sent TINYINT NOT NULL DEFAULT 0,
+  ADD batch INT NOT NULL DEFAULT 1;
+CREATE TABLE posxyzread_posd LIKE posxyzread;
+
+-- printreceiptformat: 0 the till's own layout, 1 Custom 76mm journal, 2 Custom JNF 57mm.
+ALTER TABLE possettings
+  ADD printreceiptformat INT NOT NULL DEFAULT 0,
+  ADD xzdesignunite TINYINT(1) NOT NULL DEFAULT 0;

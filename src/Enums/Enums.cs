@@ -19,4 +19,17 @@ namespace RetailPOS.Enums
         PosOwnDb,
         BranchDb
     }
+
+    /// <summary>
+    /// The receipt and reading layout (setting PrintReceiptFormat): None is the till's own.
+    /// </summary>
+    public enum PrintFormat
+    {
+        [System.ComponentModel.Description("Default")]
+        None,
+        [System.ComponentModel.Description("Custom 76mm journal")]
+        Custom_76mm_journal,
+        [System.ComponentModel.Description("Custom JNF 57mm")]
+        Custom_JNF_57mm
+    }
 }

@@ -65,6 +65,13 @@ namespace RetailPOS.cls
         /// <summary>The printer receipts go to.</summary>
         public static string ReceiptPrinter { get; set; } = "PDF";
 
+        /// <summary>The layout of receipts and readings.</summary>
+        [Setting(SettingType.Readings), DisplayName("Print Receipt Format")]
+        public static PrintFormat PrintReceiptFormat { get; set; }
+        /// <summary>X- and Z-readings previewed in one design.</summary>
+        [Setting(SettingType.Readings), DisplayName("XZ Design Unite")]
+        public static bool XZdesignUnite { get; set; }
+
         /// <summary>
         /// The settings the editors show: the properties with one display name.
         /// </summary>

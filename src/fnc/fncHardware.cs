@@ -1,5 +1,7 @@
 using RetailPOS.cls;
+using RetailPOS.Enums;
 using System;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 
@@ -43,6 +45,122 @@ namespace RetailPOS.fnc
                 + "VATable Sales    :" + vatable.ToString("N2").PadLeft(29) + "\n"
                 + "VAT-Exempt Sales :" + list.get_nonvatsale().ToString("N2").PadLeft(29) + "\n"
                 + "VAT              :" + list.get_vat().ToString("N2").PadLeft(29) + "\n";
+        }
+
+        /// <summary>
+        /// Prints the reading of the GenerateTerminalReport code readtype (0 Z-reading, 1 terminal
+        /// accountability, 2 cashier accountability) for the business days from..to.
+        /// </summary>
+        public static bool print_zread(int readtype, DateTime from, DateTime to)
+        {
+            return print_page("Reading", e => printpage_zread(null, e, null, readtype, from, to));
+        }
+
+        /// <summary>
+        /// Prints the X- (type 1) or Z-reading (3) of the business days from..to.
+        /// </summary>
+        public static bool print_read(int type, DateTime from, DateTime to)
+        {
+            return print_page("Reading", e => printpage_read(null, e, null, type, from, to, false, 0));
+        }
+
+        /// <summary>
+        /// Draws a reading on the printed page e, or into bmp for a preview: the Z-readings of
+        /// from..to for the Z-reading (0) and terminal accountability (1), the sales themselves for
+        /// the cashier accountability (2).
+        /// </summary>
+        public static Graphics printpage_zread(object sender, PrintPageEventArgs e, Bitmap bmp, int printtype, DateTime from, DateTime to)
+        {
+            string[] titles = { "Z-READING", "TERMINAL ACCOUNTABILITY", "CASHIER ACCOUNTABILITY" };
+            DataRow summary = printtype == 2 ? zreadFunc.compute_reading(from, to) : zreadFunc.get_reading_summary(3, from, to, false);
+            return render_reading(e, bmp, titles[printtype], printtype == 0 ? 3 : printtype, from, to, summary);
+        }
+
+        /// <summary>
+        /// Draws the X- (type 1) or Z-reading (3) of from..to, as printpage_zread does.
+        /// </summary>
+        public static Graphics printpage_read(object sender, PrintPageEventArgs e, Bitmap bmp, int type, DateTime from, DateTime to, bool isposd, int userwid)
+        {
+            return render_reading(e, bmp, type == 1 ? "X-READING" : "Z-READING", type, from, to, zreadFunc.get_reading_summary(type, from, to, isposd));
+        }
+
+        private static Graphics render_reading(PrintPageEventArgs e, Bitmap bmp, string title, int type, DateTime from, DateTime to, DataRow summary)
+        {
+            var p = new ReceiptPrinterHelper(cls_globalvariables.PrintReceiptFormat == PrintFormat.Custom_76mm_journal ? 40 : 64);
+            int half = p.StringWidth / 2;
+            p.LargeFont();
+            p.WriteLines(cls_globalvariables.BusinessName, StringAlignment.Center);
+            p.WriteLines(title, StringAlignment.Center);
+            p.NormalFont();
+            p.WriteLines(from.Date == to.Date ? "For the day of " + from.ToString("yyyy-MM-dd") : "From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd"), StringAlignment.Center);
+            p.WriteLines("Printed " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "   TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
+            p.WriteRepeatingCharacterLine('-');
+            if (summary == null)
+            {
+                p.WriteLines("No reading generated", StringAlignment.Center);
+                return draw(e, bmp, p);
+            }
+            var table = new DataTable();
+            table.Columns.Add();
+            table.Columns.Add();
+            decimal vatable = Convert.ToDecimal(summary["vatable_sale"]) + Convert.ToDecimal(summary["vatable_return"]);
+            decimal vat = Math.Round(vatable * cls_globalvariables.vat / (1 + cls_globalvariables.vat), 2);
+            decimal nonvat = Convert.ToDecimal(summary["nonvat_sale"]) + Convert.ToDecimal(summary["nonvat_return"]);
+            decimal senior = Convert.ToDecimal(summary["senior_sale"]) + Convert.ToDecimal(summary["senior_return"]);
+            decimal returns = Convert.ToDecimal(summary["vatable_return"]) + Convert.ToDecimal(summary["nonvat_return"]) + Convert.ToDecimal(summary["senior_return"]);
+            table.Rows.Add("GROSS SALES", (vatable + nonvat + senior - returns + Convert.ToDecimal(summary["total_discount"])).ToString("N2"));
+            table.Rows.Add("DISCOUNT", Convert.ToDecimal(summary["total_discount"]).ToString("N2"));
+            table.Rows.Add("REFUNDS", (-returns).ToString("N2"));
+            table.Rows.Add("NET SALES", (vatable + nonvat + senior).ToString("N2"));
+            table.Rows.Add("VATable Sales", (vatable - vat).ToString("N2"));
+            table.Rows.Add("VAT", vat.ToString("N2"));
+            table.Rows.Add("VAT-Exempt Sales", nonvat.ToString("N2"));
+            table.Rows.Add("Senior/PWD Sales", senior.ToString("N2"));
+            table.Rows.Add("", "");
+            table.Rows.Add("CASH", Convert.ToDecimal(summary["cash"]).ToString("N2"));
+            table.Rows.Add("CREDIT CARD", Convert.ToDecimal(summary["creditcard"]).ToString("N2"));
+            table.Rows.Add("DEBIT CARD", Convert.ToDecimal(summary["debitcard"]).ToString("N2"));
+            table.Rows.Add("BANK CHEQUE", Convert.ToDecimal(summary["bankcheque"]).ToString("N2"));
+            table.Rows.Add("GIFT CHEQUE", Convert.ToDecimal(summary["giftcheque"]).ToString("N2"));
+            table.Rows.Add("", "");
+            table.Rows.Add("TRANS COUNT", summary["success_trans"].ToString());
+            table.Rows.Add("ITEMS SOLD", Convert.ToDecimal(summary["total_qty"]).ToString("G29"));
+            table.Rows.Add("ITEMS RETURNED", Convert.ToDecimal(summary["total_return_qty"]).ToString("G29"));
+            table.Rows.Add("VOID COUNT", summary["total_void_qty"].ToString());
+            table.Rows.Add("VOID AMOUNT", Convert.ToDecimal(summary["total_void_amount"]).ToString("N2"));
+            table.Rows.Add("START OR", summary["startor"].ToString());
+            table.Rows.Add("END OR", summary["endor"].ToString());
+            if (summary.Table.Columns.Contains("readcount"))
+            {
+                table.Rows.Add(type == 1 ? "X COUNTER" : "Z COUNTER", summary["readcount"].ToString());
+                table.Rows.Add("OLD GRAND TOTAL", Convert.ToDecimal(summary["oldgrandtotal"]).ToString("N2"));
+                table.Rows.Add("NEW GRAND TOTAL", Convert.ToDecimal(summary["newgrandtotal"]).ToString("N2"));
+            }
+            p.WriteTable(table, new[] { StringAlignment.Near, StringAlignment.Far }, new[] { half, p.StringWidth - half });
+            p.WriteRepeatingCharacterLine('-');
+            p.WriteLines("***End of report***", StringAlignment.Center);
+            return draw(e, bmp, p);
+        }
+
+        private static Graphics draw(PrintPageEventArgs e, Bitmap bmp, ReceiptPrinterHelper p)
+        {
+            Graphics g = e != null ? e.Graphics : Graphics.FromImage(bmp);
+            if (e == null)
+            {
+                // A page is drawn in hundredths of an inch: so is the preview, at bmp's resolution.
+                g.Clear(Color.White);
+                g.ScaleTransform(bmp.HorizontalResolution / 100f, bmp.VerticalResolution / 100f);
+            }
+            p.Draw(g);
+            return g;
+        }
+
+        private static bool print_page(string name, Action<PrintPageEventArgs> page)
+        {
+            var doc = new PrintDocument();
+            doc.DocumentName = name;
+            doc.PrintPage += (sender, e) => page(e);
+            return start_print(doc);
         }
 
         /// <summary>

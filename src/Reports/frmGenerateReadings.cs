@@ -1,0 +1,56 @@
+using RetailPOS.cls;
+using RetailPOS.fnc;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RetailPOS.Reports
+{
+    /// <summary>
+    /// Readings and reports (menu F3): the X- and Z-reading of the current business day, and the
+    /// terminal reports (GenerateTerminalReport) of a date range, printed or previewed.
+    /// </summary>
+    public class frmGenerateReadings : BaseForm
+    {
+        public Button btnXReading = new Button { Text = "X-Reading", AutoSize = true };
+        public Button btnZReading = new Button { Text = "Z-Reading", AutoSize = true };
+
+        public frmGenerateReadings()
+        {
+            Name = "frmGenerateReadings";
+            Text = "Readings and Reports";
+            KeyPreview = true;
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new Size(640, 600);
+            fncFilter.set_theme_color(this);
+            var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            foreach (Control control in new Control[] { btnXReading, btnZReading })
+                bar.Controls.Add(control);
+            Controls.Add(bar);
+            btnXReading.Click += (s, e) => Reading(1);
+            btnZReading.Click += (s, e) => Reading(3);
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
+        }
+
+        /// <summary>
+        /// Generates and prints the reading of readtype (1 X, 3 Z) of the current business day. A
+        /// Z-reading first catches up the days missed, and a day has one Z-reading only.
+        /// </summary>
+        private void Reading(int readtype)
+        {
+            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
+            if (readtype == 3 && zreadFunc.Zread_exist(day, 3))
+            {
+                fncFilter.alert("Z-reading for " + day.ToString("yyyy-MM-dd") + " is already generated!");
+                return;
+            }
+            if (readtype == 3)
+                zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(DateTime.Now, readtype, false);
+            LOGS.LOG_PRINT((readtype == 1 ? "X" : "Z") + "-reading generated for " + day.ToString("yyyy-MM-dd"));
+            fncHardware.print_read(readtype, day, day);
+            if (readtype == 3)
+                zreadFunc.After_Reading_Process(DateTime.Now, 3);
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using RetailPOS.cls;
+using RetailPOS.moduletest;
+using RetailPOS.Reports;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RetailPOS.Tests
+{
+    /// <summary>
+    /// Readings and reports (menu F3) on sales rung up at the till in test mode. Each test leaves
+    /// no reading behind, so the till can open invoices again.
+    /// </summary>
+    public class ReadingTests : IDisposable
+    {
+        private POSMain main;
+        private long logStart;
+        private static string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+        public ReadingTests()
+        {
+            cls_globalvariables.Load();
+            cls_cutoffdata.refreshStartAndEndTime();
+            cls_globalvariables.TestMode = true;
+            mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
+            main = new POSMain(new cls_user(1));
+            logStart = File.Exists(LOGS.logpath) ? new FileInfo(LOGS.logpath).Length : 0;
+            Directory.CreateDirectory(pdfs);
+        }
+
+        public void Dispose()
+        {
+            mySQLFunc.setdb("DELETE FROM posxyzread");
+            main.Dispose();
+        }
+
+        private void Sale(params string[] barcodes)
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            foreach (string barcode in barcodes)
+            {
+                main.txtBarcode.Text = barcode;
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            mt.frmpayment_type = 1;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+        }
+
+        /// <summary>Opens the readings screen from the menu and does what answer does on it.</summary>
+        private void Readings(Action<frmGenerateReadings> answer)
+        {
+            UI.OnNextDialog<frmGenerateReadings>(form => { answer(form); form.Close(); });
+            main.RunMenuCommand("F3");
+        }
+
+        private string NewLog()
+        {
+            using (var file = new FileStream(LOGS.logpath, FileMode.Open, FileAccess.Read))
+            {
+                file.Seek(logStart, SeekOrigin.Begin);
+                return new StreamReader(file).ReadToEnd();
+            }
+        }
+
+        private static int PdfCount(int before)
+        {
+            for (int i = 0; i < 40 && Directory.GetFiles(pdfs).Length <= before; i++)
+                Thread.Sleep(250);
+            return Directory.GetFiles(pdfs).Length;
+        }
+
+        [Fact]
+        public void Z_reading_totals_the_day_catches_up_missed_days_and_is_refused_twice()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 2 DAY)");
+            Sale("1002", "1004");
+            int pdfsBefore = Directory.GetFiles(pdfs).Length;
+            Readings(form => { form.btnZReading.PerformClick(); form.btnZReading.PerformClick(); });
+
+            var rows = mySQLFunc.getdb("SELECT DATEDIFF(CURDATE(), `date`) AS age, readcount, oldgrandtotal, newgrandtotal, vatable_sales_amt, nonvat_sales_amt, cash, startor, endor FROM posxyzread WHERE readtype = 3 ORDER BY `date`").Rows
+                .Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToList();
+            Assert.Equal(new List<string> { "2 1 0.00 12.00 12.00 0.00 12.00 1010000001 1010000001", "1 2 12.00 12.00 0.00 0.00 0.00 0 0",
+                "0 3 12.00 157.00 50.00 95.00 145.00 1010000002 1010000002" }, rows);
+            Assert.Contains("Z-reading for " + DateTime.Today.ToString("yyyy-MM-dd") + " is already generated!", NewLog());
+            Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+        }
+    }
+}
