@@ -58,6 +58,15 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// isOldData: the old data, which this database keeps under the old branch and terminal
+        /// numbers (the callers pick those).
+        /// </summary>
+        public static DataTable getdb(string sql, bool isOldData)
+        {
+            return getdb(sql);
+        }
+
+        /// <summary>
         /// This terminal's latest Z-reading; a ReadingInfo with Date "" when there is none.
         /// </summary>
         internal static ReadingInfo GetLastReadingInfo()

@@ -165,7 +165,16 @@ ALTER TABLE posxyzread
   ADD batch INT NOT NULL DEFAULT 1;
 CREATE TABLE posxyzread_posd LIKE posxyzread;
 
+CREATE TABLE department (
+  wid INT NOT NULL PRIMARY KEY,
+  name VARCHAR(100) NOT NULL
+);
+
 -- printreceiptformat: 0 the till's own layout, 1 Custom 76mm journal, 2 Custom JNF 57mm.
+-- Sales up to olddatadate are the old data, kept under oldbranchid and oldterminalno.
 ALTER TABLE possettings
   ADD printreceiptformat INT NOT NULL DEFAULT 0,
-  ADD xzdesignunite TINYINT(1) NOT NULL DEFAULT 0;
+  ADD xzdesignunite TINYINT(1) NOT NULL DEFAULT 0,
+  ADD olddatadate DATETIME NOT NULL DEFAULT '2000-01-01 00:00:00',
+  ADD oldbranchid INT NOT NULL DEFAULT 0,
+  ADD oldterminalno INT NOT NULL DEFAULT 0;

@@ -14,3 +14,5 @@ INSERT INTO userpermission (userid, code) SELECT 1, seq FROM seq_100_to_120;
 INSERT INTO userpermission (userid, code) VALUES (10, 101);
 INSERT INTO users (wid, username, fullname) VALUES (2, 'manager', 'Store Manager');
 INSERT INTO userpermission (userid, code) VALUES (2, 100);
+-- readings
+INSERT INTO department (wid, name) VALUES (1, 'GROCERY');

@@ -21,6 +21,31 @@ namespace RetailPOS.Enums
     }
 
     /// <summary>
+    /// The terminal reports of the readings screen; the description is the report's title.
+    /// </summary>
+    public enum ReportType
+    {
+        [System.ComponentModel.Description("Z-READING")]
+        ZReading,
+        [System.ComponentModel.Description("CASHIER ACCOUNTABILITY")]
+        CashierAccountability,
+        [System.ComponentModel.Description("TERMINAL ACCOUNTABILITY")]
+        TerminalAccountability,
+        [System.ComponentModel.Description("HOURLY SALES")]
+        HourlySales,
+        [System.ComponentModel.Description("DAILY SALES")]
+        DailySales,
+        [System.ComponentModel.Description("DEPARTMENT SALES")]
+        DepartmentSales,
+        [System.ComponentModel.Description("VAT SALES")]
+        VatSales,
+        [System.ComponentModel.Description("NON-VAT SALES")]
+        NONVatSales,
+        [System.ComponentModel.Description("SENIOR/PWD SALES")]
+        SeniorPWDSales
+    }
+
+    /// <summary>
     /// The receipt and reading layout (setting PrintReceiptFormat): None is the till's own.
     /// </summary>
     public enum PrintFormat

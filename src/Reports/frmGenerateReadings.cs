@@ -1,5 +1,7 @@
 using RetailPOS.cls;
+using RetailPOS.Enums;
 using RetailPOS.fnc;
+using RetailPOS.Reports.Services;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,6 +14,15 @@ namespace RetailPOS.Reports
     /// </summary>
     public class frmGenerateReadings : BaseForm
     {
+        public DateTimePicker dtpFrom = new DateTimePicker { Format = DateTimePickerFormat.Short };
+        public DateTimePicker dtpTo = new DateTimePicker { Format = DateTimePickerFormat.Short };
+        public ComboBox cbReportType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 220 };
+        public NumericUpDown nudHourFrom = new NumericUpDown { Maximum = 23, Width = 50 };
+        public NumericUpDown nudHourTo = new NumericUpDown { Maximum = 23, Value = 23, Width = 50 };
+        public NumericUpDown nudPrintCount = new NumericUpDown { Minimum = 1, Maximum = 10, Value = 1, Width = 50 };
+        public PictureBox pbPreview = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, BackColor = Color.White };
+        public Button btnPrint = new Button { Text = "Print", AutoSize = true };
+        public Button btnPreview = new Button { Text = "Preview", AutoSize = true };
         public Button btnXReading = new Button { Text = "X-Reading", AutoSize = true };
         public Button btnZReading = new Button { Text = "Z-Reading", AutoSize = true };
 
@@ -23,13 +34,25 @@ namespace RetailPOS.Reports
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(640, 600);
             fncFilter.set_theme_color(this);
+            cbReportType.DataSource = Enum.GetValues(typeof(ReportType));
             var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            foreach (Control control in new Control[] { btnXReading, btnZReading })
+            foreach (Control control in new Control[] { new Label { Text = "From", AutoSize = true }, dtpFrom, new Label { Text = "To", AutoSize = true }, dtpTo,
+                cbReportType, new Label { Text = "Hours", AutoSize = true }, nudHourFrom, nudHourTo, new Label { Text = "Copies", AutoSize = true }, nudPrintCount,
+                btnPreview, btnPrint, btnXReading, btnZReading })
                 bar.Controls.Add(control);
+            Controls.Add(pbPreview);
             Controls.Add(bar);
+            btnPrint.Click += (s, e) => Report(true);
+            btnPreview.Click += (s, e) => Report(false);
             btnXReading.Click += (s, e) => Reading(1);
             btnZReading.Click += (s, e) => Reading(3);
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
+        }
+
+        private void Report(bool print)
+        {
+            new GenerateTerminalReport(dtpFrom.Value.Date, dtpTo.Value.Date, print, (ReportType)cbReportType.SelectedItem, pbPreview,
+                (int)nudHourFrom.Value, (int)nudHourTo.Value, (int)nudPrintCount.Value).Run();
         }
 
         /// <summary>

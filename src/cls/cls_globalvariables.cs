@@ -71,6 +71,15 @@ namespace RetailPOS.cls
         /// <summary>X- and Z-readings previewed in one design.</summary>
         [Setting(SettingType.Readings), DisplayName("XZ Design Unite")]
         public static bool XZdesignUnite { get; set; }
+        /// <summary>Sales up to this date are the old data, under the old branch and terminal.</summary>
+        [Setting(SettingType.POSSettings), DisplayName("Old Data Date")]
+        public static DateTime OldDataDate { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("Old Branch Id")]
+        public static string OldBranchId { get; set; } = "0";
+        [Setting(SettingType.POSSettings), DisplayName("Old Terminal No")]
+        public static string OldTerminalNo { get; set; } = "0";
+        /// <summary>The folder a report preview is saved in, ending in a separator.</summary>
+        public static string mydocumentpath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// The settings the editors show: the properties with one display name.

@@ -21,6 +21,19 @@ namespace RetailPOS.fnc
             MessageBox.Show(msg);
         }
 
+        /// <summary>
+        /// The message over owner, shown on owner's thread (callers run on a background worker).
+        /// </summary>
+        public static void alert(string msg, Form owner)
+        {
+            if (!cls_globalvariables.TestMode && owner.InvokeRequired)
+                owner.Invoke(new MethodInvoker(() => MessageBox.Show(owner, msg)));
+            else if (!cls_globalvariables.TestMode)
+                MessageBox.Show(owner, msg);
+            else
+                alert(msg);
+        }
+
         public static bool ConfirmYesNo(string msg)
         {
             return ConfirmYesNo(msg, "Confirm Box");

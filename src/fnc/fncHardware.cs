@@ -142,6 +142,50 @@ namespace RetailPOS.fnc
             return draw(e, bmp, p);
         }
 
+        /// <summary>
+        /// Prints a sales report of GenerateTerminalReport printCount times.
+        /// </summary>
+        public static void printpage_TerminalReadings(int reporttype, string reportname, DataTable dt, DateTime from, DateTime to, int printCount)
+        {
+            for (int i = 0; i < printCount; i++)
+                print_page(reportname, e => printpage_TerminalReadings(null, e, null, reporttype, reportname, dt, from, to));
+        }
+
+        /// <summary>
+        /// Draws a sales report on the printed page e, or into bmp for a preview: reporttype 0 has
+        /// the columns time, Count, AC and Amount, 1 name, Count, Amount and %amt.
+        /// </summary>
+        public static Graphics printpage_TerminalReadings(object sender, PrintPageEventArgs e, Bitmap bmp, int reporttype, string reportname, DataTable dt, DateTime from, DateTime to)
+        {
+            var p = new ReceiptPrinterHelper(cls_globalvariables.PrintReceiptFormat == PrintFormat.Custom_76mm_journal ? 40 : 64);
+            p.LargeFont();
+            p.WriteLines(cls_globalvariables.BusinessName, StringAlignment.Center);
+            p.WriteLines(reportname, StringAlignment.Center);
+            p.NormalFont();
+            p.WriteLines("From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd") + "   TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
+            p.WriteRepeatingCharacterLine('-');
+            int w = p.StringWidth / 4;
+            string[] columns = reporttype == 0 ? new[] { "time", "Count", "AC", "Amount" } : new[] { "name", "Count", "Amount", "%amt" };
+            var table = new DataTable();
+            foreach (string column in columns)
+                table.Columns.Add();
+            table.Rows.Add(columns[0].ToUpper(), "QTY", reporttype == 0 ? "AVERAGE" : "AMOUNT", reporttype == 0 ? "AMOUNT" : "SHARE");
+            decimal count = 0, amount = 0;
+            foreach (DataRow row in dt.Rows)
+            {
+                count += Convert.ToDecimal(row["Count"]);
+                amount += Convert.ToDecimal(row["Amount"]);
+                table.Rows.Add(row[columns[0]].ToString(), Convert.ToDecimal(row["Count"]).ToString("G29"),
+                    reporttype == 0 ? Convert.ToDecimal(row["AC"]).ToString("N2") : Convert.ToDecimal(row["Amount"]).ToString("N2"),
+                    reporttype == 0 ? Convert.ToDecimal(row["Amount"]).ToString("N2") : row["%amt"].ToString());
+            }
+            table.Rows.Add("TOTAL", count.ToString("G29"), reporttype == 0 ? "" : amount.ToString("N2"), reporttype == 0 ? amount.ToString("N2") : "");
+            p.WriteTable(table, new[] { StringAlignment.Near, StringAlignment.Far, StringAlignment.Far, StringAlignment.Far }, new[] { p.StringWidth - 3 * w, w, w, w });
+            p.WriteRepeatingCharacterLine('-');
+            p.WriteLines("***End of report***", StringAlignment.Center);
+            return draw(e, bmp, p);
+        }
+
         private static Graphics draw(PrintPageEventArgs e, Bitmap bmp, ReceiptPrinterHelper p)
         {
             Graphics g = e != null ? e.Graphics : Graphics.FromImage(bmp);

@@ -1,4 +1,5 @@
 using RetailPOS.cls;
+using RetailPOS.Enums;
 using RetailPOS.moduletest;
 using RetailPOS.Reports;
 using System;
@@ -88,6 +89,30 @@ namespace RetailPOS.Tests
                 "0 3 12.00 157.00 50.00 95.00 145.00 1010000002 1010000002" }, rows);
             Assert.Contains("Z-reading for " + DateTime.Today.ToString("yyyy-MM-dd") + " is already generated!", NewLog());
             Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+        }
+
+        [Fact]
+        public void Terminal_reports_print_and_preview_and_say_when_there_are_no_sales()
+        {
+            Sale("1001", "1002");
+            int pdfsBefore = Directory.GetFiles(pdfs).Length;
+            File.Delete(cls_globalvariables.mydocumentpath + "Receipt.jpg");
+            System.Drawing.Image preview = null;
+            Readings(form =>
+            {
+                form.cbReportType.SelectedItem = ReportType.DailySales;
+                form.btnPrint.PerformClick();
+                form.cbReportType.SelectedItem = ReportType.DepartmentSales;
+                form.btnPreview.PerformClick();
+                preview = form.pbPreview.Image;
+                form.dtpFrom.Value = form.dtpTo.Value = new DateTime(2001, 1, 1);
+                form.btnPreview.PerformClick();
+            });
+
+            Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+            Assert.NotNull(preview);
+            Assert.True(File.Exists(cls_globalvariables.mydocumentpath + "Receipt.jpg"));
+            Assert.Contains("No Transactions", NewLog());
         }
     }
 }
