@@ -56,8 +56,8 @@ namespace RetailPOS.cls
                     `posvathistory` 
                 WHERE 
                     `date` <= '{0}' AND 
-                    `branchid` = " +RetailPOS.cls_globalvariables.BranchId+ @" AND 
-                    `terminalno` = " + RetailPOS.cls_globalvariables.Terminal + @"  
+                    `branchid` = " +RetailPOS.cls.cls_globalvariables.BranchId+ @" AND 
+                    `terminalno` = " + RetailPOS.cls.cls_globalvariables.Terminal + @"  
                 ORDER BY 
                     `date` DESC  
                 LIMIT 1;
@@ -71,8 +71,8 @@ namespace RetailPOS.cls
                     `posvathistory` 
                 WHERE 
                     `date` >= '{0}' AND 
-                    `branchid` = " +RetailPOS.cls_globalvariables.BranchId+ @" AND 
-                    `terminalno` = "+RetailPOS.cls_globalvariables.Terminal+ @"  
+                    `branchid` = " +RetailPOS.cls.cls_globalvariables.BranchId+ @" AND 
+                    `terminalno` = "+RetailPOS.cls.cls_globalvariables.Terminal+ @"  
                 ORDER BY 
                     `date`   
                 LIMIT 1;

@@ -1,7 +1,9 @@
 using RetailPOS.cls;
+using RetailPOS.Entities;
 using RetailPOS.Enums;
 using RetailPOS.moduletest;
 using RetailPOS.Reports;
+using RetailPOS.Repositories;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -113,6 +115,20 @@ namespace RetailPOS.Tests
             Assert.NotNull(preview);
             Assert.True(File.Exists(cls_globalvariables.mydocumentpath + "Receipt.jpg"));
             Assert.Contains("No Transactions", NewLog());
+        }
+
+        [Fact]
+        public void BIR_lists_each_day_and_each_month_from_the_Z_readings()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            Sale("1002");
+            Readings(form => form.btnZReading.PerformClick());
+
+            List<BIRReport> days = BIRReportRepository.GenerateDetailedReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
+            Assert.Equal(new[] { "12.00 1", "50.00 2" }, days.Select(d => d.NetSales + " " + d.ReadCount));
+            List<BIRReport> months = BIRReportRepository.GenerateSummaryReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
+            Assert.Equal(DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? 62.00m : 50.00m, months.Last().NetSales);
         }
     }
 }
