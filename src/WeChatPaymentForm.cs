@@ -86,6 +86,8 @@ namespace RetailPOS
             queryOrderTimer = new Timer();
             queryOrderTimer.Interval = 5000;
             queryOrderTimer.Tick += queryOrderTimer_Tick;
+            // Closing by the title bar also stops polling and cancels an open QR order.
+            FormClosing += (s, e) => { queryOrderTimer.Stop(); closeOrder(); };
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -194,7 +196,7 @@ namespace RetailPOS
             WeChatApi.IsWeChatLoggedIn(this);
 
             setTransactionValues();
-            string url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.ScanPay";
+            string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.ScanPay";
             var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string> {
                 { "pay_way", norberaMobilePayment.PayWay },
@@ -289,7 +291,7 @@ namespace RetailPOS
             setTransactionValues();
             string authCode = authCodeTextbox.Text;
 
-            string url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.QuickPay";
+            string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.QuickPay";
             var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string> {
                 { "pay_way", norberaMobilePayment.PayWay },
@@ -387,16 +389,16 @@ namespace RetailPOS
         /// <summary>
         /// Polls about once a second until the gateway answers errno 0, the customer cancels, or
         /// the cashier presses escape. isOrderDetail selects the OrderDetail endpoint for QR orders
-        /// and QueryOrder for scanned-code orders. Every request reuses the single ts taken before
-        /// the loop.
+        /// and QueryOrder for scanned-code orders. Every request sends a copy of the same fields and
+        /// the single ts taken before the loop.
         /// </summary>
         private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            string url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.QueryOrder";
+            string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.QueryOrder";
 
             if (isOrderDetail)
             {
-                url = "https://pay.bananapay.cn/phl/api/v3.0/Cashier.Payment.OrderDetail";
+                url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.OrderDetail";
             }
 
             long ts = WeChatApiCommon.ConvertDateTimeInt(System.DateTime.Now);
@@ -435,6 +437,7 @@ namespace RetailPOS
                     if (isOrderDetail)
                     {
                         WeChatApi.IsWeChatErrorDisplayed(cancelOrderMessage, "Cancel payment request failed.", "", loadForm);
+                        qrTradeNo = "";
                     }
                     else
                     {
@@ -446,7 +449,7 @@ namespace RetailPOS
                 }
                 System.Threading.Thread.Sleep(1000);
 
-                responseString = WeChatApiCommon.PostData(url, "", "", parameters, ts, 5000, loadForm, isToastDisplayed);
+                responseString = WeChatApiCommon.PostData(url, "", "", new SortedDictionary<string, string>(parameters), ts, 5000, loadForm, isToastDisplayed);
                 // An empty JSON array is treated as a definite payment failure, not as an
                 // unanswered request.
                 if (responseString == "[]")
@@ -503,6 +506,7 @@ namespace RetailPOS
         /// </summary>
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            isBackgroundWorkerRunning = false;
             if (isPaymentCancel)
             {
                 clearAuthCodeText();
@@ -550,7 +554,7 @@ namespace RetailPOS
                 LOGS.LOG_PRINT(string.Format("[NORBERA PAYMENT] Reference #: {0}, payment successful.", norberaMobilePayment.Field1Value));
             }
 
-            // queryOrderDetail sets this flag and nothing here clears it. Once any poll has run,
+            // queryOrderDetail sets this flag and RunWorkerCompleted clears it. While a poll runs,
             // closing is left to RunWorkerCompleted rather than done here.
             if (!isBackgroundWorkerRunning)
             {
@@ -636,7 +640,7 @@ namespace RetailPOS
         {
             WeChatApi.IsWeChatLoggedIn(this);
 
-            url = "https://pay.bananapay.cn/phl" + url;
+            url = WeChatApiCommon.ApiUrl + url;
             long ts = WeChatApiCommon.ConvertDateTimeInt(System.DateTime.Now);
 
             var wechatInfo = cls_globalvariables.WeChatInfo;

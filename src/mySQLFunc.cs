@@ -58,8 +58,8 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// isOldData: the old data, which this database keeps under the old branch and terminal
-        /// numbers (the callers pick those).
+        /// isOldData asks for the archived database of the sales before OldDataDate; this
+        /// terminal keeps no archive yet, so every query runs on its own database.
         /// </summary>
         public static DataTable getdb(string sql, bool isOldData)
         {

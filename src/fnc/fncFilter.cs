@@ -1,4 +1,5 @@
 using RetailPOS.cls;
+using RetailPOS.Enums;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -22,16 +23,33 @@ namespace RetailPOS.fnc
         }
 
         /// <summary>
-        /// The message over owner, shown on owner's thread (callers run on a background worker).
+        /// Owned by owner; callers on a worker thread are marshalled to the owner's thread.
         /// </summary>
         public static void alert(string msg, Form owner)
         {
-            if (!cls_globalvariables.TestMode && owner.InvokeRequired)
-                owner.Invoke(new MethodInvoker(() => MessageBox.Show(owner, msg)));
-            else if (!cls_globalvariables.TestMode)
-                MessageBox.Show(owner, msg);
+            alert(msg, "", owner, ErrorFormButtonType.Escape);
+        }
+
+        public static void alert(string msg, string caption, Form owner, ErrorFormButtonType buttons)
+        {
+            if (cls_globalvariables.TestMode)
+            {
+                LOGS.LOG_PRINT(msg);
+                return;
+            }
+            if (owner != null && owner.InvokeRequired)
+                owner.Invoke((MethodInvoker)delegate { MessageBox.Show(owner, msg, caption); });
             else
-                alert(msg);
+                MessageBox.Show(owner, msg, caption);
+        }
+
+        /// <summary>
+        /// 0 when the text is not a number.
+        /// </summary>
+        public static decimal getDecimalValue(string text)
+        {
+            decimal value;
+            return decimal.TryParse(text, out value) ? value : 0;
         }
 
         public static bool ConfirmYesNo(string msg)
@@ -74,6 +92,15 @@ namespace RetailPOS.fnc
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.AllowUserToAddRows = false;
             grid.RowHeadersVisible = false;
+        }
+
+        /// <summary>
+        /// A grid the designer built: one whole row selected at a time.
+        /// </summary>
+        public static void set_dgv_controls(DataGridView grid)
+        {
+            grid.MultiSelect = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         }
 
         /// <summary>
