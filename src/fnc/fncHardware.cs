@@ -93,7 +93,8 @@ namespace RetailPOS.fnc
             p.WriteLines(title, StringAlignment.Center);
             p.NormalFont();
             p.WriteLines(from.Date == to.Date ? "For the day of " + from.ToString("yyyy-MM-dd") : "From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd"), StringAlignment.Center);
-            p.WriteLines("Printed " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "   TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
+            p.WriteLines("Printed " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), StringAlignment.Center);
+            p.WriteLines("TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
             p.WriteRepeatingCharacterLine('-');
             if (summary == null)
             {
@@ -162,7 +163,8 @@ namespace RetailPOS.fnc
             p.WriteLines(cls_globalvariables.BusinessName, StringAlignment.Center);
             p.WriteLines(reportname, StringAlignment.Center);
             p.NormalFont();
-            p.WriteLines("From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd") + "   TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
+            p.WriteLines("From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd"), StringAlignment.Center);
+            p.WriteLines("TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
             p.WriteRepeatingCharacterLine('-');
             int w = p.StringWidth / 4;
             string[] columns = reporttype == 0 ? new[] { "time", "Count", "AC", "Amount" } : new[] { "name", "Count", "Amount", "%amt" };
