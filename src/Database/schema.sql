@@ -202,6 +202,6 @@ CREATE TABLE department (
 ALTER TABLE possettings
   ADD printreceiptformat INT NOT NULL DEFAULT 0,
   ADD xzdesignunite TINYINT(1) NOT NULL DEFAULT 0,
-  ADD olddatadate DATETIME NOT NULL DEFAULT '2000-01-01 00:00:00',
+  ADD olddatadate VARCHAR(19) NOT NULL DEFAULT '2000-01-01 00:00:00',
   ADD oldbranchid INT NOT NULL DEFAULT 0,
   ADD oldterminalno INT NOT NULL DEFAULT 0;

@@ -36,8 +36,9 @@ namespace RetailPOS.Reports
             fncFilter.set_theme_color(this);
             cbReportType.DataSource = Enum.GetValues(typeof(ReportType));
             var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            foreach (Control control in new Control[] { new Label { Text = "From", AutoSize = true }, dtpFrom, new Label { Text = "To", AutoSize = true }, dtpTo,
-                cbReportType, new Label { Text = "Hours", AutoSize = true }, nudHourFrom, nudHourTo, new Label { Text = "Copies", AutoSize = true }, nudPrintCount,
+            Func<string, Label> label = text => new Label { Text = text, AutoSize = true, ForeColor = cls_uidesign.RegularForeColor };
+            foreach (Control control in new Control[] { label("From"), dtpFrom, label("To"), dtpTo,
+                cbReportType, label("Hours"), nudHourFrom, nudHourTo, label("Copies"), nudPrintCount,
                 btnPreview, btnPrint, btnXReading, btnZReading })
                 bar.Controls.Add(control);
             Controls.Add(pbPreview);
