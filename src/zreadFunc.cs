@@ -157,7 +157,8 @@ namespace RetailPOS
         public static void generate_ungenerated_readings(int readtype, bool isposd = false)
         {
             DateTime today = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
-            for (DateTime day = GetMinSalesDate(); day < today; day = day.AddDays(1))
+            DateTime first = FirstValue("SELECT MIN(`date`) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid", DateTime.Now);
+            for (DateTime day = cls_cutoffdata.GetCuttOffByDateTime(first).Date; day < today; day = day.AddDays(1))
                 if (!Zread_exist(day, readtype, isposd, false))
                     generate_posxyzread(day.AddSeconds(cls_globalvariables.StartTime), readtype, isposd);
         }

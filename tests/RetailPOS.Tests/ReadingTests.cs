@@ -94,6 +94,29 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_sale_before_the_cut_off_time_is_read_with_the_business_day_before()
+        {
+            try
+            {
+                mySQLFunc.setdb("UPDATE cutoffs SET cutofftime = '06:00:00'");
+                cls_cutoffdata.refreshStartAndEndTime();
+                Sale("1001");
+                mySQLFunc.setdb("UPDATE saleshead SET `date` = CONCAT(DATE_SUB(CURDATE(), INTERVAL 2 DAY), ' 03:00:00')");
+                Sale("1002");
+                mySQLFunc.setdb("UPDATE saleshead SET `date` = CONCAT(DATE_SUB(CURDATE(), INTERVAL 2 DAY), ' 12:00:00') WHERE `date` > CURDATE()");
+                zreadFunc.generate_ungenerated_readings(3);
+
+                Assert.Equal("3 12.00|2 62.00", string.Join("|", mySQLFunc.getdb("SELECT DATEDIFF(CURDATE(), `date`), newgrandtotal FROM posxyzread WHERE `date` < DATE_SUB(CURDATE(), INTERVAL 1 DAY) ORDER BY `date`").Rows
+                    .Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1])));
+            }
+            finally
+            {
+                mySQLFunc.setdb("UPDATE cutoffs SET cutofftime = '00:00:00'");
+                cls_cutoffdata.refreshStartAndEndTime();
+            }
+        }
+
+        [Fact]
         public void Terminal_reports_print_and_preview_and_say_when_there_are_no_sales()
         {
             Sale("1001", "1002");
