@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
 using System;
+using System.Collections.Generic;
 using System.Data;
 
 namespace RetailPOS
@@ -61,9 +62,15 @@ namespace RetailPOS
 
         /// <summary>
         /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
-        /// type 3, shown and posted, with its lines in `salesdetail` and its cut-off in
-        /// `transactioncutoffs`) and its collection (`collectionhead`, the cash applied in
-        /// `collectiondetail` with method 1, and the link in `collectionsales`). The OR number is
+        /// type 3, shown and posted, with its lines in `salesdetail` and their discounts per unit
+        /// in `salesdetaildiscounts`, the discount on the whole sale in `salesheaddiscounts`, the
+        /// senior or PWD in `seniorpwd_details`, the non-VAT holder in `nonvat_details`, the points
+        /// its member earned in `memberpointtrans`, and its
+        /// cut-off in `transactioncutoffs`) and its collection (`collectionhead`, one `collectiondetail` row
+        /// per tender: method 1 the cash applied, 5 and 6 each credit and debit card with its
+        /// `poscardpayment`, 7 each gift cheque with its `posgiftchequepayment` (the cheque is used
+        /// up), 2 each bank cheque with its `posbankchequepayment`, 16 eplus, 26 smac, 17 online
+        /// deal, 24 coupon; and the link in `collectionsales`). The OR number is
         /// the next one of this terminal: branch, terminal and a 7-digit counter.
         /// </summary>
         public void SaveSale(cls_POSTransaction tran, cls_user cashier)
@@ -79,8 +86,12 @@ namespace RetailPOS
                 object last = command.ExecuteScalar();
                 tran.setORnumber(last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString());
 
-                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat)
-                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat)", connection, transaction);
+                command = new MySqlCommand(@"INSERT INTO saleshead (ornumber, branchid, terminalno, userid, `date`, datecreated, `show`, `status`, `type`, isnonvat, seniorno, seniorname, customerwid, memberwid)
+                    VALUES (@ornumber, @branchid, @terminal, @userid, @date, NOW(), 1, 1, 3, @isnonvat, @seniorno, @seniorname, @customerwid, @memberwid)", connection, transaction);
+                command.Parameters.AddWithValue("@customerwid", tran.getcustomer() == null ? 0 : tran.getcustomer().getwid());
+                command.Parameters.AddWithValue("@memberwid", tran.getmember() == null ? 0 : tran.getmember().getwid());
+                command.Parameters.AddWithValue("@seniorno", tran.getsenior().get_fullname() == "" ? "0" : tran.getsenior().get_idnumber());
+                command.Parameters.AddWithValue("@seniorname", tran.getsenior().get_fullname());
                 command.Parameters.AddWithValue("@ornumber", tran.getORnumber());
                 command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
                 command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
@@ -92,13 +103,60 @@ namespace RetailPOS
 
                 foreach (cls_product product in tran.get_productlist().get_productlist())
                 {
-                    command = new MySqlCommand("INSERT INTO salesdetail (headid, productid, quantity, price, oprice, vat) VALUES (@headid, @productid, @quantity, @price, @oprice, @vat)", connection, transaction);
+                    command = new MySqlCommand("INSERT INTO salesdetail (headid, productid, quantity, price, oprice, vat, senior) VALUES (@headid, @productid, @quantity, @price, @oprice, @vat, @senior)", connection, transaction);
+                    command.Parameters.AddWithValue("@senior", product.getSenior());
                     command.Parameters.AddWithValue("@headid", tran.getWid());
                     command.Parameters.AddWithValue("@productid", product.getWid());
                     command.Parameters.AddWithValue("@quantity", product.getQty());
                     command.Parameters.AddWithValue("@price", product.getPrice());
                     command.Parameters.AddWithValue("@oprice", product.getOrigPrice());
                     command.Parameters.AddWithValue("@vat", product.getVat());
+                    command.ExecuteNonQuery();
+                    long detailwid = command.LastInsertedId;
+                    foreach (var discount in new[] { Tuple.Create(3, product.getNonVatDiscount()), Tuple.Create(product.getDiscountType(), product.getDiscount()) })
+                    {
+                        if (discount.Item2 == 0)
+                            continue;
+                        command = new MySqlCommand("INSERT INTO salesdetaildiscounts (salesdetailwid, `type`, amount) VALUES (@detailwid, @type, @amount)", connection, transaction);
+                        command.Parameters.AddWithValue("@detailwid", detailwid);
+                        command.Parameters.AddWithValue("@type", discount.Item1);
+                        command.Parameters.AddWithValue("@amount", discount.Item2);
+                        command.ExecuteNonQuery();
+                    }
+                }
+                if (tran.get_productlist().get_headdiscount() != 0)
+                {
+                    command = new MySqlCommand("INSERT INTO salesheaddiscounts (salesheadwid, `type`, amount) VALUES (@wid, @type, @amount)", connection, transaction);
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@type", tran.get_productlist().get_headdiscounttype());
+                    command.Parameters.AddWithValue("@amount", tran.get_productlist().get_headdiscount());
+                    command.ExecuteNonQuery();
+                }
+                if (tran.getsenior().get_fullname() != "")
+                {
+                    command = new MySqlCommand("INSERT INTO seniorpwd_details (salesheadwid, idnumber, fullname, `mode`) VALUES (@wid, @idnumber, @fullname, @mode)", connection, transaction);
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@idnumber", tran.getsenior().get_idnumber());
+                    command.Parameters.AddWithValue("@fullname", tran.getsenior().get_fullname());
+                    command.Parameters.AddWithValue("@mode", tran.getsenior().GetMode());
+                    command.ExecuteNonQuery();
+                }
+                if (tran.getmember() != null)
+                {
+                    command = new MySqlCommand("INSERT INTO memberpointtrans (memberwid, salesheadwid, amount) VALUES (@memberwid, @wid, @amount)", connection, transaction);
+                    command.Parameters.AddWithValue("@memberwid", tran.getmember().getwid());
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@amount", Math.Round(total * tran.getmember().getpointrate(), 2, MidpointRounding.AwayFromZero));
+                    command.ExecuteNonQuery();
+                }
+                if (tran.getnonvat() != null)
+                {
+                    command = new MySqlCommand("INSERT INTO nonvat_details (salesheadwid, idnumber, fullname, address, tin) VALUES (@wid, @idnumber, @fullname, @address, @tin)", connection, transaction);
+                    command.Parameters.AddWithValue("@wid", tran.getWid());
+                    command.Parameters.AddWithValue("@idnumber", tran.getnonvat().get_idnumber());
+                    command.Parameters.AddWithValue("@fullname", tran.getnonvat().get_fullname());
+                    command.Parameters.AddWithValue("@address", tran.getnonvat().get_address());
+                    command.Parameters.AddWithValue("@tin", tran.getnonvat().get_tin());
                     command.ExecuteNonQuery();
                 }
 
@@ -116,10 +174,56 @@ namespace RetailPOS
                 command.ExecuteNonQuery();
                 long collectionwid = command.LastInsertedId;
 
-                command = new MySqlCommand("INSERT INTO collectiondetail (headid, method, amount) VALUES (@headid, 1, @amount)", connection, transaction);
-                command.Parameters.AddWithValue("@headid", collectionwid);
-                command.Parameters.AddWithValue("@amount", tran.getpayments().get_cash() - tran.get_changeamount());
-                command.ExecuteNonQuery();
+                cls_payment payments = tran.getpayments();
+                Func<int, decimal, long> detail = (method, amount) =>
+                {
+                    var insert = new MySqlCommand("INSERT INTO collectiondetail (headid, method, amount) VALUES (@headid, @method, @amount)", connection, transaction);
+                    insert.Parameters.AddWithValue("@headid", collectionwid);
+                    insert.Parameters.AddWithValue("@method", method);
+                    insert.Parameters.AddWithValue("@amount", amount);
+                    insert.ExecuteNonQuery();
+                    return insert.LastInsertedId;
+                };
+                if (payments.get_cash() != 0 || payments.get_totalamount() == 0)
+                    detail(1, payments.get_cash() - tran.get_changeamount());
+                foreach (var card in new[] { Tuple.Create(5, payments.get_creditcard()), Tuple.Create(6, payments.get_debitcard()) })
+                    foreach (cls_cardinfo info in card.Item2)
+                    {
+                        command = new MySqlCommand(@"INSERT INTO poscardpayment (collectiondetailid, cardsettingwid, cardno, cardholder, expirydate, approvalcode)
+                            VALUES (@detailid, @cardsettingwid, @cardno, @cardholder, @expirydate, @approvalcode)", connection, transaction);
+                        command.Parameters.AddWithValue("@detailid", detail(card.Item1, info.getamount()));
+                        command.Parameters.AddWithValue("@cardsettingwid", info.getcardsettingwid());
+                        command.Parameters.AddWithValue("@cardno", info.getcardno());
+                        command.Parameters.AddWithValue("@cardholder", info.getname());
+                        command.Parameters.AddWithValue("@expirydate", info.getexpdate());
+                        command.Parameters.AddWithValue("@approvalcode", info.getapprovalcode());
+                        command.ExecuteNonQuery();
+                    }
+                foreach (cls_giftchequeinfo info in payments.get_giftcheque())
+                {
+                    command = new MySqlCommand(@"INSERT INTO posgiftchequepayment (collectiondetailid, giftchequeno, amount) VALUES (@detailid, @chequeno, @amount);
+                        UPDATE giftcheque SET `status` = 0 WHERE wid = @wid", connection, transaction);
+                    command.Parameters.AddWithValue("@detailid", detail(7, info.GetAmount()));
+                    command.Parameters.AddWithValue("@chequeno", info.GetChequeNo());
+                    command.Parameters.AddWithValue("@amount", info.GetAmount());
+                    command.Parameters.AddWithValue("@wid", info.GetWid());
+                    command.ExecuteNonQuery();
+                }
+                foreach (cls_bankcheque info in payments.get_bankcheque())
+                {
+                    command = new MySqlCommand(@"INSERT INTO posbankchequepayment (collectiondetailid, chequeno, chequedate, accountname, bankname, amount)
+                        VALUES (@detailid, @chequeno, @chequedate, @accountname, @bankname, @amount)", connection, transaction);
+                    command.Parameters.AddWithValue("@detailid", detail(2, info.getamount()));
+                    command.Parameters.AddWithValue("@chequeno", info.getchequeno());
+                    command.Parameters.AddWithValue("@chequedate", info.getchequedate());
+                    command.Parameters.AddWithValue("@accountname", info.getaccountname());
+                    command.Parameters.AddWithValue("@bankname", info.getbankname());
+                    command.Parameters.AddWithValue("@amount", info.getamount());
+                    command.ExecuteNonQuery();
+                }
+                foreach (var other in new[] { Tuple.Create(16, payments.get_eplus()), Tuple.Create(26, payments.get_smac()), Tuple.Create(17, payments.get_onlinedeal()), Tuple.Create(24, payments.get_coupons()) })
+                    if (other.Item2 != 0)
+                        detail(other.Item1, other.Item2);
 
                 command = new MySqlCommand("INSERT INTO collectionsales (headid, saleswid, amount) VALUES (@headid, @saleswid, @amount)", connection, transaction);
                 command.Parameters.AddWithValue("@headid", collectionwid);
@@ -132,7 +236,7 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// The saved sale of this terminal with that OR number, its lines and cash, or null.
+        /// The saved sale of this terminal with that OR number, its lines and tenders, or null.
         /// </summary>
         public cls_POSTransaction LoadSale(string ornumber)
         {
@@ -150,8 +254,50 @@ namespace RetailPOS
             tran.set_changeamount(head.Rows[0]["changeamount"] == DBNull.Value ? 0 : Convert.ToDecimal(head.Rows[0]["changeamount"]));
             var payment = new cls_payment();
             payment.set_cash(Convert.ToDecimal(head.Rows[0]["cash"]) + tran.get_changeamount());
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.method, D.amount, C.cardno, C.cardholder, C.expirydate, C.approvalcode, G.giftchequeno, B.chequeno, B.chequedate, B.accountname, B.bankname
+                FROM collectionsales S JOIN collectiondetail D ON D.headid = S.headid LEFT JOIN poscardpayment C ON C.collectiondetailid = D.wid
+                LEFT JOIN posgiftchequepayment G ON G.collectiondetailid = D.wid LEFT JOIN posbankchequepayment B ON B.collectiondetailid = D.wid
+                WHERE S.saleswid = @wid AND D.method <> 1 ORDER BY D.wid", new MySqlParameter("@wid", tran.getWid())).Rows)
+            {
+                int method = Convert.ToInt32(row["method"]);
+                decimal amount = Convert.ToDecimal(row["amount"]);
+                if (method == 5 || method == 6)
+                {
+                    var card = new cls_cardinfo();
+                    card.setcardinfo(row["cardno"].ToString(), row["cardholder"].ToString(), row["expirydate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["expirydate"]), row["approvalcode"].ToString(), amount);
+                    (method == 5 ? payment.get_creditcard() : payment.get_debitcard()).Add(card);
+                }
+                else if (method == 7)
+                {
+                    var cheque = new cls_giftchequeinfo();
+                    cheque.SetGiftChequeInfo(0, row["giftchequeno"].ToString(), "", amount, DateTime.MinValue, DateTime.MinValue, 0, 0);
+                    payment.get_giftcheque().Add(cheque);
+                }
+                else if (method == 2)
+                {
+                    var cheque = new cls_bankcheque();
+                    cheque.setbankchqueinfo(row["chequedate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["chequedate"]), row["chequeno"].ToString(), amount, row["accountname"].ToString(), row["bankname"].ToString(), true);
+                    payment.get_bankcheque().Add(cheque);
+                }
+                else if (method == 16)
+                    payment.set_eplus(amount);
+                else if (method == 26)
+                    payment.set_smac(amount);
+                else if (method == 17)
+                    payment.set_onlinedeal(amount);
+                else if (method == 24)
+                    payment.set_coupon(amount);
+            }
             tran.setpayments(payment);
-            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.productid, P.product, P.barcode, P.isvat, D.quantity, D.price, D.oprice
+            foreach (DataRow row in mySQLFunc.getdb("SELECT `type`, amount FROM salesheaddiscounts WHERE salesheadwid = @wid", new MySqlParameter("@wid", tran.getWid())).Rows)
+                tran.get_productlist().set_headdiscount(Convert.ToInt32(row["type"]), Convert.ToDecimal(row["amount"]));
+            foreach (DataRow row in mySQLFunc.getdb("SELECT idnumber, fullname, `mode` FROM seniorpwd_details WHERE salesheadwid = @wid", new MySqlParameter("@wid", tran.getWid())).Rows)
+            {
+                var senior = new cls_senior();
+                senior.set_senior(row["idnumber"].ToString(), row["fullname"].ToString(), 0, Convert.ToInt32(row["mode"]));
+                tran.setsenior(senior);
+            }
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.wid, D.productid, P.product, P.barcode, P.isvat, D.quantity, D.price, D.oprice
                 FROM salesdetail D JOIN product P ON P.wid = D.productid WHERE D.headid = @headid ORDER BY D.wid", new MySqlParameter("@headid", tran.getWid())).Rows)
             {
                 var product = new cls_product();
@@ -162,6 +308,13 @@ namespace RetailPOS
                 product.setQty(Convert.ToDecimal(row["quantity"]));
                 product.setPrice(Convert.ToDecimal(row["price"]));
                 product.setOrigPrice(Convert.ToDecimal(row["oprice"]));
+                foreach (DataRow discount in mySQLFunc.getdb("SELECT `type`, amount FROM salesdetaildiscounts WHERE salesdetailwid = @wid ORDER BY `type` DESC", new MySqlParameter("@wid", row["wid"])).Rows)
+                {
+                    if (Convert.ToInt32(discount["type"]) == 3)
+                        product.setVatExempt();
+                    else
+                        product.setDiscount(Convert.ToInt32(discount["type"]), Convert.ToDecimal(discount["amount"]));
+                }
                 tran.get_productlist().get_productlist().Add(product);
             }
             return tran;
@@ -195,6 +348,55 @@ namespace RetailPOS
                 command.ExecuteNonQuery();
                 transaction.Commit();
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// The sales memo of a refund: the OR number its items come back from.
+        /// </summary>
+        public void SaveSalesMemo(long salesheadwid, string memo)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            {
+                var command = new MySqlCommand("INSERT INTO salesmemo (salesheadwid, memo, datecreated) VALUES (@wid, @memo, NOW())", connection);
+                command.Parameters.AddWithValue("@wid", salesheadwid);
+                command.Parameters.AddWithValue("@memo", memo);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// A new, empty row of the table, for the caller to fill: its wid.
+        /// </summary>
+        public long get_next_wid_withlock(string table)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            {
+                var command = new MySqlCommand("INSERT INTO `" + table + "` () VALUES ()", connection);
+                command.ExecuteNonQuery();
+                return command.LastInsertedId;
+            }
+        }
+
+        /// <summary>
+        /// The statements that queue the row of the table for the branch server (`synctable`).
+        /// </summary>
+        public List<string> update_synctable_liststring(string table, string wid)
+        {
+            return new List<string> { "INSERT INTO synctable (tablename, wid, datecreated) VALUES ('" + MySqlHelper.EscapeString(table) + "', '" + MySqlHelper.EscapeString(wid) + "', NOW())" };
+        }
+
+        /// <summary>
+        /// Runs the statements in one transaction: all of them or, on an error (thrown), none.
+        /// </summary>
+        public void exec_trans(List<string> statements)
+        {
+            using (MySqlConnection connection = mySQLFunc.Connect(cls_globalvariables.DbName))
+            using (MySqlTransaction transaction = connection.BeginTransaction())
+            {
+                foreach (string statement in statements)
+                    new MySqlCommand(statement, connection, transaction).ExecuteNonQuery();
+                transaction.Commit();
             }
         }
 
