@@ -64,30 +64,36 @@ namespace RetailPOS
 
         /// <summary>
         /// The totals of the sales of this terminal in the business days from..to, as a reading
-        /// row holds them (returns negative): VAT, VAT-exempt and senior lines, discounts,
-        /// quantities, voids (show = 0), the OR range, and the tenders of the sales' collections.
+        /// row holds them (returns negative): VAT, VAT-exempt and senior lines less the discounts
+        /// on whole sales, the discounts (a VAT-exempt line's VAT is none), quantities, voids
+        /// (show = 0), the OR range, and the tenders of the sales' collections.
         /// </summary>
         public static DataRow compute_reading(DateTime from, DateTime to)
         {
             string where = " WHERE H.branchid = @branchid AND H.terminalno = @terminal AND H.`type` = 3" + GetSQLDateRange("H.`date`", from, to)
                 + " AND " + getCutOffWhere(from, to).Replace("saleshead", "H");
             var parameters = new[] { new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId) };
+            // A line's amount less its share of the discount on the whole sale.
+            string amount = "D.quantity * D.price * (1 - IF(HT.total = 0, 0, COALESCE(HD.amount, 0) / HT.total))";
             DataTable sales = mySQLFunc.getdb(@"SELECT
-                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat > 0 AND D.quantity > 0, D.quantity * D.price, 0)), 0) AS vatable_sale,
-                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat > 0 AND D.quantity < 0, D.quantity * D.price, 0)), 0) AS vatable_return,
-                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity > 0, D.quantity * D.price, 0)), 0) AS nonvat_sale,
-                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity < 0, D.quantity * D.price, 0)), 0) AS nonvat_return,
-                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity > 0, D.quantity * D.price, 0)), 0) AS senior_sale,
-                COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity < 0, D.quantity * D.price, 0)), 0) AS senior_return,
-                COALESCE(SUM(IF(H.`show` = 1, D.quantity * (D.oprice - D.price), 0)), 0) AS total_discount,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat > 0 AND D.quantity > 0, " + amount + @", 0)), 0), 2) AS vatable_sale,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat > 0 AND D.quantity < 0, " + amount + @", 0)), 0), 2) AS vatable_return,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity > 0, " + amount + @", 0)), 0), 2) AS nonvat_sale,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity < 0, " + amount + @", 0)), 0), 2) AS nonvat_return,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity > 0, " + amount + @", 0)), 0), 2) AS senior_sale,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity < 0, " + amount + @", 0)), 0), 2) AS senior_return,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1, D.quantity * COALESCE(DD.amount, 0) + D.quantity * D.price - " + amount + @", 0)), 0), 2) AS total_discount,
                 COALESCE(SUM(IF(H.`show` = 1 AND D.quantity > 0, D.quantity, 0)), 0) AS total_qty,
                 COALESCE(SUM(IF(H.`show` = 1 AND D.quantity < 0, -D.quantity, 0)), 0) AS total_return_qty,
                 COUNT(DISTINCT IF(H.`show` = 0, H.wid, NULL)) AS total_void_qty,
-                COALESCE(SUM(IF(H.`show` = 0, D.quantity * D.price, 0)), 0) AS total_void_amount,
+                ROUND(COALESCE(SUM(IF(H.`show` = 0, " + amount + @", 0)), 0), 2) AS total_void_amount,
                 COUNT(DISTINCT IF(H.`show` = 1, H.wid, NULL)) AS success_trans,
                 CAST(COALESCE(MIN(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS startor,
                 CAST(COALESCE(MAX(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS endor
-                FROM saleshead H JOIN salesdetail D ON D.headid = H.wid LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where, parameters);
+                FROM saleshead H JOIN salesdetail D ON D.headid = H.wid LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid
+                LEFT JOIN (SELECT headid, SUM(quantity * price) AS total FROM salesdetail GROUP BY headid) HT ON HT.headid = H.wid
+                LEFT JOIN (SELECT salesheadwid, SUM(amount) AS amount FROM salesheaddiscounts GROUP BY salesheadwid) HD ON HD.salesheadwid = H.wid
+                LEFT JOIN (SELECT salesdetailwid, SUM(amount) AS amount FROM salesdetaildiscounts WHERE `type` <> 3 GROUP BY salesdetailwid) DD ON DD.salesdetailwid = D.wid" + where, parameters);
             DataTable tenders = mySQLFunc.getdb(@"SELECT
                 COALESCE(SUM(IF(CD.method = 1, CD.amount, 0)), 0) AS cash,
                 COALESCE(SUM(IF(CD.method = 2, CD.amount, 0)), 0) AS bankcheque,

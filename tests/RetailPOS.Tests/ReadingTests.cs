@@ -117,6 +117,26 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_discount_on_the_whole_sale_is_read_off_its_lines()
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            foreach (string barcode in new[] { "1002", "1004" })
+            {
+                main.txtBarcode.Text = barcode;
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            mt.frmdiscount_wid = Convert.ToInt64(mySQLFunc.getdb("SELECT wid FROM discounttype WHERE particular = 'Employee Discount'").Rows[0][0]);
+            mt.frmdiscount_newprice = mt.frmdiscount_discount = 0;
+            mt.frmmenu_command = "F6";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            mt.frmpayment_type = 1;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+
+            Assert.Equal("47.50 90.25 7.25 137.75 137.75", string.Join(" ", mySQLFunc.getdb("SELECT vatable_sales_amt, nonvat_sales_amt, total_discount, newgrandtotal, cash FROM posxyzread").Rows[0].ItemArray));
+        }
+
+        [Fact]
         public void Terminal_reports_print_and_preview_and_say_when_there_are_no_sales()
         {
             Sale("1001", "1002");
