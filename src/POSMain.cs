@@ -217,6 +217,7 @@ namespace RetailPOS
                 return;
             }
             Trans.Add(new cls_POSTransaction());
+            get_curtrans().setclerk(cur_cashier, cur_checker);
             refresh_productlist_data(get_curtrans());
         }
 

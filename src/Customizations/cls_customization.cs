@@ -472,8 +472,9 @@ namespace RetailPOS.Customizations
 
 
         /// <summary>
-        /// Prints an X-read when type is 1 and a Z-read for any other value. The text goes through
-        /// ReceiptPrinterHelper, then the paper is cut. Always returns null.
+        /// An X-read when type is 1 and a Z-read for any other value, built with
+        /// ReceiptPrinterHelper: drawn on e's page or into bmp when one is given; otherwise
+        /// printed, the paper cut, and null returned.
         /// </summary>
         public static Graphics JNF57mm_render_reading(PrintPageEventArgs e, Bitmap bmp, int type,
                                                                     DateTime datetime_d,
@@ -683,6 +684,8 @@ namespace RetailPOS.Customizations
             p.WriteTable(dt_info4, new StringAlignment[] { StringAlignment.Center }, new int[] { p.StringWidth });
 
             cls_globalvariables.previewmul = 1;
+            if (e != null || bmp != null)
+                return fncHardware.draw(e, bmp, p);
             // Print sends the buffered text before the cut command.
             p.Print();
             p.ActivateCutter();

@@ -372,3 +372,32 @@ ALTER TABLE possettings
   ADD olddatadate VARCHAR(19) NOT NULL DEFAULT '2000-01-01 00:00:00',
   ADD oldbranchid INT NOT NULL DEFAULT 0,
   ADD oldterminalno INT NOT NULL DEFAULT 0;
+
+-- The receipt's and reading's header and footer, the POS supplier's details, and the widths of
+-- the receipt printer's text (0: the layout's own).
+ALTER TABLE possettings
+  ADD address VARCHAR(200) NOT NULL DEFAULT '',
+  ADD tin VARCHAR(50) NOT NULL DEFAULT '',
+  ADD serial VARCHAR(100) NOT NULL DEFAULT '',
+  ADD `min` VARCHAR(100) NOT NULL DEFAULT '',
+  ADD acc VARCHAR(100) NOT NULL DEFAULT '',
+  ADD permitno VARCHAR(100) NOT NULL DEFAULT '',
+  ADD telno VARCHAR(50) NOT NULL DEFAULT '',
+  ADD owner VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter1 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter2 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter3 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter4 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD accdate VARCHAR(10) NOT NULL DEFAULT '',
+  ADD approvaldate VARCHAR(10) NOT NULL DEFAULT '',
+  ADD posprovidername VARCHAR(100) NOT NULL DEFAULT '',
+  ADD posprovideraddress VARCHAR(200) NOT NULL DEFAULT '',
+  ADD posprovidertin VARCHAR(50) NOT NULL DEFAULT '',
+  ADD isvat TINYINT(1) NOT NULL DEFAULT 1,
+  ADD discountdetails TINYINT(1) NOT NULL DEFAULT 0,
+  ADD printreceiptbuffer INT NOT NULL DEFAULT 0,
+  ADD printreceiptactual INT NOT NULL DEFAULT 0,
+  ADD printreceiptlimit INT NOT NULL DEFAULT 0,
+  ADD printreceiptlinespacing INT NOT NULL DEFAULT 0;
+ALTER TABLE customer ADD code VARCHAR(50) NOT NULL DEFAULT '', ADD telno VARCHAR(50) NOT NULL DEFAULT '';
+ALTER TABLE member ADD address VARCHAR(200) NOT NULL DEFAULT '';

@@ -22,6 +22,8 @@ namespace RetailPOS.cls
         private cls_customer customer;
         private cls_member member;
         private List<cls_approval_log> approvals = new List<cls_approval_log>();
+        private cls_user clerk;
+        private cls_user checker;
 
         public void setWid(long value) { wid = value; }
         public void setORnumber(string value) { ornumber = value; }
@@ -45,5 +47,17 @@ namespace RetailPOS.cls
         public cls_customer getcustomer() { return customer; }
         public cls_member getmember() { return member; }
         public List<cls_approval_log> getapprovals() { return approvals; }
+
+        /// <summary>The cashier who rings the invoice up (also its salesman) and its checker.</summary>
+        public void setclerk(cls_user cashier, cls_user checker_d) { clerk = cashier; checker = checker_d; }
+        public cls_user getclerk() { return clerk; }
+        public cls_user getchecker() { return checker; }
+        public cls_user getsalesman() { return clerk; }
+
+        /// <summary>The points the member earns on this invoice, as the sale saves them.</summary>
+        public decimal get_memberpoint_earn()
+        {
+            return member == null ? 0 : Math.Round(productlist.get_totalamount() * member.getpointrate(), 2, MidpointRounding.AwayFromZero);
+        }
     }
 }

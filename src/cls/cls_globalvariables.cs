@@ -109,6 +109,63 @@ namespace RetailPOS.cls
         public static string OldBranchId { get; set; } = "0";
         [Setting(SettingType.POSSettings), DisplayName("Old Terminal No")]
         public static string OldTerminalNo { get; set; } = "0";
+        [Setting(SettingType.POSSettings), DisplayName("Address")]
+        public static string Address { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("TIN")]
+        public static string TIN { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("Serial No.")]
+        public static string Serial { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("MIN")]
+        public static string MIN { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("Accreditation No.")]
+        public static string Acc { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("Permit No.")]
+        public static string PermitNo { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("Telephone No.")]
+        public static string TelNo { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("Owner")]
+        public static string Owner { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("OR Footer 1")]
+        public static string OrFooter1 { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("OR Footer 2")]
+        public static string OrFooter2 { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("OR Footer 3")]
+        public static string OrFooter3 { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("OR Footer 4")]
+        public static string OrFooter4 { get; set; } = "";
+        /// <summary>Dates of the accreditation and of the permit (PTU), as printed.</summary>
+        [Setting(SettingType.POSSettings), DisplayName("Accreditation Date")]
+        public static string AccDate { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("Permit Date Issued")]
+        public static string ApprovalDate { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("POS Provider Name")]
+        public static string PosProviderName { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("POS Provider Address")]
+        public static string PosProviderAddress { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("POS Provider TIN")]
+        public static string PosProviderTIN { get; set; } = "";
+        [Setting(SettingType.POSSettings), DisplayName("VAT Registered")]
+        public static bool IsVat { get; set; } = true;
+        [Setting(SettingType.POSSettings), DisplayName("Discount Details on Receipt")]
+        public static bool DiscountDetails { get; set; }
+        /// <summary>The receipt printer's text widths and line spacing; 0 keeps the layout's own.</summary>
+        [Setting(SettingType.Readings), DisplayName("Print Receipt Buffer")]
+        public static int PrintReceiptBuffer { get; set; }
+        [Setting(SettingType.Readings), DisplayName("Print Receipt Actual")]
+        public static int PrintReceiptActual { get; set; }
+        [Setting(SettingType.Readings), DisplayName("Print Receipt Limit")]
+        public static int PrintReceiptLimit { get; set; }
+        [Setting(SettingType.Readings), DisplayName("Print Receipt Line Spacing")]
+        public static int PrintReceiptLinespacing { get; set; }
+        /// <summary>The senior's and PWD's discount, a fraction.</summary>
+        public static decimal senior { get; set; } = 0.20m;
+        /// <summary>The `discounttype` types of the discounts on a whole sale the receipt names.</summary>
+        public static int dchead_adjusttype { get; set; } = 10;
+        public static int dchead_membertype { get; set; } = 13;
+        public static int dchead_pospromotype { get; set; } = 12;
+        public static int dchead_customdiscounttype { get; set; } = 14;
+        /// <summary>How much a preview stretches the receipt's rules (2 while one is drawn).</summary>
+        public static int previewmul = 1;
         /// <summary>The folder a report preview is saved in, ending in a separator.</summary>
         public static string mydocumentpath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar;
 

@@ -42,6 +42,16 @@ namespace RetailPOS.cls
         public decimal get_debitamount() { return debitcard.Sum(c => c.getamount()); }
         public decimal get_giftchequeamount() { return giftcheque.Sum(g => g.GetAmount()); }
         public decimal get_bankchequeamount() { return bankcheque.Sum(b => b.getamount()); }
+        /// <summary>
+        /// Tenders the till does not take: member points, new gift cheques, debt and custom
+        /// payments are always none.
+        /// </summary>
+        public decimal get_points() { return 0; }
+        public List<cls_otherpaymentinfo> get_giftchequenew() { return new List<cls_otherpaymentinfo>(); }
+        public decimal get_giftchequenewamount() { return 0; }
+        public decimal get_dept() { return 0; }
+        public List<cls_CustomPaymentsInfo> get_custompayments() { return new List<cls_CustomPaymentsInfo>(); }
+        public decimal get_custompaymentamount() { return 0; }
 
         /// <summary>The tenders other than cash and gift cheques.</summary>
         public decimal get_noncashamount()

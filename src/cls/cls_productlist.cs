@@ -33,5 +33,43 @@ namespace RetailPOS.cls
         public decimal get_nonvatsale() { return productlist.Where(p => !p.getIsVat() || p.getVatExempt()).Sum(p => p.getAmount()); }
         public decimal get_vat() { return productlist.Sum(p => p.getVat() * p.getQty()); }
         public bool get_isnonvat() { return productlist.Any(p => !p.getIsVat() || p.getVatExempt()); }
+
+        /// <summary>
+        /// Sales are the lines of a positive quantity, returns those of a negative one (their
+        /// amounts negative); senior lines are the senior's or PWD's.
+        /// </summary>
+        public decimal get_vatablereturn() { return productlist.Where(p => p.getIsVat() && !p.getVatExempt() && p.getQty() < 0).Sum(p => p.getAmount()); }
+        public decimal get_nonvatreturn() { return productlist.Where(p => (!p.getIsVat() || p.getVatExempt()) && !p.getSenior() && p.getQty() < 0).Sum(p => p.getAmount()); }
+        public decimal get_seniorsale() { return productlist.Where(p => p.getSenior() && p.getQty() > 0).Sum(p => p.getAmount()); }
+        public decimal get_seniorreturn() { return productlist.Where(p => p.getSenior() && p.getQty() < 0).Sum(p => p.getAmount()); }
+        public decimal get_seniordiscount() { return productlist.Where(p => p.getSenior()).Sum(p => p.getDiscount() * p.getQty()); }
+        /// <summary>The VAT-exempt and the VAT-able lines' amounts; pre-VAT: without the VAT.</summary>
+        public decimal get_subtotal_nonvat() { return get_nonvatsale(); }
+        public decimal get_subtotal_vat() { return get_vatablesale(); }
+        public decimal get_subtotal_pre_vat() { return get_vatablesale() - get_vat(); }
+        /// <summary>The till sells nothing zero-rated.</summary>
+        public decimal get_zeroratedsale() { return 0; }
+        public decimal get_totalsale() { return get_totalamount(); }
+        /// <summary>The lines at their prices before discounts.</summary>
+        public decimal get_totalamount_gross() { return productlist.Sum(p => p.getOrigPrice() * p.getQty()); }
+        public decimal get_totalamount_no_head_discount() { return productlist.Sum(p => p.getAmount()); }
+        public cls_transdiscount getTransDisc() { return new cls_transdiscount(headdiscounttype, headdiscount); }
+    }
+
+    /// <summary>
+    /// The discounts on the whole invoice, by `discounttype` type.
+    /// </summary>
+    public class cls_transdiscount
+    {
+        private int type;
+        private decimal amount;
+
+        public cls_transdiscount(int type, decimal amount)
+        {
+            this.type = type;
+            this.amount = amount;
+        }
+
+        public decimal get_all_discount_amount_of_type(int discounttype) { return discounttype == type ? amount : 0; }
     }
 }

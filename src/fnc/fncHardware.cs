@@ -1,6 +1,8 @@
 using RetailPOS.cls;
+using RetailPOS.Customizations;
 using RetailPOS.Enums;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -14,6 +16,89 @@ namespace RetailPOS.fnc
     public static class fncHardware
     {
         public static Font font_Content = new Font(FontFamily.GenericMonospace, 8);
+        public static Font font_Title = new Font(FontFamily.GenericMonospace, 10, FontStyle.Bold);
+        public static SolidBrush brush_Black = new SolidBrush(Color.Black);
+
+        public static StringFormat format_center() { return new StringFormat { Alignment = StringAlignment.Center }; }
+        public static StringFormat format_left() { return new StringFormat { Alignment = StringAlignment.Near }; }
+
+        /// <summary>
+        /// Draws str wrapped to rect's width from rect's top; returns the height it takes.
+        /// </summary>
+        public static int DrawString(Graphics g, string str, Font font, Rectangle rect, SolidBrush sb, StringFormat sf)
+        {
+            int height = (int)Math.Ceiling(g.MeasureString(str, font, rect.Width, sf).Height);
+            g.DrawString(str, font, sb, new RectangleF(rect.X, rect.Y, rect.Width, height), sf);
+            return height;
+        }
+
+        /// <summary>
+        /// Draws dt a row at a time, cell i in font i, rectangle i and format i, from the top of
+        /// the first rectangle, each row as tall as its tallest cell; returns the y below it.
+        /// </summary>
+        public static int DrawStringDataTable(Graphics g, DataTable dt, List<Font> font_list, List<Rectangle> rect_list, SolidBrush sb, List<StringFormat> sf_list)
+        {
+            int y = rect_list[0].Y;
+            foreach (DataRow row in dt.Rows)
+            {
+                int height = 0;
+                for (int i = 0; i < rect_list.Count; i++)
+                    height = Math.Max(height, DrawString(g, row[i].ToString(), font_list[i], new Rectangle(rect_list[i].X, y, rect_list[i].Width, rect_list[i].Height), sb, sf_list[i]));
+                y += height;
+            }
+            return y;
+        }
+
+        /// <summary>
+        /// Rectangles side by side from x at y, of the widths given.
+        /// </summary>
+        public static List<Rectangle> create_rect_list(int x, int y, params int[] widths)
+        {
+            var list = new List<Rectangle>();
+            foreach (int width in widths)
+            {
+                list.Add(new Rectangle(x, y, width, font_Content.Height));
+                x += width;
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// One format a code: 1 left, 2 centred, 3 right.
+        /// </summary>
+        public static List<StringFormat> create_stringformat_list(params int[] codes)
+        {
+            var list = new List<StringFormat>();
+            foreach (int code in codes)
+                list.Add(new StringFormat { Alignment = code == 3 ? StringAlignment.Far : code == 2 ? StringAlignment.Center : StringAlignment.Near });
+            return list;
+        }
+
+        public static List<Font> create_font_list(params int[] codes)
+        {
+            return cls_customization.create_font_list(codes);
+        }
+
+        public static string format_transactionno(long transactionno)
+        {
+            return transactionno.ToString().PadLeft(10, '0');
+        }
+
+        public static string format_ornumber(string ornumber)
+        {
+            return ornumber.PadLeft(10, '0');
+        }
+
+        /// <summary>
+        /// Five years after the accreditation's date (forAccreditation) or the permit's; "" when
+        /// the date is not set.
+        /// </summary>
+        public static string GetValidUntilDate(bool forAccreditation)
+        {
+            DateTime date;
+            return DateTime.TryParse(forAccreditation ? cls_globalvariables.AccDate : cls_globalvariables.ApprovalDate, out date) ? date.AddYears(5).ToString("MM/dd/yyyy") : "";
+        }
+
 
         /// <summary>
         /// Prints the receipt of a paid invoice; isreprint marks the copy as a reprint.
@@ -96,6 +181,14 @@ namespace RetailPOS.fnc
 
         private static Graphics render_reading(PrintPageEventArgs e, Bitmap bmp, string title, int type, DateTime from, DateTime to, DataRow summary)
         {
+            if (cls_globalvariables.PrintReceiptFormat == PrintFormat.Custom_JNF_57mm && summary != null && summary.Table.Columns.Contains("readcount"))
+            {
+                // No cash float is kept: the drawer's begin, pickup and end are none.
+                var cashflow = new DataTable();
+                foreach (string column in new[] { "end", "pickup", "begin" })
+                    cashflow.Columns.Add(column, typeof(decimal));
+                return cls_customization.JNF57mm_render_reading(e, bmp, type, from, summary, cashflow.Rows.Add(0m, 0m, 0m));
+            }
             var p = new ReceiptPrinterHelper(cls_globalvariables.PrintReceiptFormat == PrintFormat.Custom_76mm_journal ? 40 : 64);
             int half = p.StringWidth / 2;
             p.LargeFont();
@@ -198,7 +291,10 @@ namespace RetailPOS.fnc
             return draw(e, bmp, p);
         }
 
-        private static Graphics draw(PrintPageEventArgs e, Bitmap bmp, ReceiptPrinterHelper p)
+        /// <summary>
+        /// Draws p's text on the page e, or into bmp for a preview.
+        /// </summary>
+        public static Graphics draw(PrintPageEventArgs e, Bitmap bmp, ReceiptPrinterHelper p)
         {
             Graphics g = e != null ? e.Graphics : Graphics.FromImage(bmp);
             if (e == null)

@@ -94,6 +94,31 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void Z_reading_prints_and_previews_in_the_JNF_57mm_layout()
+        {
+            cls_globalvariables.PrintReceiptFormat = PrintFormat.Custom_JNF_57mm;
+            try
+            {
+                Sale("1002");
+                int pdfsBefore = Directory.GetFiles(pdfs).Length;
+                File.Delete(cls_globalvariables.mydocumentpath + "Receipt.jpg");
+                Readings(form =>
+                {
+                    form.btnZReading.PerformClick();
+                    form.cbReportType.SelectedItem = ReportType.ZReading;
+                    form.btnPreview.PerformClick();
+                });
+
+                Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+                Assert.True(File.Exists(cls_globalvariables.mydocumentpath + "Receipt.jpg"));
+            }
+            finally
+            {
+                cls_globalvariables.PrintReceiptFormat = PrintFormat.None;
+            }
+        }
+
+        [Fact]
         public void A_sale_before_the_cut_off_time_is_read_with_the_business_day_before()
         {
             try
