@@ -341,3 +341,74 @@ CREATE TABLE posmobilepayments (
   field5 VARCHAR(100) NOT NULL DEFAULT '',
   field6 VARCHAR(100) NOT NULL DEFAULT ''
 );
+
+-- readings
+-- A reading's totals (returns negative), its Z counter (readcount), the grand totals before and
+-- after it, and for the mall files whether it was sent and its batch. posxyzread_posd is its twin.
+ALTER TABLE posxyzread
+  ADD readcount INT NOT NULL DEFAULT 0,
+  ADD oldgrandtotal DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD newgrandtotal DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD vatable_sales_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD vat_returns_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD nonvat_sales_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD nonvat_returns_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD senior_sales_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD senior_returns_amt DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD total_discount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD total_qty DECIMAL(14,3) NOT NULL DEFAULT 0,
+  ADD total_return_qty DECIMAL(14,3) NOT NULL DEFAULT 0,
+  ADD total_void_qty INT NOT NULL DEFAULT 0,
+  ADD total_void_amount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD success_trans INT NOT NULL DEFAULT 0,
+  ADD cash DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD bankcheque DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD creditcard DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD debitcard DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD giftcheque DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD sent TINYINT NOT NULL DEFAULT 0,
+  ADD batch INT NOT NULL DEFAULT 1;
+CREATE TABLE posxyzread_posd LIKE posxyzread;
+
+CREATE TABLE department (
+  wid INT NOT NULL PRIMARY KEY,
+  name VARCHAR(100) NOT NULL
+);
+
+-- printreceiptformat: 0 the till's own layout, 1 Custom 76mm journal, 2 Custom JNF 57mm.
+-- Sales up to olddatadate are the old data, kept under oldbranchid and oldterminalno.
+ALTER TABLE possettings
+  ADD printreceiptformat INT NOT NULL DEFAULT 0,
+  ADD xzdesignunite TINYINT(1) NOT NULL DEFAULT 0,
+  ADD olddatadate VARCHAR(19) NOT NULL DEFAULT '2000-01-01 00:00:00',
+  ADD oldbranchid INT NOT NULL DEFAULT 0,
+  ADD oldterminalno INT NOT NULL DEFAULT 0;
+
+-- The receipt's and reading's header and footer, the POS supplier's details, and the widths of
+-- the receipt printer's text (0: the layout's own).
+ALTER TABLE possettings
+  ADD address VARCHAR(200) NOT NULL DEFAULT '',
+  ADD tin VARCHAR(50) NOT NULL DEFAULT '',
+  ADD serial VARCHAR(100) NOT NULL DEFAULT '',
+  ADD `min` VARCHAR(100) NOT NULL DEFAULT '',
+  ADD acc VARCHAR(100) NOT NULL DEFAULT '',
+  ADD permitno VARCHAR(100) NOT NULL DEFAULT '',
+  ADD telno VARCHAR(50) NOT NULL DEFAULT '',
+  ADD owner VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter1 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter2 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter3 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD orfooter4 VARCHAR(100) NOT NULL DEFAULT '',
+  ADD accdate VARCHAR(10) NOT NULL DEFAULT '',
+  ADD approvaldate VARCHAR(10) NOT NULL DEFAULT '',
+  ADD posprovidername VARCHAR(100) NOT NULL DEFAULT '',
+  ADD posprovideraddress VARCHAR(200) NOT NULL DEFAULT '',
+  ADD posprovidertin VARCHAR(50) NOT NULL DEFAULT '',
+  ADD isvat TINYINT(1) NOT NULL DEFAULT 1,
+  ADD discountdetails TINYINT(1) NOT NULL DEFAULT 0,
+  ADD printreceiptbuffer INT NOT NULL DEFAULT 0,
+  ADD printreceiptactual INT NOT NULL DEFAULT 0,
+  ADD printreceiptlimit INT NOT NULL DEFAULT 0,
+  ADD printreceiptlinespacing INT NOT NULL DEFAULT 0;
+ALTER TABLE customer ADD code VARCHAR(50) NOT NULL DEFAULT '', ADD telno VARCHAR(50) NOT NULL DEFAULT '';
+ALTER TABLE member ADD address VARCHAR(200) NOT NULL DEFAULT '';

@@ -55,3 +55,7 @@ INSERT INTO pospromotion (wid, branchid, name, discount, datefrom, dateto) VALUE
 -- The manager approves discounts (102) and refunds (103) with permission code 4321.
 UPDATE users SET permissioncode = '4321' WHERE wid = 2;
 INSERT INTO userpermission (userid, code) VALUES (2, 102), (2, 103);
+
+
+-- readings
+INSERT INTO department (wid, name) VALUES (1, 'GROCERY');

@@ -1,0 +1,202 @@
+using RetailPOS.cls;
+using RetailPOS.Entities;
+using RetailPOS.Enums;
+using RetailPOS.moduletest;
+using RetailPOS.Reports;
+using RetailPOS.Repositories;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RetailPOS.Tests
+{
+    /// <summary>
+    /// Readings and reports (menu F3) on sales rung up at the till in test mode. Each test leaves
+    /// no reading behind, so the till can open invoices again.
+    /// </summary>
+    public class ReadingTests : IDisposable
+    {
+        private POSMain main;
+        private long logStart;
+        private static string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+        public ReadingTests()
+        {
+            cls_globalvariables.Load();
+            cls_cutoffdata.refreshStartAndEndTime();
+            cls_globalvariables.TestMode = true;
+            mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
+            main = new POSMain(new cls_user(1));
+            logStart = File.Exists(LOGS.logpath) ? new FileInfo(LOGS.logpath).Length : 0;
+            Directory.CreateDirectory(pdfs);
+        }
+
+        public void Dispose()
+        {
+            mySQLFunc.setdb("DELETE FROM posxyzread");
+            main.Dispose();
+        }
+
+        private void Sale(params string[] barcodes)
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            foreach (string barcode in barcodes)
+            {
+                main.txtBarcode.Text = barcode;
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            mt.frmpayment_type = 1;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+        }
+
+        /// <summary>Opens the readings screen from the menu and does what answer does on it.</summary>
+        private void Readings(Action<frmGenerateReadings> answer)
+        {
+            UI.OnNextDialog<frmGenerateReadings>(form => { answer(form); form.Close(); });
+            main.RunMenuCommand("F3");
+        }
+
+        private string NewLog()
+        {
+            using (var file = new FileStream(LOGS.logpath, FileMode.Open, FileAccess.Read))
+            {
+                file.Seek(logStart, SeekOrigin.Begin);
+                return new StreamReader(file).ReadToEnd();
+            }
+        }
+
+        private static int PdfCount(int before)
+        {
+            for (int i = 0; i < 40 && Directory.GetFiles(pdfs).Length <= before; i++)
+                Thread.Sleep(250);
+            return Directory.GetFiles(pdfs).Length;
+        }
+
+        [Fact]
+        public void Z_reading_totals_the_day_catches_up_missed_days_and_is_refused_twice()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 2 DAY)");
+            Sale("1002", "1004");
+            int pdfsBefore = Directory.GetFiles(pdfs).Length;
+            Readings(form => { form.btnZReading.PerformClick(); form.btnZReading.PerformClick(); });
+
+            var rows = mySQLFunc.getdb("SELECT DATEDIFF(CURDATE(), `date`) AS age, readcount, oldgrandtotal, newgrandtotal, vatable_sales_amt, nonvat_sales_amt, cash, startor, endor FROM posxyzread WHERE readtype = 3 ORDER BY `date`").Rows
+                .Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)).ToList();
+            Assert.Equal(new List<string> { "2 1 0.00 12.00 12.00 0.00 12.00 1010000001 1010000001", "1 2 12.00 12.00 0.00 0.00 0.00 0 0",
+                "0 3 12.00 157.00 50.00 95.00 145.00 1010000002 1010000002" }, rows);
+            Assert.Contains("Z-reading for " + DateTime.Today.ToString("yyyy-MM-dd") + " is already generated!", NewLog());
+            Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+        }
+
+        [Fact]
+        public void Z_reading_prints_and_previews_in_the_JNF_57mm_layout()
+        {
+            cls_globalvariables.PrintReceiptFormat = PrintFormat.Custom_JNF_57mm;
+            try
+            {
+                Sale("1002");
+                int pdfsBefore = Directory.GetFiles(pdfs).Length;
+                File.Delete(cls_globalvariables.mydocumentpath + "Receipt.jpg");
+                Readings(form =>
+                {
+                    form.btnZReading.PerformClick();
+                    form.cbReportType.SelectedItem = ReportType.ZReading;
+                    form.btnPreview.PerformClick();
+                });
+
+                Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+                Assert.True(File.Exists(cls_globalvariables.mydocumentpath + "Receipt.jpg"));
+            }
+            finally
+            {
+                cls_globalvariables.PrintReceiptFormat = PrintFormat.None;
+            }
+        }
+
+        [Fact]
+        public void A_sale_before_the_cut_off_time_is_read_with_the_business_day_before()
+        {
+            try
+            {
+                mySQLFunc.setdb("UPDATE cutoffs SET cutofftime = '06:00:00'");
+                cls_cutoffdata.refreshStartAndEndTime();
+                Sale("1001");
+                mySQLFunc.setdb("UPDATE saleshead SET `date` = CONCAT(DATE_SUB(CURDATE(), INTERVAL 2 DAY), ' 03:00:00')");
+                Sale("1002");
+                mySQLFunc.setdb("UPDATE saleshead SET `date` = CONCAT(DATE_SUB(CURDATE(), INTERVAL 2 DAY), ' 12:00:00') WHERE `date` > CURDATE()");
+                zreadFunc.generate_ungenerated_readings(3);
+
+                Assert.Equal("3 12.00|2 62.00", string.Join("|", mySQLFunc.getdb("SELECT DATEDIFF(CURDATE(), `date`), newgrandtotal FROM posxyzread WHERE `date` < DATE_SUB(CURDATE(), INTERVAL 1 DAY) ORDER BY `date`").Rows
+                    .Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1])));
+            }
+            finally
+            {
+                mySQLFunc.setdb("UPDATE cutoffs SET cutofftime = '00:00:00'");
+                cls_cutoffdata.refreshStartAndEndTime();
+            }
+        }
+
+        [Fact]
+        public void A_discount_on_the_whole_sale_is_read_off_its_lines()
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            foreach (string barcode in new[] { "1002", "1004" })
+            {
+                main.txtBarcode.Text = barcode;
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            mt.frmdiscount_wid = Convert.ToInt64(mySQLFunc.getdb("SELECT wid FROM discounttype WHERE particular = 'Employee Discount'").Rows[0][0]);
+            mt.frmdiscount_newprice = mt.frmdiscount_discount = 0;
+            mt.frmmenu_command = "F6";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            mt.frmpayment_type = 1;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+
+            Assert.Equal("47.50 90.25 7.25 137.75 137.75", string.Join(" ", mySQLFunc.getdb("SELECT vatable_sales_amt, nonvat_sales_amt, total_discount, newgrandtotal, cash FROM posxyzread").Rows[0].ItemArray));
+        }
+
+        [Fact]
+        public void Terminal_reports_print_and_preview_and_say_when_there_are_no_sales()
+        {
+            Sale("1001", "1002");
+            int pdfsBefore = Directory.GetFiles(pdfs).Length;
+            File.Delete(cls_globalvariables.mydocumentpath + "Receipt.jpg");
+            System.Drawing.Image preview = null;
+            Readings(form =>
+            {
+                form.cbReportType.SelectedItem = ReportType.DailySales;
+                form.btnPrint.PerformClick();
+                form.cbReportType.SelectedItem = ReportType.DepartmentSales;
+                form.btnPreview.PerformClick();
+                preview = form.pbPreview.Image;
+                form.dtpFrom.Value = form.dtpTo.Value = new DateTime(2001, 1, 1);
+                form.btnPreview.PerformClick();
+            });
+
+            Assert.True(PdfCount(pdfsBefore) > pdfsBefore);
+            Assert.NotNull(preview);
+            Assert.True(File.Exists(cls_globalvariables.mydocumentpath + "Receipt.jpg"));
+            Assert.Contains("No Transactions", NewLog());
+        }
+
+        [Fact]
+        public void BIR_lists_each_day_and_each_month_from_the_Z_readings()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            Sale("1002");
+            Readings(form => form.btnZReading.PerformClick());
+
+            List<BIRReport> days = BIRReportRepository.GenerateDetailedReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
+            Assert.Equal(new[] { "12.00 1", "50.00 2" }, days.Select(d => d.NetSales + " " + d.ReadCount));
+            List<BIRReport> months = BIRReportRepository.GenerateSummaryReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
+            Assert.Equal(DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? 62.00m : 50.00m, months.Last().NetSales);
+        }
+    }
+}
