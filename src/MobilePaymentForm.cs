@@ -358,9 +358,9 @@ namespace RetailPOS
             }
 
             pageLabel.Text = $"({displayPageNumber}/{_maxPage})";
-            paymentMethodListBox.DataSource = _mobilePaymentMethods.GetRange(firstIndex, getCount);
             paymentMethodListBox.ValueMember = "Wid";
             paymentMethodListBox.DisplayMember = "Name";
+            paymentMethodListBox.DataSource = _mobilePaymentMethods.GetRange(firstIndex, getCount);
         }
 
         private void setNewUIMobilePaymentForm()
