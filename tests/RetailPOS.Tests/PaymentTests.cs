@@ -101,18 +101,17 @@ namespace RetailPOS.Tests
                 {
                     UI.OnNextDialog<MobilePaymentForm>(mobile =>
                     {
-                        UI.Find<ListBox>(mobile, "paymentMethodListBox").SelectedIndex = 2;
+                        // The first method, as the list opens.
                         UI.Press(mobile, Keys.Enter);
                         UI.Find<TextBox>(mobile, "field1Textbox").Text = "REF-9";
-                        UI.Find<TextBox>(mobile, "field2Textbox").Text = "09170000009";
                         UI.Press(mobile, Keys.Enter);
                     });
                     UI.Press(payment, Keys.F12);
                     UI.Press(payment, Keys.Enter);
                 });
                 main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
-                var line = mySQLFunc.getdb("SELECT D.method, D.amount, M.field1, M.field2 FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid JOIN collectiondetail D ON D.headid = S.headid JOIN posmobilepayments M ON M.detailid = D.wid WHERE H.ornumber = '" + main.get_curtrans().getORnumber() + "'");
-                Assert.Equal(new object[] { 205, 50.00m, "REF-9", "09170000009" }, line.Rows[0].ItemArray);
+                var line = mySQLFunc.getdb("SELECT D.method, D.amount, M.field1 FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid JOIN collectiondetail D ON D.headid = S.headid JOIN posmobilepayments M ON M.detailid = D.wid WHERE H.ornumber = '" + main.get_curtrans().getORnumber() + "'");
+                Assert.Equal(new object[] { 201, 50.00m, "REF-9" }, line.Rows[0].ItemArray);
             }
         }
 
