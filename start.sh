@@ -7,6 +7,7 @@ dotnet build src/RetailPOS.csproj -v q -nologo >/dev/null
 bash scripts/db.sh
 bash scripts/printer.sh
 source stubs/gateway.sh
+source scripts/ftp.sh
 if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   export DISPLAY=:99

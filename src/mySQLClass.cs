@@ -395,6 +395,14 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// Queues the row of the table for the branch server.
+        /// </summary>
+        public void update_synctable(string table, long wid)
+        {
+            update_synctable_liststring(table, wid.ToString()).ForEach(sql => mySQLFunc.setdb(sql));
+        }
+
+        /// <summary>
         /// The statements that queue the row of the table for the branch server (`synctable`).
         /// </summary>
         public List<string> update_synctable_liststring(string table, string wid)

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace RetailPOS
@@ -116,6 +117,63 @@ namespace RetailPOS
         public static DataTable getdb_branch(string sql)
         {
             return Fill(cls_globalvariables.BranchDbName, sql, new MySqlParameter[0]);
+        }
+
+        /// <summary>
+        /// Runs a statement on the branch server; throws when it cannot, like getdb_branch.
+        /// </summary>
+        public static void setdb_branch(string sql)
+        {
+            using (MySqlConnection connection = Connect(cls_globalvariables.BranchDbName))
+            using (var command = new MySqlCommand(sql, connection))
+                command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// The POS terminals of this branch (terminal 0 is the server), in order.
+        /// </summary>
+        public static List<int> BranchPOSTerminals()
+        {
+            return getdb("SELECT terminalno FROM terminal WHERE branchid = @branchid AND terminalno <> 0 ORDER BY terminalno",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId)).AsEnumerable().Select(r => Convert.ToInt32(r[0])).ToList();
+        }
+
+        /// <summary>
+        /// Each POS terminal of the branch with its permit serial (`possettings.serial`) as
+        /// "SERIAL NO.:...", from the branch server.
+        /// </summary>
+        public static PosterminalDetailsList BranchPOSTerminalPTUDetails()
+        {
+            var list = new PosterminalDetailsList();
+            DataTable table = getdb_branch("SELECT t.terminalno, COALESCE(p.serial, '') AS sn FROM terminal t LEFT JOIN possettings p ON p.terminal = t.terminalno AND p.branchid = t.branchid WHERE t.branchid = '"
+                + MySqlHelper.EscapeString(cls_globalvariables.BranchId) + "' AND t.terminalno <> 0 ORDER BY t.terminalno");
+            foreach (DataRow row in table.Rows)
+                list.Add(new PosterminalDetails { terminalno = Convert.ToInt32(row["terminalno"]), sn = "SERIAL NO.:" + row["sn"] });
+            return list;
+        }
+
+        /// <summary>
+        /// The Z-reading of that terminal and date (yyyy-MM-dd) on the branch server.
+        /// </summary>
+        internal static ReadingInfo GetReadingInfoInBranchServer(int terminalNo, string date)
+        {
+            DataTable table = getdb_branch("SELECT `date`, startor, endor, oldgrandtotal, newgrandtotal, readcount FROM posxyzread WHERE readtype = 3 AND terminalno = " + terminalNo
+                + " AND branchid = '" + MySqlHelper.EscapeString(cls_globalvariables.BranchId) + "' AND `date` = '" + MySqlHelper.EscapeString(date) + "' ORDER BY id DESC LIMIT 1");
+            if (table.Rows.Count == 0)
+                return new ReadingInfo();
+            DataRow row = table.Rows[0];
+            return new ReadingInfo(Convert.ToDateTime(row["date"]).ToString("yyyy-MM-dd"), row["startor"].ToString(), row["endor"].ToString(),
+                row["oldgrandtotal"].ToString(), row["newgrandtotal"].ToString(), Convert.ToInt32(row["readcount"]));
+        }
+
+        /// <summary>
+        /// The last OR number that terminal issued; "0" when none.
+        /// </summary>
+        public static string GetLastORNumberBranchTerminal(string branchId, string terminal)
+        {
+            DataTable table = getdb("SELECT CAST(COALESCE(MAX(CAST(ornumber AS UNSIGNED)), 0) AS CHAR) FROM saleshead WHERE branchid = @branchid AND terminalno = @terminal",
+                new MySqlParameter("@branchid", branchId), new MySqlParameter("@terminal", terminal));
+            return table.Rows.Count > 0 ? table.Rows[0][0].ToString() : "0";
         }
 
         /// <summary>

@@ -201,6 +201,137 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// The batch of the Z-reading of that business date (1 until a sent day is sent again),
+        /// padded with 0 to digits characters; "0" when there is no reading.
+        /// </summary>
+        public static string Zread_getBatch(DateTime date, int digits)
+        {
+            DataTable table = Reading("SELECT batch FROM posxyzread WHERE readtype = 3 AND `date` = @date AND terminalno = @terminal AND branchid = @branchid ORDER BY id DESC LIMIT 1", date, cls_globalvariables.Terminal, false);
+            return (table.Rows.Count > 0 ? table.Rows[0][0].ToString() : "0").PadLeft(digits, '0');
+        }
+
+        /// <summary>
+        /// The reading of that business date of this terminal as one row, zeros when there is none:
+        /// its totals under the names the mall files read (returns negative) and the time of the
+        /// day's last sale (maxdate).
+        /// </summary>
+        public static DataRow get_values_from_posxyzread(DateTime date, int readtype, bool isposd)
+        {
+            return ReadingValues(date, readtype, isposd, cls_globalvariables.Terminal, false);
+        }
+
+        /// <summary>
+        /// The same for that terminal, from the branch server.
+        /// </summary>
+        public static DataRow get_values_from_posxyzread(DateTime date, int readtype, string terminalNo)
+        {
+            return ReadingValues(date, readtype, false, terminalNo, true);
+        }
+
+        public static DataRow get_values_from_posxyzread_consolidated(DateTime date, int readtype, bool isposd, string terminal, bool printOut)
+        {
+            return ReadingValues(date, readtype, isposd, terminal, true);
+        }
+
+        private static DataRow ReadingValues(DateTime date, int readtype, bool isposd, string terminal, bool branch)
+        {
+            string sql = @"SELECT COALESCE(MAX(R.oldgrandtotal), 0) AS oldgrandtotal, COALESCE(MAX(R.newgrandtotal), 0) AS newgrandtotal, COALESCE(MAX(R.readcount), 0) AS readcount,
+                COALESCE(MAX(R.startor), '0') AS startor, COALESCE(MAX(R.endor), '0') AS endor, COALESCE(MAX(R.success_trans), 0) AS success_trans,
+                COALESCE(MAX(R.vatable_sales_amt), 0) AS vatable_sale, COALESCE(MAX(R.vat_returns_amt), 0) AS vatable_return,
+                COALESCE(MAX(R.nonvat_sales_amt), 0) AS nonvat_sale, COALESCE(MAX(R.nonvat_returns_amt), 0) AS nonvat_return,
+                COALESCE(MAX(R.senior_sales_amt), 0) AS senior_sale, COALESCE(MAX(R.senior_returns_amt), 0) AS senior_return,
+                COALESCE(MAX(R.total_discount), 0) AS total_discount, COALESCE(MAX(R.total_void_amount), 0) AS total_void_amount,
+                COALESCE(MAX(R.total_void_qty), 0) AS total_void_qty, COALESCE(MAX(R.total_qty), 0) AS total_qty, COALESCE(MAX(R.total_return_qty), 0) AS total_return_qty,
+                COALESCE(MAX(R.cash), 0) AS cash, COALESCE(MAX(R.bankcheque), 0) AS bankcheque, COALESCE(MAX(R.creditcard), 0) AS creditcard,
+                COALESCE(MAX(R.debitcard), 0) AS debitcard, COALESCE(MAX(R.giftcheque), 0) AS giftcheque,
+                0.00 AS total_servicecharge_amount, 0.00 AS total_localtax_amount, 0.00 AS senior_vat_amount, 0.00 AS senior_disc_amount,
+                0.00 AS memberpoints, 0.00 AS othertenders, 0.00 AS mobilepayments, 0.00 AS gcexcessamt,
+                CAST(COALESCE((SELECT MAX(H.`date`) FROM saleshead H WHERE H.terminalno = @terminal AND H.branchid = @branchid" + GetSQLDateRange("H.`date`", date, date) + @"), @date) AS CHAR) AS maxdate
+                FROM (SELECT * FROM posxyzread" + (isposd ? "_posd" : "") + " WHERE readtype = " + readtype + " AND `date` = @date AND terminalno = @terminal AND branchid = @branchid ORDER BY id DESC LIMIT 1) R";
+            return Reading(sql, date, terminal, branch).Rows[0];
+        }
+
+        private static DataTable Reading(string sql, DateTime date, string terminal, bool branch)
+        {
+            if (!branch)
+                return mySQLFunc.getdb(sql, new MySqlParameter("@date", date.Date), new MySqlParameter("@terminal", terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            sql = sql.Replace("@date", "'" + date.ToString("yyyy-MM-dd") + "'").Replace("@terminal", "'" + MySqlHelper.EscapeString(terminal) + "'")
+                .Replace("@branchid", "'" + MySqlHelper.EscapeString(cls_globalvariables.BranchId) + "'");
+            return mySQLFunc.getdb_branch(sql);
+        }
+
+        /// <summary>
+        /// The day's net sales of this terminal (or that terminal's, on the branch server): what
+        /// its Z-reading adds to the grand total.
+        /// </summary>
+        public static decimal get_currenttotal_data(DateTime date, bool isposd)
+        {
+            DataRow row = get_values_from_posxyzread(date, 3, isposd);
+            return Convert.ToDecimal(row["newgrandtotal"]) - Convert.ToDecimal(row["oldgrandtotal"]);
+        }
+
+        public static decimal get_currenttotal_data(DateTime date, bool isposd, string terminalNo)
+        {
+            DataRow row = get_values_from_posxyzread(date, 3, terminalNo);
+            return Convert.ToDecimal(row["newgrandtotal"]) - Convert.ToDecimal(row["oldgrandtotal"]);
+        }
+
+        /// <summary>
+        /// The grand total of gross sales (discounts included) of this terminal's Z-readings before
+        /// that business date.
+        /// </summary>
+        public static decimal get_all_in_oldgrand(DateTime date)
+        {
+            DataTable table = Reading(@"SELECT COALESCE(SUM(vatable_sales_amt + vat_returns_amt + nonvat_sales_amt + nonvat_returns_amt + senior_sales_amt + senior_returns_amt + total_discount), 0)
+                FROM posxyzread WHERE readtype = 3 AND `date` < @date AND terminalno = @terminal AND branchid = @branchid", date, cls_globalvariables.Terminal, false);
+            return Convert.ToDecimal(table.Rows[0][0]);
+        }
+
+        /// <summary>
+        /// The readings keep no senior VAT of their own: none is carried from earlier days.
+        /// </summary>
+        public static decimal get_total_previous_senior_vat(DateTime date, int readtype, bool isposd, bool consolidated)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The successful sales of that business date on all the branch's terminals (the branch
+        /// server's readings when consolidated).
+        /// </summary>
+        public static long get_total_all_trans_count(DateTime date, bool consolidated)
+        {
+            string sql = "SELECT COALESCE(SUM(success_trans), 0) FROM posxyzread WHERE readtype = 3 AND `date` = @date AND branchid = @branchid";
+            return Convert.ToInt64(Reading(sql, date, "", consolidated).Rows[0][0]);
+        }
+
+        /// <summary>
+        /// The highest and lowest OR numbers (maxornumber, minornumber; "0" when none) of this
+        /// terminal's (or that terminal's) sales in the business days from..to.
+        /// </summary>
+        public static DataRow get_max_min_OR(int readtype, DateTime from, DateTime to)
+        {
+            return get_max_min_OR(readtype, from, to, cls_globalvariables.Terminal);
+        }
+
+        public static DataRow get_max_min_OR(int readtype, DateTime from, DateTime to, string terminalNo)
+        {
+            return mySQLFunc.getdb(@"SELECT CAST(COALESCE(MAX(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS maxornumber, CAST(COALESCE(MIN(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS minornumber
+                FROM saleshead H WHERE H.`type` = 3 AND H.terminalno = @terminal AND H.branchid = @branchid" + GetSQLDateRange("H.`date`", from, to),
+                new MySqlParameter("@terminal", terminalNo), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows[0];
+        }
+
+        public static string get_min_OR(int readtype, DateTime from, DateTime to)
+        {
+            return get_max_min_OR(readtype, from, to)["minornumber"].ToString();
+        }
+
+        public static string get_min_OR(int readtype, DateTime from, DateTime to, string terminalNo)
+        {
+            return get_max_min_OR(readtype, from, to, terminalNo)["minornumber"].ToString();
+        }
+
+        /// <summary>
         /// The date of this terminal's first sale; today when there is none.
         /// </summary>
         public static DateTime GetMinSalesDate(bool isStartfromBeginning = false, bool hasOldData = false)

@@ -87,7 +87,7 @@ CREATE TABLE salesdetail (
   oprice DECIMAL(12,2) NOT NULL,
   vat DECIMAL(12,2) NOT NULL DEFAULT 0,
   senior TINYINT NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT = 100000001;
 
 CREATE TABLE transactioncutoffs (
   salesheadwid BIGINT NOT NULL,
@@ -412,3 +412,42 @@ ALTER TABLE possettings
   ADD printreceiptlinespacing INT NOT NULL DEFAULT 0;
 ALTER TABLE customer ADD code VARCHAR(50) NOT NULL DEFAULT '', ADD telno VARCHAR(50) NOT NULL DEFAULT '';
 ALTER TABLE member ADD address VARCHAR(200) NOT NULL DEFAULT '';
+
+-- The mall the sales files go to (accreditation: 0 none, then MallKeyword's order), its settings
+-- (the cls_globalvariables property of each name) and where the files are sent.
+ALTER TABLE possettings
+  ADD accreditation INT NOT NULL DEFAULT 0,
+  ADD accred_generationmethod INT NOT NULL DEFAULT 0,
+  ADD accred_tenantnooraccountno VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_tenantname VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_terminalno VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_salesdept VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_salestype VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_mallcode VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_classcode VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_tradecode VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_outletnumber VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_machinenumber VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_serialnumber VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_contractnumber VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_openfield1 VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_openfield2 VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_entitycode VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_debtoraccountcode VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_projectcode VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_3letters VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_consolidate TINYINT(1) NOT NULL DEFAULT 0,
+  ADD accred_localdrivepath VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_networkdrivepath VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_networkusername VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_networkpassword VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_ftpaddress VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_ftpusername VARCHAR(255) NOT NULL DEFAULT '',
+  ADD accred_ftppassword VARCHAR(255) NOT NULL DEFAULT '';
+
+-- The invoice number a sale may carry beside its OR number (the mall files read it).
+ALTER TABLE saleshead ADD invoiceno VARCHAR(20) NOT NULL DEFAULT '';
+-- A line's quantity in the product's bigger unit (1 when sold by the piece).
+ALTER TABLE salesdetail ADD bigquantity DECIMAL(14,3) NOT NULL DEFAULT 1;
+-- A product's description beside its name (the mall files list it with each item).
+ALTER TABLE product ADD description VARCHAR(100) NOT NULL DEFAULT '';

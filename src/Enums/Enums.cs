@@ -90,4 +90,90 @@ namespace RetailPOS.Enums
         [System.ComponentModel.Description("Custom JNF 57mm")]
         Custom_JNF_57mm
     }
+
+    /// <summary>
+    /// The mall the terminal sends its sales files to (setting Accreditation); None sends nothing.
+    /// </summary>
+    public enum MallKeyword
+    {
+        [System.ComponentModel.Description("None")]
+        None,
+        [System.ComponentModel.Description("Galvovel")]
+        GALVOVEL,
+        [System.ComponentModel.Description("Star Mall")]
+        STARMALL,
+        [System.ComponentModel.Description("Vista Mall")]
+        VISTAMALL,
+        [System.ComponentModel.Description("Cathay Land")]
+        CATHAYLAND,
+        [System.ComponentModel.Description("Farmers")]
+        FARMERS,
+        [System.ComponentModel.Description("Shangri-La")]
+        SHANGRILA,
+        [System.ComponentModel.Description("SM")]
+        SM,
+        [System.ComponentModel.Description("Megaworld")]
+        MEGAWORLD,
+        [System.ComponentModel.Description("Lanvetor")]
+        LANVETOR,
+        [System.ComponentModel.Description("Greenfield")]
+        GREENFIELD,
+        [System.ComponentModel.Description("Festival Mall")]
+        FESTIVALMALL,
+        [System.ComponentModel.Description("Ayala Land")]
+        AYALALAND,
+        [System.ComponentModel.Description("Ever Commonwealth")]
+        EVERCOM
+    }
+
+    /// <summary>
+    /// Where the accreditation files go; AllAvailable is every place set for the mall.
+    /// </summary>
+    public enum GenerationMode
+    {
+        [System.ComponentModel.Description("None")]
+        None,
+        [System.ComponentModel.Description("Local")]
+        Local,
+        [System.ComponentModel.Description("Network")]
+        Network,
+        [System.ComponentModel.Description("FTP")]
+        FTP,
+        [System.ComponentModel.Description("All Available")]
+        AllAvailable
+    }
+
+    /// <summary>
+    /// The mall files of a day.
+    /// </summary>
+    public enum AccredReportType
+    {
+        [System.ComponentModel.Description("Daily")]
+        Daily,
+        [System.ComponentModel.Description("Hourly")]
+        Hourly,
+        [System.ComponentModel.Description("Discount")]
+        Discount
+    }
+
+    /// <summary>
+    /// GenerateAccredReport's modes: a preview, one day (with eod: the unsent days), a range.
+    /// </summary>
+    public enum ReportMode
+    {
+        PREVIEW,
+        SINGLE_DAY,
+        MULTIPLE_DAY
+    }
+
+    /// <summary>
+    /// Accred_GenerationMethod: this terminal's sales, or the branch's terminals together.
+    /// </summary>
+    public enum GenerationMethod
+    {
+        [System.ComponentModel.Description("Per Terminal")]
+        PerTerminal,
+        [System.ComponentModel.Description("Consolidated")]
+        Consolidated
+    }
 }

@@ -1,7 +1,7 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
 using RetailPOS.fnc;
-using RetailPOS.rpt;
+
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -14,7 +14,7 @@ namespace RetailPOS.accreditation
         /// summary fields 01 to 22; when false it returns the discount breakdown rows as
         /// "code,label, amount".
         /// </summary>
-        public static List<String> SalesFormat_ZaldarelDailyOrDiscount(DateTime datetime, Boolean Sales)
+        public static List<String> SalesFormat_MegaworldDailyOrDiscount(DateTime datetime, Boolean Sales)
         {
             List<String> resultList = new List<String>();
 
@@ -306,7 +306,7 @@ namespace RetailPOS.accreditation
         /// Builds hourly lines for one day: the header fields 01 to 03, then fields 04 to 07 for
         /// each hour, then the totals 08 to 10.
         /// </summary>
-        public static List<String> SalesFormat_ZaldarelHourly(DateTime datetime)
+        public static List<String> SalesFormat_MegaworldHourly(DateTime datetime)
         {
             List<String> resultList = new List<String>();
 

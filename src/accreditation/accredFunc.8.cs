@@ -12,7 +12,7 @@ namespace RetailPOS.accreditation
     /// Builds the daily landlord sales files. Each method returns the file's lines in order, and
     /// the caller writes them.
     /// </summary>
-    public class accredFunc
+    public partial class accredFunc
     {
         /// <summary>
         /// This holds the cutoff filter between building a query string and using it. Every method
@@ -423,7 +423,7 @@ namespace RetailPOS.accreditation
         /// Builds a numbered list of daily totals. Each line is a two-digit field code followed by
         /// its value, and money values are written as whole cents.
         /// </summary>
-        public static List<string> SalesFormat_DraveLor(DateTime dateTime)
+        public static List<string> SalesFormat_FestivalMall(DateTime dateTime)
         {
             DataRow dr = zreadFunc.get_values_from_posxyzread(dateTime, 3, false);
 
@@ -519,7 +519,7 @@ namespace RetailPOS.accreditation
         /// <summary>
         /// Hourly sales for one day, always 24 hour blocks, followed by the day's totals.
         /// </summary>
-        public static List<string> SalesFormat_DraveLorHourly(DateTime dateTime) // for 'hourly sales'
+        public static List<string> SalesFormat_FestivalMallHourly(DateTime dateTime) // for 'hourly sales'
         {
             // TaxpayerID(10)SerialNumber(2)Date(8)Hourly Gross Sales(15), Hourly Transaction Count(10)
             // taxpayerID = cls_globalvariables.Accred_TenantNoOrAccountNo

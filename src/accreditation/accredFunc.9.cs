@@ -14,22 +14,15 @@ namespace RetailPOS.accreditation
     /// formats. Every method reads shared global settings, so results depend on the current branch,
     /// terminal and accreditation values.
     /// </summary>
-    public class accredFunc
+    public partial class accredFunc
     {
         public enum Type
         {
             Daily,
+            Summary = Daily,
             Hourly,
             Discount
         }
-
-        static cls.cls_user a_user;
-
-        /// <summary>
-        /// Shared by every report method and overwritten on each call. The last caller's cut-off
-        /// filter wins, so calls must not run at the same time.
-        /// </summary>
-        private static string cutoffWhere = "";
 
         /// <summary>
         /// Builds the daily summary: a header line, then one comma-separated line per terminal.

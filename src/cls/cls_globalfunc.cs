@@ -34,4 +34,21 @@ namespace RetailPOS.cls
             return DateTime.Today.Add(TimeSpan.Parse(time));
         }
     }
+
+    /// <summary>
+    /// List helpers.
+    /// </summary>
+    public static class ListExtensions
+    {
+        /// <summary>
+        /// The list cut into lists of size items (the last may be shorter).
+        /// </summary>
+        public static List<List<T>> ChunkBy<T>(this List<T> source, int size)
+        {
+            var chunks = new List<List<T>>();
+            for (int i = 0; i < source.Count; i += size)
+                chunks.Add(source.GetRange(i, Math.Min(size, source.Count - i)));
+            return chunks;
+        }
+    }
 }

@@ -2,6 +2,7 @@ using RetailPOS.Attributes;
 using RetailPOS.Enums;
 using str_encode_decode;
 using System;
+using static RetailPOS.Enums.MallKeyword;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -157,6 +158,67 @@ namespace RetailPOS.cls
         public static int PrintReceiptLimit { get; set; }
         [Setting(SettingType.Readings), DisplayName("Print Receipt Line Spacing")]
         public static int PrintReceiptLinespacing { get; set; }
+        /// <summary>
+        /// The mall the sales files go to, and whether they hold this terminal's sales or the
+        /// branch's. The mall's own settings below carry [Accreditation(mall)]: the accreditation
+        /// screen edits them; each is the `possettings` column of its name in lower case.
+        /// </summary>
+        [Setting(SettingType.POSSettings), DisplayName("Accreditation")]
+        public static MallKeyword Accreditation { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("Accreditation Generation Method")]
+        public static GenerationMethod Accred_GenerationMethod { get; set; }
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("Tenant No.")]
+        public static string Accred_TenantNoOrAccountNo { get; set; } = "";
+        [Accreditation(FESTIVALMALL), Accreditation(AYALALAND), DisplayName("Tenant Name")]
+        public static string Accred_TenantName { get; set; } = "";
+        [Accreditation(MEGAWORLD), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), DisplayName("Mall Terminal No.")]
+        public static string Accred_TerminalNo { get; set; } = "";
+        [Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(SHANGRILA), Accreditation(FESTIVALMALL), DisplayName("Sales Department")]
+        public static string Accred_SalesDept { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SM), Accreditation(MEGAWORLD), DisplayName("Sales Type")]
+        public static string Accred_SalesType { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SM), DisplayName("Mall Code")]
+        public static string Accred_MallCode { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(SM), DisplayName("Class Code")]
+        public static string Accred_ClassCode { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(SM), DisplayName("Trade Code")]
+        public static string Accred_TradeCode { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SM), DisplayName("Outlet No.")]
+        public static string Accred_OutletNumber { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(SM), DisplayName("Machine No.")]
+        public static string Accred_MachineNumber { get; set; } = "";
+        [Accreditation(CATHAYLAND), Accreditation(SM), DisplayName("Serial Number")]
+        public static string Accred_SerialNumber { get; set; } = "";
+        [Accreditation(FARMERS), Accreditation(AYALALAND), DisplayName("Contract No.")]
+        public static string Accred_ContractNumber { get; set; } = "";
+        [Accreditation(FARMERS), DisplayName("Open Field 1")]
+        public static string Accred_OpenField1 { get; set; } = "";
+        [Accreditation(FARMERS), DisplayName("Open Field 2")]
+        public static string Accred_OpenField2 { get; set; } = "";
+        [Accreditation(EVERCOM), DisplayName("Entity Code")]
+        public static string Accred_EntityCode { get; set; } = "";
+        [Accreditation(EVERCOM), DisplayName("Debtor Account Code")]
+        public static string Accred_DebtorAccountCode { get; set; } = "";
+        [Accreditation(EVERCOM), DisplayName("Project Code")]
+        public static string Accred_ProjectCode { get; set; } = "";
+        [Accreditation(AYALALAND), DisplayName("3 Letters")]
+        public static string Accred_3Letters { get; set; } = "";
+        [Accreditation(GALVOVEL), DisplayName("Consolidate")]
+        public static bool ACCRED_Consolidate { get; set; }
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("Local Drive Path")]
+        public static string Accred_LocalDrivePath { get; set; } = "";
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("Network Drive Path")]
+        public static string Accred_NetworkDrivePath { get; set; } = "";
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("Network User Name")]
+        public static string Accred_NetworkUserName { get; set; } = "";
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("Network Password")]
+        public static string Accred_NetworkPassword { get; set; } = "";
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("FTP Address")]
+        public static string Accred_FTPAddress { get; set; } = "";
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("FTP User Name")]
+        public static string Accred_FTPUsername { get; set; } = "";
+        [Accreditation(GALVOVEL), Accreditation(STARMALL), Accreditation(VISTAMALL), Accreditation(CATHAYLAND), Accreditation(FARMERS), Accreditation(SHANGRILA), Accreditation(SM), Accreditation(MEGAWORLD), Accreditation(LANVETOR), Accreditation(GREENFIELD), Accreditation(FESTIVALMALL), Accreditation(AYALALAND), Accreditation(EVERCOM), DisplayName("FTP Password")]
+        public static string Accred_FTPPassword { get; set; } = "";
         /// <summary>The senior's and PWD's discount, a fraction.</summary>
         public static decimal senior { get; set; } = 0.20m;
         /// <summary>The `discounttype` types of the discounts on a whole sale the receipt names.</summary>

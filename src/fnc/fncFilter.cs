@@ -67,6 +67,78 @@ namespace RetailPOS.fnc
             return MessageBox.Show(msg, caption, MessageBoxButtons.YesNo) == DialogResult.Yes;
         }
 
+        /// <summary>
+        /// Answered on the thread of owner (a worker's question is marshalled to it).
+        /// </summary>
+        public static bool ConfirmYesNo(string msg, Form owner)
+        {
+            if (cls_globalvariables.TestMode || owner == null || !owner.InvokeRequired)
+                return ConfirmYesNo(msg);
+            return (bool)owner.Invoke((System.Func<bool>)(() => ConfirmYesNo(msg)));
+        }
+
+        /// <summary>
+        /// The form opened last (the main window when none is open), to own a message.
+        /// </summary>
+        public static Form getLastOpenForm()
+        {
+            return Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null;
+        }
+
+        /// <summary>
+        /// Shows the rows of table (one result a row) in a list box over owner.
+        /// </summary>
+        public static void resultbox(System.Data.DataTable table, Form owner)
+        {
+            foreach (System.Data.DataRow row in table.Rows)
+                LOGS.LOG_PRINT(string.Join(" ", row.ItemArray));
+            if (cls_globalvariables.TestMode)
+                return;
+            var form = new Form { Text = "Result", Size = new System.Drawing.Size(700, 300), StartPosition = FormStartPosition.CenterScreen };
+            var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = table, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+            set_dgv_inherit(grid);
+            form.Controls.Add(grid);
+            set_theme_color(form);
+            form.ShowDialog(owner);
+        }
+
+        /// <summary>
+        /// The places the mall's files can be sent: those whose setting is filled, then all of
+        /// them together.
+        /// </summary>
+        public static List<GenerationMode> getAllAvaialble(MallKeyword mall)
+        {
+            var modes = new List<GenerationMode>();
+            if (mall == MallKeyword.None)
+                return modes;
+            if (cls_globalvariables.Accred_LocalDrivePath != "")
+                modes.Add(GenerationMode.Local);
+            if (cls_globalvariables.Accred_NetworkDrivePath != "")
+                modes.Add(GenerationMode.Network);
+            if (cls_globalvariables.Accred_FTPAddress != "")
+                modes.Add(GenerationMode.FTP);
+            if (modes.Count > 0)
+                modes.Add(GenerationMode.AllAvailable);
+            return modes;
+        }
+
+        /// <summary>
+        /// Shows form modally over the others.
+        /// </summary>
+        public static void ShowFormOnTop(Form form)
+        {
+            form.TopMost = true;
+            form.ShowDialog();
+        }
+
+        /// <summary>
+        /// The labels of form take the program's label colour.
+        /// </summary>
+        public static void set_theme_controls(Form form)
+        {
+            set_all_controls(form);
+        }
+
         public static void set_theme_color(Form form)
         {
             form.BackColor = cls_uidesign.FormBackColor;

@@ -64,6 +64,25 @@ namespace RetailPOS.fnc
         }
 
         /// <summary>
+        /// The grand total before that business date: the new grand total of the last Z-reading
+        /// before it (of that terminal on the branch server); 0 when there is none.
+        /// </summary>
+        public static decimal get_old_grandtotal(int readtype, DateTime date)
+        {
+            DataTable table = mySQLFunc.getdb("SELECT newgrandtotal FROM posxyzread WHERE readtype = 3 AND `date` < @date AND terminalno = @terminal AND branchid = @branchid ORDER BY `date` DESC, id DESC LIMIT 1",
+                new MySql.Data.MySqlClient.MySqlParameter("@date", date.Date), new MySql.Data.MySqlClient.MySqlParameter("@terminal", cls_globalvariables.Terminal),
+                new MySql.Data.MySqlClient.MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            return table.Rows.Count > 0 ? Convert.ToDecimal(table.Rows[0][0]) : 0;
+        }
+
+        public static decimal get_old_grandtotal(int readtype, DateTime date, string terminalNo)
+        {
+            DataTable table = mySQLFunc.getdb_branch("SELECT newgrandtotal FROM posxyzread WHERE readtype = 3 AND `date` < '" + date.ToString("yyyy-MM-dd") + "' AND terminalno = '"
+                + MySql.Data.MySqlClient.MySqlHelper.EscapeString(terminalNo) + "' AND branchid = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(cls_globalvariables.BranchId) + "' ORDER BY `date` DESC, id DESC LIMIT 1");
+            return table.Rows.Count > 0 ? Convert.ToDecimal(table.Rows[0][0]) : 0;
+        }
+
+        /// <summary>
         /// One format a code: 1 left, 2 centred, 3 right.
         /// </summary>
         public static List<StringFormat> create_stringformat_list(params int[] codes)
