@@ -862,8 +862,8 @@ namespace RetailPOS.Reports
                 if (dtpRangeFrom.MaxDate < gentime.Date || dtpRangeFrom.MaxDate < gentime.Date) { fncFilter.alert("Unable to generate future dates!"); return; }
                 // Setting Value outside MinDate/MaxDate throws. The catch below then shows the "no
                 // dates" alert, which also covers a reading older than the first sales date.
-                dtpRangeFrom.Value = gentime;
-                dtpRangeTo.Value = gentime;
+                dtpRangeFrom.Value = gentime.Date;
+                dtpRangeTo.Value = gentime.Date;
                 GenerateSendAccredFile(true, 0);
             }
             catch { fncFilter.alert("No dates available for preview!"); }

@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using RetailPOS.cls;
 using RetailPOS.fnc;
-
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -509,7 +509,7 @@ namespace RetailPOS.accreditation
                     `saleshead` AS sh
                 LEFT JOIN 
                     `transactioncutoffs` AS TC 
-                    ON tc.`salesheadwid` = sh.`wid`
+                    ON TC.`salesheadwid` = sh.`wid`
                 LEFT JOIN
                     `salesdetail` AS sd
                     ON sd.`headid` = sh.`wid`
