@@ -13,4 +13,5 @@ if [ -z "$DISPLAY" ]; then
   export DISPLAY=:99
 fi
 cd src/bin/Debug/net48
+mkdir -p "EOD Reports" TEMP
 MONO_IOMAP=all mono RetailPOS.exe "${1:-1}"
