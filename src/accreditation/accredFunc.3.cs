@@ -75,8 +75,8 @@ namespace RetailPOS.accreditation
                 {
                     int R = 0;
                     int T = 0;
-                    int.TryParse(orPerZread.Rows[i].ToString(), out R);
-                    int.TryParse(salesPerTerminal.Rows[i].ToString(), out T);
+                    int.TryParse(orPerZread.Rows[i]["totalor"].ToString(), out R);
+                    int.TryParse(salesPerTerminal.Rows[i]["orcount"].ToString(), out T);
                     if (R != T)
                         TerminalsWithOR.Add(i);
                 }

@@ -587,8 +587,8 @@ namespace RetailPOS.Reports.Services
             {
                 int _countorexpected = 0;
                 int _countorfound = 0;
-                int.TryParse(orExpected.Rows[i].ToString(), out _countorexpected);
-                int.TryParse(orFound.Rows[i].ToString(), out _countorfound);
+                int.TryParse(orExpected.Rows[i]["totalor"].ToString(), out _countorexpected);
+                int.TryParse(orFound.Rows[i]["orcount"].ToString(), out _countorfound);
                 if (_countorexpected != _countorfound)
                     missingData.Add(i);
             }
