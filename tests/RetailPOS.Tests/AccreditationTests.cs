@@ -24,6 +24,7 @@ namespace RetailPOS.Tests
         private long logStart;
         private static string local = "/tmp/retailpos-accred-local/", share = "/tmp/retailpos-accred-share/";
         private static DateTime day = DateTime.Today.AddDays(-1);
+        private string directory = Environment.CurrentDirectory;
 
         public AccreditationTests()
         {
@@ -65,6 +66,7 @@ namespace RetailPOS.Tests
         public void Dispose()
         {
             cls_globalvariables.Accreditation = MallKeyword.None;
+            Environment.CurrentDirectory = directory;
             mySQLFunc.setdb("DELETE FROM posxyzread");
             main.Dispose();
         }
