@@ -54,7 +54,9 @@ namespace RetailPOS
             ControlBox = false;
             StartPosition = FormStartPosition.CenterScreen;
             fncFilter.set_theme_color(this);
-            BackgroundWorker.RunWorkerCompleted += (s, e) => Close();
+            // Mono ignores Close while another modal form is the active one (the accreditation
+            // screen takes the focus back); hiding ends the dialog all the same.
+            BackgroundWorker.RunWorkerCompleted += (s, e) => { Close(); Hide(); };
             Shown += (s, e) => BackgroundWorker.RunWorkerAsync();
         }
     }
