@@ -20,7 +20,7 @@ namespace RetailPOS.accreditation
     {
         DataTable dt_temp = new DataTable();
         public DateTime datetime = DateTime.Now;
-        public DateTime MinSalesDate = RetailPOS.cls.cls_customfunc.zreadFunc.GetMinSalesDate();
+        public DateTime MinSalesDate = zreadFunc.GetMinSalesDate();
         public AccreditationSalesReport()
         {
             InitializeComponent();
@@ -62,8 +62,8 @@ namespace RetailPOS.accreditation
             // generation for read types 1 and 3.
             if (Convert.ToInt16(lbl_Pos_Daysval.Text)-1 > Convert.ToInt16(lbl_Generated.Text))
             {
-                RetailPOS.cls.cls_customfunc.zreadFunc.generate_ungenerated_readings(1);
-                RetailPOS.cls.cls_customfunc.zreadFunc.generate_ungenerated_readings(3);
+                zreadFunc.generate_ungenerated_readings(1);
+                zreadFunc.generate_ungenerated_readings(3);
             }
         }
 
@@ -122,7 +122,7 @@ namespace RetailPOS.accreditation
                     // For this mall the FTP upload result is what decides whether the reading gets
                     // marked as sent.
                     if (cls_globalvariables.Accreditation == MallKeyword.GALVOVEL)
-                        success = RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(datetime, accredFunc.Type.Daily);
+                        success = zreadFunc.SendToFTPServer(datetime, accredFunc.Type.Daily);
 
                     if (success)
                         setSent(datetime);
@@ -159,15 +159,15 @@ namespace RetailPOS.accreditation
             // with an extra condition.
             string whereClause = "SELECT Count(*) FROM `posxyzread` "+
                 " WHERE `readtype`=3 AND`branchid`=" + branchid + " AND `terminalno`=" + terminalno;
-            DataTable dgen = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(whereClause);
+            DataTable dgen = mySQLFunc.getdb(whereClause);
             lbl_Generated.Text = dgen.Rows[0][0].ToString();
 
             string tocount_unsent = whereClause + " AND `sent`=0 ";
-            DataTable dunsent = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(tocount_unsent);
+            DataTable dunsent = mySQLFunc.getdb(tocount_unsent);
             lbl_Unsent.Text = dunsent.Rows[0][0].ToString();
             
             string tocount_sent = whereClause + " AND `sent`=1 ";
-            DataTable dsent = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(tocount_sent);
+            DataTable dsent = mySQLFunc.getdb(tocount_sent);
             lbl_Sent.Text = dsent.Rows[0][0].ToString();
         }
 
@@ -206,10 +206,10 @@ namespace RetailPOS.accreditation
             try
             {
                 dt_temp = cls_globalvariables.ACCRED_Consolidate ? //branch consolidated 
-                RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb_branch(whereClause) : //all terminals in the branch 
-                RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(whereClause);//specific terminal only
+                mySQLFunc.getdb_branch(whereClause) : //all terminals in the branch 
+                mySQLFunc.getdb(whereClause);//specific terminal only
             }
-            catch { dt_temp = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(whereClause); }//specific terminal only
+            catch { dt_temp = mySQLFunc.getdb(whereClause); }//specific terminal only
         
             DGV_Zreadings.DataSource = dt_temp; //DATA IN TABLE
 
@@ -236,8 +236,8 @@ namespace RetailPOS.accreditation
 
                 // A report is shown only when both reading checks for this date pass; otherwise
                 // the list boxes keep their previous content.
-                if (RetailPOS.cls.cls_customfunc.zreadFunc.Zread_exist(datetime, 3, false, false)
-                    && (RetailPOS.cls.cls_customfunc.zreadFunc.Zread_exist(datetime, 3, true, false)))//X or Z READING MUST EXIST && EOD MUST BE TRUE TO PRINT THE REPORT
+                if (zreadFunc.Zread_exist(datetime, 3, false, false)
+                    && (zreadFunc.Zread_exist(datetime, 3, true, false)))//X or Z READING MUST EXIST && EOD MUST BE TRUE TO PRINT THE REPORT
                 {
                     if (mall == "LANVETOR")
                         listBox5.DataSource = accredFunc.SalesFormat_Lanvetor(datetime);
@@ -301,7 +301,7 @@ namespace RetailPOS.accreditation
             {
                 // If no reading exists for the chosen date, today's date is used instead and the
                 // exception is ignored.
-                t_date = Convert.ToDateTime(RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(whereClause).Rows[0]["day"].ToString());
+                t_date = Convert.ToDateTime(mySQLFunc.getdb(whereClause).Rows[0]["day"].ToString());
             }
             catch (Exception) { }
             RefreshSalesReportList(t_date); //REFRESH REPORT
@@ -309,7 +309,7 @@ namespace RetailPOS.accreditation
             List<String> listwhere = new List<string>();
             List<string> emptyList = new List<string>();
             emptyList.Add("");
-            dt_temp = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(whereClause, listwhere, emptyList);
+            dt_temp = mySQLFunc.getdb(whereClause, listwhere, emptyList);
 
             DGV_Zreadings.DataSource = dt_temp;
 
@@ -427,7 +427,7 @@ namespace RetailPOS.accreditation
                 if (mall == "GALVOVEL" && cls_globalvariables.ACCRED_Consolidate)
                 {
                     //one file per terminal of the branch
-                    List<int> terminals = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.BranchPOSTerminals();
+                    List<int> terminals = mySQLFunc.BranchPOSTerminals();
                     // Lines are split into chunks of 30, and the n-th chunk is used for the n-th
                     // terminal. A branch with more terminals than chunks hits an index error,
                     // which the general catch reports.
@@ -523,10 +523,10 @@ namespace RetailPOS.accreditation
                 // The batch number is increased and the sync rows are updated only after every
                 // required network copy has succeeded.
                 incrementBatchNumber(date);
-                foreach (DataRow dr in RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb("SELECT id FROM `posxyzread` WHERE `readcount` = 1 AND `readtype` = 3 AND DATE(`readingdate`) = '" + date.ToString("yyyy-MM-dd")
+                foreach (DataRow dr in mySQLFunc.getdb("SELECT id FROM `posxyzread` WHERE `readcount` = 1 AND `readtype` = 3 AND DATE(`readingdate`) = '" + date.ToString("yyyy-MM-dd")
                     + "' AND `terminalno` = " + terminalno + " AND `branchid` = " + branchid).Rows)
                 {
-                    new RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLClass().update_synctable("posxyzread", long.Parse(dr[0].ToString()));
+                    new mySQLClass().update_synctable("posxyzread", long.Parse(dr[0].ToString()));
                 }
                 RefreshDGV(btn_Unsent);
                 Refresh_zreading_stats();
@@ -648,7 +648,7 @@ namespace RetailPOS.accreditation
             List<string> listwhere = new List<string>();
             List<string> emptyList = new List<string>();
             emptyList.Add("");
-            dt_temp = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(whereClause, listwhere, emptyList);
+            dt_temp = mySQLFunc.getdb(whereClause, listwhere, emptyList);
 
             DGV_Department.DataSource = dt_temp;
 
@@ -664,7 +664,7 @@ namespace RetailPOS.accreditation
                 string code = DGV_Department.Rows[cur].Cells[0].Value.ToString();
                 // Both values are escaped because they are built into the SQL text by string
                 // concatenation.
-                RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.setdb("UPDATE department SET `mall_depcode`='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(txtboxdeptcode.Text) +
+                mySQLFunc.setdb("UPDATE department SET `mall_depcode`='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(txtboxdeptcode.Text) +
                   "' WHERE `code`='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(code) +
                   "'", 20);
                 RefreshDGV_Dept();
@@ -790,7 +790,7 @@ namespace RetailPOS.accreditation
 
             // Despite the method name, there is no date filter: every unsent readtype 3 reading
             // for this terminal and branch is returned.
-            DataTable dtable = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(@"select `readingdate` from posxyzread where `terminalno` = " 
+            DataTable dtable = mySQLFunc.getdb(@"select `readingdate` from posxyzread where `terminalno` = " 
                                + cls_globalvariables.Terminal
                                + @" 
                                 and readtype = 3 and branchid = " + cls_globalvariables.BranchId + @" and sent = 0");
@@ -825,8 +825,8 @@ namespace RetailPOS.accreditation
                         Convert.ToDateTime(DGV_Zreadings.Rows[x].Cells[1].Value.ToString());
                     // && binds tighter than ||. The hourly file is sent only for these two malls,
                     // and only after the daily upload succeeds.
-                    if (!RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(cur, accredFunc.Type.Daily) || (cls_globalvariables.Accreditation == MallKeyword.AYALALAND || cls_globalvariables.Accreditation == MallKeyword.FESTIVALMALL) 
-                        && !RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(cur, accredFunc.Type.Hourly))
+                    if (!zreadFunc.SendToFTPServer(cur, accredFunc.Type.Daily) || (cls_globalvariables.Accreditation == MallKeyword.AYALALAND || cls_globalvariables.Accreditation == MallKeyword.FESTIVALMALL) 
+                        && !zreadFunc.SendToFTPServer(cur, accredFunc.Type.Hourly))
                     {   
                         MessageBox.Show("Sales File is not sent to " + mall + " server. Please contact your POS vendor.");
                     }
@@ -841,14 +841,14 @@ namespace RetailPOS.accreditation
             {
                 // This row list is loaded but not used below; the loop goes over the dates from
                 // GetUnsentDatesToday.
-                List<DataRow> dr = RetailPOS.cls.cls_exportdata.MYSQLconnector.mySQLFunc.getdb(@"SELECT * FROM `posxyzread` 
+                List<DataRow> dr = mySQLFunc.getdb(@"SELECT * FROM `posxyzread` 
                             WHERE `sent`= 0 AND `readtype`=3 AND `terminalno`='" + cls_globalvariables.Terminal + "' AND `branchid`='" + cls_globalvariables.BranchId + "'").AsEnumerable().ToList();
 
                 foreach (DateTime date in unsent)
                 {
-                    if (!RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(date, accredFunc.Type.Daily) 
+                    if (!zreadFunc.SendToFTPServer(date, accredFunc.Type.Daily) 
                         || (cls_globalvariables.Accreditation == MallKeyword.AYALALAND || cls_globalvariables.Accreditation == MallKeyword.FESTIVALMALL) 
-                              && !RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(date, accredFunc.Type.Hourly))
+                              && !zreadFunc.SendToFTPServer(date, accredFunc.Type.Hourly))
                     {   
                         RetailPOS.fnc.fncFilter.alert("Trying to send unsent files... Unsuccessful");
                         return;
@@ -865,9 +865,9 @@ namespace RetailPOS.accreditation
                 {
                     // The daily file uses the date returned by getZreadDate, while the hourly file
                     // uses the raw reading date.
-                    RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(RetailPOS.cls.cls_customfunc.zreadFunc.getZreadDate(date), accredFunc.Type.Daily);
+                    zreadFunc.SendToFTPServer(zreadFunc.getZreadDate(date), accredFunc.Type.Daily);
                     if (cls_globalvariables.Accreditation == MallKeyword.AYALALAND)
-                        RetailPOS.cls.cls_customfunc.zreadFunc.SendToFTPServer(date, accredFunc.Type.Hourly);
+                        zreadFunc.SendToFTPServer(date, accredFunc.Type.Hourly);
                 }
             }
         }

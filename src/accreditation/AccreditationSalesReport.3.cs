@@ -4,20 +4,17 @@ using RetailPOS.fnc;
 using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
-using RetailPOS.zreading;
-using Ionic.Zip;
 using System.Linq;
 using System.Windows.Forms;
-using ApplicationUpdater;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using System.Media;
 using System.Drawing;
 using System.Drawing.Printing;
-using accreditation;
+using RetailPOS.accreditation;
 using RetailPOS.Enums;
-using static accreditation.accredFunc;
+using static RetailPOS.accreditation.accredFunc;
 
 namespace RetailPOS.accreditation
 {
@@ -273,8 +270,8 @@ namespace RetailPOS.accreditation
                 sql += $"`accred_tenantnooraccountno` = '{MySqlHelper.EscapeString(txt_Starmall_StallCode.Text)}',\r\n" +
                 $@"                                    `accred_networkdrivepath` = '{MySqlHelper.EscapeString(txt_Starmall_Network.Text)}',
                                     `accred_salesdept` = '{MySqlHelper.EscapeString(txtboxdeptcode.Text)}',
-                                    `accred_networkusername` = '{MySqlHelper.EscapeString(StarmallNetworkPasswordTextbox.Text)}',
-                                    `accred_networkpassword` = '{MySqlHelper.EscapeString(StarmallNetworkUsernameTextbox.Text)}',";
+                                    `accred_networkusername` = '{MySqlHelper.EscapeString(StarmallNetworkUsernameTextbox.Text)}',
+                                    `accred_networkpassword` = '{MySqlHelper.EscapeString(StarmallNetworkPasswordTextbox.Text)}',";
                 updated.Add("Stall Code");
                 updated.Add("Network Path");
                 updated.Add("Sales Department");

@@ -5,11 +5,9 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using RetailPOS.Classes;
 using RetailPOS.cls;
 using RetailPOS.Enums;
 using RetailPOS.fnc;
-using RetailPOS.LogClass;
 using RetailPOS.moduletest;
 
 namespace RetailPOS.accreditation
