@@ -58,6 +58,17 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// The i-th name takes the i-th value; values without a name are left out.
+        /// </summary>
+        public static DataTable getdb(string sql, List<string> paramNames, List<string> paramValues)
+        {
+            var parameters = new List<MySqlParameter>();
+            for (int i = 0; i < paramNames.Count; i++)
+                parameters.Add(new MySqlParameter(paramNames[i], paramValues[i]));
+            return getdb(sql, parameters.ToArray());
+        }
+
+        /// <summary>
         /// isOldData asks for the archived database of the sales before OldDataDate; this
         /// terminal keeps no archive yet, so every query runs on its own database.
         /// </summary>
@@ -113,9 +124,9 @@ namespace RetailPOS
         /// <summary>
         /// Throws when the branch server cannot answer: the callers fall back to the local database.
         /// </summary>
-        public static DataTable getdb_branch(string sql)
+        public static DataTable getdb_branch(string sql, params MySqlParameter[] parameters)
         {
-            return Fill(cls_globalvariables.BranchDbName, sql, new MySqlParameter[0]);
+            return Fill(cls_globalvariables.BranchDbName, sql, parameters);
         }
 
         /// <summary>

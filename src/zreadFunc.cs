@@ -33,6 +33,25 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// Whether that terminal of the branch has a Z-reading for the business date of day, on the
+        /// branch server where the terminals' readings are consolidated.
+        /// </summary>
+        public static bool Zread_exist_accred(DateTime day, string terminalno)
+        {
+            return mySQLFunc.getdb_branch("SELECT id FROM posxyzread WHERE readtype = 3 AND `date` = @date AND terminalno = @terminal AND branchid = @branchid LIMIT 1",
+                new MySqlParameter("@date", day.Date), new MySqlParameter("@terminal", terminalno), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// The business date a reading made at readingDate belongs to (before the cut-off time it
+        /// is the day before).
+        /// </summary>
+        public static DateTime getZreadDate(DateTime readingDate)
+        {
+            return cls_cutoffdata.GetCuttOffByDateTime(readingDate).Date;
+        }
+
+        /// <summary>
         /// " AND column BETWEEN ..." over the business days from..to: each starts at the cut-off
         /// (StartTime seconds after midnight) and ends just before the next (EndTime).
         /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
 namespace RetailPOS.cls
@@ -24,6 +25,28 @@ namespace RetailPOS.cls
                 foreach (Control child in AllControls(control))
                     yield return child;
             }
+        }
+
+        /// <summary>
+        /// The hardware address of the first network card that is up (not the loopback), e.g.
+        /// "0A1B2C3D4E5F"; "" when there is none.
+        /// </summary>
+        public static string GetMacAddress()
+        {
+            foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
+                if (nic.OperationalStatus == OperationalStatus.Up && nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                    return nic.GetPhysicalAddress().ToString();
+            return "";
+        }
+
+        /// <summary>
+        /// Keeps the message in the log and shows it (no dialog while the module tester runs).
+        /// </summary>
+        public static void MSGBXLOG(string msg)
+        {
+            LOGS.LOG_PRINT(msg);
+            if (!cls_globalvariables.TestMode)
+                MessageBox.Show(msg);
         }
 
         /// <summary>

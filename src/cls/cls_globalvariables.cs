@@ -42,11 +42,16 @@ namespace RetailPOS.cls
         public static string WarningAllFieldRequired = "All fields are required.";
         public static string warning_amount_invalid = "Invalid amount.";
         public static string WarningInvalidNonCashAmount = "Non-cash amount cannot exceed the amount due.";
+        public static string warning_missing_accred_setting = "Accreditation settings are incomplete. Please fill in every field of the mall's settings.";
+        public static string wait_sent_to_ftp_network = "Sending, please wait...";
+        public static string AccreditationCannotBeGenerated = "Accreditation file cannot be generated: there are no sales for this date.";
 
         [Setting(SettingType.POSSettings), DisplayName("Business Name"), ClientVisibleSetting(true)]
         public static string BusinessName { get; set; } = "";
         [Setting(SettingType.POSSettings), DisplayName("New POS UI")]
         public static bool POSUIType { get; set; }
+        /// <summary>The colour theme number; "7" keeps its own button font.</summary>
+        public static string ColorTheme { get; set; } = "";
         [Setting(SettingType.POSSettings), DisplayName("Sync Mode")]
         public static PosSyncMode SyncMode { get; set; }
         /// <summary>The version of the database's tables (approvals are queued for sync from 3.8).</summary>
