@@ -234,10 +234,9 @@ namespace RetailPOS.accreditation
 
                 String mall = Enum.GetName(typeof(MallKeyword), cls_globalvariables.Accreditation);
 
-                // A report is shown only when both reading checks for this date pass; otherwise
-                // the list boxes keep their previous content.
-                if (zreadFunc.Zread_exist(datetime, 3, false, false)
-                    && (zreadFunc.Zread_exist(datetime, 3, true, false)))//X or Z READING MUST EXIST && EOD MUST BE TRUE TO PRINT THE REPORT
+                // A report is shown only when the date has its Z-reading (the EOD); otherwise the
+                // list boxes keep their previous content.
+                if (zreadFunc.Zread_exist(datetime, 3, false, false))//Z READING (EOD) MUST EXIST TO PRINT THE REPORT
                 {
                     if (mall == "LANVETOR")
                         listBox5.DataSource = accredFunc.SalesFormat_Lanvetor(datetime);

@@ -155,14 +155,14 @@ namespace RetailPOS.accreditation
             }
             else if (accred == "FARMERS")
             {
-                sql += $"`farmers_mallcode` = '{MySqlHelper.EscapeString(farmersMallCodeTextBox.Text)}',\r\n" +
-                    $@"                                    `farmers_contractnumber` = '{MySqlHelper.EscapeString(farmersContractNoTextBox.Text)}',
-                                    `farmers_openfield1` = '{MySqlHelper.EscapeString(farmersOpenField1TextBox.Text)}',
-                                    `farmers_openfield2` = '{MySqlHelper.EscapeString(farmersOpenField2TextBox.Text)}',
-                                    `farmers_outletnumber` = '{MySqlHelper.EscapeString(farmersOutletNoTextBox.Text)}',
-                                    `farmers_salestype` = '{MySqlHelper.EscapeString(farmersSalesTypeTextBox.Text)}',
-                                    `farmers_machineno` = '{MySqlHelper.EscapeString(farmersMachineNoTextBox.Text)}',
-                                    `farmers_serialno` = '{MySqlHelper.EscapeString(farmersSerialNoTextBox.Text)}',";
+                sql += $"`accred_mallcode` = '{MySqlHelper.EscapeString(farmersMallCodeTextBox.Text)}',\r\n" +
+                    $@"                                    `accred_contractnumber` = '{MySqlHelper.EscapeString(farmersContractNoTextBox.Text)}',
+                                    `accred_openfield1` = '{MySqlHelper.EscapeString(farmersOpenField1TextBox.Text)}',
+                                    `accred_openfield2` = '{MySqlHelper.EscapeString(farmersOpenField2TextBox.Text)}',
+                                    `accred_outletnumber` = '{MySqlHelper.EscapeString(farmersOutletNoTextBox.Text)}',
+                                    `accred_salestype` = '{MySqlHelper.EscapeString(farmersSalesTypeTextBox.Text)}',
+                                    `accred_machinenumber` = '{MySqlHelper.EscapeString(farmersMachineNoTextBox.Text)}',
+                                    `accred_serialnumber` = '{MySqlHelper.EscapeString(farmersSerialNoTextBox.Text)}',";
                 updated.Add("Mall Code");
                 updated.Add("Contract Number");
                 updated.Add("Open Field 1");
@@ -191,13 +191,13 @@ namespace RetailPOS.accreditation
             {
 
                 sql += $"`accred_tenantnooraccountno` = '{MySqlHelper.EscapeString(txt_SM_tenantno.Text)}',\r\n" +
-                    $@"                                    `sm_classcode` = '{MySqlHelper.EscapeString(txt_SM_classcode.Text)}',
-                                    `sm_mallcode` = '{MySqlHelper.EscapeString(txt_SM_mallcode.Text)}',
-                                    `sm_tradecode` = '{MySqlHelper.EscapeString(txt_SM_tradecode.Text)}',
-                                    `sm_outletno` = '{MySqlHelper.EscapeString(txt_SM_outletno.Text)}',
-                                    `sm_salestype` = '{MySqlHelper.EscapeString(txt_SM_salestype.Text)}',
-                                    `sm_machineno` = '{MySqlHelper.EscapeString(txt_SM_machineno.Text)}',
-                                    `sm_serialno` = '{MySqlHelper.EscapeString(txt_SM_serialno.Text)}',";
+                    $@"                                    `accred_classcode` = '{MySqlHelper.EscapeString(txt_SM_classcode.Text)}',
+                                    `accred_mallcode` = '{MySqlHelper.EscapeString(txt_SM_mallcode.Text)}',
+                                    `accred_tradecode` = '{MySqlHelper.EscapeString(txt_SM_tradecode.Text)}',
+                                    `accred_outletnumber` = '{MySqlHelper.EscapeString(txt_SM_outletno.Text)}',
+                                    `accred_salestype` = '{MySqlHelper.EscapeString(txt_SM_salestype.Text)}',
+                                    `accred_machinenumber` = '{MySqlHelper.EscapeString(txt_SM_machineno.Text)}',
+                                    `accred_serialnumber` = '{MySqlHelper.EscapeString(txt_SM_serialno.Text)}',";
                 updated.Add("Tenant No");
                 updated.Add("Class Code");
                 updated.Add("Mall Code");
@@ -221,7 +221,7 @@ namespace RetailPOS.accreditation
             {
                 sql += $"`accred_tenantnooraccountno` = '{MySqlHelper.EscapeString(txtbox_MEGA_tenantno.Text)}',";
                 updated.Add("Tenant No");
-                sql += $"`sm_salestype` = '{MySqlHelper.EscapeString(txtbox_MEGA_salestype.Text)}',";
+                sql += $"`accred_salestype` = '{MySqlHelper.EscapeString(txtbox_MEGA_salestype.Text)}',";
                 updated.Add("Sales Type");
 
                 if (Directory.Exists(txtbox_MEGA_localdrivepath.Text) && txtbox_MEGA_localdrivepath.Text[txtbox_MEGA_localdrivepath.Text.Length - 1] == '/')
@@ -334,8 +334,8 @@ namespace RetailPOS.accreditation
                     $"`accred_tenantname` = '{MySqlHelper.EscapeString(txtBox_AYALA_tenantName.Text)}',\r\n" +
                     $"`accred_tenantnooraccountno` = '{MySqlHelper.EscapeString(txtbox_AYALA_tenantno.Text)}',\r\n" +
                     $"`accred_localdrivepath` = '{MySqlHelper.EscapeString(txtbox_AYALA_path.Text)}',\r\n" +
-                    $"`ayala_3letters` = '{MySqlHelper.EscapeString(txtbox_AYALA_3letters.Text)}',\r\n" +
-                    $"`ayala_contractnumber` = '{MySqlHelper.EscapeString(txtbox_AYALA_contractno.Text)}',";
+                    $"`accred_3letters` = '{MySqlHelper.EscapeString(txtbox_AYALA_3letters.Text)}',\r\n" +
+                    $"`accred_contractnumber` = '{MySqlHelper.EscapeString(txtbox_AYALA_contractno.Text)}',";
 
                 updated.Add("Terminal No");
                 updated.Add("Tenent Name");
@@ -364,9 +364,7 @@ namespace RetailPOS.accreditation
                                     `accred_networkusername` = '{MySqlHelper.EscapeString(ShangrilaNetworkUsernameTextbox.Text)}',
                                     `accred_networkpassword` = '{MySqlHelper.EscapeString(ShangrilaNetworkPasswordTextbox.Text)}',";
 
-                // The list reports "Terminal No", but this branch stores the sales department and
-                // no terminal number.
-                updated.Add("Terminal No");
+                updated.Add("Sales Department");
                 updated.Add("Tenant Code");
                 updated.Add("Network Path");
                 updated.Add("Network Username");
