@@ -23,7 +23,7 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT", "[F8] Member", "[P] POS Promotion", "[F3] Readings and Reports", "[A] Open Accreditation Form" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT", "[F8] Member", "[P] POS Promotion", "[F3] Readings and Reports", "[A] Open Accreditation Form", "[S] Accreditation Sales Report" };
 
         /// <summary>The senior's and PWD's discount: a fraction of the VAT-exempt price.</summary>
         public const decimal SeniorRate = 0.20m;
@@ -156,6 +156,10 @@ namespace RetailPOS
                     break;
                 case "A":
                     accreditation.accredFunc.Open_accreditation(cur_cashier);
+                    break;
+                case "S":
+                    using (var form = new accreditation.AccreditationSalesReport())
+                        form.ShowDialog(this);
                     break;
                 case "F6":
                     Discount();

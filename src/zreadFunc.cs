@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Text;
 
 namespace RetailPOS
 {
@@ -49,6 +51,37 @@ namespace RetailPOS
         public static DateTime getZreadDate(DateTime readingDate)
         {
             return cls_cutoffdata.GetCuttOffByDateTime(readingDate).Date;
+        }
+
+        /// <summary>
+        /// Uploads the mall's file of type for the reading's date to the FTP server of the settings
+        /// (ftp://Accred_FTPAddress/name), then moves the day's batch on and marks it sent; false,
+        /// with a line in the error log, when the upload fails. Either way mt.ftpsendingstatus
+        /// tells the module tester it is done.
+        /// </summary>
+        public static bool SendToFTPServer(DateTime date, accreditation.accredFunc.Type type)
+        {
+            try
+            {
+                byte[] contents = Encoding.UTF8.GetBytes(string.Join(Environment.NewLine, accreditation.accredFunc.Accreditation_Sales(date, type, true, false, false)));
+                var request = (FtpWebRequest)WebRequest.Create("ftp://" + cls_globalvariables.Accred_FTPAddress + "/" + accreditation.accredFunc.get_textfilename(date, true, type));
+                request.Credentials = new NetworkCredential(cls_globalvariables.Accred_FTPUsername, cls_globalvariables.Accred_FTPPassword);
+                request.Method = WebRequestMethods.Ftp.UploadFile;
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(contents, 0, contents.Length);
+                request.GetResponse().Close();
+                accreditation.AccreditationSalesReport.incrementBatchNumber(date);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                mySQLFunc.WriteToErrorLog(ex.Message);
+                return false;
+            }
+            finally
+            {
+                mt.ftpsendingstatus = true;
+            }
         }
 
         /// <summary>

@@ -451,3 +451,7 @@ ALTER TABLE saleshead ADD invoiceno VARCHAR(20) NOT NULL DEFAULT '';
 ALTER TABLE salesdetail ADD bigquantity DECIMAL(14,3) NOT NULL DEFAULT 1;
 -- A product's description beside its name (the mall files list it with each item).
 ALTER TABLE product ADD description VARCHAR(100) NOT NULL DEFAULT '';
+
+-- accreditation screen
+-- A department's code and the code the mall (Star/Vista) gives it.
+ALTER TABLE department ADD code VARCHAR(50) NOT NULL DEFAULT '', ADD mall_depcode VARCHAR(50) NOT NULL DEFAULT '';

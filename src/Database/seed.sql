@@ -59,3 +59,6 @@ INSERT INTO userpermission (userid, code) VALUES (2, 102), (2, 103);
 
 -- readings
 INSERT INTO department (wid, name) VALUES (1, 'GROCERY');
+
+-- accreditation screen
+UPDATE department SET code = '001' WHERE wid = 1;

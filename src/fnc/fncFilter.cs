@@ -88,7 +88,7 @@ namespace RetailPOS.fnc
         /// <summary>
         /// Shows the rows of table (one result a row) in a list box over owner.
         /// </summary>
-        public static void resultbox(System.Data.DataTable table, Form owner)
+        public static void resultbox(System.Data.DataTable table, Form owner = null)
         {
             foreach (System.Data.DataRow row in table.Rows)
                 LOGS.LOG_PRINT(string.Join(" ", row.ItemArray));

@@ -311,6 +311,46 @@ namespace RetailPOS.fnc
         }
 
         /// <summary>
+        /// Prints the mall's daily summary of the business date (the branch's when consolidated):
+        /// the nine figures of its sales file.
+        /// </summary>
+        public static void printpage_AccredSummary(object sender, PrintPageEventArgs e, Bitmap bmp, DateTime date, bool consolidated = false)
+        {
+            print_page("Accreditation Summary", page =>
+            {
+                var p = new ReceiptPrinterHelper(cls_globalvariables.PrintReceiptFormat == PrintFormat.Custom_76mm_journal ? 40 : 64);
+                int half = p.StringWidth / 2;
+                p.WriteLines("SALES SUMMARY", StringAlignment.Center);
+                p.WriteLines("For the day of " + date.ToString("yyyy-MM-dd"), StringAlignment.Center);
+                p.WriteRepeatingCharacterLine('-');
+                var table = new DataTable();
+                table.Columns.Add();
+                table.Columns.Add();
+                string[] names = { "DLYSALE", "TOTDISC", "TOTREF", "TOTCAN", "VAT", "SERVCHARGE", "NOTAXSALE", "RAWGROSS", "OTHERS" };
+                List<string> values = accreditation.accredFunc.SalesFormat_AyalaLand(date, false, true, consolidated);
+                for (int i = 0; i < names.Length && i < values.Count; i++)
+                    table.Rows.Add(names[i], values[i]);
+                p.WriteTable(table, new[] { StringAlignment.Near, StringAlignment.Far }, new[] { half, p.StringWidth - half });
+                draw(page, bmp, p);
+            });
+        }
+
+        /// <summary>
+        /// Draws the SM sales report of the business date (the values of its sales file) on the
+        /// page e.
+        /// </summary>
+        public static Graphics render_printpage_SM(PrintPageEventArgs e, DateTime date)
+        {
+            var p = new ReceiptPrinterHelper(cls_globalvariables.PrintReceiptFormat == PrintFormat.Custom_76mm_journal ? 40 : 64);
+            p.WriteLines("SALES REPORT", StringAlignment.Center);
+            p.WriteLines("For the day of " + date.ToString("yyyy-MM-dd"), StringAlignment.Center);
+            p.WriteRepeatingCharacterLine('-');
+            foreach (string line in accreditation.accredFunc.SalesFormat_SM(date))
+                p.WriteLines(line);
+            return draw(e, null, p);
+        }
+
+        /// <summary>
         /// Draws p's text on the page e, or into bmp for a preview.
         /// </summary>
         public static Graphics draw(PrintPageEventArgs e, Bitmap bmp, ReceiptPrinterHelper p)
