@@ -1,0 +1,215 @@
+using RetailPOS.accreditation;
+using RetailPOS.cls;
+using RetailPOS.Enums;
+using RetailPOS.moduletest;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.ComponentModel;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RetailPOS.Tests
+{
+    /// <summary>
+    /// The accreditation sales report screen (menu S) on sales rung up at the till in test mode,
+    /// with its files going to a folder under /tmp, the network folder stand-in and vsftpd.
+    /// </summary>
+    public class AccreditationSalesReportTests : IDisposable
+    {
+        private POSMain main;
+        private static string local = Path.Combine(Path.GetTempPath(), "accredsales-local") + "/";
+        private static string network = Path.Combine(Path.GetTempPath(), "accredsales-network");
+
+        public AccreditationSalesReportTests()
+        {
+            cls_globalvariables.Load();
+            cls_cutoffdata.refreshStartAndEndTime();
+            cls_globalvariables.TestMode = true;
+            mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
+            foreach (string folder in new[] { local, network })
+            {
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+                Directory.CreateDirectory(folder);
+            }
+            main = new POSMain(new cls_user(1));
+        }
+
+        public void Dispose()
+        {
+            mySQLFunc.setdb("DELETE FROM posxyzread; UPDATE possettings SET accreditation = 0, accred_localdrivepath = '', accred_networkdrivepath = '', accred_tenantnooraccountno = '', "
+                + "accred_mallcode = '', accred_salestype = '', accred_networkusername = '', accred_networkpassword = ''");
+            main.Dispose();
+            cls_globalvariables.Load();
+        }
+
+        /// <summary>The mall and its settings, as the program reads them when it starts.</summary>
+        private static void Mall(MallKeyword mall, string settings = "")
+        {
+            mySQLFunc.setdb("UPDATE possettings SET accreditation = " + (int)mall + ", accred_localdrivepath = '" + local + "'" + settings);
+            cls_globalvariables.Load();
+            cls_globalvariables.TestMode = true;
+        }
+
+        private void Sale(string barcode)
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            main.txtBarcode.Text = barcode;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            mt.frmpayment_type = 1;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+        }
+
+        /// <summary>Opens the screen from the menu and does what answer does on it.</summary>
+        private void Screen(Action<AccreditationSalesReport> answer)
+        {
+            UI.OnNextDialog<AccreditationSalesReport>(form => { answer(form); form.Close(); });
+            main.RunMenuCommand("S");
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Button b = UI.Find<Button>(form, button);
+            ((TabControl)UI.Find<TabControl>(form, "tabControl1")).SelectedTab = (TabPage)b.Parent;
+            b.PerformClick();
+        }
+
+        /// <summary>The day's Z-readings, oldest first, as "days ago sent batch".</summary>
+        private static string Readings()
+        {
+            return string.Join("|", mySQLFunc.getdb("SELECT DATEDIFF(CURDATE(), `date`), sent, batch FROM posxyzread WHERE readtype = 3 ORDER BY `date`").Rows
+                .Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+        }
+
+        /// <summary>Lets the screen's background worker finish its send.</summary>
+        private static void Wait(AccreditationSalesReport form, string worker)
+        {
+            var bgw = (BackgroundWorker)typeof(AccreditationSalesReport).GetField(worker, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            for (int i = 0; i < 200 && bgw.IsBusy; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void Opening_the_screen_generates_the_missing_Z_readings_sends_them_and_shows_them()
+        {
+            Mall(MallKeyword.SM);
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 2 DAY)");
+            string[] counts = null;
+            List<string> preview = null;
+            Screen(form =>
+            {
+                counts = new[] { "lbl_Pos_Daysval", "lbl_Generated", "lbl_Unsent", "lbl_Sent" }.Select(l => UI.Find<Label>(form, l).Text).ToArray();
+                cls_globalvariables.TestMode = false;
+                UI.Find<Button>(form, "btn_Generated").PerformClick();
+                cls_globalvariables.TestMode = true;
+                preview = (List<string>)UI.Find<ListBox>(form, "listBox2").DataSource;
+            });
+
+            Assert.Equal(new[] { "3", "2", "2", "0" }, counts);
+            Assert.Equal("2 1 1|1 1 1", Readings());
+            Assert.True(File.Exists(local + DateTime.Today.AddDays(-2).ToString("MMddyyyy") + ".txt"));
+            Assert.Equal(DateTime.Today.AddDays(-1).ToString("MMddyyyy"), preview.Last());
+        }
+
+        [Fact]
+        public void A_mall_tab_saves_its_settings_and_shows_them_at_the_next_opening()
+        {
+            Mall(MallKeyword.SM);
+            string[] boxes = { "txt_SM_mallcode", "txt_SM_tenantno", "txt_SM_salestype", "txt_SM_directory" };
+            string[] values = { "MALL1", "T042", "RETAIL", network + "/" };
+            Screen(form =>
+            {
+                for (int i = 0; i < boxes.Length; i++)
+                    UI.Find<TextBox>(form, boxes[i]).Text = values[i];
+                Click(form, "btn_SM_save");
+            });
+            // The screen asks for a restart before the new settings apply.
+            cls_globalvariables.Load();
+            cls_globalvariables.TestMode = true;
+            string[] shown = null;
+            Screen(form => shown = boxes.Select(b => UI.Find<TextBox>(form, b).Text).ToArray());
+
+            Assert.Equal(values, shown);
+        }
+
+        [Fact]
+        public void The_Star_Mall_tab_saves_the_network_user_name_and_password_each_in_its_own_setting()
+        {
+            Mall(MallKeyword.STARMALL);
+            Screen(form =>
+            {
+                UI.Find<TextBox>(form, "StarmallNetworkUsernameTextbox").Text = "posuser";
+                UI.Find<TextBox>(form, "StarmallNetworkPasswordTextbox").Text = "secret";
+                Click(form, "btn_Starmall_save");
+            });
+
+            Assert.Equal("posuser secret", string.Join(" ", mySQLFunc.getdb("SELECT accred_networkusername, accred_networkpassword FROM possettings").Rows[0].ItemArray));
+        }
+
+        [Fact]
+        public void Opening_sends_the_unsent_day_and_a_resend_to_the_FTP_server_moves_its_batch_on()
+        {
+            Mall(MallKeyword.GALVOVEL, ", accred_tenantnooraccountno = 'T0012345'");
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            string ftp = "/tmp/retailpos-ftp-" + cls_globalvariables.Accred_FTPAddress.Split(':')[1].Split('/')[0] + "/root/upload/";
+            string file = "2345" + DateTime.Today.AddDays(-1).ToString("MMdd") + ".01";
+            foreach (string old in Directory.GetFiles(ftp, file + "*"))
+                File.Delete(old);
+            string sentOnOpening = null;
+            Screen(form =>
+            {
+                sentOnOpening = Readings();
+                UI.Find<Button>(form, "btn_sent").PerformClick();
+                Click(form, "Btn_GALVOVEL_sendtoFTP");
+                Wait(form, "bgw_sendftp");
+                UI.Find<Button>(form, "btn_sent").PerformClick();
+                Click(form, "Btn_GALVOVEL_sendtolocalpath");
+            });
+
+            Assert.Equal("1 1 1", sentOnOpening);
+            Assert.Equal("1 1 2", Readings());
+            Assert.True(File.Exists(ftp + file + "1"));
+            Assert.True(File.Exists(local + file + "1"));
+            Assert.True(File.Exists(local + file + "2"));
+        }
+
+        [Fact]
+        public void Star_Mall_sends_the_chosen_day_to_the_network_folder()
+        {
+            Mall(MallKeyword.STARMALL, ", accred_networkdrivepath = '" + network + "'");
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            // The program's folder, with the TEMP folder an installed one has for the files it sends.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory("TEMP");
+            try
+            {
+                Screen(form =>
+                {
+                    UI.Find<Button>(form, "btn_sent").PerformClick();
+                    Click(form, "btn_Starmall_sendtonetwork");
+                    Wait(form, "bgw_sendtonetwork");
+                });
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+
+            Assert.True(File.Exists(Path.Combine(network, DateTime.Today.AddDays(-1).ToString("MMddyy") + "01.sal")));
+            Assert.Equal("1 1 2", Readings());
+        }
+    }
+}
