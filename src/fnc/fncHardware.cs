@@ -337,7 +337,8 @@ namespace RetailPOS.fnc
 
         /// <summary>
         /// Draws the SM sales report of the business date (the values of its sales file) on the
-        /// page e.
+        /// page e. It is drawn into a picture of the page at 200 dpi: the Graphics returned is the
+        /// picture's, for the caller to dispose (the page's own belongs to the printer).
         /// </summary>
         public static Graphics render_printpage_SM(PrintPageEventArgs e, DateTime date)
         {
@@ -347,7 +348,11 @@ namespace RetailPOS.fnc
             p.WriteRepeatingCharacterLine('-');
             foreach (string line in accreditation.accredFunc.SalesFormat_SM(date))
                 p.WriteLines(line);
-            return draw(e, null, p);
+            var bmp = new Bitmap(e.PageBounds.Width * 2, e.PageBounds.Height * 2);
+            bmp.SetResolution(200, 200);
+            Graphics g = draw(null, bmp, p);
+            e.Graphics.DrawImage(bmp, 0, 0);
+            return g;
         }
 
         /// <summary>
