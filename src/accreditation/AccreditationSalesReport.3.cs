@@ -566,9 +566,8 @@ namespace RetailPOS.accreditation
 
             }
 
-            // Here the batch is bumped for the date picker value, while the files are taken from
-            // the selected grid row, so the two dates can differ.
-            incrementBatchNumber(this.dtpSelectedDate.Value);
+            // The batch is bumped for the selected grid row's date, the day whose files are sent.
+            incrementBatchNumber(datetime);
             btn_AYALA_send.Enabled = false;
             if (!cls_globalvariables.ACCRED_Consolidate)
             {
@@ -628,8 +627,8 @@ namespace RetailPOS.accreditation
         private void btn_MEGA_send_Click(object sender, EventArgs e)
         {
             // Mega sends daily, hourly and discount files into the local path root, using one
-            // batch number from the date picker.
-            incrementBatchNumber(this.dtpSelectedDate.Value);
+            // batch number for the selected grid row's date.
+            incrementBatchNumber(datetime);
             btn_MEGA_send.Enabled = false;
             string path = cls_globalvariables.Accred_LocalDrivePath;
             SendToPath(path, accredFunc.Type.Daily);

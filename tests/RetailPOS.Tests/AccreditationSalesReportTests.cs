@@ -43,7 +43,7 @@ namespace RetailPOS.Tests
         public void Dispose()
         {
             mySQLFunc.setdb("DELETE FROM posxyzread; UPDATE possettings SET accreditation = 0, accred_localdrivepath = '', accred_networkdrivepath = '', accred_tenantnooraccountno = '', "
-                + "accred_mallcode = '', accred_salestype = '', accred_networkusername = '', accred_networkpassword = ''");
+                + "accred_mallcode = '', accred_salestype = '', accred_networkusername = '', accred_networkpassword = '', accred_terminalno = ''");
             main.Dispose();
             cls_globalvariables.Load();
         }
@@ -182,6 +182,22 @@ namespace RetailPOS.Tests
             Assert.True(File.Exists(ftp + file + "1"));
             Assert.True(File.Exists(local + file + "1"));
             Assert.True(File.Exists(local + file + "2"));
+        }
+
+        [Fact]
+        public void Megaworld_sends_the_chosen_day_again_under_its_next_batch()
+        {
+            Mall(MallKeyword.MEGAWORLD, ", accred_tenantnooraccountno = 'T0012345', accred_terminalno = '1'");
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            Screen(form =>
+            {
+                UI.Find<Button>(form, "btn_sent").PerformClick();
+                Click(form, "btn_MEGA_send");
+            });
+
+            Assert.Equal("1 1 2", Readings());
+            Assert.Equal(3, Directory.GetFiles(local, "?T001012.*").Length);
         }
 
         [Fact]
