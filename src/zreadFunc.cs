@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Text;
 
 namespace RetailPOS
 {
@@ -30,6 +32,56 @@ namespace RetailPOS
             return mySQLFunc.getdb("SELECT id FROM posxyzread" + (isposd ? "_posd" : "") + " WHERE readtype = @readtype AND `date` = @date AND terminalno = @terminal AND branchid = @branchid LIMIT 1",
                 new MySqlParameter("@readtype", readtype), new MySqlParameter("@date", date.Date),
                 new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// Whether that terminal of the branch has a Z-reading for the business date of day, on the
+        /// branch server where the terminals' readings are consolidated.
+        /// </summary>
+        public static bool Zread_exist_accred(DateTime day, string terminalno)
+        {
+            return mySQLFunc.getdb_branch("SELECT id FROM posxyzread WHERE readtype = 3 AND `date` = @date AND terminalno = @terminal AND branchid = @branchid LIMIT 1",
+                new MySqlParameter("@date", day.Date), new MySqlParameter("@terminal", terminalno), new MySqlParameter("@branchid", cls_globalvariables.BranchId)).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// The business date a reading made at readingDate belongs to (before the cut-off time it
+        /// is the day before).
+        /// </summary>
+        public static DateTime getZreadDate(DateTime readingDate)
+        {
+            return cls_cutoffdata.GetCuttOffByDateTime(readingDate).Date;
+        }
+
+        /// <summary>
+        /// Uploads the mall's file of type for the reading's date to the FTP server of the settings
+        /// (ftp://Accred_FTPAddress/name), then moves the day's batch on and marks it sent; false,
+        /// with a line in the error log, when the upload fails. Either way mt.ftpsendingstatus
+        /// tells the module tester it is done.
+        /// </summary>
+        public static bool SendToFTPServer(DateTime date, accreditation.accredFunc.Type type)
+        {
+            try
+            {
+                byte[] contents = Encoding.UTF8.GetBytes(string.Join(Environment.NewLine, accreditation.accredFunc.Accreditation_Sales(date, type, true, false, false)));
+                var request = (FtpWebRequest)WebRequest.Create("ftp://" + cls_globalvariables.Accred_FTPAddress + "/" + accreditation.accredFunc.get_textfilename(date, true, type));
+                request.Credentials = new NetworkCredential(cls_globalvariables.Accred_FTPUsername, cls_globalvariables.Accred_FTPPassword);
+                request.Method = WebRequestMethods.Ftp.UploadFile;
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(contents, 0, contents.Length);
+                request.GetResponse().Close();
+                accreditation.AccreditationSalesReport.incrementBatchNumber(date);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                mySQLFunc.WriteToErrorLog(ex.Message);
+                return false;
+            }
+            finally
+            {
+                mt.ftpsendingstatus = true;
+            }
         }
 
         /// <summary>
