@@ -37,6 +37,10 @@ namespace RetailPOS
         /// (none: refused).
         /// </summary>
         public frmPermissionCode frmpermcode;
+        /// <summary>
+        /// The super user's answer to unlocking the day's Z-reading (set by the module tester).
+        /// </summary>
+        public DialogResult dialogResult;
         /// <summary>The line F5 works on.</summary>
         public int row_index;
         public TextBox txtBarcode = new TextBox();
@@ -199,7 +203,8 @@ namespace RetailPOS
 
         /// <summary>
         /// F1. Refused while a new, later cut-off is about to take effect (the till can't be used
-        /// between the current cut-off and the new one) and once today's Z-reading is done.
+        /// between the current cut-off and the new one) and once today's Z-reading is done,
+        /// unless the super user unlocks it (the Z-reading is removed).
         /// </summary>
         private void NewInvoice()
         {
@@ -211,10 +216,28 @@ namespace RetailPOS
                 fncFilter.alert("Can't create invoice after cut off time! The new cut off time takes effect on " + cls_cutoffdata.GetNewCutoffEffectiveDate() + ".");
                 return;
             }
-            if (zreadFunc.Zread_exist(cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now), 3))
+            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
+            if (zreadFunc.Zread_exist(day, 3))
             {
-                fncFilter.alert("Can't create invoice after Z-reading is created!");
-                return;
+                // Only the super user may unlock the day's Z-reading (in the module tester's runs
+                // its answer is dialogResult).
+                if (cur_cashier.getwid() != mt.adminwid)
+                {
+                    fncFilter.alert("Can't create invoice after Z-reading is created!" + mt.logprint_nopermission);
+                    return;
+                }
+                if (cls_globalvariables.TestMode)
+                    LOGS.LOG_PRINT("Can't create invoice after Z-reading is created!");
+                else
+                    dialogResult = MessageBox.Show(this, "Can't create invoice after Z-reading is created! Unlock the Z-reading?", "Z-reading", MessageBoxButtons.YesNo);
+                if (dialogResult != DialogResult.Yes)
+                {
+                    LOGS.LOG_PRINT(mt.logprint_cancelunlockzread);
+                    return;
+                }
+                mySQLFunc.getdb("DELETE FROM posxyzread WHERE readtype = 3 AND `date` = @date AND terminalno = @terminal AND branchid = @branchid",
+                    new MySqlParameter("@date", day), new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+                LOGS.LOG_PRINT("Z-reading of " + day.ToString("yyyy-MM-dd") + " unlocked");
             }
             Trans.Add(new cls_POSTransaction());
             get_curtrans().setclerk(cur_cashier, cur_checker);

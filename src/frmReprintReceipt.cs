@@ -2,6 +2,7 @@ using RetailPOS.cls;
 using RetailPOS.fnc;
 using RetailPOS.moduletest;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -9,11 +10,17 @@ namespace RetailPOS
 {
     /// <summary>
     /// Reprint receipt (menu F4): prints the receipt of the OR number given again, marked as a
-    /// reprint, and counts the reprint.
+    /// reprint, and counts the reprint. H switches between the regular and the POSD receipt
+    /// (permission 107, or a supervisor's permission code: frmpermcode in the module tester's
+    /// runs); with permission 114 it opens on the POSD receipt.
     /// </summary>
     public class frmReprintReceipt : BaseForm
     {
         public TextBox txtORNumber_d = new TextBox();
+        public frmPermissionCode frmpermcode;
+        public List<int> cur_permissions = new List<int>();
+        /// <summary>The POSD receipt is the one reprinted.</summary>
+        public bool posd;
         mySQLClass mysqlclass = new mySQLClass();
 
         public frmReprintReceipt()
@@ -28,13 +35,35 @@ namespace RetailPOS
             Controls.Add(txtORNumber_d);
             Controls.Add(new Label { Text = "OR Number:", Dock = DockStyle.Top, ForeColor = cls_uidesign.RegularForeColor, Font = cls_uidesign.RegularFontStyle });
             Load += frmReprintReceipt_Load;
-            KeyDown += (s, e) =>
+            KeyDown += frmReprintReceipt_KeyDown;
+        }
+
+        public void frmReprintReceipt_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+                btnOK_Click(sender, e);
+            else if (e.KeyCode == Keys.Escape)
+                Close();
+            else if (e.KeyCode == Keys.H)
             {
-                if (e.KeyCode == Keys.Return)
-                    btnOK_Click(s, e);
-                else if (e.KeyCode == Keys.Escape)
-                    Close();
-            };
+                if (!cur_permissions.Contains(107))
+                {
+                    frmPermissionCode form = cls_globalvariables.TestMode ? frmpermcode ?? new frmPermissionCode() : new frmPermissionCode();
+                    if (!cls_globalvariables.TestMode)
+                    {
+                        form.permission = 107;
+                        form.ShowDialog(this);
+                    }
+                    if (!form.permcode)
+                    {
+                        fncFilter.alert(mt.logprint_Permission_Denied);
+                        return;
+                    }
+                    LOGS.LOG_PRINT(mt.logprint_Permission_Granted);
+                }
+                posd = !posd;
+                Text = posd ? "Reprint Receipt (POSD)" : "Reprint Receipt";
+            }
         }
 
         /// <summary>
@@ -44,6 +73,8 @@ namespace RetailPOS
         {
             LOGS.LOG_PRINT(mt.logprint_Accessing_ReprintReceipt);
             txtORNumber_d.Text = mysqlclass.GetLastORnumber();
+            posd = cur_permissions.Contains(114);
+            Text = posd ? "Reprint Receipt (POSD)" : "Reprint Receipt";
         }
 
         public void btnOK_Click(object sender, EventArgs e)
@@ -55,6 +86,7 @@ namespace RetailPOS
                 return;
             }
             mysqlclass.SaveReprint(tran.getWid());
+            LOGS.LOG_PRINT(mt.logprint_Accessed_ReprintReceipt + (posd ? "POSD " : "") + tran.getORnumber());
             if (fncHardware.print_receipt(tran, true))
                 LOGS.LOG_PRINT(mt.logprint_orreprinted + tran.getORnumber());
             DialogResult = DialogResult.OK;

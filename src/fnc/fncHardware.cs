@@ -152,6 +152,18 @@ namespace RetailPOS.fnc
         }
 
         /// <summary>
+        /// Generates the Z-reading of the business day date falls in (the days missed first) and
+        /// prints it.
+        /// </summary>
+        public static bool print_zread(DateTime date)
+        {
+            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(date).Date;
+            zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(date, 3, false);
+            return print_read(3, day, day);
+        }
+
+        /// <summary>
         /// Prints the X- (type 1) or Z-reading (3) of the business days from..to.
         /// </summary>
         public static bool print_read(int type, DateTime from, DateTime to)
