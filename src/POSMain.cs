@@ -585,24 +585,22 @@ namespace RetailPOS
                 return;
             }
             decimal total = tran.get_productlist().get_totalamount();
-            using (var form = new frmPayment())
+            if (cls_globalvariables.TestMode)
             {
-                form.totalamtdue = total;
-                if (cls_globalvariables.TestMode)
-                {
-                    form.paymentdata = TestPayment(total);
-                    form.frmPayment_Load(null, null);
-                    form.btnOK_Click(null, null);
-                    if (mt.failpayment)
-                    {
-                        mt.failpayment = false;
-                        return;
-                    }
-                }
-                else if (form.ShowDialog(this) != DialogResult.OK)
+                // The module tester's stand-in fills the payment dialog and confirms it (null: refused).
+                frmPayment form = new module_tester_func().mt_makepayment(tran);
+                if (form == null)
                     return;
                 tran.setpayments(form.paymentdata);
             }
+            else
+                using (var form = new frmPayment())
+                {
+                    form.totalamtdue = total;
+                    if (form.ShowDialog(this) != DialogResult.OK)
+                        return;
+                    tran.setpayments(form.paymentdata);
+                }
             // Only cash is given back: gift cheques above the amount due leave no change.
             tran.set_changeamount(Math.Min(tran.getpayments().get_totalamount() - total, Math.Max(tran.getpayments().get_cash(), 0)));
             tran.setdatetime(DateTime.Now);
@@ -625,96 +623,18 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// The sales memo of a refund, saved for its sale: in the module tester's runs the OR
-        /// number it gave (mt.frmsalesmemo_refundorno), as its mt_makesalesmemo fills the form.
+        /// The sales memo of a refund, saved for its sale: in the module tester's runs the form
+        /// its mt_makesalesmemo fills.
         /// </summary>
         private void SalesMemo(cls_POSTransaction tran)
         {
-            using (var form = new frmSalesmemo())
+            using (var form = cls_globalvariables.TestMode ? new module_tester_func().mt_makesalesmemo(tran) : new frmSalesmemo())
             {
                 form.salesheadwid = tran.getWid();
-                if (cls_globalvariables.TestMode)
-                    form.txtMemo_d.Text = mt.frmsalesmemo_refundorno;
-                else if (form.ShowDialog(this) != DialogResult.OK)
+                if (!cls_globalvariables.TestMode && form.ShowDialog(this) != DialogResult.OK)
                     return;
                 mysqlclass.SaveSalesMemo(form.salesheadwid, form.txtMemo_d.Text.Trim());
             }
-        }
-
-        /// <summary>
-        /// The tenders the module tester chose, built as its mt_makepayment builds them:
-        /// mt.frmpayment_type 1 to 9 (cash, credit card, debit card, gift cheque, bank cheque,
-        /// eplus, smac, online deal, coupon) pays the total by that tender, each card or cheque
-        /// of its list for the total; 0 or below takes the rows of mt.frmpayment_paymentdt, whose
-        /// columns are those tenders in that order (a blank cell is no tender).
-        /// </summary>
-        private cls_payment TestPayment(decimal total)
-        {
-            var pay = new cls_payment();
-            var credit = new List<cls_cardinfo>();
-            var debit = new List<cls_cardinfo>();
-            var giftcheques = new List<cls_giftchequeinfo>();
-            var bankcheques = new List<cls_bankcheque>();
-            int cards = 0, gcs = 0, bcs = 0;
-            Action<int, decimal> tender = (column, amount) =>
-            {
-                switch (column)
-                {
-                    case 0: pay.set_cash(amount); break;
-                    case 1:
-                    case 2:
-                        using (var form = new frmCardInfo())
-                        {
-                            form.txtAmount_d.Text = amount.ToString();
-                            form.txtCardHolder_d.Text = column == 1 ? "Creditcard Test" : "Debitcard Test";
-                            form.txtCardNo_d.Text = mt.frmpayment_ccnolist[cards++];
-                            form.txtValidThru_m.Text = DateTime.Now.ToString("MM");
-                            form.txtValidThru_y.Text = DateTime.Now.ToString("yyyy");
-                            form.txtApprovalCode_d.Text = "Approve Test";
-                            form.btnAdd_Click(null, null);
-                            form.btnOK_Click(null, null);
-                            (column == 1 ? credit : debit).AddRange(form.cardinfos);
-                        }
-                        break;
-                    case 3:
-                        using (var form = new frmGiftChequeInfo())
-                        {
-                            form.txtScan.Text = mt.frmpayment_gcnolist[gcs++];
-                            form.txtScan_KeyPress(null, mt.KPEENTER);
-                            form.btnOK_Click(null, null);
-                            giftcheques.AddRange(form.giftchequeinfos);
-                        }
-                        break;
-                    case 4:
-                        var cheque = new cls_bankcheque();
-                        cheque.setbankchqueinfo(DateTime.Now, mt.frmpayment_bcnolist[bcs++], amount, "Bank Cheque Test", "Bank Test", true);
-                        bankcheques.Add(cheque);
-                        break;
-                    case 5: pay.set_eplus(amount); break;
-                    case 6: pay.set_smac(amount); break;
-                    case 7: pay.set_onlinedeal(amount); break;
-                    case 8: pay.set_coupon(amount); break;
-                }
-            };
-            int type = mt.frmpayment_type;
-            if (type > 0)
-            {
-                int count = type == 2 || type == 3 ? mt.frmpayment_ccnolist.Count : type == 4 ? mt.frmpayment_gcnolist.Count : type == 5 ? mt.frmpayment_bcnolist.Count : 1;
-                for (int i = 0; i < count; i++)
-                    tender(type - 1, total);
-            }
-            else
-            {
-                foreach (DataRow row in mt.frmpayment_paymentdt.Rows)
-                    for (int i = 0; i < mt.frmpayment_paymentdt.Columns.Count; i++)
-                        if (row[i].ToString() != "")
-                            tender(i, Convert.ToDecimal(row[i]));
-            }
-            pay.set_creditcard(credit);
-            pay.set_debitcard(debit);
-            pay.set_giftcheque(giftcheques);
-            pay.set_bankcheque(bankcheques);
-            return pay;
         }
 
         /// <summary>

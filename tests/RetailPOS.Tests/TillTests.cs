@@ -26,6 +26,10 @@ namespace RetailPOS.Tests
             cls_globalvariables.Load();
             cls_globalvariables.TestMode = true;
             main = new POSMain(new cls_user(1));
+            // The module tester always gives its payment stand-in the three lists.
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string>();
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string>();
+            mt.frmpayment_bcnolist = new System.Collections.Generic.List<string>();
             logStart = File.Exists(LOGS.logpath) ? new FileInfo(LOGS.logpath).Length : 0;
         }
 
