@@ -163,7 +163,9 @@ namespace RetailPOS
             decimal cash;
             decimal.TryParse(txtCash.Text, out cash);
             paymentdata.set_cash(cash);
-            if (paymentdata.get_noncashamount() > totalamtdue)
+            // A refund's amount due is below 0: no tender is above it.
+            decimal due = Math.Max(totalamtdue, 0);
+            if (paymentdata.get_noncashamount() > due)
             {
                 Refuse(mt.logprint_tendergreaterthantotal);
                 return;
@@ -173,7 +175,7 @@ namespace RetailPOS
                 Refuse("Payment is less than the Total Amount Due!");
                 return;
             }
-            if (paymentdata.get_noncashamount() + paymentdata.get_giftchequeamount() > totalamtdue && !fncFilter.ConfirmYesNo(mt.logprint_gcexcess_amount))
+            if (paymentdata.get_noncashamount() + paymentdata.get_giftchequeamount() > due && !fncFilter.ConfirmYesNo(mt.logprint_gcexcess_amount))
             {
                 Refuse("Payment canceled.");
                 return;

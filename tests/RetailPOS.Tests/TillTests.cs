@@ -331,6 +331,19 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_refund_is_paid_back_in_cash()
+        {
+            cls_POSTransaction refund = Invoice("1002");
+            mt.frmprodqty_qty = -1;
+            main.row_index = 0;
+            Key(Keys.F5);
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+
+            Assert.Equal("1:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+        }
+
+        [Fact]
         public void A_discount_needs_a_supervisors_permission_code_and_the_approval_is_logged()
         {
             main.cur_cashier = new cls_user(10);
