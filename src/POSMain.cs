@@ -237,7 +237,7 @@ namespace RetailPOS
                 }
                 mySQLFunc.getdb("DELETE FROM posxyzread WHERE readtype = 3 AND `date` = @date AND terminalno = @terminal AND branchid = @branchid",
                     new MySqlParameter("@date", day), new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
-                LOGS.LOG_PRINT("Z-reading of " + day.ToString("yyyy-MM-dd") + " unlocked");
+                LOGS.LOG_PRINT("Z-reading unlocked: " + day.ToString("yyyy-MM-dd"));
             }
             Trans.Add(new cls_POSTransaction());
             get_curtrans().setclerk(cur_cashier, cur_checker);
