@@ -11,5 +11,6 @@ if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   export DISPLAY=:99
 fi
+source stubs/clock.sh src/bin/Debug/net48
 cd src/bin/Debug/net48
 MONO_IOMAP=all mono RetailPOS.exe "${1:-1}"

@@ -640,7 +640,6 @@ namespace RetailPOS.moduletest
 
         public void ChangeSystemDateTime(DateTime dt, TimeSpan ts, bool add)
         {
-            ushort hour = (ushort)dt.Hour;
             if (add)
             {
                 dt = dt.Add(ts);
@@ -649,18 +648,9 @@ namespace RetailPOS.moduletest
             {
                 dt = dt.Subtract(ts);
             }
-            // The condition tests the hour before the add or subtract. The branch then uses that
-            // old hour, while the other branch uses dt.Hour taken after the shift. A shift that
-            // crosses 08:00 therefore takes the branch for the wrong side.
-            if (hour < 8)
-            {
-                // SetSystemTime expects UTC, so 8 hours are taken off local time. For 03:00 local
-                // the result is 19:00 on the previous day. That is why a day is subtracted here.
-                hour = (ushort)(hour + 24 - 8);
-                dt = dt.Subtract(new TimeSpan(1, 0, 0, 0));
-            }
-            else
-                hour = (ushort)(dt.Hour - 8);
+            // SetSystemTime expects UTC.
+            dt = dt.ToUniversalTime();
+            ushort hour = (ushort)dt.Hour;
             // DayOfWeek and Millisecond stay 0. SetSystemTime ignores DayOfWeek. Setting the clock
             // needs the process to hold the system-time privilege, and the bool result is not
             // checked.
