@@ -494,7 +494,7 @@ namespace RetailPOS.moduletest
             {
                 glob_func.ChangeSettingFile("accreditation", "SM");
             }
-            else if (casecode.Substring(0, 3) == "GALVOVEL")
+            else if (casecode.Substring(0, 3) == "RLC")
             {
                 glob_func.ChangeSettingFile("accreditation", "GALVOVEL");
             }

@@ -48,7 +48,7 @@ namespace RetailPOS.moduletest
             // File name is "S", the tenant number padded to 5, the terminal digit padded to 4,
             // then MMddyyyy. With tenant 50 and digit 1 it starts "S000500001".
             String uri = "ftp://" + cls_globalvariables.Accred_FTPAddress + "/S"+cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.TerminalDigit.ToString().PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
-            TestingValuesDT.Rows.Add("Bool", "True", glob_func.FileExistInFTP(uri, cls_globalvariables.Accred_FTPPassword, cls_globalvariables.Accred_FTPUsername));
+            TestingValuesDT.Rows.Add("Bool", "True", glob_func.FileExistInFTP(uri, cls_globalvariables.Accred_FTPUsername, cls_globalvariables.Accred_FTPPassword));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "LANVETOR FTP SENDING");
             return LogList;
