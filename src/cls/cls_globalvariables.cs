@@ -38,6 +38,8 @@ namespace RetailPOS.cls
         public static string ReadingJsonPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reading.json");
 
         public static bool TestMode { get; set; }
+        /// <summary>The module tester's terminal number in the mall files' names (settings file key terminaldigit).</summary>
+        public static int TerminalDigit { get; set; } = 1;
 
         public static string WarningAllFieldRequired = "All fields are required.";
         public static string warning_amount_invalid = "Invalid amount.";
@@ -201,9 +203,7 @@ namespace RetailPOS.cls
 
             DataTable row = mySQLFunc.getdb("SELECT * FROM possettings WHERE terminal = @terminal AND branchid = @branchid",
                 new MySql.Data.MySqlClient.MySqlParameter("@terminal", Terminal), new MySql.Data.MySqlClient.MySqlParameter("@branchid", BranchId));
-            if (row.Rows.Count == 0)
-                return;
-            foreach (DataColumn column in row.Columns)
+            foreach (DataColumn column in row.Rows.Count == 0 ? new DataColumn[0] : row.Columns.Cast<DataColumn>().ToArray())
             {
                 PropertyInfo property = typeof(cls_globalvariables).GetProperty(column.ColumnName, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
                 object value = row.Rows[0][column];
@@ -211,6 +211,14 @@ namespace RetailPOS.cls
                     continue;
                 string text = property.IsDefined(typeof(EncryptedAttribute), true) ? cls_encdec.Decrypt(value.ToString()) : value.ToString();
                 property.SetValue(null, ToSettingValue(property.PropertyType, text));
+            }
+            // A setting the file names as well (the module tester writes its own there) takes the
+            // file's value.
+            foreach (var pair in file)
+            {
+                PropertyInfo property = typeof(cls_globalvariables).GetProperty(pair.Key, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
+                if (property != null && property.CanWrite)
+                    property.SetValue(null, ToSettingValue(property.PropertyType, pair.Value));
             }
         }
 

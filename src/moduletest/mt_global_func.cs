@@ -568,10 +568,15 @@ namespace RetailPOS.moduletest
             // stays behind the new value. A \r is added after the new value while the old line
             // ending remains. Every matching line is replaced.
             data = Regex.Replace(data, name + "=[0-9a-zA-Z/.]*", name + "=" + value + "\r");
+            // A setting the file does not have yet is added.
+            if (!Regex.IsMatch(data, "(^|\n)" + name + "="))
+                data += (data.EndsWith("\n") || data == "" ? "" : Environment.NewLine) + name + "=" + value + Environment.NewLine;
 
             var wr = new StreamWriter(global::RetailPOS.cls.cls_globalvariables.settingspath);
             wr.Write(data);
             wr.Close();
+            // The program takes the new value at once.
+            global::RetailPOS.cls.cls_globalvariables.Load();
         }
 
         public void CleanTrans()
