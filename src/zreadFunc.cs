@@ -170,6 +170,25 @@ namespace RetailPOS
         }
 
         /// <summary>
+        /// Sends the day's mall file of type to the FTP server of the accreditation settings
+        /// (GenerateAccredReport.FTP): true when it was sent. mt.ftpsendingstatus is set however
+        /// it ends, for the module tester that waits on it.
+        /// </summary>
+        public static bool SendToFTPServer(DateTime date, accreditation.accredFunc.Type type)
+        {
+            try
+            {
+                var report = new Reports.Services.GenerateAccredReport((int)Enums.ReportMode.SINGLE_DAY, date, date, cls_globalvariables.Accreditation, null,
+                    Enums.GenerationMode.FTP, new List<Enums.GenerationMode> { Enums.GenerationMode.FTP }, false);
+                return report.FTP(date, (Enums.AccredReportType)(int)type).Value;
+            }
+            finally
+            {
+                mt.ftpsendingstatus = true;
+            }
+        }
+
+        /// <summary>
         /// After a Z-reading: the day's flag file Z&lt;yyMMdd&gt;.flg in the sales log folder.
         /// </summary>
         public static void After_Reading_Process(DateTime date, int readtype)

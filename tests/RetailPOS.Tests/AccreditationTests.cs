@@ -35,6 +35,10 @@ namespace RetailPOS.Tests
             cls_globalvariables.BranchDbName = cls_globalvariables.DbName;
             mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
             main = new POSMain(new cls_user(1));
+            // The module tester always gives its payment stand-in the three lists.
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string>();
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string>();
+            mt.frmpayment_bcnolist = new System.Collections.Generic.List<string>();
             logStart = File.Exists(LOGS.logpath) ? new FileInfo(LOGS.logpath).Length : 0;
             // The program's folder, with the folders an installed one has for the files it sends.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
