@@ -568,10 +568,15 @@ namespace RetailPOS.moduletest
             // stays behind the new value. A \r is added after the new value while the old line
             // ending remains. Every matching line is replaced.
             data = Regex.Replace(data, name + "=[0-9a-zA-Z/.]*", name + "=" + value + "\r");
+            // A setting the file does not have yet is added.
+            if (!Regex.IsMatch(data, "(^|\n)" + name + "="))
+                data += (data.EndsWith("\n") || data == "" ? "" : Environment.NewLine) + name + "=" + value + Environment.NewLine;
 
             var wr = new StreamWriter(global::RetailPOS.cls.cls_globalvariables.settingspath);
             wr.Write(data);
             wr.Close();
+            // The program takes the new value at once.
+            global::RetailPOS.cls.cls_globalvariables.Load();
         }
 
         public void CleanTrans()
@@ -640,7 +645,6 @@ namespace RetailPOS.moduletest
 
         public void ChangeSystemDateTime(DateTime dt, TimeSpan ts, bool add)
         {
-            ushort hour = (ushort)dt.Hour;
             if (add)
             {
                 dt = dt.Add(ts);
@@ -649,18 +653,9 @@ namespace RetailPOS.moduletest
             {
                 dt = dt.Subtract(ts);
             }
-            // The condition tests the hour before the add or subtract. The branch then uses that
-            // old hour, while the other branch uses dt.Hour taken after the shift. A shift that
-            // crosses 08:00 therefore takes the branch for the wrong side.
-            if (hour < 8)
-            {
-                // SetSystemTime expects UTC, so 8 hours are taken off local time. For 03:00 local
-                // the result is 19:00 on the previous day. That is why a day is subtracted here.
-                hour = (ushort)(hour + 24 - 8);
-                dt = dt.Subtract(new TimeSpan(1, 0, 0, 0));
-            }
-            else
-                hour = (ushort)(dt.Hour - 8);
+            // SetSystemTime expects UTC.
+            dt = dt.ToUniversalTime();
+            ushort hour = (ushort)dt.Hour;
             // DayOfWeek and Millisecond stay 0. SetSystemTime ignores DayOfWeek. Setting the clock
             // needs the process to hold the system-time privilege, and the bool result is not
             // checked.

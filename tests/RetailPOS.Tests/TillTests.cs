@@ -26,6 +26,10 @@ namespace RetailPOS.Tests
             cls_globalvariables.Load();
             cls_globalvariables.TestMode = true;
             main = new POSMain(new cls_user(1));
+            // The module tester always gives its payment stand-in the three lists.
+            mt.frmpayment_ccnolist = new System.Collections.Generic.List<string>();
+            mt.frmpayment_gcnolist = new System.Collections.Generic.List<string>();
+            mt.frmpayment_bcnolist = new System.Collections.Generic.List<string>();
             logStart = File.Exists(LOGS.logpath) ? new FileInfo(LOGS.logpath).Length : 0;
         }
 
@@ -324,6 +328,19 @@ namespace RetailPOS.Tests
             Assert.Equal("5:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
             Assert.Contains(mt.logprint_itemrefunded, NewLog());
             Assert.Contains(mt.logprint_noncashrefund, NewLog());
+        }
+
+        [Fact]
+        public void A_refund_is_paid_back_in_cash()
+        {
+            cls_POSTransaction refund = Invoice("1002");
+            mt.frmprodqty_qty = -1;
+            main.row_index = 0;
+            Key(Keys.F5);
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+
+            Assert.Equal("1:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
         }
 
         [Fact]
