@@ -23,7 +23,7 @@ namespace RetailPOS
         /// <summary>
         /// The menu's entries: the key that picks each one stands in brackets.
         /// </summary>
-        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT", "[F8] Member", "[P] POS Promotion", "[F3] Readings and Reports", "[A] Open Accreditation Form", "[S] Accreditation Sales Report" };
+        public static string[] menu_entries = { "[0] Settings 2", "[1] Add Product", "[9] SuperAdmin Page", "[F4] Reprint Receipt", "[F6] Discount", "[F7] Senior / PWD / Non-VAT", "[F8] Member", "[P] POS Promotion", "[F3] Readings and Reports", "[A] Open Accreditation Form", "[S] Accreditation Sales Report", "[T] Module Tester" };
 
         /// <summary>The senior's and PWD's discount: a fraction of the VAT-exempt price.</summary>
         public const decimal SeniorRate = 0.20m;
@@ -164,6 +164,13 @@ namespace RetailPOS
                 case "S":
                     using (var form = new accreditation.AccreditationSalesReport())
                         form.ShowDialog(this);
+                    break;
+                case "T":
+                    // While the tester is open the till takes its answers from mt.
+                    cls_globalvariables.TestMode = true;
+                    using (var form = new frmModuleTester(this))
+                        form.ShowDialog(this);
+                    cls_globalvariables.TestMode = false;
                     break;
                 case "F6":
                     Discount();

@@ -38,6 +38,10 @@ namespace RetailPOS.Tests
                 Directory.CreateDirectory(folder);
             }
             main = new POSMain(new cls_user(1));
+            // The module tester always gives its payment stand-in the three lists.
+            mt.frmpayment_ccnolist = new List<string>();
+            mt.frmpayment_gcnolist = new List<string>();
+            mt.frmpayment_bcnolist = new List<string>();
         }
 
         public void Dispose()
