@@ -372,8 +372,8 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// F12, F6 (permission 102): a discount of a `discounttype` (0: a regular one, type 1) with a new price or a
-        /// rate (none given: the type's own rate). A type on the whole sale (headdetail 0) is taken
+        /// F12, F6 (permission 102): a discount of a `discounttype` (0: a regular one, type 1) with a new price (below 0:
+        /// a price adjustment, that amount off) or a rate (none given: the type's own rate). A type on the whole sale (headdetail 0) is taken
         /// off the invoice's amount; any other off the line row_index.
         /// </summary>
         private void Discount()
@@ -418,7 +418,7 @@ namespace RetailPOS
             if (head)
             {
                 decimal total = tran.get_productlist().get_totalamount() + tran.get_productlist().get_headdiscount();
-                tran.get_productlist().set_headdiscount(type, newprice != 0 ? total - newprice : Math.Round(total * rate, 2, MidpointRounding.AwayFromZero));
+                tran.get_productlist().set_headdiscount(type, newprice < 0 ? -newprice : newprice != 0 ? total - newprice : Math.Round(total * rate, 2, MidpointRounding.AwayFromZero));
             }
             else
             {
@@ -426,7 +426,7 @@ namespace RetailPOS
                     return;
                 cls_product product = tran.get_productlist().get_productlist()[row_index];
                 decimal price = product.getOrigPrice() - product.getNonVatDiscount();
-                product.setDiscount(type, newprice != 0 ? price - newprice : Math.Round(price * rate, 2, MidpointRounding.AwayFromZero));
+                product.setDiscount(type, newprice < 0 ? -newprice : newprice != 0 ? price - newprice : Math.Round(price * rate, 2, MidpointRounding.AwayFromZero));
             }
             refresh_productlist_data(tran);
         }
