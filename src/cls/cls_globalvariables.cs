@@ -39,7 +39,7 @@ namespace RetailPOS.cls
         public static string ReadingJsonPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reading.json");
 
         public static bool TestMode { get; set; }
-        /// <summary>The module tester's terminal number in the mall files' names (settings file key terminaldigit).</summary>
+        /// <summary>The settings file key terminaldigit that the module tester writes.</summary>
         public static int TerminalDigit { get; set; } = 1;
 
         public static string WarningAllFieldRequired = "All fields are required.";

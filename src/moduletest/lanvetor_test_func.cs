@@ -45,9 +45,9 @@ namespace RetailPOS.moduletest
             // until sending reports completion.
             zreadFunc.SendToFTPServer(DateTime.Now, accredFunc.Type.Daily);
             while (!mt.ftpsendingstatus) ;
-            // File name is "S", the tenant number padded to 5, the terminal digit padded to 4,
-            // then MMddyyyy. With tenant 50 and digit 1 it starts "S000500001".
-            String uri = "ftp://" + cls_globalvariables.Accred_FTPAddress + "/S"+cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.TerminalDigit.ToString().PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
+            // File name is "S", the tenant number padded to 5, the terminal number padded to 4,
+            // then MMddyyyy. With tenant 50 and terminal 1 it starts "S000500001".
+            String uri = "ftp://" + cls_globalvariables.Accred_FTPAddress + "/S"+cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.Terminal.PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
             TestingValuesDT.Rows.Add("Bool", "True", glob_func.FileExistInFTP(uri, cls_globalvariables.Accred_FTPUsername, cls_globalvariables.Accred_FTPPassword));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "LANVETOR FTP SENDING");
@@ -109,7 +109,7 @@ namespace RetailPOS.moduletest
             AccreditationSalesReport salesReport = new AccreditationSalesReport();
             salesReport.SendToPath(mt.mtsaleslogpath, DateTime.Now, accredFunc.Type.Daily);
             string file1uri = Application.StartupPath + "/mt_basis/FM 2.SALE";
-            string file2uri = mt.mtsaleslogpath + "/S" + cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.TerminalDigit.ToString().PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
+            string file2uri = mt.mtsaleslogpath + "/S" + cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.Terminal.PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
             ResultDT = glob_func.CompareValuesFilesFM(file1uri, file2uri);
             glob_func.MakeLogResult(LogList, ResultDT, "LANVETOR COMPLETE TEST");
             return LogList;
