@@ -254,12 +254,12 @@ namespace RetailPOS
 
         /// <summary>
         /// The batch of the Z-reading of that business date (1 until a sent day is sent again),
-        /// padded with 0 to digits characters; "0" when there is no reading.
+        /// padded with 0 to digits characters; the first batch, 1, when there is no reading yet.
         /// </summary>
         public static string Zread_getBatch(DateTime date, int digits)
         {
             DataTable table = Reading("SELECT batch FROM posxyzread WHERE readtype = 3 AND `date` = @date AND terminalno = @terminal AND branchid = @branchid ORDER BY id DESC LIMIT 1", date, cls_globalvariables.Terminal, false);
-            return (table.Rows.Count > 0 ? table.Rows[0][0].ToString() : "0").PadLeft(digits, '0');
+            return (table.Rows.Count > 0 ? table.Rows[0][0].ToString() : "1").PadLeft(digits, '0');
         }
 
         /// <summary>
