@@ -598,6 +598,8 @@ namespace RetailPOS
                 fncFilter.alert("There are no items to pay!");
                 return;
             }
+            AddCharges(tran.get_productlist());
+            refresh_productlist_data(tran);
             decimal total = tran.get_productlist().get_totalamount();
             if (cls_globalvariables.TestMode)
             {
@@ -634,6 +636,31 @@ namespace RetailPOS
             if ((!cls_globalvariables.TestMode || mt.printreceipt) && fncHardware.print_receipt(tran, false))
                 LOGS.LOG_PRINT(mt.logprint_orregprinted);
             lblTotal.Text = "OR " + tran.getORnumber() + "   TOTAL: " + total.ToString("N2") + "   CHANGE: " + tran.get_changeamount().ToString("N2");
+        }
+
+        /// <summary>
+        /// The sale's service charge (product 1) and local tax (product 2) lines, made again at
+        /// each payment: the settings' percents of the amount due net of VAT (the VAT-able lines'
+        /// amount / (1 + VAT) and the rest), the two rounded together and the local tax the rest.
+        /// </summary>
+        private void AddCharges(cls_productlist list)
+        {
+            list.get_productlist().RemoveAll(p => p.getWid() == 1 || p.getWid() == 2);
+            decimal net = list.get_totalamount() - list.get_vatablesale() * cls_globalvariables.vat / (1 + cls_globalvariables.vat);
+            decimal service = Math.Round(net * cls_globalvariables.ServiceCharge / 100, 2, MidpointRounding.AwayFromZero);
+            decimal both = Math.Round(net * (cls_globalvariables.ServiceCharge + cls_globalvariables.LocalTax) / 100, 2, MidpointRounding.AwayFromZero);
+            foreach (var charge in new[] { Tuple.Create(1L, "Service Charge", cls_globalvariables.ServiceCharge, service), Tuple.Create(2L, "Local Tax", cls_globalvariables.LocalTax, both - service) })
+            {
+                if (charge.Item3 <= 0)
+                    continue;
+                var product = new cls_product();
+                product.setWid(charge.Item1);
+                product.setProductName(charge.Item2);
+                product.setIsVat(false);
+                product.setPrice(charge.Item4);
+                product.setOrigPrice(charge.Item4);
+                list.get_productlist().Add(product);
+            }
         }
 
         /// <summary>

@@ -301,6 +301,8 @@ CREATE TABLE pospromotion (
 ) AUTO_INCREMENT = 100000001;
 
 ALTER TABLE possettings ADD COLUMN refundmemo TINYINT(1) NOT NULL DEFAULT 1;
+-- servicecharge, localtax: percents of a sale's amount due net of VAT (its lines of products 1 and 2).
+ALTER TABLE possettings ADD COLUMN servicecharge DECIMAL(6,2) NOT NULL DEFAULT 0, ADD COLUMN localtax DECIMAL(6,2) NOT NULL DEFAULT 0;
 -- permissioncode: what the user types to approve an action of another's ('' none).
 ALTER TABLE users ADD COLUMN permissioncode VARCHAR(50) NOT NULL DEFAULT '';
 

@@ -9,6 +9,8 @@ INSERT INTO product (wid, product, barcode, stockno, purchaseprice) VALUES
   (4, 'Bread Loaf', '1002', '1002', 35.00),
   (5, 'Instant Coffee', '1003', '1003', 90.00);
 INSERT INTO product (wid, product, barcode, stockno, purchaseprice, isvat) VALUES (6, 'Fresh Eggs (VAT-exempt)', '1004', '1004', 70.00, 0);
+-- The lines a sale's service charge and local tax are saved as (no price: not for scanning).
+INSERT INTO product (wid, product, barcode, isvat) VALUES (1, 'Service Charge', 'SERVICECHARGE', 0), (2, 'Local Tax', 'LOCALTAX', 0);
 INSERT INTO branchprice (productid, branchid, price) VALUES (3, 10, 12.00), (4, 10, 50.00), (5, 10, 120.00), (6, 10, 95.00);
 INSERT INTO userpermission (userid, code) SELECT 1, seq FROM seq_100_to_120;
 INSERT INTO userpermission (userid, code) VALUES (10, 101);

@@ -61,6 +61,14 @@ namespace RetailPOS.cls
         public static decimal dbVersion { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("Refund Memo")]
         public static bool RefundMemo { get; set; }
+        /// <summary>
+        /// Percents of the sale's amount due net of VAT charged as its service charge (product 1)
+        /// and local tax (product 2) lines; 0: none.
+        /// </summary>
+        [Setting(SettingType.POSSettings), DisplayName("Service Charge")]
+        public static decimal ServiceCharge { get; set; }
+        [Setting(SettingType.POSSettings), DisplayName("Local Tax")]
+        public static decimal LocalTax { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("Has Old Data")]
         public static bool HasOldData { get; set; }
         [Setting(SettingType.POSSettings), DisplayName("CrepDsop")]

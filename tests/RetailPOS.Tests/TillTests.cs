@@ -344,6 +344,19 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void Service_charge_and_local_tax_are_lines_of_the_sale_on_its_amount_net_of_VAT()
+        {
+            cls_globalvariables.ServiceCharge = 5;
+            cls_globalvariables.LocalTax = 5;
+            cls_POSTransaction tran = Sale("1001", "1004");
+            cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 0;
+
+            // (12 / 1.12 + 95) x 5 % = 5.29, x 10 % = 10.57: the local tax is the other 5.28.
+            Assert.Equal("3:12.00:1.29|6:95.00:0.00|1:5.29:0.00|2:5.28:0.00", Rows("SELECT productid, price, vat FROM salesdetail WHERE headid = " + tran.getWid() + " ORDER BY wid"));
+            Assert.Equal(117.57m, Value("SELECT amount FROM collectionsales WHERE saleswid = " + tran.getWid()));
+        }
+
+        [Fact]
         public void A_discount_needs_a_supervisors_permission_code_and_the_approval_is_logged()
         {
             main.cur_cashier = new cls_user(10);
