@@ -260,7 +260,8 @@ namespace RetailPOS
 
         /// <summary>
         /// Enter: adds one line for the product of the barcode in the box, at this branch's price
-        /// (the price of the customer's pricing type where it has one).
+        /// (the price of the customer's pricing type where it has one), less the product's
+        /// discount in force today.
         /// </summary>
         private void ScanBarcode()
         {
@@ -274,9 +275,10 @@ namespace RetailPOS
                 fncFilter.alert("Press F1 to create a new invoice!");
                 return;
             }
-            DataTable row = mySQLFunc.getdb(@"SELECT P.wid, P.product, P.isvat, COALESCE(T.price, B.price) AS price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid
-                LEFT JOIN pricingtypeprice T ON T.productid = P.wid AND T.branchid = @branchid AND T.pricingtype = @pricingtype WHERE P.barcode = @barcode",
-                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode),
+            DataTable row = mySQLFunc.getdb(@"SELECT P.wid, P.product, P.isvat, ROUND(COALESCE(T.price, B.price) * (1 - COALESCE(D.discount, 0) / 100) + COALESCE(D.adjust, 0), 2) AS price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid
+                LEFT JOIN pricingtypeprice T ON T.productid = P.wid AND T.branchid = @branchid AND T.pricingtype = @pricingtype
+                LEFT JOIN productdiscount D ON D.productid = P.wid AND D.branchid = @branchid AND DATE(D.datefrom) <= @today AND (DATE(D.dateto) >= @today OR YEAR(D.dateto) = 0) WHERE P.barcode = @barcode",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode), new MySqlParameter("@today", DateTime.Today),
                 new MySqlParameter("@pricingtype", tran.getcustomer() == null ? 0 : tran.getcustomer().getpricingtype()));
             if (row.Rows.Count == 0)
             {

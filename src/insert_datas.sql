@@ -1,6 +1,7 @@
 -- The module tester's data (run once, when product 990000101 is missing): products A to U with
 -- barcodes 990000000101 to 990000000121 and their prices at branch 10, the customers of pricing
--- types 6 to 9 and their prices, and member cards 120000002 to 120000005 with their rates. The
+-- types 6 to 9 and their prices, member cards 120000002 to 120000005 with their rates, and the
+-- product discount 123456701 of product 990000119. The
 -- gift cheques, discount types, POS promotion 100000001, customer 100000101 and card 120000001
 -- are the seed's.
 INSERT INTO product (wid, product, barcode, stockno, isvat) VALUES
@@ -42,6 +43,8 @@ INSERT INTO pricingtypeprice (productid, branchid, pricingtype, price) VALUES
   (990000105, 10, 7, 255.00), (990000107, 10, 7, 340.00), (990000109, 10, 7, 425.00),
   (990000105, 10, 8, 240.00), (990000107, 10, 8, 320.00), (990000109, 10, 8, 400.00),
   (990000105, 10, 9, 225.00), (990000107, 10, 9, 300.00), (990000109, 10, 9, 375.00);
+-- The product discount row the tester edits (nothing off until it does).
+INSERT INTO productdiscount (wid, productid, branchid, datefrom, dateto) VALUES (123456701, 990000119, 10, '0000-00-00', '0000-00-00');
 -- Member rates 1002 to 1005 (1004 not in force until the tester dates it this month), 1 % in points.
 INSERT INTO memberratedetail (wid, rateid, discount, pointrate, datefrom, dateto) VALUES
   (1002, 1002, 0.10, 0.01, '2000-01-01', '2099-12-31'),

@@ -300,6 +300,17 @@ CREATE TABLE pospromotion (
   dateto DATETIME NOT NULL
 ) AUTO_INCREMENT = 100000001;
 
+-- A product's price at scan from datefrom to dateto (a zero date: no limit): discount percent off, then adjust added.
+CREATE TABLE productdiscount (
+  wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  productid BIGINT NOT NULL,
+  branchid INT NOT NULL,
+  discount DECIMAL(8,4) NOT NULL DEFAULT 0,
+  adjust DECIMAL(12,2) NOT NULL DEFAULT 0,
+  datefrom DATETIME NOT NULL,
+  dateto DATETIME NOT NULL
+);
+
 ALTER TABLE possettings ADD COLUMN refundmemo TINYINT(1) NOT NULL DEFAULT 1;
 -- servicecharge, localtax: percents of a sale's amount due net of VAT (its lines of products 1 and 2).
 ALTER TABLE possettings ADD COLUMN servicecharge DECIMAL(6,2) NOT NULL DEFAULT 0, ADD COLUMN localtax DECIMAL(6,2) NOT NULL DEFAULT 0;
