@@ -524,15 +524,16 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// The rate off each line, as a discount of the `discounttype` named particular.
+        /// The rate off each line (an amount given: that off each unit), as a discount of the
+        /// `discounttype` named particular.
         /// </summary>
-        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate)
+        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate, decimal amount = 0)
         {
             DataTable discounttype = mySQLFunc.getdb("SELECT `type` FROM discounttype WHERE particular = @particular AND branchid = @branchid",
                 new MySqlParameter("@particular", particular), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
             int type = discounttype.Rows.Count == 0 ? 1 : Convert.ToInt32(discounttype.Rows[0]["type"]);
             foreach (cls_product product in tran.get_productlist().get_productlist())
-                product.setDiscount(type, Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
+                product.setDiscount(type, amount != 0 ? amount : Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
             refresh_productlist_data(tran);
         }
 
@@ -560,7 +561,7 @@ namespace RetailPOS
 
         /// <summary>
         /// F12, P: the POS promotion chosen (mt.frmpromo_promochosen in the module tester's runs),
-        /// when it is of this branch and runs today: its rate off each line ("POS Promotion").
+        /// when it is of this branch and runs today: its amount off each item ("POS Promotion").
         /// </summary>
         private void Promotion()
         {
@@ -585,7 +586,7 @@ namespace RetailPOS
                 fncFilter.alert("No such promotion today!");
                 return;
             }
-            DiscountLines(tran, "POS Promotion", Convert.ToDecimal(chosen[0]["discount"]));
+            DiscountLines(tran, "POS Promotion", 0, Convert.ToDecimal(chosen[0]["discount"]));
         }
 
         /// <summary>

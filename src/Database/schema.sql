@@ -290,7 +290,7 @@ CREATE TABLE memberpointtrans (
   amount DECIMAL(12,2) NOT NULL
 );
 
--- discount: the rate off each line, a fraction.
+-- discount: the amount off each item.
 CREATE TABLE pospromotion (
   wid BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   branchid INT NOT NULL,

@@ -47,13 +47,13 @@ INSERT INTO discounttype (branchid, particular, `type`, headdetail, `value`) VAL
   (10, 'Regular Discount', 1, 1, 0), (10, 'Member Discount', 4, 1, 0), (10, 'POS Promotion', 6, 1, 0),
   (10, 'Employee Discount', 10, 0, 0.05), (10, 'PWD Discount', 11, 0, 0.20), (10, 'GPC Discount', 12, 0, 0.20),
   (10, 'VIP Discount', 13, 0, 0.10), (10, 'Discount 1', 14, 0, 0.05);
--- A wholesale customer (pricing type 5), a member card with 5 % off and 1 % in points, and a POS promotion of 10 % this year.
+-- A wholesale customer (pricing type 5), a member card with 5 % off and 1 % in points, and a POS promotion of 10.00 off each item this year.
 INSERT INTO customer (wid, fullname, pricingtype) VALUES (100000101, 'Wholesale Customer', 5);
 INSERT INTO pricingtypeprice (productid, branchid, pricingtype, price) VALUES (3, 10, 5, 10.00), (4, 10, 5, 45.00);
 INSERT INTO memberratedetail (rateid, discount, pointrate, datefrom, dateto) VALUES (1, 0.05, 0.01, '2000-01-01', '2099-12-31');
 INSERT INTO member (cardid, fullname, rateid) VALUES ('120000001', 'Member One', 1);
 INSERT INTO pospromotion (wid, branchid, name, discount, datefrom, dateto) VALUES
-  (100000001, 10, 'TESTING PROMO', 0.10, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1));
+  (100000001, 10, 'TESTING PROMO', 10.00, MAKEDATE(YEAR(NOW()), 1), MAKEDATE(YEAR(NOW()) + 1, 1));
 -- The manager approves discounts (102) and refunds (103) with permission code 4321.
 UPDATE users SET permissioncode = '4321' WHERE wid = 2;
 INSERT INTO userpermission (userid, code) VALUES (2, 102), (2, 103);

@@ -307,7 +307,7 @@ namespace RetailPOS.Tests
             mt.frmpromo_promochosen = 100000001;
             Menu("P");
             Key(Keys.F8);
-            Assert.Equal("45.00:4.82:0:6=5.00", Discounts(promotion));
+            Assert.Equal("40.00:4.29:0:6=10.00", Discounts(promotion));
         }
     
 
