@@ -260,7 +260,8 @@ namespace RetailPOS
 
         /// <summary>
         /// Enter: adds one line for the product of the barcode in the box, at this branch's price
-        /// (the price of the customer's pricing type where it has one).
+        /// (the price of the customer's pricing type where it has one), less the product's
+        /// discount in force today.
         /// </summary>
         private void ScanBarcode()
         {
@@ -274,9 +275,10 @@ namespace RetailPOS
                 fncFilter.alert("Press F1 to create a new invoice!");
                 return;
             }
-            DataTable row = mySQLFunc.getdb(@"SELECT P.wid, P.product, P.isvat, COALESCE(T.price, B.price) AS price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid
-                LEFT JOIN pricingtypeprice T ON T.productid = P.wid AND T.branchid = @branchid AND T.pricingtype = @pricingtype WHERE P.barcode = @barcode",
-                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode),
+            DataTable row = mySQLFunc.getdb(@"SELECT P.wid, P.product, P.isvat, ROUND(COALESCE(T.price, B.price) * (1 - COALESCE(D.discount, 0) / 100) + COALESCE(D.adjust, 0), 2) AS price FROM product P JOIN branchprice B ON B.productid = P.wid AND B.branchid = @branchid
+                LEFT JOIN pricingtypeprice T ON T.productid = P.wid AND T.branchid = @branchid AND T.pricingtype = @pricingtype
+                LEFT JOIN productdiscount D ON D.productid = P.wid AND D.branchid = @branchid AND DATE(D.datefrom) <= @today AND (DATE(D.dateto) >= @today OR YEAR(D.dateto) = 0) WHERE P.barcode = @barcode",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@barcode", barcode), new MySqlParameter("@today", DateTime.Today),
                 new MySqlParameter("@pricingtype", tran.getcustomer() == null ? 0 : tran.getcustomer().getpricingtype()));
             if (row.Rows.Count == 0)
             {
@@ -522,15 +524,16 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// The rate off each line, as a discount of the `discounttype` named particular.
+        /// The rate off each line (an amount given: that off each unit), as a discount of the
+        /// `discounttype` named particular.
         /// </summary>
-        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate)
+        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate, decimal amount = 0)
         {
             DataTable discounttype = mySQLFunc.getdb("SELECT `type` FROM discounttype WHERE particular = @particular AND branchid = @branchid",
                 new MySqlParameter("@particular", particular), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
             int type = discounttype.Rows.Count == 0 ? 1 : Convert.ToInt32(discounttype.Rows[0]["type"]);
             foreach (cls_product product in tran.get_productlist().get_productlist())
-                product.setDiscount(type, Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
+                product.setDiscount(type, amount != 0 ? amount : Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
             refresh_productlist_data(tran);
         }
 
@@ -558,7 +561,7 @@ namespace RetailPOS
 
         /// <summary>
         /// F12, P: the POS promotion chosen (mt.frmpromo_promochosen in the module tester's runs),
-        /// when it is of this branch and runs today: its rate off each line ("POS Promotion").
+        /// when it is of this branch and runs today: its amount off each item ("POS Promotion").
         /// </summary>
         private void Promotion()
         {
@@ -583,7 +586,7 @@ namespace RetailPOS
                 fncFilter.alert("No such promotion today!");
                 return;
             }
-            DiscountLines(tran, "POS Promotion", Convert.ToDecimal(chosen[0]["discount"]));
+            DiscountLines(tran, "POS Promotion", 0, Convert.ToDecimal(chosen[0]["discount"]));
         }
 
         /// <summary>
@@ -598,6 +601,8 @@ namespace RetailPOS
                 fncFilter.alert("There are no items to pay!");
                 return;
             }
+            AddCharges(tran.get_productlist());
+            refresh_productlist_data(tran);
             decimal total = tran.get_productlist().get_totalamount();
             if (cls_globalvariables.TestMode)
             {
@@ -634,6 +639,31 @@ namespace RetailPOS
             if ((!cls_globalvariables.TestMode || mt.printreceipt) && fncHardware.print_receipt(tran, false))
                 LOGS.LOG_PRINT(mt.logprint_orregprinted);
             lblTotal.Text = "OR " + tran.getORnumber() + "   TOTAL: " + total.ToString("N2") + "   CHANGE: " + tran.get_changeamount().ToString("N2");
+        }
+
+        /// <summary>
+        /// The sale's service charge (product 1) and local tax (product 2) lines, made again at
+        /// each payment: the settings' percents of the amount due net of VAT (the VAT-able lines'
+        /// amount / (1 + VAT) and the rest), the two rounded together and the local tax the rest.
+        /// </summary>
+        private void AddCharges(cls_productlist list)
+        {
+            list.get_productlist().RemoveAll(p => p.getWid() == 1 || p.getWid() == 2);
+            decimal net = list.get_totalamount() - list.get_vatablesale() * cls_globalvariables.vat / (1 + cls_globalvariables.vat);
+            decimal service = Math.Round(net * cls_globalvariables.ServiceCharge / 100, 2, MidpointRounding.AwayFromZero);
+            decimal both = Math.Round(net * (cls_globalvariables.ServiceCharge + cls_globalvariables.LocalTax) / 100, 2, MidpointRounding.AwayFromZero);
+            foreach (var charge in new[] { Tuple.Create(1L, "Service Charge", cls_globalvariables.ServiceCharge, service), Tuple.Create(2L, "Local Tax", cls_globalvariables.LocalTax, both - service) })
+            {
+                if (charge.Item3 <= 0)
+                    continue;
+                var product = new cls_product();
+                product.setWid(charge.Item1);
+                product.setProductName(charge.Item2);
+                product.setIsVat(false);
+                product.setPrice(charge.Item4);
+                product.setOrigPrice(charge.Item4);
+                list.get_productlist().Add(product);
+            }
         }
 
         /// <summary>

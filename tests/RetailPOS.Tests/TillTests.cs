@@ -307,7 +307,7 @@ namespace RetailPOS.Tests
             mt.frmpromo_promochosen = 100000001;
             Menu("P");
             Key(Keys.F8);
-            Assert.Equal("45.00:4.82:0:6=5.00", Discounts(promotion));
+            Assert.Equal("40.00:4.29:0:6=10.00", Discounts(promotion));
         }
     
 
@@ -341,6 +341,19 @@ namespace RetailPOS.Tests
             Key(Keys.F8);
 
             Assert.Equal("1:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+        }
+
+        [Fact]
+        public void Service_charge_and_local_tax_are_lines_of_the_sale_on_its_amount_net_of_VAT()
+        {
+            cls_globalvariables.ServiceCharge = 5;
+            cls_globalvariables.LocalTax = 5;
+            cls_POSTransaction tran = Sale("1001", "1004");
+            cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 0;
+
+            // (12 / 1.12 + 95) x 5 % = 5.29, x 10 % = 10.57: the local tax is the other 5.28.
+            Assert.Equal("3:12.00:1.29|6:95.00:0.00|1:5.29:0.00|2:5.28:0.00", Rows("SELECT productid, price, vat FROM salesdetail WHERE headid = " + tran.getWid() + " ORDER BY wid"));
+            Assert.Equal(117.57m, Value("SELECT amount FROM collectionsales WHERE saleswid = " + tran.getWid()));
         }
 
         [Fact]
