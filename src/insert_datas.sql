@@ -54,3 +54,6 @@ INSERT INTO memberratedetail (wid, rateid, discount, pointrate, datefrom, dateto
 INSERT INTO member (cardid, fullname, rateid) VALUES
   ('120000002', 'Member Two', 1002), ('120000003', 'Member Three', 1003),
   ('120000004', 'Member Four', 1004), ('120000005', 'Member Five', 1005);
+-- The GALVOVEL and LANVETOR file names take the tenant's last 4 and 5 characters: a tenant for a
+-- till that has none.
+UPDATE possettings SET accred_tenantnooraccountno = '12345' WHERE accred_tenantnooraccountno = '';

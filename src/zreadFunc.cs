@@ -191,13 +191,19 @@ namespace RetailPOS
                 new MySqlParameter("@oldgrandtotal", oldgrandtotal), new MySqlParameter("@newgrandtotal", oldgrandtotal + netsales) };
             foreach (DataColumn column in sales.Table.Columns)
                 parameters.Add(new MySqlParameter("@" + column.ColumnName, sales[column]));
-            return mySQLFunc.getdb("INSERT INTO " + table + @" (readtype, `date`, readingdate, terminalno, branchid, startor, endor, readcount, oldgrandtotal, newgrandtotal,
+            bool made = mySQLFunc.getdb("INSERT INTO " + table + @" (readtype, `date`, readingdate, terminalno, branchid, startor, endor, readcount, oldgrandtotal, newgrandtotal,
                 vatable_sales_amt, vat_returns_amt, nonvat_sales_amt, nonvat_returns_amt, senior_sales_amt, senior_returns_amt, total_discount, total_qty, total_return_qty,
                 total_void_qty, total_void_amount, success_trans, cash, bankcheque, creditcard, debitcard, giftcheque)
                 SELECT @readtype, @date, @readingdate, @terminal, @branchid, @startor, @endor, COUNT(*) + 1, @oldgrandtotal, @newgrandtotal,
                 @vatable_sale, @vatable_return, @nonvat_sale, @nonvat_return, @senior_sale, @senior_return, @total_discount, @total_qty, @total_return_qty,
                 @total_void_qty, @total_void_amount, @success_trans, @cash, @bankcheque, @creditcard, @debitcard, @giftcheque
                 FROM " + table + " WHERE readtype = @readtype AND terminalno = @terminal AND branchid = @branchid; SELECT ROW_COUNT()", parameters.ToArray()).Rows.Count > 0;
+            // The day's Z-reading makes the mall's daily file at once: the sales report's
+            // generate-only mode, which closes itself as it loads.
+            if (made && readtype == 3 && !isposd && cls_globalvariables.Accreditation != 0 && day == cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date)
+                using (var report = new accreditation.AccreditationSalesReport { mode = 2, datetime = date })
+                    report.Show();
+            return made;
         }
 
         /// <summary>

@@ -1,23 +1,25 @@
 using RetailPOS.cls;
 using RetailPOS.moduletest;
 using System;
-using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace RetailPOS.Tests
 {
     /// <summary>
-    /// The module tester's Welrinex scenarios on the till in test mode, set up as the tester's
-    /// window sets up each one: the main window in mt.mainform, its data, the admin as cashier, a
-    /// clean log. A scenario writes Logs/&lt;scene&gt; PASS.txt or FAIL.txt.
+    /// The module tester as the menu opens it (T) on the running till. Its scenarios write
+    /// Logs/&lt;scene&gt; PASS.txt or FAIL.txt; the settings file it rewrites is given back.
     /// </summary>
     public class ModuleTesterTests : IDisposable
     {
         private POSMain main;
         private string cwd = Directory.GetCurrentDirectory();
         private string basis = mt.mtbasispath;
+        private string settings = File.ReadAllText(cls_globalvariables.settingspath);
 
         public ModuleTesterTests()
         {
@@ -25,41 +27,107 @@ namespace RetailPOS.Tests
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             cls_globalvariables.Load();
             cls_cutoffdata.refreshStartAndEndTime();
-            cls_globalvariables.TestMode = true;
             main = new POSMain(new cls_user(1));
-            mt.mainform = main;
             mt.mtbasispath = AppDomain.CurrentDomain.BaseDirectory + @"\mt_basis\";
-            new module_tester_func().AddDatasToDB();
-            mt.clscur_cashier = new cls_user(mt.adminwid);
-            mt.printreceipt = true;
-            LOGS.CLEAR();
         }
 
         public void Dispose()
         {
+            // The sales and Z-readings of the run go, as the tester's next run would take them.
+            new mt_global_func().CleanTrans();
+            File.WriteAllText(cls_globalvariables.settingspath, settings);
+            cls_globalvariables.Load();
             mt.mtbasispath = basis;
             main.Dispose();
             Directory.SetCurrentDirectory(cwd);
         }
 
-        /// <summary>PASS or FAIL: the result file the scenario wrote, and its lines.</summary>
-        private string Run(Func<pos_test_func, List<string>> scenario, string scene, out string[] lines)
+        private void Tester(Action<frmModuleTester> use)
+        {
+            UI.OnNextDialog<frmModuleTester>(form => { use(form); form.Close(); });
+            main.RunMenuCommand("T");
+        }
+
+        /// <summary>Checks only the named scenarios and runs them; Cancel is pressed once the scene given reports.</summary>
+        private static string Run(frmModuleTester form, string cancelAfter, params string[] names)
+        {
+            var list = UI.Find<CheckedListBox>(form, "cblTestCases");
+            for (int i = 0; i < list.Items.Count; i++)
+                list.SetItemChecked(i, names.Contains(list.GetItemText(list.Items[i])));
+            UI.Find<CheckBox>(form, "cbPrintReceipt").Checked = true;
+            UI.Find<Button>(form, "btnStart").PerformClick();
+            Label status = UI.Find<Label>(form, "lblStatus");
+            for (int i = 0; i < 1200 && status.Text == "Test Started"; i++)
+            {
+                if (cancelAfter != null && Result(cancelAfter) != "")
+                    UI.Find<Button>(form, "btnCancel").PerformClick();
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return status.Text;
+        }
+
+        private static string Result(string scene)
         {
             string logs = Application.StartupPath + "/Logs/" + scene;
-            File.Delete(logs + " PASS.txt");
-            File.Delete(logs + " FAIL.txt");
-            scenario(new pos_test_func());
-            string result = File.Exists(logs + " PASS.txt") ? "PASS" : File.Exists(logs + " FAIL.txt") ? "FAIL" : "";
-            lines = result == "" ? new string[0] : File.ReadAllLines(logs + " " + result + ".txt");
-            return result;
+            return File.Exists(logs + " PASS.txt") ? "PASS" : File.Exists(logs + " FAIL.txt") ? "FAIL" : "";
+        }
+
+        private static void Forget(params string[] scenes)
+        {
+            foreach (string scene in scenes)
+                foreach (string result in new[] { " PASS.txt", " FAIL.txt" })
+                    File.Delete(Application.StartupPath + "/Logs/" + scene + result);
         }
 
         [Fact]
-        public void A_Welrinex_scenario_runs_through_the_till_and_is_reported_PASS()
+        public void The_tester_lists_the_scenarios_all_checked_and_a_click_toggles_one_and_shows_its_description()
         {
-            string[] lines;
-            Assert.Equal("PASS", Run(t => t.VOIDTRAN(), "WELRINEX VOID DB VALIDATION", out lines));
-            Assert.Contains("Successful! All test information are correct.", lines);
+            int count = 0, checkedAll = 0, checkedAfter = 0;
+            string description = null;
+            Tester(form =>
+            {
+                var list = UI.Find<CheckedListBox>(form, "cblTestCases");
+                count = list.Items.Count;
+                checkedAll = list.CheckedIndices.Count;
+                UI.Find<CheckBox>(form, "cbSelectAll").Checked = false;
+                list.SelectedIndex = list.FindStringExact("Welrinex void transaction");
+                checkedAfter = list.CheckedIndices.Count;
+                description = UI.Find<TextBox>(form, "tbDescription").Text;
+            });
+
+            Assert.Equal(58, count);
+            Assert.Equal(58, checkedAll);
+            Assert.Equal(1, checkedAfter);
+            Assert.Equal("Void transaction DB validation", description);
+        }
+
+        [Fact]
+        public void A_run_reports_each_scenario_counts_its_time_stops_at_Cancel_and_closing_puts_the_clock_back()
+        {
+            string[] scenes = { "SM ZREAD FLAG EXISTS", "GALVOVEL CAN'T CREATE INVOICE WHEN ZREAD IS CREATED", "LANVETOR FTP SENDING", "WELRINEX VOID DB VALIDATION" };
+            Forget(scenes);
+            string done = null, canceled = null, elapsed = null, results = null;
+            DateTime during = DateTime.MinValue, opened = DateTime.Now;
+            var real = Stopwatch.StartNew();
+            Tester(form =>
+            {
+                done = Run(form, null, "SM zread flag exists", "GALVOVEL no invoice after zread", "FM ftp sending", "Welrinex void transaction");
+                elapsed = UI.Find<Label>(form, "lblElapseTime").Text;
+                results = string.Join(" ", scenes.Select(Result));
+                Forget(scenes);
+                canceled = Run(form, scenes[0], "SM zread flag exists", "Welrinex void transaction");
+                during = DateTime.Now;
+            });
+
+            Assert.Equal("Done", done);
+            Assert.Equal("PASS PASS PASS PASS", results);
+            Assert.NotEqual("00:00:00", elapsed);
+            Assert.Equal("Canceled", canceled);
+            Assert.Equal(new[] { "PASS", "" }, new[] { Result(scenes[0]), Result(scenes[3]) });
+            // The clock moved a day after each scenario, and is back at the real time.
+            Assert.True(during > opened.AddDays(4));
+            Assert.True(Math.Abs((DateTime.Now - opened - real.Elapsed).TotalMinutes) < 1);
         }
 
         [Fact]
@@ -67,12 +135,15 @@ namespace RetailPOS.Tests
         {
             string broken = Path.Combine(Path.GetTempPath(), "mt_basis_broken");
             Directory.CreateDirectory(broken);
-            File.WriteAllLines(Path.Combine(broken, "Welrinex zero trans.txt"), new[] { mt.logprint_orregprinted, mt.logprint_orvoided + "1010000001" });
+            File.WriteAllLines(Path.Combine(broken, "SM tender less than total amount.txt"), new[] { mt.logprint_tendergreaterthantotal, mt.logprint_orvoided });
             mt.mtbasispath = broken + "/";
+            string scene = "SM OWN TENDER LESS THAN TOTAL TOTAL AMOUNT";
+            Forget(scene);
 
-            string[] lines;
-            Assert.Equal("FAIL", Run(t => t.ZEROTRAN(), "WELRINEX ZERO TRANSACTION", out lines));
-            Assert.Contains("WELRINEX ZERO TRANSACTION in field '" + mt.logprint_orvoided + "1010000001' - [E] True || [A] False", lines);
+            Tester(form => Run(form, null, "SM tenders must less than total"));
+
+            Assert.Equal("FAIL", Result(scene));
+            Assert.Contains(scene + " in field '" + mt.logprint_orvoided + "' - [E] True || [A] False", File.ReadAllLines(Application.StartupPath + "/Logs/" + scene + " FAIL.txt"));
         }
     }
 }
