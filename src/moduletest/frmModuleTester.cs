@@ -147,7 +147,8 @@ namespace RetailPOS.moduletest
                 }
                 else
                 {
-                    RunTestCases(testcaselist[i - 1]);
+                    // A scenario drives the till's windows, so it runs on their thread.
+                    Invoke(new Action(() => RunTestCases(testcaselist[i - 1])));
 
                     System.Threading.Thread.Sleep(300);
 
