@@ -214,6 +214,8 @@ namespace RetailPOS.Tests
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory("TEMP");
+            // In test mode the file is written to the tester's sales log first.
+            Directory.CreateDirectory(mt.mtsaleslogpath);
             try
             {
                 Screen(form =>
