@@ -43,7 +43,7 @@ INSERT INTO giftcheque (branchid, chequeno, amount, validdatefrom, validdateto) 
 -- Discount types of branch 10: on a line (regular 1, member 4, POS promotion 6) and on the whole sale (10 and above).
 INSERT INTO discounttype (branchid, particular, `type`, headdetail, `value`) VALUES
   (10, 'Regular Discount', 1, 1, 0), (10, 'Member Discount', 4, 1, 0), (10, 'POS Promotion', 6, 1, 0),
-  (10, 'Employee Discount', 10, 0, 0.05), (10, 'PWD Discount', 11, 0, 0.20), (10, 'GPC Discount', 12, 0, 0.20),
+  (10, 'Employee Discount', 10, 0, 0.05), (10, 'PWD Discount', 11, 0, 0.20), (10, 'GPC Discount', 12, 0, 0.05),
   (10, 'VIP Discount', 13, 0, 0.10), (10, 'Discount 1', 14, 0, 0.05);
 -- A wholesale customer (pricing type 5), a member card with 5 % off and 1 % in points, and a POS promotion of 10 % this year.
 INSERT INTO customer (wid, fullname, pricingtype) VALUES (100000101, 'Wholesale Customer', 5);
