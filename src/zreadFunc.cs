@@ -191,13 +191,21 @@ namespace RetailPOS
                 new MySqlParameter("@oldgrandtotal", oldgrandtotal), new MySqlParameter("@newgrandtotal", oldgrandtotal + netsales) };
             foreach (DataColumn column in sales.Table.Columns)
                 parameters.Add(new MySqlParameter("@" + column.ColumnName, sales[column]));
-            return mySQLFunc.getdb("INSERT INTO " + table + @" (readtype, `date`, readingdate, terminalno, branchid, startor, endor, readcount, oldgrandtotal, newgrandtotal,
+            bool done = mySQLFunc.getdb("INSERT INTO " + table + @" (readtype, `date`, readingdate, terminalno, branchid, startor, endor, readcount, oldgrandtotal, newgrandtotal,
                 vatable_sales_amt, vat_returns_amt, nonvat_sales_amt, nonvat_returns_amt, senior_sales_amt, senior_returns_amt, total_discount, total_qty, total_return_qty,
                 total_void_qty, total_void_amount, success_trans, cash, bankcheque, creditcard, debitcard, giftcheque)
                 SELECT @readtype, @date, @readingdate, @terminal, @branchid, @startor, @endor, COUNT(*) + 1, @oldgrandtotal, @newgrandtotal,
                 @vatable_sale, @vatable_return, @nonvat_sale, @nonvat_return, @senior_sale, @senior_return, @total_discount, @total_qty, @total_return_qty,
                 @total_void_qty, @total_void_amount, @success_trans, @cash, @bankcheque, @creditcard, @debitcard, @giftcheque
                 FROM " + table + " WHERE readtype = @readtype AND terminalno = @terminal AND branchid = @branchid; SELECT ROW_COUNT()", parameters.ToArray()).Rows.Count > 0;
+            // In the module tester's runs an SM Z-reading leaves the day's sales file in its sales log folder.
+            if (done && readtype == 3 && !isposd && cls_globalvariables.TestMode && cls_globalvariables.Accreditation == Enums.MallKeyword.SM)
+            {
+                Directory.CreateDirectory(mt.mtsaleslogpath);
+                File.WriteAllLines(mt.mtsaleslogpath + accreditation.accredFunc.get_textfilename(day, true, accreditation.accredFunc.Type.Daily),
+                    accreditation.accredFunc.Accreditation_Sales(day, accreditation.accredFunc.Type.Daily, true, false, false));
+            }
+            return done;
         }
 
         /// <summary>
