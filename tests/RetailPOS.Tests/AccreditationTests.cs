@@ -63,7 +63,8 @@ namespace RetailPOS.Tests
             }
             mt.frmpayment_type = 1;
             main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
-            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            // At noon, inside every mall's trading hours (Shangri-La's file counts 10:00 to 21:59).
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE(DATE_SUB(`date`, INTERVAL 1 DAY)) + INTERVAL 12 HOUR");
             zreadFunc.generate_ungenerated_readings(3);
         }
 
