@@ -568,8 +568,8 @@ namespace RetailPOS
             cls_POSTransaction tran = OpenTransaction();
             if (tran == null)
                 return;
-            DataTable promotions = mySQLFunc.getdb("SELECT wid, name, discount FROM pospromotion WHERE branchid = @branchid AND CURDATE() BETWEEN DATE(datefrom) AND DATE(dateto)",
-                new MySqlParameter("@branchid", cls_globalvariables.BranchId));
+            DataTable promotions = mySQLFunc.getdb("SELECT wid, name, discount FROM pospromotion WHERE branchid = @branchid AND @today BETWEEN DATE(datefrom) AND DATE(dateto)",
+                new MySqlParameter("@branchid", cls_globalvariables.BranchId), new MySqlParameter("@today", DateTime.Today));
             long wid = mt.frmpromo_promochosen;
             if (!cls_globalvariables.TestMode)
             {

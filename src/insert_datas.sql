@@ -57,3 +57,7 @@ INSERT INTO member (cardid, fullname, rateid) VALUES
 -- The GALVOVEL and LANVETOR file names take the tenant's last 4 and 5 characters: a tenant for a
 -- till that has none.
 UPDATE possettings SET accred_tenantnooraccountno = '12345' WHERE accred_tenantnooraccountno = '';
+-- A run moves the clock a day after each scenario: the gift cheques and the promotion the
+-- scenarios use stay valid past this year's end.
+UPDATE giftcheque SET validdateto = '2099-12-31' WHERE chequeno IN ('2014-100-001', '2014-100-002');
+UPDATE pospromotion SET dateto = '2099-12-31' WHERE wid = 100000001;

@@ -21,8 +21,8 @@ namespace RetailPOS.cls
         public cls_member(string cardid_d)
         {
             DataTable row = mySQLFunc.getdb(@"SELECT M.wid, M.cardid, M.fullname, M.address, R.discount, R.pointrate FROM member M
-                LEFT JOIN memberratedetail R ON R.rateid = M.rateid AND NOW() BETWEEN R.datefrom AND R.dateto WHERE M.cardid = @cardid LIMIT 1",
-                new MySqlParameter("@cardid", cardid_d));
+                LEFT JOIN memberratedetail R ON R.rateid = M.rateid AND @now BETWEEN R.datefrom AND R.dateto WHERE M.cardid = @cardid LIMIT 1",
+                new MySqlParameter("@cardid", cardid_d), new MySqlParameter("@now", DateTime.Now));
             if (row.Rows.Count == 0)
                 return;
             wid = Convert.ToInt64(row.Rows[0]["wid"]);

@@ -147,8 +147,10 @@ namespace RetailPOS.moduletest
                 }
                 else
                 {
-                    // A scenario drives the till's windows, so it runs on their thread.
-                    Invoke(new Action(() => RunTestCases(testcaselist[i - 1])));
+                    // A scenario drives the till's windows, so it runs on their thread; its
+                    // error ends the run as its own.
+                    try { Invoke(new Action(() => RunTestCases(testcaselist[i - 1]))); }
+                    catch (System.Reflection.TargetInvocationException ex) { throw ex.InnerException; }
 
                     System.Threading.Thread.Sleep(300);
 
