@@ -285,13 +285,8 @@ namespace RetailPOS
                 fncFilter.alert("Product not found: " + barcode);
                 return;
             }
-            var product = new cls_product();
-            product.setWid(Convert.ToInt64(row.Rows[0]["wid"]));
-            product.setProductName(row.Rows[0]["product"].ToString());
+            cls_product product = NewLine(Convert.ToInt64(row.Rows[0]["wid"]), row.Rows[0]["product"].ToString(), Convert.ToBoolean(row.Rows[0]["isvat"]), Convert.ToDecimal(row.Rows[0]["price"]));
             product.setBarcode(barcode);
-            product.setIsVat(Convert.ToBoolean(row.Rows[0]["isvat"]));
-            product.setPrice(Convert.ToDecimal(row.Rows[0]["price"]));
-            product.setOrigPrice(product.getPrice());
             tran.get_productlist().get_productlist().Add(product);
             refresh_productlist_data(tran);
         }
@@ -652,18 +647,22 @@ namespace RetailPOS
             decimal net = list.get_totalamount() - list.get_vatablesale() * cls_globalvariables.vat / (1 + cls_globalvariables.vat);
             decimal service = Math.Round(net * cls_globalvariables.ServiceCharge / 100, 2, MidpointRounding.AwayFromZero);
             decimal both = Math.Round(net * (cls_globalvariables.ServiceCharge + cls_globalvariables.LocalTax) / 100, 2, MidpointRounding.AwayFromZero);
-            foreach (var charge in new[] { Tuple.Create(1L, "Service Charge", cls_globalvariables.ServiceCharge, service), Tuple.Create(2L, "Local Tax", cls_globalvariables.LocalTax, both - service) })
-            {
-                if (charge.Item3 <= 0)
-                    continue;
-                var product = new cls_product();
-                product.setWid(charge.Item1);
-                product.setProductName(charge.Item2);
-                product.setIsVat(false);
-                product.setPrice(charge.Item4);
-                product.setOrigPrice(charge.Item4);
-                list.get_productlist().Add(product);
-            }
+            if (cls_globalvariables.ServiceCharge > 0)
+                list.get_productlist().Add(NewLine(1, "Service Charge", false, service));
+            if (cls_globalvariables.LocalTax > 0)
+                list.get_productlist().Add(NewLine(2, "Local Tax", false, both - service));
+        }
+
+        /// <summary>A line of one unit of the product wid at price.</summary>
+        private static cls_product NewLine(long wid, string name, bool isvat, decimal price)
+        {
+            var product = new cls_product();
+            product.setWid(wid);
+            product.setProductName(name);
+            product.setIsVat(isvat);
+            product.setPrice(price);
+            product.setOrigPrice(price);
+            return product;
         }
 
         /// <summary>
