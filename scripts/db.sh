@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Brings up a private MariaDB on 127.0.0.1 at the port src/settings.txt names (data under
-# /tmp/retailpos-db-PORT) with the terminal's database and the branch server's database, both
-# loaded fresh from schema and seed.
+# /tmp/retailpos-db-PORT) with the terminal's database, loaded fresh from schema and seed; the
+# settings file names it as the branch server's database too (a one-terminal branch).
 set -e
 here=$(cd "$(dirname "$0")/.." && pwd)
 port=$(sed -n 's/^port=\([0-9]*\).*/\1/p' "$here/src/settings.txt")
@@ -16,7 +16,7 @@ if ! mariadb-admin --socket=$sock ping >/dev/null 2>&1; then
 fi
 sql="mariadb --socket=$sock -uroot"
 $sql -e "CREATE USER IF NOT EXISTS 'pos'@'127.0.0.1' IDENTIFIED BY 'pos'; GRANT ALL ON *.* TO 'pos'@'127.0.0.1';"
-for db in retailpos retailpos_branch; do
+for db in retailpos; do
   $sql -e "DROP DATABASE IF EXISTS $db; CREATE DATABASE $db;"
   $sql $db < "$here/src/Database/schema.sql"
   $sql $db < "$here/src/Database/seed.sql"

@@ -31,8 +31,6 @@ namespace RetailPOS.Tests
             cls_globalvariables.Load();
             cls_cutoffdata.refreshStartAndEndTime();
             cls_globalvariables.TestMode = true;
-            // One terminal: the branch server's database is its own.
-            cls_globalvariables.BranchDbName = cls_globalvariables.DbName;
             mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
             main = new POSMain(new cls_user(1));
             // The module tester always gives its payment stand-in the three lists.
