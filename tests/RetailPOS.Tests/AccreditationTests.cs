@@ -193,7 +193,7 @@ namespace RetailPOS.Tests
         [InlineData(MallKeyword.GALVOVEL, "2345{0:MMdd}.001", "2=030000000000157.00|3=040000000000006.64|23=240000000000095.00")]
         [InlineData(MallKeyword.VISTAMALL, "{0:MMddyy}01.sal", "1=99 \"12345\" {0:MM/dd/yyyy} 157.00 6.64 0.00 0.00 1 \"\" 0 0.00 0 0.00 95.00 1|2=95 \"12345\" {0:MM/dd/yyyy} 0.00 157.00 1 1")]
         [InlineData(MallKeyword.CATHAYLAND, "{0:MMddyyyy}.txt", "1=12345|5=157.00|32=95.00|46=1010000001")]
-        [InlineData(MallKeyword.SM, "{0:MMddyyyy}.txt", "1=12345|5=157.00|32=95.00|46=1010000001")]
+        [InlineData(MallKeyword.SM, "{0:MMddyyyy}.txt", "0=,12345,,,,157.00,")]
         [InlineData(MallKeyword.FARMERS, "{0:MMddyyyy}.txt", "5=157.00|21=6.64|31=62.00|32=95.00")]
         [InlineData(MallKeyword.SHANGRILA, "{0:MMddyyyy}.txt", "12=99 \"12345\" {0:MM/dd/yyyy} 09:00 157.00 6.64 0.00 0.00 1")]
         [InlineData(MallKeyword.MEGAWORLD, "S1234011.{1}|H1234011.{1}|D1234011.{1}", "4=0515700|6=079500|10=11664")]

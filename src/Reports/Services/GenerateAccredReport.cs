@@ -536,7 +536,7 @@ namespace RetailPOS.Reports.Services
                     result = accreditation.accredFunc.SalesFormat_ShangriLaPlaza(date);
                     break;
                 case MallKeyword.SM:
-                    result = accreditation.accredFunc.SalesFormat_SM(date);
+                    result = accreditation.accredFunc.SalesFormat_SM(accreditation.accredFunc.SalesFormat_SM(date));
                     break;
                 case MallKeyword.STARMALL:
                 case MallKeyword.VISTAMALL:
