@@ -138,6 +138,7 @@ namespace RetailPOS.accreditation
             eod = false;
             this.Show();
             RefreshDGV(btn_Unsent);
+            Refresh_zreading_stats();
         }
 
         //REFRESH ZREAD NUMBERS

@@ -64,6 +64,7 @@ namespace RetailPOS.accreditation
             btn_GREEN_save.Enabled = true;
 
             btn_Starmall_sendtonetwork.Enabled = true;
+            ShangrilaSaveButton.Enabled = true;
 
             RefreshDGV(btn_Unsent);
             Refresh_zreading_stats();

@@ -119,7 +119,7 @@ namespace RetailPOS.Tests
                 preview = (List<string>)UI.Find<ListBox>(form, "listBox2").DataSource;
             });
 
-            Assert.Equal(new[] { "3", "2", "2", "0" }, counts);
+            Assert.Equal(new[] { "3", "2", "0", "2" }, counts);
             Assert.Equal("2 1 1|1 1 1", Readings());
             Assert.True(File.Exists(local + DateTime.Today.AddDays(-2).ToString("MMddyyyy") + ".txt"));
             Assert.Equal(DateTime.Today.AddDays(-1).ToString("MMddyyyy"), preview.Last());
@@ -232,6 +232,21 @@ namespace RetailPOS.Tests
 
             Assert.True(File.Exists(Path.Combine(network, DateTime.Today.AddDays(-1).ToString("MMddyy") + "01.sal")));
             Assert.Equal("1 1 2", Readings());
+        }
+
+        [Fact]
+        public void Shangri_La_can_save_again_once_its_network_send_completes()
+        {
+            Mall(MallKeyword.SHANGRILA, ", accred_networkdrivepath = '" + network + "'");
+            bool saveEnabled = false;
+            Screen(form =>
+            {
+                Click(form, "ShangrilaSendToNetworkButton");
+                Wait(form, "bgw_sendtonetwork");
+                saveEnabled = UI.Find<Button>(form, "ShangrilaSaveButton").Enabled;
+            });
+
+            Assert.True(saveEnabled);
         }
     }
 }
