@@ -166,7 +166,7 @@ namespace RetailPOS.Tests
             Mall(MallKeyword.GALVOVEL, ", accred_tenantnooraccountno = 'T0012345'");
             Sale("1001");
             mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
-            string ftp = "/tmp/retailpos-ftp-" + cls_globalvariables.Accred_FTPAddress.Split(':')[1].Split('/')[0] + "/root/upload/";
+            string ftp = "/tmp/retailpos-ftp-" + (Environment.GetEnvironmentVariable("FTP_PORT") ?? "21") + "/root/upload/";
             string file = "2345" + DateTime.Today.AddDays(-1).ToString("MMdd") + ".01";
             foreach (string old in Directory.GetFiles(ftp, file + "*"))
                 File.Delete(old);

@@ -128,9 +128,9 @@ namespace RetailPOS.Tests
         {
             cls_globalvariables.Accreditation = MallKeyword.VISTAMALL;
             cls_globalvariables.Accred_NetworkDrivePath = share.TrimEnd('/');
-            cls_globalvariables.Accred_FTPAddress = "127.0.0.1:" + (Environment.GetEnvironmentVariable("FTP_PORT") ?? "2128") + "/upload";
+            cls_globalvariables.Accred_FTPAddress = "127.0.0.1:" + (Environment.GetEnvironmentVariable("FTP_PORT") ?? "21") + "/upload";
             cls_globalvariables.Accred_FTPUsername = "anonymous";
-            string ftp = "/tmp/retailpos-ftp-" + (Environment.GetEnvironmentVariable("FTP_PORT") ?? "2128") + "/root/upload/";
+            string ftp = "/tmp/retailpos-ftp-" + (Environment.GetEnvironmentVariable("FTP_PORT") ?? "21") + "/root/upload/";
             foreach (string file in Directory.GetFiles(ftp))
                 File.Delete(file);
             // Sent already; the first sale a day earlier lets the range's From be after its To.
