@@ -199,7 +199,7 @@ namespace RetailPOS.fnc
         {
             string[] titles = { "Z-READING", "TERMINAL ACCOUNTABILITY", "CASHIER ACCOUNTABILITY" };
             DataRow summary = printtype == 2 ? zreadFunc.compute_reading(from, to) : zreadFunc.get_reading_summary(3, from, to, false);
-            return render_reading(e, bmp, titles[printtype], printtype == 0 ? 3 : printtype, from, to, summary);
+            return render_reading(e, bmp, titles[printtype], 3, from, to, summary);
         }
 
         /// <summary>

@@ -29,6 +29,8 @@ namespace RetailPOS.Tests
             cls_globalvariables.Load();
             cls_cutoffdata.refreshStartAndEndTime();
             cls_globalvariables.TestMode = true;
+            // Only the readings and reports print.
+            mt.printreceipt = false;
             mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
             main = new POSMain(new cls_user(1));
             // The module tester always gives its payment stand-in the three lists.
@@ -42,6 +44,7 @@ namespace RetailPOS.Tests
         public void Dispose()
         {
             mySQLFunc.setdb("DELETE FROM posxyzread");
+            mt.printreceipt = true;
             main.Dispose();
         }
 
@@ -187,6 +190,24 @@ namespace RetailPOS.Tests
             Assert.NotNull(preview);
             Assert.True(File.Exists(cls_globalvariables.mydocumentpath + "Receipt.jpg"));
             Assert.Contains("No Transactions", NewLog());
+        }
+
+        [Fact]
+        public void Terminal_accountability_prints_the_Z_counter()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+            string printed = UI.Printed(() => Readings(form =>
+            {
+                form.cbReportType.SelectedItem = ReportType.TerminalAccountability;
+                form.dtpFrom.Value = DateTime.Today.AddDays(-1);
+                form.btnPrint.PerformClick();
+            }));
+
+            Assert.Contains("TERMINAL ACCOUNTABILITY\nFrom " + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), printed);
+            Assert.Contains("Z COUNTER 2\n", printed);
         }
 
         [Fact]
