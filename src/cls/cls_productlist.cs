@@ -31,7 +31,11 @@ namespace RetailPOS.cls
         /// <summary>Amount of the VAT-able lines, VAT included.</summary>
         public decimal get_vatablesale() { return productlist.Where(p => p.getIsVat() && !p.getVatExempt()).Sum(p => p.getAmount()); }
         public decimal get_nonvatsale() { return productlist.Where(p => !p.getIsVat() || p.getVatExempt()).Sum(p => p.getAmount()); }
-        public decimal get_vat() { return productlist.Sum(p => p.getVat() * p.getQty()); }
+        /// <summary>
+        /// The VAT of the VAT-able lines less their share of the discount on the whole invoice, as
+        /// the reading takes it: once, from that amount.
+        /// </summary>
+        public decimal get_vat() { return System.Math.Round(get_subtotal_vat() * cls_globalvariables.vat / (1 + cls_globalvariables.vat), 2); }
         public bool get_isnonvat() { return productlist.Any(p => !p.getIsVat() || p.getVatExempt()); }
 
         /// <summary>
@@ -43,10 +47,18 @@ namespace RetailPOS.cls
         public decimal get_seniorsale() { return productlist.Where(p => p.getSenior() && p.getQty() > 0).Sum(p => p.getAmount()); }
         public decimal get_seniorreturn() { return productlist.Where(p => p.getSenior() && p.getQty() < 0).Sum(p => p.getAmount()); }
         public decimal get_seniordiscount() { return productlist.Where(p => p.getSenior()).Sum(p => p.getDiscount() * p.getQty()); }
-        /// <summary>The VAT-exempt and the VAT-able lines' amounts; pre-VAT: without the VAT.</summary>
-        public decimal get_subtotal_nonvat() { return get_nonvatsale(); }
-        public decimal get_subtotal_vat() { return get_vatablesale(); }
-        public decimal get_subtotal_pre_vat() { return get_vatablesale() - get_vat(); }
+        /// <summary>
+        /// The VAT-exempt and the VAT-able lines' amounts less their share of the discount on the
+        /// whole invoice (as the reading shares it out); pre-VAT: without the VAT.
+        /// </summary>
+        public decimal get_subtotal_nonvat() { return less_headdiscount(get_nonvatsale()); }
+        public decimal get_subtotal_vat() { return less_headdiscount(get_vatablesale()); }
+        public decimal get_subtotal_pre_vat() { return get_subtotal_vat() - get_vat(); }
+        private decimal less_headdiscount(decimal amount)
+        {
+            decimal total = get_totalamount_no_head_discount();
+            return System.Math.Round(total == 0 ? amount : amount - amount * headdiscount / total, 2, System.MidpointRounding.AwayFromZero);
+        }
         /// <summary>The till sells nothing zero-rated.</summary>
         public decimal get_zeroratedsale() { return 0; }
         public decimal get_totalsale() { return get_totalamount(); }

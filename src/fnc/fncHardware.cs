@@ -141,7 +141,6 @@ namespace RetailPOS.fnc
                 + "Terminal : " + cls_globalvariables.Terminal + "\n\n";
             foreach (cls_product p in list.get_productlist())
                 text += p.getQty().ToString("G29").PadRight(5) + (p.getProductName() + " @P" + p.getPrice().ToString("N2") + "ea").PadRight(30) + p.getAmount().ToString("N2").PadLeft(12) + "\n";
-            decimal vatable = Math.Round(list.get_vatablesale() - list.get_vat(), 2);
             cls_payment pay = tran.getpayments();
             string tenders = list.get_headdiscount() != 0 ? "LESS DISCOUNT    :" + list.get_headdiscount().ToString("N2").PadLeft(29) + "\n" : "";
             foreach (var tender in new[] { Tuple.Create("CREDIT CARD", pay.get_creditamount()), Tuple.Create("DEBIT CARD", pay.get_debitamount()),
@@ -156,8 +155,8 @@ namespace RetailPOS.fnc
                 + tenders
                 + "CASH             :" + tran.getpayments().get_cash().ToString("N2").PadLeft(29) + "\n"
                 + "CHANGE           :" + tran.get_changeamount().ToString("N2").PadLeft(29) + "\n\n"
-                + "VATable Sales    :" + vatable.ToString("N2").PadLeft(29) + "\n"
-                + "VAT-Exempt Sales :" + list.get_nonvatsale().ToString("N2").PadLeft(29) + "\n"
+                + "VATable Sales    :" + list.get_subtotal_pre_vat().ToString("N2").PadLeft(29) + "\n"
+                + "VAT-Exempt Sales :" + list.get_subtotal_nonvat().ToString("N2").PadLeft(29) + "\n"
                 + "VAT              :" + list.get_vat().ToString("N2").PadLeft(29) + "\n";
         }
 

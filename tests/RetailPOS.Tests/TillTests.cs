@@ -291,6 +291,36 @@ namespace RetailPOS.Tests
     
 
         [Fact]
+        public void The_receipt_and_its_reprint_take_the_VAT_once_from_the_VAT_able_amount_less_the_discount_on_the_whole_sale()
+        {
+            string receipt = UI.Printed(() =>
+            {
+                Invoice("1001", "1001", "1002", "1004");
+                mt.frmprodqty_qty = 3;
+                main.row_index = 2;
+                Key(Keys.F5);
+                mt.frmpayment_type = 1;
+                Key(Keys.F8);
+            });
+            string receipts = UI.Printed(() =>
+            {
+                cls_POSTransaction discounted = Invoice("1002", "1002", "1001", "1001", "1001", "1001", "1001");
+                mt.frmdiscount_wid = Convert.ToInt64(Value("SELECT wid FROM discounttype WHERE particular = 'Employee Discount'"));
+                mt.frmdiscount_newprice = mt.frmdiscount_discount = 0;
+                Menu("F6");
+                mt.frmpayment_type = 1;
+                Key(Keys.F8);
+                mt.frmreprint_orno = discounted.getORnumber();
+                Menu("F4");
+            }, 2);
+
+            // 174.00 x 12 / 112 = 18.64; 152.00 (160.00 less 5 %) x 12 / 112 = 16.29, on the receipt and its reprint.
+            Assert.Contains("VATable Sales : 155.36\nVAT-Exempt Sales : 95.00\nVAT : 18.64", receipt);
+            Assert.Equal(2, receipts.Split(new[] { "VATable Sales : 135.71\nVAT-Exempt Sales : 0.00\nVAT : 16.29" }, StringSplitOptions.None).Length - 1);
+            Assert.Contains("*** REPRINT ***", receipts);
+        }
+
+        [Fact]
         public void Customer_prices_member_discount_and_points_and_POS_promotion()
         {
             cls_POSTransaction member = Invoice("1002", "1001");
