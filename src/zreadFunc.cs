@@ -118,7 +118,9 @@ namespace RetailPOS
         /// The totals of the sales of this terminal in the business days from..to, as a reading
         /// row holds them (returns negative): VAT, VAT-exempt and senior lines less the discounts
         /// on whole sales, the discounts (a VAT-exempt line's VAT is none), quantities, voids
-        /// (show = 0), the OR range, and the tenders of the sales' collections.
+        /// (show = 0), the OR range, the service charge and local tax lines, the senior/PWD lines'
+        /// discount and VAT taken off, the members' points, and the tenders of the sales'
+        /// collections (other: not cash, card or cheque; mobile: methods 200 and up).
         /// </summary>
         public static DataRow compute_reading(DateTime from, DateTime to)
         {
@@ -141,20 +143,33 @@ namespace RetailPOS
                 ROUND(COALESCE(SUM(IF(H.`show` = 0, " + amount + @", 0)), 0), 2) AS total_void_amount,
                 COUNT(DISTINCT IF(H.`show` = 1, H.wid, NULL)) AS success_trans,
                 CAST(COALESCE(MIN(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS startor,
-                CAST(COALESCE(MAX(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS endor
+                CAST(COALESCE(MAX(CAST(H.ornumber AS UNSIGNED)), 0) AS CHAR) AS endor,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.productid = 1, D.quantity * D.price, 0)), 0) AS total_servicecharge_amount,
+                COALESCE(SUM(IF(H.`show` = 1 AND D.productid = 2, D.quantity * D.price, 0)), 0) AS total_localtax_amount,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1, D.quantity * COALESCE(DV.amount, 0), 0)), 0), 2) AS senior_vat_amount,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1, D.quantity * COALESCE(DD.amount, 0), 0)), 0), 2) AS senior_disc_amount,
+                (SELECT COALESCE(SUM(M.amount), 0) FROM memberpointtrans M JOIN saleshead H ON H.wid = M.salesheadwid
+                LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where + @" AND H.`show` = 1) AS memberpoints
                 FROM saleshead H JOIN salesdetail D ON D.headid = H.wid LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid
+                LEFT JOIN (SELECT salesdetailwid, SUM(amount) AS amount FROM salesdetaildiscounts WHERE `type` = 3 GROUP BY salesdetailwid) DV ON DV.salesdetailwid = D.wid
                 LEFT JOIN (SELECT headid, SUM(quantity * price) AS total FROM salesdetail GROUP BY headid) HT ON HT.headid = H.wid
                 LEFT JOIN (SELECT salesheadwid, SUM(amount) AS amount FROM salesheaddiscounts GROUP BY salesheadwid) HD ON HD.salesheadwid = H.wid
                 LEFT JOIN (SELECT salesdetailwid, SUM(amount) AS amount FROM salesdetaildiscounts WHERE `type` <> 3 GROUP BY salesdetailwid) DD ON DD.salesdetailwid = D.wid" + where, parameters);
+            // The sales' collections; a gift cheque's excess is what they paid above the amount due.
+            string collections = "SELECT CS.headid FROM collectionsales CS JOIN saleshead H ON H.wid = CS.saleswid LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where;
             DataTable tenders = mySQLFunc.getdb(@"SELECT
                 COALESCE(SUM(IF(CD.method = 1, CD.amount, 0)), 0) AS cash,
                 COALESCE(SUM(IF(CD.method = 2, CD.amount, 0)), 0) AS bankcheque,
                 COALESCE(SUM(IF(CD.method = 5, CD.amount, 0)), 0) AS creditcard,
                 COALESCE(SUM(IF(CD.method = 6, CD.amount, 0)), 0) AS debitcard,
-                COALESCE(SUM(IF(CD.method IN (7, 13), CD.amount, 0)), 0) AS giftcheque
+                COALESCE(SUM(IF(CD.method IN (7, 13), CD.amount, 0)), 0) AS giftcheque,
+                COALESCE(SUM(IF(CD.method NOT IN (1, 2, 5, 6, 7, 13) AND CD.method < 200, CD.amount, 0)), 0) AS othertenders,
+                COALESCE(SUM(IF(CD.method >= 200, CD.amount, 0)), 0) AS mobilepayments,
+                (SELECT COALESCE(SUM(GREATEST(LEAST(E.gc, E.paid - E.due), 0)), 0) FROM (SELECT SUM(IF(CD.method IN (7, 13), CD.amount, 0)) AS gc, SUM(CD.amount) AS paid,
+                (SELECT SUM(amount) FROM collectionsales WHERE headid = CH.wid) AS due FROM collectionhead CH JOIN collectiondetail CD ON CD.headid = CH.wid
+                WHERE CH.`show` = 1 AND CH.wid IN (" + collections + @") GROUP BY CH.wid) E) AS gcexcessamt
                 FROM collectionhead CH JOIN collectiondetail CD ON CD.headid = CH.wid
-                WHERE CH.`show` = 1 AND CH.wid IN (SELECT CS.headid FROM collectionsales CS JOIN saleshead H ON H.wid = CS.saleswid
-                LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where + ")",
+                WHERE CH.`show` = 1 AND CH.wid IN (" + collections + ")",
                 new MySqlParameter("@terminal", cls_globalvariables.Terminal), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
             foreach (DataColumn column in tenders.Columns)
                 sales.Columns.Add(column.ColumnName, typeof(decimal));
@@ -193,10 +208,12 @@ namespace RetailPOS
                 parameters.Add(new MySqlParameter("@" + column.ColumnName, sales[column]));
             bool made = mySQLFunc.getdb("INSERT INTO " + table + @" (readtype, `date`, readingdate, terminalno, branchid, startor, endor, readcount, oldgrandtotal, newgrandtotal,
                 vatable_sales_amt, vat_returns_amt, nonvat_sales_amt, nonvat_returns_amt, senior_sales_amt, senior_returns_amt, total_discount, total_qty, total_return_qty,
-                total_void_qty, total_void_amount, success_trans, cash, bankcheque, creditcard, debitcard, giftcheque)
+                total_void_qty, total_void_amount, success_trans, cash, bankcheque, creditcard, debitcard, giftcheque, total_servicecharge_amount, total_localtax_amount,
+                senior_vat_amount, senior_disc_amount, memberpoints, othertenders, mobilepayments, gcexcessamt)
                 SELECT @readtype, @date, @readingdate, @terminal, @branchid, @startor, @endor, COUNT(*) + 1, @oldgrandtotal, @newgrandtotal,
                 @vatable_sale, @vatable_return, @nonvat_sale, @nonvat_return, @senior_sale, @senior_return, @total_discount, @total_qty, @total_return_qty,
-                @total_void_qty, @total_void_amount, @success_trans, @cash, @bankcheque, @creditcard, @debitcard, @giftcheque
+                @total_void_qty, @total_void_amount, @success_trans, @cash, @bankcheque, @creditcard, @debitcard, @giftcheque, @total_servicecharge_amount, @total_localtax_amount,
+                @senior_vat_amount, @senior_disc_amount, @memberpoints, @othertenders, @mobilepayments, @gcexcessamt
                 FROM " + table + " WHERE readtype = @readtype AND terminalno = @terminal AND branchid = @branchid; SELECT ROW_COUNT()", parameters.ToArray()).Rows.Count > 0;
             // The day's Z-reading makes the mall's daily file at once: the sales report's
             // generate-only mode, which closes itself as it loads.
@@ -302,8 +319,10 @@ namespace RetailPOS
                 COALESCE(MAX(R.total_void_qty), 0) AS total_void_qty, COALESCE(MAX(R.total_qty), 0) AS total_qty, COALESCE(MAX(R.total_return_qty), 0) AS total_return_qty,
                 COALESCE(MAX(R.cash), 0) AS cash, COALESCE(MAX(R.bankcheque), 0) AS bankcheque, COALESCE(MAX(R.creditcard), 0) AS creditcard,
                 COALESCE(MAX(R.debitcard), 0) AS debitcard, COALESCE(MAX(R.giftcheque), 0) AS giftcheque,
-                0.00 AS total_servicecharge_amount, 0.00 AS total_localtax_amount, 0.00 AS senior_vat_amount, 0.00 AS senior_disc_amount,
-                0.00 AS memberpoints, 0.00 AS othertenders, 0.00 AS mobilepayments, 0.00 AS gcexcessamt,
+                COALESCE(MAX(R.total_servicecharge_amount), 0) AS total_servicecharge_amount, COALESCE(MAX(R.total_localtax_amount), 0) AS total_localtax_amount,
+                COALESCE(MAX(R.senior_vat_amount), 0) AS senior_vat_amount, COALESCE(MAX(R.senior_disc_amount), 0) AS senior_disc_amount,
+                COALESCE(MAX(R.memberpoints), 0) AS memberpoints, COALESCE(MAX(R.othertenders), 0) AS othertenders,
+                COALESCE(MAX(R.mobilepayments), 0) AS mobilepayments, COALESCE(MAX(R.gcexcessamt), 0) AS gcexcessamt,
                 CAST(COALESCE((SELECT MAX(H.`date`) FROM saleshead H WHERE H.terminalno = @terminal AND H.branchid = @branchid" + GetSQLDateRange("H.`date`", date, date) + @"), @date) AS CHAR) AS maxdate
                 FROM (SELECT * FROM posxyzread" + (isposd ? "_posd" : "") + " WHERE readtype = " + readtype + " AND `date` = @date AND terminalno = @terminal AND branchid = @branchid ORDER BY id DESC LIMIT 1) R";
             return Reading(sql, date, terminal, branch).Rows[0];
@@ -346,11 +365,13 @@ namespace RetailPOS
         }
 
         /// <summary>
-        /// The readings keep no senior VAT of their own: none is carried from earlier days.
+        /// The senior VAT of this terminal's readings of readtype up to that business date (the
+        /// branch server's when consolidated).
         /// </summary>
         public static decimal get_total_previous_senior_vat(DateTime date, int readtype, bool isposd, bool consolidated)
         {
-            return 0;
+            return Convert.ToDecimal(Reading("SELECT COALESCE(SUM(senior_vat_amount), 0) FROM posxyzread" + (isposd ? "_posd" : "") + " WHERE readtype = " + readtype
+                + " AND `date` <= @date AND terminalno = @terminal AND branchid = @branchid", date, cls_globalvariables.Terminal, consolidated).Rows[0][0]);
         }
 
         /// <summary>

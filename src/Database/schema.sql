@@ -379,6 +379,14 @@ ALTER TABLE posxyzread
   ADD creditcard DECIMAL(14,2) NOT NULL DEFAULT 0,
   ADD debitcard DECIMAL(14,2) NOT NULL DEFAULT 0,
   ADD giftcheque DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD total_servicecharge_amount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD total_localtax_amount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD senior_vat_amount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD senior_disc_amount DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD memberpoints DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD othertenders DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD mobilepayments DECIMAL(14,2) NOT NULL DEFAULT 0,
+  ADD gcexcessamt DECIMAL(14,2) NOT NULL DEFAULT 0,
   ADD sent TINYINT NOT NULL DEFAULT 0,
   ADD batch INT NOT NULL DEFAULT 1;
 CREATE TABLE posxyzread_posd LIKE posxyzread;

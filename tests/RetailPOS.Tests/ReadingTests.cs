@@ -193,6 +193,46 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_Z_reading_holds_the_days_charges_senior_discount_and_VAT_member_points_and_other_tenders()
+        {
+            cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 5;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            main.txtBarcode.Text = "1002";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            mt.clssenior = new cls_senior();
+            mt.clssenior.set_senior("123456789", "Senior Test", 300, 1);
+            mt.frmmenu_command = "F7";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            mt.frmpayment_type = 0;
+            mt.frmpayment_paymentdt = new System.Data.DataTable();
+            for (int i = 0; i < 9; i++)
+                mt.frmpayment_paymentdt.Columns.Add();
+            mt.frmpayment_paymentdt.Rows.Add("19.28", "", "", "", "", "20", "", "", "");
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 0;
+            // The cash as if a wallet (GCASH) had paid it.
+            mySQLFunc.setdb("UPDATE collectiondetail SET method = 205 WHERE method = 1 AND headid = (SELECT headid FROM collectionsales WHERE saleswid = (SELECT MAX(wid) FROM saleshead))");
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            main.txtBarcode.Text = "1001";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            mt.member_cardid = "120000001";
+            mt.frmmenu_command = "F8";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            mt.frmpayment_gcnolist = new List<string> { "2014-100-002" };
+            mt.frmpayment_paymentdt.Rows[0].ItemArray = new object[] { "", "", "", "200", "", "", "", "", "" };
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            mySQLFunc.setdb("UPDATE giftcheque SET `status` = 1 WHERE chequeno = '2014-100-002'");
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+
+            // Senior bread 35.71 (8.93 off, VAT 5.36) + 5 % + 5 % of it, paid 19.28 GCASH and 20.00 eplus;
+            // member water 11.40 (0.11 points) paid with a 200.00 gift cheque.
+            var values = zreadFunc.get_values_from_posxyzread(DateTime.Today, 3, false);
+            Assert.Equal("1.79 1.78 5.36 8.93 0.11 20.00 19.28 188.60", string.Join(" ", new[] { "total_servicecharge_amount", "total_localtax_amount", "senior_vat_amount",
+                "senior_disc_amount", "memberpoints", "othertenders", "mobilepayments", "gcexcessamt" }.Select(c => values[c])));
+            Assert.Equal(5.36m, zreadFunc.get_total_previous_senior_vat(DateTime.Today, 3, false, false));
+        }
+
+        [Fact]
         public void Terminal_accountability_prints_the_Z_counter()
         {
             Sale("1001");
