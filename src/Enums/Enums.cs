@@ -75,7 +75,11 @@ namespace RetailPOS.Enums
         [System.ComponentModel.Description("NON-VAT SALES")]
         NONVatSales,
         [System.ComponentModel.Description("SENIOR/PWD SALES")]
-        SeniorPWDSales
+        SeniorPWDSales,
+        [System.ComponentModel.Description("BIR DAILY Z-READING")]
+        BIRDetailed,
+        [System.ComponentModel.Description("BIR MONTHLY Z-READING")]
+        BIRSummary
     }
 
     /// <summary>

@@ -287,7 +287,8 @@ namespace RetailPOS.fnc
 
         /// <summary>
         /// Draws a sales report on the printed page e, or into bmp for a preview: reporttype 0 has
-        /// the columns time, Count, AC and Amount, 1 name, Count, Amount and %amt.
+        /// the columns time, Count, AC and Amount, 1 name, Count, Amount and %amt, 2 (the BIR
+        /// lists) a block of its columns' names and values for each row.
         /// </summary>
         public static Graphics printpage_TerminalReadings(object sender, PrintPageEventArgs e, Bitmap bmp, int reporttype, string reportname, DataTable dt, DateTime from, DateTime to)
         {
@@ -299,6 +300,21 @@ namespace RetailPOS.fnc
             p.WriteLines("From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd"), StringAlignment.Center);
             p.WriteLines("TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
             p.WriteRepeatingCharacterLine('-');
+            if (reporttype == 2)
+            {
+                foreach (DataRow row in dt.Rows)
+                {
+                    var block = new DataTable();
+                    block.Columns.Add();
+                    block.Columns.Add();
+                    foreach (DataColumn column in dt.Columns)
+                        block.Rows.Add(column.ColumnName, row[column]);
+                    p.WriteTable(block, new[] { StringAlignment.Near, StringAlignment.Far }, new[] { p.StringWidth / 2, p.StringWidth - p.StringWidth / 2 });
+                    p.WriteRepeatingCharacterLine('-');
+                }
+                p.WriteLines("***End of report***", StringAlignment.Center);
+                return draw(e, bmp, p);
+            }
             int w = p.StringWidth / 4;
             string[] columns = reporttype == 0 ? new[] { "time", "Count", "AC", "Amount" } : new[] { "name", "Count", "Amount", "%amt" };
             var table = new DataTable();

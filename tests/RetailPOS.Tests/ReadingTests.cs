@@ -1,9 +1,7 @@
 using RetailPOS.cls;
-using RetailPOS.Entities;
 using RetailPOS.Enums;
 using RetailPOS.moduletest;
 using RetailPOS.Reports;
-using RetailPOS.Repositories;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -251,17 +249,30 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
-        public void BIR_lists_each_day_and_each_month_from_the_Z_readings()
+        public void BIR_lists_each_day_and_each_month_from_the_Z_readings_printed_and_previewed()
         {
             Sale("1001");
             mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
             Sale("1002");
-            Readings(form => form.btnZReading.PerformClick());
+            zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+            System.Drawing.Image preview = null;
+            string printed = UI.Printed(() => Readings(form =>
+            {
+                form.dtpFrom.Value = DateTime.Today.AddDays(-1);
+                form.cbReportType.SelectedItem = ReportType.BIRDetailed;
+                form.btnPrint.PerformClick();
+                form.cbReportType.SelectedItem = ReportType.BIRSummary;
+                form.btnPrint.PerformClick();
+                form.btnPreview.PerformClick();
+                preview = form.pbPreview.Image;
+            }), 2);
 
-            List<BIRReport> days = BIRReportRepository.GenerateDetailedReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
-            Assert.Equal(new[] { "12.00 1", "50.00 2" }, days.Select(d => d.NetSales + " " + d.ReadCount));
-            List<BIRReport> months = BIRReportRepository.GenerateSummaryReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
-            Assert.Equal(DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? 62.00m : 50.00m, months.Last().NetSales);
+            Assert.Contains("DATE " + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "\nZ COUNTER 1\n", printed);
+            Assert.Contains("DATE " + DateTime.Today.ToString("yyyy-MM-dd") + "\nZ COUNTER 2\nBEGINNING OR 1010000002\nENDING OR 1010000002\nOLD GRAND TOTAL 12.00\nNEW GRAND TOTAL 62.00\nNET SALES 50.00", printed);
+            Assert.Contains("DATE " + DateTime.Today.ToString("yyyy-MM") + "\n", printed);
+            Assert.Contains("NET SALES " + (DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? "62.00" : "50.00"), printed);
+            Assert.NotNull(preview);
         }
     }
 }

@@ -1,7 +1,9 @@
 using RetailPOS.cls;
+using RetailPOS.Entities;
 using RetailPOS.Enums;
 using RetailPOS.fnc;
 using RetailPOS.Reports;
+using RetailPOS.Repositories;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -185,6 +187,17 @@ namespace RetailPOS.Reports.Services
                     dt.DefaultView.Sort = "Time asc";
                     dt = dt.DefaultView.ToTable();
                 }
+            }
+            else if (_reportType == ReportType.BIRDetailed || _reportType == ReportType.BIRSummary)
+            {
+                // 2 marks the BIR lists: a block for each Z-reading day (detailed) or month (summary).
+                reporttype = 2;
+                bool daily = _reportType == ReportType.BIRDetailed;
+                foreach (string column in new[] { "DATE", "Z COUNTER", "BEGINNING OR", "ENDING OR", "OLD GRAND TOTAL", "NEW GRAND TOTAL", "NET SALES", "VATABLE SALES", "NON-VAT SALES", "VAT-EXEMPT SALES" })
+                    dt.Columns.Add(column);
+                foreach (BIRReport r in daily ? BIRReportRepository.GenerateDetailedReports(false, _fromDateTime, _toDateTime) : BIRReportRepository.GenerateSummaryReports(false, _fromDateTime, _toDateTime))
+                    dt.Rows.Add(r.Date.ToString(daily ? "yyyy-MM-dd" : "yyyy-MM"), r.ReadCount, r.BegginningOR, r.EndingOR, r.OldGrandTotal.ToString("N2"), r.NewGrandTotal.ToString("N2"),
+                        r.NetSales.ToString("N2"), r.VATableSales.ToString("N2"), r.NonVatSales.ToString("N2"), r.VATExemptSales.ToString("N2"));
             }
             else {
                 // 1 marks the name/Count/Amount/%amt layout, which gets percentage shares and is
