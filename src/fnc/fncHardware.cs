@@ -141,7 +141,6 @@ namespace RetailPOS.fnc
                 + "Terminal : " + cls_globalvariables.Terminal + "\n\n";
             foreach (cls_product p in list.get_productlist())
                 text += p.getQty().ToString("G29").PadRight(5) + (p.getProductName() + " @P" + p.getPrice().ToString("N2") + "ea").PadRight(30) + p.getAmount().ToString("N2").PadLeft(12) + "\n";
-            decimal vatable = Math.Round(list.get_vatablesale() - list.get_vat(), 2);
             cls_payment pay = tran.getpayments();
             string tenders = list.get_headdiscount() != 0 ? "LESS DISCOUNT    :" + list.get_headdiscount().ToString("N2").PadLeft(29) + "\n" : "";
             foreach (var tender in new[] { Tuple.Create("CREDIT CARD", pay.get_creditamount()), Tuple.Create("DEBIT CARD", pay.get_debitamount()),
@@ -156,8 +155,8 @@ namespace RetailPOS.fnc
                 + tenders
                 + "CASH             :" + tran.getpayments().get_cash().ToString("N2").PadLeft(29) + "\n"
                 + "CHANGE           :" + tran.get_changeamount().ToString("N2").PadLeft(29) + "\n\n"
-                + "VATable Sales    :" + vatable.ToString("N2").PadLeft(29) + "\n"
-                + "VAT-Exempt Sales :" + list.get_nonvatsale().ToString("N2").PadLeft(29) + "\n"
+                + "VATable Sales    :" + list.get_subtotal_pre_vat().ToString("N2").PadLeft(29) + "\n"
+                + "VAT-Exempt Sales :" + list.get_subtotal_nonvat().ToString("N2").PadLeft(29) + "\n"
                 + "VAT              :" + list.get_vat().ToString("N2").PadLeft(29) + "\n";
         }
 
@@ -199,7 +198,7 @@ namespace RetailPOS.fnc
         {
             string[] titles = { "Z-READING", "TERMINAL ACCOUNTABILITY", "CASHIER ACCOUNTABILITY" };
             DataRow summary = printtype == 2 ? zreadFunc.compute_reading(from, to) : zreadFunc.get_reading_summary(3, from, to, false);
-            return render_reading(e, bmp, titles[printtype], printtype == 0 ? 3 : printtype, from, to, summary);
+            return render_reading(e, bmp, titles[printtype], 3, from, to, summary);
         }
 
         /// <summary>
@@ -288,7 +287,8 @@ namespace RetailPOS.fnc
 
         /// <summary>
         /// Draws a sales report on the printed page e, or into bmp for a preview: reporttype 0 has
-        /// the columns time, Count, AC and Amount, 1 name, Count, Amount and %amt.
+        /// the columns time, Count, AC and Amount, 1 name, Count, Amount and %amt, 2 (the BIR
+        /// lists) a block of its columns' names and values for each row.
         /// </summary>
         public static Graphics printpage_TerminalReadings(object sender, PrintPageEventArgs e, Bitmap bmp, int reporttype, string reportname, DataTable dt, DateTime from, DateTime to)
         {
@@ -300,6 +300,21 @@ namespace RetailPOS.fnc
             p.WriteLines("From " + from.ToString("yyyy-MM-dd") + " to " + to.ToString("yyyy-MM-dd"), StringAlignment.Center);
             p.WriteLines("TERMINAL: " + cls_globalvariables.Terminal, StringAlignment.Center);
             p.WriteRepeatingCharacterLine('-');
+            if (reporttype == 2)
+            {
+                foreach (DataRow row in dt.Rows)
+                {
+                    var block = new DataTable();
+                    block.Columns.Add();
+                    block.Columns.Add();
+                    foreach (DataColumn column in dt.Columns)
+                        block.Rows.Add(column.ColumnName, row[column]);
+                    p.WriteTable(block, new[] { StringAlignment.Near, StringAlignment.Far }, new[] { p.StringWidth / 2, p.StringWidth - p.StringWidth / 2 });
+                    p.WriteRepeatingCharacterLine('-');
+                }
+                p.WriteLines("***End of report***", StringAlignment.Center);
+                return draw(e, bmp, p);
+            }
             int w = p.StringWidth / 4;
             string[] columns = reporttype == 0 ? new[] { "time", "Count", "AC", "Amount" } : new[] { "name", "Count", "Amount", "%amt" };
             var table = new DataTable();

@@ -1,9 +1,7 @@
 using RetailPOS.cls;
-using RetailPOS.Entities;
 using RetailPOS.Enums;
 using RetailPOS.moduletest;
 using RetailPOS.Reports;
-using RetailPOS.Repositories;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +27,8 @@ namespace RetailPOS.Tests
             cls_globalvariables.Load();
             cls_cutoffdata.refreshStartAndEndTime();
             cls_globalvariables.TestMode = true;
+            // Only the readings and reports print.
+            mt.printreceipt = false;
             mySQLFunc.setdb("DELETE FROM posxyzread; DELETE FROM saleshead");
             main = new POSMain(new cls_user(1));
             // The module tester always gives its payment stand-in the three lists.
@@ -42,6 +42,7 @@ namespace RetailPOS.Tests
         public void Dispose()
         {
             mySQLFunc.setdb("DELETE FROM posxyzread");
+            mt.printreceipt = true;
             main.Dispose();
         }
 
@@ -190,17 +191,88 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
-        public void BIR_lists_each_day_and_each_month_from_the_Z_readings()
+        public void A_Z_reading_holds_the_days_charges_senior_discount_and_VAT_member_points_and_other_tenders()
+        {
+            cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 5;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            main.txtBarcode.Text = "1002";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            mt.clssenior = new cls_senior();
+            mt.clssenior.set_senior("123456789", "Senior Test", 300, 1);
+            mt.frmmenu_command = "F7";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            mt.frmpayment_type = 0;
+            mt.frmpayment_paymentdt = new System.Data.DataTable();
+            for (int i = 0; i < 9; i++)
+                mt.frmpayment_paymentdt.Columns.Add();
+            mt.frmpayment_paymentdt.Rows.Add("19.28", "", "", "", "", "20", "", "", "");
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 0;
+            // The cash as if a wallet (GCASH) had paid it.
+            mySQLFunc.setdb("UPDATE collectiondetail SET method = 205 WHERE method = 1 AND headid = (SELECT headid FROM collectionsales WHERE saleswid = (SELECT MAX(wid) FROM saleshead))");
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            main.txtBarcode.Text = "1001";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            mt.member_cardid = "120000001";
+            mt.frmmenu_command = "F8";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            mt.frmpayment_gcnolist = new List<string> { "2014-100-002" };
+            mt.frmpayment_paymentdt.Rows[0].ItemArray = new object[] { "", "", "", "200", "", "", "", "", "" };
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            mySQLFunc.setdb("UPDATE giftcheque SET `status` = 1 WHERE chequeno = '2014-100-002'");
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+
+            // Senior bread 35.71 (8.93 off, VAT 5.36) + 5 % + 5 % of it, paid 19.28 GCASH and 20.00 eplus;
+            // member water 11.40 (0.11 points) paid with a 200.00 gift cheque.
+            var values = zreadFunc.get_values_from_posxyzread(DateTime.Today, 3, false);
+            Assert.Equal("1.79 1.78 5.36 8.93 0.11 20.00 19.28 188.60", string.Join(" ", new[] { "total_servicecharge_amount", "total_localtax_amount", "senior_vat_amount",
+                "senior_disc_amount", "memberpoints", "othertenders", "mobilepayments", "gcexcessamt" }.Select(c => values[c])));
+            Assert.Equal(5.36m, zreadFunc.get_total_previous_senior_vat(DateTime.Today, 3, false, false));
+        }
+
+        [Fact]
+        public void Terminal_accountability_prints_the_Z_counter()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+            string printed = UI.Printed(() => Readings(form =>
+            {
+                form.cbReportType.SelectedItem = ReportType.TerminalAccountability;
+                form.dtpFrom.Value = DateTime.Today.AddDays(-1);
+                form.btnPrint.PerformClick();
+            }));
+
+            Assert.Contains("TERMINAL ACCOUNTABILITY\nFrom " + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), printed);
+            Assert.Contains("Z COUNTER 2\n", printed);
+        }
+
+        [Fact]
+        public void BIR_lists_each_day_and_each_month_from_the_Z_readings_printed_and_previewed()
         {
             Sale("1001");
             mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
             Sale("1002");
-            Readings(form => form.btnZReading.PerformClick());
+            zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+            System.Drawing.Image preview = null;
+            string printed = UI.Printed(() => Readings(form =>
+            {
+                form.dtpFrom.Value = DateTime.Today.AddDays(-1);
+                form.cbReportType.SelectedItem = ReportType.BIRDetailed;
+                form.btnPrint.PerformClick();
+                form.cbReportType.SelectedItem = ReportType.BIRSummary;
+                form.btnPrint.PerformClick();
+                form.btnPreview.PerformClick();
+                preview = form.pbPreview.Image;
+            }), 2);
 
-            List<BIRReport> days = BIRReportRepository.GenerateDetailedReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
-            Assert.Equal(new[] { "12.00 1", "50.00 2" }, days.Select(d => d.NetSales + " " + d.ReadCount));
-            List<BIRReport> months = BIRReportRepository.GenerateSummaryReports(false, DateTime.Today.AddDays(-1), DateTime.Today);
-            Assert.Equal(DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? 62.00m : 50.00m, months.Last().NetSales);
+            Assert.Contains("DATE " + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "\nZ COUNTER 1\n", printed);
+            Assert.Contains("DATE " + DateTime.Today.ToString("yyyy-MM-dd") + "\nZ COUNTER 2\nBEGINNING OR 1010000002\nENDING OR 1010000002\nOLD GRAND TOTAL 12.00\nNEW GRAND TOTAL 62.00\nNET SALES 50.00", printed);
+            Assert.Contains("DATE " + DateTime.Today.ToString("yyyy-MM") + "\n", printed);
+            Assert.Contains("NET SALES " + (DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? "62.00" : "50.00"), printed);
+            Assert.NotNull(preview);
         }
     }
 }
