@@ -161,7 +161,9 @@ namespace RetailPOS
         public void btnOK_Click(object sender, EventArgs e)
         {
             decimal cash;
-            decimal.TryParse(txtCash.Text, out cash);
+            // A refund's blank cash box pays back what its other tenders leave of the amount due.
+            if (!decimal.TryParse(txtCash.Text, out cash) && totalamtdue < 0)
+                cash = Math.Min(totalamtdue - paymentdata.get_noncashamount() - paymentdata.get_giftchequeamount(), 0);
             paymentdata.set_cash(cash);
             // A refund's amount due is below 0: no tender is above it.
             decimal due = Math.Max(totalamtdue, 0);

@@ -331,16 +331,17 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
-        public void A_refund_is_paid_back_in_cash()
+        public void A_refund_is_paid_back_in_cash_its_amount_due_when_the_cash_box_is_left_blank()
         {
-            cls_POSTransaction refund = Invoice("1002");
+            cls_POSTransaction refund = Invoice("1001");
             mt.frmprodqty_qty = -1;
             main.row_index = 0;
             Key(Keys.F5);
-            mt.frmpayment_type = 1;
+            mt.frmpayment_type = 0;
+            mt.frmpayment_paymentdt = Tenders();
             Key(Keys.F8);
 
-            Assert.Equal("1:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+            Assert.Equal("1:-12.00:-12.00", Rows("SELECT D.method, D.amount, S.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
         }
 
         [Fact]
