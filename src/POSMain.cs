@@ -520,16 +520,23 @@ namespace RetailPOS
 
         /// <summary>
         /// The rate off each line (an amount given: that off each unit), as a discount of the
-        /// `discounttype` named particular.
+        /// `discounttype` named particular. Refused on a senior's or PWD's invoice (false): its lines
+        /// take their 20 % only, as the Z-reading reckons their discount from their sales.
         /// </summary>
-        private void DiscountLines(cls_POSTransaction tran, string particular, decimal rate, decimal amount = 0)
+        private bool DiscountLines(cls_POSTransaction tran, string particular, decimal rate, decimal amount = 0)
         {
+            if (tran.getsenior().get_fullname() != "")
+            {
+                fncFilter.alert("No other discount on a Senior / PWD invoice!");
+                return false;
+            }
             DataTable discounttype = mySQLFunc.getdb("SELECT `type` FROM discounttype WHERE particular = @particular AND branchid = @branchid",
                 new MySqlParameter("@particular", particular), new MySqlParameter("@branchid", cls_globalvariables.BranchId));
             int type = discounttype.Rows.Count == 0 ? 1 : Convert.ToInt32(discounttype.Rows[0]["type"]);
             foreach (cls_product product in tran.get_productlist().get_productlist())
                 product.setDiscount(type, amount != 0 ? amount : Math.Round((product.getOrigPrice() - product.getNonVatDiscount()) * rate, 2, MidpointRounding.AwayFromZero));
             refresh_productlist_data(tran);
+            return true;
         }
 
         /// <summary>
@@ -550,8 +557,8 @@ namespace RetailPOS
                 fncFilter.alert("Member not found!");
                 return;
             }
-            tran.setmember(member);
-            DiscountLines(tran, "Member Discount", member.getdiscount());
+            if (DiscountLines(tran, "Member Discount", member.getdiscount()))
+                tran.setmember(member);
         }
 
         /// <summary>

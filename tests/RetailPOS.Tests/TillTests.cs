@@ -345,6 +345,23 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_member_card_on_a_senior_invoice_is_refused_and_the_senior_discount_kept()
+        {
+            cls_POSTransaction senior = Invoice("1003");
+            mt.clssenior = new cls_senior();
+            mt.clssenior.set_senior("123456789", "Senior Test", 300, 1);
+            Menu("F7");
+            mt.member_cardid = "120000001";
+            Menu("F8");
+            mt.frmpayment_type = 1;
+            Key(Keys.F8);
+
+            Assert.Contains("No other discount on a Senior / PWD invoice!", NewLog());
+            Assert.Equal("85.71:0.00:1:2=21.43,3=12.86", Discounts(senior));
+            Assert.Equal("0:85.71", Rows("SELECT H.memberwid, S.amount FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid WHERE H.wid = " + senior.getWid()));
+        }
+
+        [Fact]
         public void Service_charge_and_local_tax_are_lines_of_the_sale_on_its_amount_net_of_VAT()
         {
             cls_globalvariables.ServiceCharge = 5;
