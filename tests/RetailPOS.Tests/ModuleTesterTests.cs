@@ -48,13 +48,13 @@ namespace RetailPOS.Tests
             main.RunMenuCommand("T");
         }
 
-        /// <summary>Checks only the named scenarios and runs them; Cancel is pressed once the scene given reports.</summary>
-        private static string Run(frmModuleTester form, string cancelAfter, params string[] names)
+        /// <summary>Checks only the named scenarios and runs them, printing receipts or not; Cancel is pressed once the scene given reports.</summary>
+        private static string Run(frmModuleTester form, bool print, string cancelAfter, params string[] names)
         {
             var list = UI.Find<CheckedListBox>(form, "cblTestCases");
             for (int i = 0; i < list.Items.Count; i++)
                 list.SetItemChecked(i, names.Contains(list.GetItemText(list.Items[i])));
-            UI.Find<CheckBox>(form, "cbPrintReceipt").Checked = true;
+            UI.Find<CheckBox>(form, "cbPrintReceipt").Checked = print;
             UI.Find<Button>(form, "btnStart").PerformClick();
             Label status = UI.Find<Label>(form, "lblStatus");
             for (int i = 0; i < 1200 && status.Text == "Test Started"; i++)
@@ -112,11 +112,11 @@ namespace RetailPOS.Tests
             var real = Stopwatch.StartNew();
             Tester(form =>
             {
-                done = Run(form, null, "SM zread flag exists", "GALVOVEL no invoice after zread", "FM ftp sending", "Welrinex void transaction");
+                done = Run(form, true, null, "SM zread flag exists", "GALVOVEL no invoice after zread", "FM ftp sending", "Welrinex void transaction");
                 elapsed = UI.Find<Label>(form, "lblElapseTime").Text;
                 results = string.Join(" ", scenes.Select(Result));
                 Forget(scenes);
-                canceled = Run(form, scenes[0], "SM zread flag exists", "Welrinex void transaction");
+                canceled = Run(form, true, scenes[0], "SM zread flag exists", "Welrinex void transaction");
                 during = DateTime.Now;
             });
 
@@ -131,6 +131,23 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void With_receipts_not_printed_the_scenarios_checking_the_tills_log_pass()
+        {
+            string[] scenes = { "SM OWN TENDER LESS THAN TOTAL TOTAL AMOUNT", "UNLOCK ZREADING", "WELRINEX CUSTOMER PRICING TYPE VALIDATION", "WELRINEX POSD RECEIPT AUTO SWITCH PERMISSION VALIDATION" };
+            Forget(scenes);
+            try
+            {
+                Tester(form => Run(form, false, null, "SM tenders must less than total", "Welrinex unlock zread", "Welrinex customer pricing type", "Welrinex posd receipt auto switch"));
+                Assert.Equal("PASS PASS PASS PASS", string.Join(" ", scenes.Select(Result)));
+            }
+            finally
+            {
+                // The POSD scenario leaves the cashier permission 107.
+                mySQLFunc.setdb("DELETE FROM userpermission WHERE userid = 10 AND code = 107");
+            }
+        }
+
+        [Fact]
         public void A_scenario_whose_expected_log_is_broken_is_reported_FAIL()
         {
             string broken = Path.Combine(Path.GetTempPath(), "mt_basis_broken");
@@ -140,7 +157,7 @@ namespace RetailPOS.Tests
             string scene = "SM OWN TENDER LESS THAN TOTAL TOTAL AMOUNT";
             Forget(scene);
 
-            Tester(form => Run(form, null, "SM tenders must less than total"));
+            Tester(form => Run(form, true, null, "SM tenders must less than total"));
 
             Assert.Equal("FAIL", Result(scene));
             Assert.Contains(scene + " in field '" + mt.logprint_orvoided + "' - [E] True || [A] False", File.ReadAllLines(Application.StartupPath + "/Logs/" + scene + " FAIL.txt"));
