@@ -30,6 +30,9 @@ namespace RetailPOS.moduletest
         TimeSpan onedayspan;
 
         TimeSpan elapsedTime;
+        /// <summary>The real time at the opening, and the time really elapsed since.</summary>
+        DateTime opened;
+        System.Diagnostics.Stopwatch sinceopened;
         public frmModuleTester(POSMain mainform)
         {
             InitializeComponent();
@@ -42,10 +45,9 @@ namespace RetailPOS.moduletest
 
         private void frmModuleTester_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Puts the system clock back to mt.currentdate. tmrTime has advanced that value once a
-            // second since the form opened, so the clock returns to about real time, undoing the
-            // one-day jumps made after each scenario.
-            glob_func.ChangeSystemDateTime(mt.currentdate, new TimeSpan(), true);
+            // Puts the system clock back to the real time: the time at the opening plus the time
+            // elapsed since, undoing the one-day jumps made after each scenario.
+            glob_func.ChangeSystemDateTime(opened, sinceopened.Elapsed, true);
         }
 
         private void btnStart_Click(object sender, EventArgs e)
@@ -93,10 +95,8 @@ namespace RetailPOS.moduletest
 
         private void tmrTime_Tick(object sender, EventArgs e)
         {
-            // Keeps mt.currentdate in step with wall-clock time while scenarios shift the system
-            // date, so closing the form restores a current time rather than the moment the form
-            // opened.
-            mt.currentdate = mt.currentdate.AddSeconds(1);
+            // Keeps mt.currentdate at the real time while scenarios shift the system date.
+            mt.currentdate = opened + sinceopened.Elapsed;
         }
 
         private void cblTestCases_SelectedIndexChanged(object sender, EventArgs e)
@@ -219,9 +219,8 @@ namespace RetailPOS.moduletest
             bgwStartTest.WorkerReportsProgress = true;
             bgwStartTest.WorkerSupportsCancellation = true;
 
-            mt.currentdate = DateTime.Now;
-            // Starts the per-second clock tracking as soon as mt.currentdate is taken from
-            // DateTime.Now.
+            mt.currentdate = opened = DateTime.Now;
+            sinceopened = System.Diagnostics.Stopwatch.StartNew();
             tmrTime.Enabled = true;
         }
 

@@ -131,13 +131,17 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
-        public void With_receipts_not_printed_the_scenarios_checking_the_tills_log_pass()
+        public void With_receipts_not_printed_the_scenarios_checking_the_tills_log_pass_and_closing_puts_the_clock_back_to_the_second()
         {
             string[] scenes = { "SM OWN TENDER LESS THAN TOTAL TOTAL AMOUNT", "UNLOCK ZREADING", "WELRINEX CUSTOMER PRICING TYPE VALIDATION", "WELRINEX POSD RECEIPT AUTO SWITCH PERMISSION VALIDATION" };
             Forget(scenes);
+            DateTime opened = DateTime.Now;
+            var real = Stopwatch.StartNew();
             try
             {
+                // The scenarios hold the windows' thread for seconds, while the tester's 1-second timer can't tick.
                 Tester(form => Run(form, false, null, "SM tenders must less than total", "Welrinex unlock zread", "Welrinex customer pricing type", "Welrinex posd receipt auto switch"));
+                Assert.True(Math.Abs((DateTime.Now - opened - real.Elapsed).TotalSeconds) < 1);
                 Assert.Equal("PASS PASS PASS PASS", string.Join(" ", scenes.Select(Result)));
             }
             finally
