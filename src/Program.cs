@@ -15,6 +15,12 @@ namespace RetailPOS
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An error on the windows' thread is logged and shown; the till stays open.
+            Application.ThreadException += (sender, e) =>
+            {
+                LOGS.LOG_PRINT(e.Exception.ToString());
+                fnc.fncFilter.alert(e.Exception.Message);
+            };
             cls_globalvariables.Load();
             cls_cutoffdata.refreshStartAndEndTime();
             cls_cutoffdata.CheckNewCutoff();

@@ -1,7 +1,10 @@
 using RetailPOS;
 using RetailPOS.cls;
+using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,6 +32,58 @@ namespace RetailPOS.Tests
                 Assert.Equal("RETAIL POS - Terminal 1 - Administrator", main.Text);
                 Assert.Contains(100, main.cur_cashier.getpermission());
             }
+        }
+
+        [Fact]
+        public void Started_the_till_logs_and_alerts_an_error_on_the_windows_thread_and_stays_open()
+        {
+            FieldInfo handlers = typeof(Application).GetField("ThreadException", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = handlers.GetValue(null);
+            cls_globalvariables.TestMode = false;
+            bool openWhenAlerted = false, openAfter = false;
+            int ticks = 0;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                POSMain main = Application.OpenForms.OfType<POSMain>().FirstOrDefault();
+                Form alert = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (main == null)
+                    return;
+                if (alert != null)
+                {
+                    openWhenAlerted = main.Visible;
+                    alert.Close();
+                }
+                else if (++ticks == 5)
+                {
+                    // The till shown, a fault while its total paints, once.
+                    Label total = main.Controls.OfType<Label>().Single();
+                    PaintEventHandler fault = null;
+                    fault = (sender, paint) => { total.Paint -= fault; throw new InvalidOperationException("painting failed"); };
+                    total.Paint += fault;
+                    total.Invalidate();
+                }
+                else if (ticks == 20)
+                {
+                    timer.Dispose();
+                    openAfter = main.Visible;
+                    main.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                typeof(POSMain).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "1" } });
+            }
+            finally
+            {
+                // The handler the start set is taken off again.
+                handlers.SetValue(null, before);
+                cls_globalvariables.TestMode = true;
+            }
+
+            Assert.True(openWhenAlerted && openAfter);
+            Assert.Contains("System.InvalidOperationException: painting failed", File.ReadAllText(LOGS.logpath));
         }
 
         [Fact]
