@@ -361,16 +361,34 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
-        public void A_refund_is_paid_back_in_cash()
+        public void A_refund_is_paid_back_in_cash_its_amount_due_when_the_cash_box_is_left_blank()
         {
-            cls_POSTransaction refund = Invoice("1002");
+            cls_POSTransaction refund = Invoice("1001");
             mt.frmprodqty_qty = -1;
             main.row_index = 0;
             Key(Keys.F5);
+            mt.frmpayment_type = 0;
+            mt.frmpayment_paymentdt = Tenders();
+            Key(Keys.F8);
+
+            Assert.Equal("1:-12.00:-12.00", Rows("SELECT D.method, D.amount, S.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+        }
+
+        [Fact]
+        public void A_member_card_on_a_senior_invoice_is_refused_and_the_senior_discount_kept()
+        {
+            cls_POSTransaction senior = Invoice("1003");
+            mt.clssenior = new cls_senior();
+            mt.clssenior.set_senior("123456789", "Senior Test", 300, 1);
+            Menu("F7");
+            mt.member_cardid = "120000001";
+            Menu("F8");
             mt.frmpayment_type = 1;
             Key(Keys.F8);
 
-            Assert.Equal("1:-50.00", Rows("SELECT D.method, D.amount FROM collectiondetail D JOIN collectionsales S ON S.headid = D.headid WHERE S.saleswid = " + refund.getWid()));
+            Assert.Contains("No other discount on a Senior / PWD invoice!", NewLog());
+            Assert.Equal("85.71:0.00:1:2=21.43,3=12.86", Discounts(senior));
+            Assert.Equal("0:85.71", Rows("SELECT H.memberwid, S.amount FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid WHERE H.wid = " + senior.getWid()));
         }
 
         [Fact]
