@@ -452,6 +452,8 @@ namespace RetailPOS
             // FirstOrDefault gives null when no API method with this code was loaded.
             aliPaymentForm.MobilePaymentMethod = _mobilePaymentMethodsApi.Where(x => x.Wid == paymentCode).FirstOrDefault();
             aliPaymentForm.ShowDialog();
+            // Back from the dialog, the keys go where they were (under Mono no form takes them back).
+            ActiveControl.Focus();
             // The payment is added only if the online window reports it as paid. Closing the
             // window without paying adds nothing.
             if (aliPaymentForm.IsWeChatPaid)

@@ -1,6 +1,7 @@
 using RetailPOS.fnc;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace RetailPOS
@@ -17,6 +18,7 @@ namespace RetailPOS
         public Button escapeButton = new Button();
         /// <summary>Read by the caller's worker, which ends its work when it sees it.</summary>
         public volatile bool isCanceled;
+        private Form active;
 
         public string Message
         {
@@ -54,10 +56,25 @@ namespace RetailPOS
             ControlBox = false;
             StartPosition = FormStartPosition.CenterScreen;
             fncFilter.set_theme_color(this);
-            // Mono ignores Close while another modal form is the active one (the accreditation
-            // screen takes the focus back); hiding ends the dialog all the same.
-            BackgroundWorker.RunWorkerCompleted += (s, e) => { Close(); Hide(); };
-            Shown += (s, e) => BackgroundWorker.RunWorkerAsync();
+            // Ended by its result: Mono ignores Close while another modal form is the active one,
+            // and a dialog only hidden leaves the forms it disabled so.
+            BackgroundWorker.RunWorkerCompleted += (s, e) => DialogResult = DialogResult.OK;
+            Shown += (s, e) =>
+            {
+                active = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != this && f.ContainsFocus);
+                BackgroundWorker.RunWorkerAsync();
+            };
+        }
+
+        /// <summary>
+        /// Gives the keys back to the form that had them when the dialog showed: under Mono
+        /// without a window manager no form takes them back by itself.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (active != null)
+                (active.ActiveControl ?? active).Focus();
         }
     }
 }

@@ -38,9 +38,14 @@ namespace RetailPOS.fnc
                 return;
             }
             if (owner != null && owner.InvokeRequired)
-                owner.Invoke((MethodInvoker)delegate { MessageBox.Show(owner, msg, caption); });
+                owner.Invoke((MethodInvoker)delegate { alert(msg, caption, owner, buttons); });
             else
+            {
                 MessageBox.Show(owner, msg, caption);
+                // Back from the box, the keys go to the owner again (under Mono no form takes them back).
+                if (owner != null)
+                    (owner.ActiveControl ?? owner).Focus();
+            }
         }
 
         /// <summary>

@@ -237,6 +237,7 @@ namespace RetailPOS.Tests
                 code.Text = "134567890123456789";
                 UI.Press(code, Keys.Enter);
                 Assert.Contains("Quick pay failed, invalid authorization code! (error code: 3003)", Log());
+                Assert.True(code.Focused);
                 code.Text = "284567890123456789";
                 UI.Press(code, Keys.Enter);
             });
