@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 
 using RetailPOS.cls;
 using RetailPOS.Enums;
@@ -458,7 +459,8 @@ namespace RetailPOS
             // window without paying adds nothing.
             if (aliPaymentForm.IsWeChatPaid)
             {
-                _mobilePayments.Add(aliPaymentForm.norberaMobilePayment);
+                // Added as a plain line: under Mono the grid takes its columns' order from the first line's own type.
+                _mobilePayments.Add(JsonConvert.DeserializeObject<MobilePayment>(JsonConvert.SerializeObject(aliPaymentForm.norberaMobilePayment)));
                 mobilePaymentsDataGridView.ClearSelection();
             }
         }

@@ -243,6 +243,7 @@ namespace RetailPOS.Tests
             });
             UI.Press(form, Keys.F3);
             Assert.Equal(PaymentCode.ALIPAYPAPI, Assert.Single(form.MobilePayments).MethodWid);
+            Assert.Equal("ALIPAY (ONLINE)", UI.Find<DataGridView>(form, "mobilePaymentsDataGridView").Rows[0].Cells["paymentMethodNameColumn"].Value);
 
             Thread.Sleep(1000);
             UI.OnNextDialog<WeChatPaymentForm>(pay =>
