@@ -270,7 +270,7 @@ namespace RetailPOS
             tran.set_changeamount(head.Rows[0]["changeamount"] == DBNull.Value ? 0 : Convert.ToDecimal(head.Rows[0]["changeamount"]));
             var payment = new cls_payment();
             payment.set_cash(Convert.ToDecimal(head.Rows[0]["cash"]) + tran.get_changeamount());
-            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.method, D.amount, C.cardno, C.cardholder, C.expirydate, C.approvalcode, G.giftchequeno, B.chequeno, B.chequedate, B.accountname, B.bankname
+            foreach (DataRow row in mySQLFunc.getdb(@"SELECT D.wid, D.method, D.amount, C.cardno, C.cardholder, C.expirydate, C.approvalcode, G.giftchequeno, B.chequeno, B.chequedate, B.accountname, B.bankname
                 FROM collectionsales S JOIN collectiondetail D ON D.headid = S.headid LEFT JOIN poscardpayment C ON C.collectiondetailid = D.wid
                 LEFT JOIN posgiftchequepayment G ON G.collectiondetailid = D.wid LEFT JOIN posbankchequepayment B ON B.collectiondetailid = D.wid
                 WHERE S.saleswid = @wid AND D.method <> 1 ORDER BY D.wid", new MySqlParameter("@wid", tran.getWid())).Rows)
@@ -303,6 +303,8 @@ namespace RetailPOS
                     payment.set_onlinedeal(amount);
                 else if (method == 24)
                     payment.set_coupon(amount);
+                else if (method >= 200)
+                    payment.get_mobilepayments().Add(new MobilePayment(Convert.ToInt64(row["wid"]), false));
             }
             tran.setpayments(payment);
             foreach (DataRow row in mySQLFunc.getdb("SELECT `type`, amount FROM salesheaddiscounts WHERE salesheadwid = @wid", new MySqlParameter("@wid", tran.getWid())).Rows)

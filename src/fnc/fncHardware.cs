@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 
 namespace RetailPOS.fnc
 {
@@ -146,9 +147,10 @@ namespace RetailPOS.fnc
             string tenders = list.get_headdiscount() != 0 ? "LESS DISCOUNT    :" + list.get_headdiscount().ToString("N2").PadLeft(29) + "\n" : "";
             foreach (var tender in new[] { Tuple.Create("CREDIT CARD", pay.get_creditamount()), Tuple.Create("DEBIT CARD", pay.get_debitamount()),
                 Tuple.Create("GIFT CHEQUE", pay.get_giftchequeamount()), Tuple.Create("BANK CHEQUE", pay.get_bankchequeamount()), Tuple.Create("EPLUS", pay.get_eplus()),
-                Tuple.Create("SMAC", pay.get_smac()), Tuple.Create("ONLINE DEAL", pay.get_onlinedeal()), Tuple.Create("COUPON", pay.get_coupons()) })
+                Tuple.Create("SMAC", pay.get_smac()), Tuple.Create("ONLINE DEAL", pay.get_onlinedeal()), Tuple.Create("COUPON", pay.get_coupons()) }
+                .Concat(pay.get_mobilepayments().Select(m => Tuple.Create(m.MethodName, m.Amount))))
                 if (tender.Item2 != 0)
-                    tenders += tender.Item1.PadRight(17) + ":" + tender.Item2.ToString("N2").PadLeft(29) + "\n";
+                    tenders += tender.Item1.PadRight(17) + ":" + tender.Item2.ToString("N2").PadLeft(46 - Math.Max(17, tender.Item1.Length)) + "\n";
             if (tran.getsenior().get_fullname() != "")
                 tenders += "SC/PWD           : " + tran.getsenior().get_fullname() + " " + tran.getsenior().get_idnumber() + "\n";
             return text + "\n"

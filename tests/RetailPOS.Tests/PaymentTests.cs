@@ -87,31 +87,69 @@ namespace RetailPOS.Tests
             UI.Press(form, Keys.F7);
         }
 
+        /// <summary>
+        /// Rings up 1002 (50.00) at the till and pays it at F8 with what pay does on the mobile
+        /// payment screen (F12 there); the saved sale's mobile line: method, amount, field 1.
+        /// </summary>
+        private static object[] PaidAtF8(POSMain main, Action<MobilePaymentForm> pay)
+        {
+            main.Show();
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            main.txtBarcode.Text = "1002";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            UI.OnNextDialog<frmPayment>(payment =>
+            {
+                UI.OnNextDialog(pay);
+                UI.Press(payment, Keys.F12);
+                UI.Press(payment, Keys.Enter);
+            });
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+            return mySQLFunc.getdb("SELECT D.method, D.amount, M.field1 FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid JOIN collectiondetail D ON D.headid = S.headid JOIN posmobilepayments M ON M.detailid = D.wid WHERE H.ornumber = '" + main.get_curtrans().getORnumber() + "'").Rows[0].ItemArray;
+        }
+
         [Fact]
         public void A_sale_paid_with_a_wallet_payment_at_F8_saves_the_line_and_its_fields()
         {
             cls_globalvariables.TestMode = false;
             using (var main = new POSMain(new cls_user(1)))
             {
-                main.Show();
-                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
-                main.txtBarcode.Text = "1002";
-                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
-                UI.OnNextDialog<frmPayment>(payment =>
+                object[] line = PaidAtF8(main, mobile =>
                 {
-                    UI.OnNextDialog<MobilePaymentForm>(mobile =>
-                    {
-                        // The first method, as the list opens.
-                        UI.Press(mobile, Keys.Enter);
-                        UI.Find<TextBox>(mobile, "field1Textbox").Text = "REF-9";
-                        UI.Press(mobile, Keys.Enter);
-                    });
-                    UI.Press(payment, Keys.F12);
-                    UI.Press(payment, Keys.Enter);
+                    // The first method, as the list opens.
+                    UI.Press(mobile, Keys.Enter);
+                    UI.Find<TextBox>(mobile, "field1Textbox").Text = "REF-9";
+                    UI.Press(mobile, Keys.Enter);
                 });
-                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
-                var line = mySQLFunc.getdb("SELECT D.method, D.amount, M.field1 FROM saleshead H JOIN collectionsales S ON S.saleswid = H.wid JOIN collectiondetail D ON D.headid = S.headid JOIN posmobilepayments M ON M.detailid = D.wid WHERE H.ornumber = '" + main.get_curtrans().getORnumber() + "'");
-                Assert.Equal(new object[] { 201, 50.00m, "REF-9" }, line.Rows[0].ItemArray);
+                Assert.Equal(new object[] { 201, 50.00m, "REF-9" }, line);
+            }
+        }
+
+        [Fact]
+        public void A_sale_paid_online_at_F8_saves_the_order_and_prints_it_on_the_receipt_and_its_reprint()
+        {
+            cls_globalvariables.TestMode = false;
+            using (var main = new POSMain(new cls_user(1)))
+            {
+                bool keysBack = false;
+                object[] line = PaidAtF8(main, mobile =>
+                {
+                    UI.OnNextDialog<WeChatPaymentForm>(pay =>
+                    {
+                        var code = UI.Find<TextBox>(pay, "authCodeTextbox");
+                        code.Text = "134567890123456789";
+                        UI.Press(code, Keys.Enter);
+                    });
+                    UI.Find<ListBox>(mobile, "paymentMethodListBox").SelectedIndex = 1;
+                    UI.Press(mobile, Keys.F3);
+                    keysBack = mobile.ContainsFocus;
+                    UI.Press(mobile, Keys.Escape);
+                });
+                Assert.Equal(new object[] { 204, 50.00m }, line.Take(2));
+                Assert.StartsWith("TS", line[2].ToString());
+                Assert.True(keysBack);
+                MethodInfo receipt = typeof(fncHardware).GetMethod("receipt_text", BindingFlags.NonPublic | BindingFlags.Static);
+                foreach (cls_POSTransaction sale in new[] { main.get_curtrans(), new mySQLClass().LoadSale(main.get_curtrans().getORnumber()) })
+                    Assert.Matches("WECHAT PAY \\(ONLINE\\): +50.00", (string)receipt.Invoke(null, new object[] { sale, false }));
             }
         }
 
