@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 
 using RetailPOS.cls;
 using RetailPOS.Enums;
@@ -452,11 +453,14 @@ namespace RetailPOS
             // FirstOrDefault gives null when no API method with this code was loaded.
             aliPaymentForm.MobilePaymentMethod = _mobilePaymentMethodsApi.Where(x => x.Wid == paymentCode).FirstOrDefault();
             aliPaymentForm.ShowDialog();
+            // Back from the dialog, the keys go where they were (under Mono no form takes them back).
+            ActiveControl.Focus();
             // The payment is added only if the online window reports it as paid. Closing the
             // window without paying adds nothing.
             if (aliPaymentForm.IsWeChatPaid)
             {
-                _mobilePayments.Add(aliPaymentForm.norberaMobilePayment);
+                // Added as a plain line: under Mono the grid takes its columns' order from the first line's own type.
+                _mobilePayments.Add(JsonConvert.DeserializeObject<MobilePayment>(JsonConvert.SerializeObject(aliPaymentForm.norberaMobilePayment)));
                 mobilePaymentsDataGridView.ClearSelection();
             }
         }
