@@ -171,6 +171,7 @@ namespace RetailPOS
                     using (var form = new frmModuleTester(this))
                         form.ShowDialog(this);
                     cls_globalvariables.TestMode = false;
+                    cls_globalvariables.Load();
                     break;
                 case "F6":
                     Discount();

@@ -482,6 +482,7 @@ namespace RetailPOS
                         {
                             fncFilter.alert("Customer cancel payment.", loadForm);
                             isPaymentCancel = true;
+                            qrTradeNo = "";
                             return;
                         }
 

@@ -117,10 +117,10 @@ namespace RetailPOS
         /// <summary>
         /// The totals of the sales of this terminal in the business days from..to, as a reading
         /// row holds them (returns negative): VAT, VAT-exempt and senior lines less the discounts
-        /// on whole sales, the discounts (a VAT-exempt line's VAT is none), quantities, voids
+        /// on whole sales, the discounts (with the VAT taken off VAT-exempt lines), quantities, voids
         /// (show = 0), the OR range, the service charge and local tax lines, the senior/PWD lines'
-        /// discount and VAT taken off, the members' points, and the tenders of the sales'
-        /// collections (other: not cash, card or cheque; mobile: methods 200 and up).
+        /// discount and VAT taken off, and the tenders of the sales' collections (member points:
+        /// method 14; other: not cash, card, cheque or points; mobile: methods 200 and up).
         /// </summary>
         public static DataRow compute_reading(DateTime from, DateTime to)
         {
@@ -136,7 +136,7 @@ namespace RetailPOS
                 ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 0 AND D.vat <= 0 AND D.quantity < 0, " + amount + @", 0)), 0), 2) AS nonvat_return,
                 ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity > 0, " + amount + @", 0)), 0), 2) AS senior_sale,
                 ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1 AND D.quantity < 0, " + amount + @", 0)), 0), 2) AS senior_return,
-                ROUND(COALESCE(SUM(IF(H.`show` = 1, D.quantity * COALESCE(DD.amount, 0) + D.quantity * D.price - " + amount + @", 0)), 0), 2) AS total_discount,
+                ROUND(COALESCE(SUM(IF(H.`show` = 1, D.quantity * (COALESCE(DD.amount, 0) + COALESCE(DV.amount, 0)) + D.quantity * D.price - " + amount + @", 0)), 0), 2) AS total_discount,
                 COALESCE(SUM(IF(H.`show` = 1 AND D.quantity > 0, D.quantity, 0)), 0) AS total_qty,
                 COALESCE(SUM(IF(H.`show` = 1 AND D.quantity < 0, -D.quantity, 0)), 0) AS total_return_qty,
                 COUNT(DISTINCT IF(H.`show` = 0, H.wid, NULL)) AS total_void_qty,
@@ -147,9 +147,7 @@ namespace RetailPOS
                 COALESCE(SUM(IF(H.`show` = 1 AND D.productid = 1, D.quantity * D.price, 0)), 0) AS total_servicecharge_amount,
                 COALESCE(SUM(IF(H.`show` = 1 AND D.productid = 2, D.quantity * D.price, 0)), 0) AS total_localtax_amount,
                 ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1, D.quantity * COALESCE(DV.amount, 0), 0)), 0), 2) AS senior_vat_amount,
-                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1, D.quantity * COALESCE(DD.amount, 0), 0)), 0), 2) AS senior_disc_amount,
-                (SELECT COALESCE(SUM(M.amount), 0) FROM memberpointtrans M JOIN saleshead H ON H.wid = M.salesheadwid
-                LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid" + where + @" AND H.`show` = 1) AS memberpoints
+                ROUND(COALESCE(SUM(IF(H.`show` = 1 AND D.senior = 1, D.quantity * COALESCE(DD.amount, 0), 0)), 0), 2) AS senior_disc_amount
                 FROM saleshead H JOIN salesdetail D ON D.headid = H.wid LEFT JOIN transactioncutoffs TC ON TC.salesheadwid = H.wid
                 LEFT JOIN (SELECT salesdetailwid, SUM(amount) AS amount FROM salesdetaildiscounts WHERE `type` = 3 GROUP BY salesdetailwid) DV ON DV.salesdetailwid = D.wid
                 LEFT JOIN (SELECT headid, SUM(quantity * price) AS total FROM salesdetail GROUP BY headid) HT ON HT.headid = H.wid
@@ -163,7 +161,8 @@ namespace RetailPOS
                 COALESCE(SUM(IF(CD.method = 5, CD.amount, 0)), 0) AS creditcard,
                 COALESCE(SUM(IF(CD.method = 6, CD.amount, 0)), 0) AS debitcard,
                 COALESCE(SUM(IF(CD.method IN (7, 13), CD.amount, 0)), 0) AS giftcheque,
-                COALESCE(SUM(IF(CD.method NOT IN (1, 2, 5, 6, 7, 13) AND CD.method < 200, CD.amount, 0)), 0) AS othertenders,
+                COALESCE(SUM(IF(CD.method = 14, CD.amount, 0)), 0) AS memberpoints,
+                COALESCE(SUM(IF(CD.method NOT IN (1, 2, 5, 6, 7, 13, 14) AND CD.method < 200, CD.amount, 0)), 0) AS othertenders,
                 COALESCE(SUM(IF(CD.method >= 200, CD.amount, 0)), 0) AS mobilepayments,
                 (SELECT COALESCE(SUM(GREATEST(LEAST(E.gc, E.paid - E.due), 0)), 0) FROM (SELECT SUM(IF(CD.method IN (7, 13), CD.amount, 0)) AS gc, SUM(CD.amount) AS paid,
                 (SELECT SUM(amount) FROM collectionsales WHERE headid = CH.wid) AS due FROM collectionhead CH JOIN collectiondetail CD ON CD.headid = CH.wid

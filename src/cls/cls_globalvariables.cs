@@ -287,12 +287,12 @@ namespace RetailPOS.cls
                 string text = property.IsDefined(typeof(EncryptedAttribute), true) ? cls_encdec.Decrypt(value.ToString()) : value.ToString();
                 property.SetValue(null, ToSettingValue(property.PropertyType, text));
             }
-            // A setting the file names as well (the module tester writes its own there) takes the
-            // file's value.
+            // While the module tester is open (TestMode) a setting it writes into the file as well
+            // takes the file's value; otherwise `possettings` keeps what POS Config saved.
             foreach (var pair in file)
             {
                 PropertyInfo property = typeof(cls_globalvariables).GetProperty(pair.Key, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
-                if (property != null && property.CanWrite)
+                if (TestMode && property != null && property.CanWrite)
                     property.SetValue(null, ToSettingValue(property.PropertyType, pair.Value));
             }
         }

@@ -152,6 +152,21 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void Once_closed_the_till_runs_again_on_the_settings_POS_Config_saved()
+        {
+            mySQLFunc.setdb("UPDATE possettings SET servicecharge = 5");
+            try
+            {
+                Tester(form => Run(form, false, null, "SM zread flag exists"));
+                Assert.Equal("5.00 True None", string.Join(" ", cls_globalvariables.ServiceCharge, cls_globalvariables.RefundMemo, cls_globalvariables.Accreditation));
+            }
+            finally
+            {
+                mySQLFunc.setdb("UPDATE possettings SET servicecharge = 0");
+            }
+        }
+
+        [Fact]
         public void A_scenario_whose_expected_log_is_broken_is_reported_FAIL()
         {
             string broken = Path.Combine(Path.GetTempPath(), "mt_basis_broken");

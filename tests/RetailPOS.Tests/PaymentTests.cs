@@ -230,6 +230,32 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void A_QR_order_the_customer_cancels_is_not_cancelled_again_on_closing()
+        {
+            var form = Open(500m, 300m);
+            UI.Find<ListBox>(form, "paymentMethodListBox").SelectedIndex = 1;
+            UI.OnNextDialog<WeChatPaymentForm>(pay =>
+            {
+                CustomerWhenAsked(pay, "cancel");
+                UI.Press(pay, Keys.F2);
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    if (File.Exists(LOGS.logpath) && Log().Contains("Customer cancel payment.") && !Application.OpenForms.OfType<frmLoad>().Any(f => f.Visible))
+                    {
+                        timer.Dispose();
+                        UI.Press(pay, Keys.Escape);
+                    }
+                };
+                timer.Start();
+            });
+            UI.Press(form, Keys.F3);
+            Assert.Empty(form.MobilePayments);
+            Assert.DoesNotContain("Cancel payment request failed", Log());
+            form.Close();
+        }
+
+        [Fact]
         public void Cashier_may_give_up_polling_a_QR_order_after_ten_checks_and_it_is_cancelled_once()
         {
             var form = Open(500m, 300m);

@@ -1,3 +1,4 @@
+using RetailPOS.accreditation;
 using RetailPOS.cls;
 using RetailPOS.Enums;
 using RetailPOS.moduletest;
@@ -191,7 +192,7 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
-        public void A_Z_reading_holds_the_days_charges_senior_discount_and_VAT_member_points_and_other_tenders()
+        public void A_Z_reading_holds_the_days_charges_senior_discount_and_VAT_and_tenders_as_the_mall_files_read_them()
         {
             cls_globalvariables.ServiceCharge = cls_globalvariables.LocalTax = 5;
             main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
@@ -223,11 +224,20 @@ namespace RetailPOS.Tests
             zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
 
             // Senior bread 35.71 (8.93 off, VAT 5.36) + 5 % + 5 % of it, paid 19.28 GCASH and 20.00 eplus;
-            // member water 11.40 (0.11 points) paid with a 200.00 gift cheque.
+            // member water 11.40 paid with a 200.00 gift cheque (its 0.11 points earned are no tender).
             var values = zreadFunc.get_values_from_posxyzread(DateTime.Today, 3, false);
-            Assert.Equal("1.79 1.78 5.36 8.93 0.11 20.00 19.28 188.60", string.Join(" ", new[] { "total_servicecharge_amount", "total_localtax_amount", "senior_vat_amount",
+            Assert.Equal("1.79 1.78 5.36 8.93 0.00 20.00 19.28 188.60", string.Join(" ", new[] { "total_servicecharge_amount", "total_localtax_amount", "senior_vat_amount",
                 "senior_disc_amount", "memberpoints", "othertenders", "mobilepayments", "gcexcessamt" }.Select(c => values[c])));
             Assert.Equal(5.36m, zreadFunc.get_total_previous_senior_vat(DateTime.Today, 3, false, false));
+            // The mall files that read them: the senior's discount and VAT are no regular
+            // discount (Megaworld 09, GALVOVEL 07), the tenders but cash and cards are (Megaworld 16).
+            cls_globalvariables.Accred_TerminalNo = "1";
+            cls_globalvariables.Accreditation = MallKeyword.MEGAWORLD;
+            var megaworld = accredFunc.Accreditation_Sales(DateTime.Today, accredFunc.Type.Summary, false, true, false);
+            cls_globalvariables.Accreditation = MallKeyword.GALVOVEL;
+            var galvovel = accredFunc.Accreditation_Sales(DateTime.Today, accredFunc.Type.Daily, false, true, false);
+            cls_globalvariables.Accreditation = MallKeyword.None;
+            Assert.Equal("09060 1623928 070000000000000.60", string.Join(" ", megaworld[8], megaworld[15], galvovel[6]));
         }
 
         [Fact]
