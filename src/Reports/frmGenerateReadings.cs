@@ -57,8 +57,8 @@ namespace RetailPOS.Reports
         }
 
         /// <summary>
-        /// Generates and prints the reading of readtype (1 X, 3 Z) of the current business day. A
-        /// Z-reading first catches up the days missed, and a day has one Z-reading only.
+        /// Generates and prints the reading of readtype (1 X, 3 Z) of the current business day. It
+        /// first catches up the Z-readings of the days missed, and a day has one Z-reading only.
         /// </summary>
         private void Reading(int readtype)
         {
@@ -68,8 +68,7 @@ namespace RetailPOS.Reports
                 fncFilter.alert("Z-reading for " + day.ToString("yyyy-MM-dd") + " is already generated!");
                 return;
             }
-            if (readtype == 3)
-                zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_ungenerated_readings(3);
             zreadFunc.generate_posxyzread(DateTime.Now, readtype, false);
             LOGS.LOG_PRINT((readtype == 1 ? "X" : "Z") + "-reading generated for " + day.ToString("yyyy-MM-dd"));
             fncHardware.print_read(readtype, day, day);

@@ -100,6 +100,17 @@ namespace RetailPOS.Tests
         }
 
         [Fact]
+        public void X_reading_after_a_day_with_no_Z_reading_carries_on_its_grand_total()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            Sale("1002", "1004");
+            Readings(form => form.btnXReading.PerformClick());
+
+            Assert.Equal("12.00 157.00", string.Join(" ", mySQLFunc.getdb("SELECT oldgrandtotal, newgrandtotal FROM posxyzread WHERE readtype = 1").Rows[0].ItemArray));
+        }
+
+        [Fact]
         public void Z_reading_prints_and_previews_in_the_JNF_57mm_layout()
         {
             cls_globalvariables.PrintReceiptFormat = PrintFormat.Custom_JNF_57mm;

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -40,6 +41,9 @@ namespace RetailPOS.Tests
         {
             string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             Directory.CreateDirectory(folder);
+            // Printouts of earlier steps still in the print queue are not this one's.
+            for (int i = 0; i < 120 && Process.Start(new ProcessStartInfo("lpstat", "-o") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd() != ""; i++)
+                System.Threading.Thread.Sleep(250);
             string[] before = Directory.GetFiles(folder);
             print();
             Encoding latin1 = Encoding.GetEncoding(28591);
