@@ -231,9 +231,9 @@ namespace RetailPOS.moduletest
             decimal getvalue;
             foreach (DataRow dr in testdt.Rows)
             {
-                // Only column 1 (expected) is tested for being numeric. If it parses but column 2
-                // does not, Convert.ToDecimal on the next line throws.
-                if (decimal.TryParse(dr[1].ToString(), out getvalue)) //check if numeric
+                // Both columns must be numeric for the numeric check; otherwise they are compared
+                // as text, so an empty or text actual value is recorded as a mismatch.
+                if (decimal.TryParse(dr[1].ToString(), out getvalue) && decimal.TryParse(dr[2].ToString(), out getvalue)) //check if numeric
                 {
                     decimal decresult = Convert.ToDecimal(dr[1].ToString()) - Convert.ToDecimal(dr[2].ToString());
                     decimal val;
@@ -265,18 +265,25 @@ namespace RetailPOS.moduletest
         {
             DataTable dt = CreateTestingCasesDT();
 
+            decimal actual;
             foreach (DataRow dr in testdt.Rows)
             {
-                // Both columns must parse as decimals, or this throws. There is no text fallback
-                // as in CheckValuesDT. ToUpper has no effect on a numeric string.
-                var decresult = Convert.ToDecimal(dr[1].ToString()) - Convert.ToDecimal(dr[2].ToString().ToUpper());
+                // The expected column must parse as a decimal, or this throws. An actual value
+                // that is empty or text is recorded as a mismatch. ToUpper has no effect on a
+                // numeric string.
+                if (!decimal.TryParse(dr[2].ToString().ToUpper(), out actual))
+                {
+                    dt.Rows.Add(dr[0].ToString(), dr[1].ToString(), dr[2].ToString());
+                    continue;
+                }
+                var decresult = Convert.ToDecimal(dr[1].ToString()) - actual;
                 // The percent is a fraction, not a whole number. For 0.01 and expected 500 the
-                // tolerance is 5. For expected 0 the tolerance is 0, so any nonzero difference
-                // fails, and so does an exact match, because 0 >= 0.
+                // tolerance is 5, and a difference of 5 passes. For expected 0 the tolerance is 0,
+                // so any nonzero difference fails and an exact match passes.
                 var val = Math.Abs(Convert.ToDecimal(dr[1].ToString()) * percent);
                 decimal v = val;
                 v = val;
-                if (decresult >= v || decresult <= -v)
+                if (decresult > v || decresult < -v)
                     dt.Rows.Add(dr[0].ToString(), dr[1].ToString(), dr[2].ToString());
             }
             if (dt.Rows.Count == 0)

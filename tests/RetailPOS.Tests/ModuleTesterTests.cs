@@ -181,5 +181,20 @@ namespace RetailPOS.Tests
             Assert.Equal("FAIL", Result(scene));
             Assert.Contains(scene + " in field '" + mt.logprint_orvoided + "' - [E] True || [A] False", File.ReadAllLines(Application.StartupPath + "/Logs/" + scene + " FAIL.txt"));
         }
+
+        [Fact]
+        public void A_check_whose_actual_value_is_missing_is_reported_FAIL_and_the_run_goes_on()
+        {
+            // The POSD shadow tables are not built here, so both totals read back empty.
+            string[] scenes = { "WELRINEX POSD PERCENT VALIDATION", "WELRINEX POSD MINIMUM VALIDATION" };
+            Forget(scenes);
+            string status = null;
+
+            Tester(form => status = Run(form, false, null, "Welrinex posd percent", "Welrinex posd minimum"));
+
+            Assert.Equal("Done", status);
+            Assert.Equal("FAIL FAIL", string.Join(" ", scenes.Select(Result)));
+            Assert.Contains(scenes[1] + " in field 'SalesTotal' - [E] 10 || [A] ", File.ReadAllLines(Application.StartupPath + "/Logs/" + scenes[1] + " FAIL.txt"));
+        }
     }
 }
