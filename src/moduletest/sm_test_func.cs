@@ -203,7 +203,7 @@ namespace RetailPOS.moduletest
 
         public List<string> TestCase3C() //SM 3
         {
-            glob_func.ChangeSettingFile("ServiceCharge", "0");
+            glob_func.ChangeSettingFile("ServiceCharge", "5");
             LogList.Add("SM SCENARIO 3C - F+G+I CASH WITH SERVICE CHARGE");
             newproducts.Add(products[5]);
             newproducts.Add(products[6]);
@@ -389,7 +389,7 @@ namespace RetailPOS.moduletest
 
         public List<string> TestCase5A() //SM 5
         {
-            glob_func.ChangeSettingFile("ServiceCharge", "0");
+            glob_func.ChangeSettingFile("ServiceCharge", "5");
             LogList.Add("SM SCENARIO 5A - B+C+D CASH VAT % SERVICE CHARGE");
             newproducts.Add(products[1]);
             newproducts.Add(products[2]);

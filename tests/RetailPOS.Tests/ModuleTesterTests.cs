@@ -196,5 +196,19 @@ namespace RetailPOS.Tests
             Assert.Equal("FAIL FAIL", string.Join(" ", scenes.Select(Result)));
             Assert.Contains(scenes[1] + " in field 'SalesTotal' - [E] 10 || [A] ", File.ReadAllLines(Application.StartupPath + "/Logs/" + scenes[1] + " FAIL.txt"));
         }
+
+        [Fact]
+        public void The_SM_scenarios_whose_sales_carry_a_service_charge_charge_it()
+        {
+            string[] scenes = { "SM SCENARIO 3C", "SM SCENARIO 5A" };
+            Forget(scenes);
+            DateTime day = DateTime.Now;
+
+            Tester(form => Run(form, false, null, "SM scenario 3C", "SM scenario 5A"));
+
+            Assert.Equal("PASS PASS", string.Join(" ", scenes.Select(Result)));
+            // Each scenario's day has its SM daily file; its 45th field is the service charge.
+            Assert.Equal(new[] { "55.80", "87.77" }, new[] { day, day.AddDays(1) }.Select(d => File.ReadAllText(mt.mtsaleslogpath + d.ToString("MMddyyyy") + ".txt").Split(',')[44]));
+        }
     }
 }
