@@ -107,10 +107,10 @@ namespace RetailPOS.moduletest
             // for the same invoice on today's date. Each Total row passes only if the sale and
             // collection sums are equal.
             String str2 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str3 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str4 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str5 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str6 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String str3 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000002' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String str4 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000002' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String str5 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000003' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String str6 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000003' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
 
             // Here the "expected" column holds the sales total and the "actual" column holds the
             // collection total, so neither side is a fixed number.
