@@ -55,8 +55,8 @@ namespace RetailPOS.moduletest
             // IsBusy blocks a second start while a run is still in progress.
             if (!bgwStartTest.IsBusy)
             {
-                bgwStartTest.RunWorkerAsync();
                 StartButton();
+                bgwStartTest.RunWorkerAsync();
             }
         }
 
