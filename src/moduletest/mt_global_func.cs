@@ -379,10 +379,12 @@ namespace RetailPOS.moduletest
             }
 
             var dt = CreateTestingCasesDT();
+            // Missing or extra lines are reported by the line counts.
+            if (basislist.Count != list.Count)
+                dt.Rows.Add("FM Sale file lines", basislist.Count.ToString(), list.Count.ToString());
             for (int i = 0; i < basislist.Count; i++)
             {
-                // Comparison stops at the shorter file. Extra lines in either file are not
-                // reported.
+                // Comparison stops at the shorter file.
                 if (i >= list.Count)
                     break;
                 // The result names only the line number. Expected and actual text are not
@@ -504,8 +506,9 @@ namespace RetailPOS.moduletest
             try
             {
                 // Any WebException counts as missing, including a failed login or an unreachable
-                // server. The response is not disposed.
+                // server. The response is closed, which frees its connection.
                 FtpWebResponse response = (FtpWebResponse)ftpRequest.GetResponse();
+                response.Close();
 
             }
             catch (WebException)
