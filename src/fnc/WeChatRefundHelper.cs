@@ -147,9 +147,9 @@ namespace RetailPOS.fnc
                 return new KeyValuePair<ResponseStatus, string>(ResponseStatus.NoInternet, "");
             }
 
-            // There is no errno check here. An error reply without results or refund_info throws
-            // instead of returning a status.
             JObject responseJSON = (JObject)JsonConvert.DeserializeObject(respond);
+            if (responseJSON["errno"].ToString() != "0")
+                return Error(WeChatApi.GetWeChatErrorMessage(responseJSON, "QUERY REFUND"));
 
             JObject results = (JObject)JsonConvert.DeserializeObject(responseJSON["results"].ToString());
 

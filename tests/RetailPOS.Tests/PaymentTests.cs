@@ -420,5 +420,14 @@ namespace RetailPOS.Tests
             listener.Stop();
             Assert.Equal(new object[] { false, null }, run(0, "items", null));
         }
+
+        [Fact]
+        public void Looking_up_the_refund_of_an_order_the_gateway_does_not_know_gives_its_error()
+        {
+            var form = Open(500m, 500m);
+            var payment = new Entities.NorberaMobilePayment { MethodWid = PaymentCode.WECHATPAYAPI, Amount = 50m, Field1Value = "TS19990101000002" };
+            Assert.Equal(new KeyValuePair<ResponseStatus, string>(ResponseStatus.Error, "Order does not exist. (Error Code: 3002)"), WeChatRefundHelper.QueryRefund(payment, form));
+            form.Close();
+        }
     }
 }
