@@ -419,6 +419,7 @@ namespace RetailPOS.Tests
             Assert.Equal(new object[] { false, null }, run(1, "missing", "{}"));
             listener.Stop();
             Assert.Equal(new object[] { false, null }, run(0, "items", null));
+            Assert.Equal(new object[] { false, null }, run(1, "items", "{}"));
         }
 
         [Fact]
