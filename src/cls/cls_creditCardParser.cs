@@ -20,7 +20,7 @@ namespace RetailPOS.cls
         public cls_creditCardParser(string input)
         {
             Regex format = new Regex(@"([%]B(\d+)[>^]([\w/\s.]+)[.\s>^]*(\d{2})(\d{2})\d*[?][\n\r])?[;](\d+)([=](\d{2})(\d{2})(\d+)?)?([=](\d+))?[?]");
-            input = input.Replace("\r\n", "");
+            input = input.Replace("\r\n", "\n");
 
             var matches = format.Matches(input);
 

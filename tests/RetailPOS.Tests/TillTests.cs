@@ -229,6 +229,19 @@ namespace RetailPOS.Tests
             Assert.Equal(0, Value("SELECT `status` FROM giftcheque WHERE chequeno = '2014-100-001'"));
             Assert.Equal(1L, Value("SELECT COUNT(*) FROM posbankchequepayment WHERE chequeno = 'BC-0001' AND amount = 12"));
         }
+
+        [Fact]
+        public void A_card_swiped_with_CR_LF_between_its_tracks_keeps_the_holder_of_track_1()
+        {
+            using (var card = new frmCardInfo())
+            {
+                card.txtCardNo_d.Text = "%B5412345678901234^DOE/JOHN^2812101?\r\n;5412345678901234=28121010000000?";
+                card.txtAmount_d.Text = "20";
+                card.btnAdd_Click(null, EventArgs.Empty);
+                cls_cardinfo line = Assert.Single(card.cardinfos);
+                Assert.Equal(new object[] { "5412345678901234", "JOHN DOE", new DateTime(2028, 12, 1) }, new object[] { line.getcardno(), line.getname(), line.getexpdate() });
+            }
+        }
     
 
         private cls_POSTransaction Invoice(params string[] barcodes)
