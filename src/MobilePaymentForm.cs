@@ -463,6 +463,7 @@ namespace RetailPOS
                 _mobilePayments.Add(JsonConvert.DeserializeObject<MobilePayment>(JsonConvert.SerializeObject(aliPaymentForm.norberaMobilePayment)));
                 mobilePaymentsDataGridView.ClearSelection();
             }
+            aliPaymentForm.Dispose();
         }
 
         private void paymentMethodListBox_KeyDown(object sender, KeyEventArgs e)

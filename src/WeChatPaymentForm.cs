@@ -384,6 +384,7 @@ namespace RetailPOS
             // Aligns the progress dialog with the payment buttons of this form.
             loadForm.TopPosition = this.Top + scanPayButton.Top;
             loadForm.ShowDialog();
+            loadForm.Dispose();
         }
 
         /// <summary>

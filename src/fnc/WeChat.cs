@@ -78,6 +78,7 @@ namespace RetailPOS.fnc
 
                     if (webEx.Status == WebExceptionStatus.ProtocolError)
                     {
+                        webEx.Response.Close();
                         // The offline alert appears only on the last attempt, so the user sees it
                         // at most once per call.
                         if (attempt == 4)
@@ -124,15 +125,19 @@ namespace RetailPOS.fnc
         public static async System.Threading.Tasks.Task<string> RequestApi(
             string url, KeyValuePair<string, string>[] data)
         {
-            HttpClient httpClient = new HttpClient();
-            HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url);
-            requestMessage.Content = new FormUrlEncodedContent(data);
+            using (HttpClient httpClient = new HttpClient())
+            {
+                HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url);
+                requestMessage.Content = new FormUrlEncodedContent(data);
 
-            HttpResponseMessage httpResponseMessage = await httpClient.SendAsync(requestMessage);
-            httpResponseMessage.EnsureSuccessStatusCode();
+                using (HttpResponseMessage httpResponseMessage = await httpClient.SendAsync(requestMessage))
+                {
+                    httpResponseMessage.EnsureSuccessStatusCode();
 
-            var response = await httpResponseMessage.Content.ReadAsStringAsync();
-            return response;
+                    var response = await httpResponseMessage.Content.ReadAsStringAsync();
+                    return response;
+                }
+            }
         }
     }
 
