@@ -613,7 +613,7 @@ namespace RetailPOS.Customizations
             dt_revenue.Rows.Add(" Other Disc.", (headlevel_adjust - seniordisc).ToString("N2"));
             dt_revenue.Rows.Add("Vatable", newvsaleexc.ToString("N2"));
             dt_revenue.Rows.Add("VAT-Exempt", newnvsaleexc.ToString("N2"));
-            dt_revenue.Rows.Add("VAT Zero-Rated", newnvsaleexc.ToString("N2"));
+            dt_revenue.Rows.Add("VAT Zero-Rated", "0.00");
             dt_revenue.Rows.Add("VAT", newvatinc.ToString("N2"));
             dt_revenue.Rows.Add("OTHER TAX", "0.00");
             dt_revenue.Rows.Add("SERVICE CHARGE", "0.00");
@@ -649,7 +649,7 @@ namespace RetailPOS.Customizations
             {
                 dt_collection.Rows.Add("GIFT CHEQUE", payid07.ToString("N2"));
             }
-            decimal totalcollection = payid01 + payid02 + payid04 + payid07;
+            decimal totalcollection = payid01 + payid02 + payid04 + payid10 + payid07;
             dt_collection.Rows.Add("     TOTAL(B)", totalcollection.ToString("N2"));
             p.WriteTable(dt_collection, new StringAlignment[] { StringAlignment.Near, StringAlignment.Far }, new int[] { p.StringWidth / 2, p.StringWidth / 2 });
             p.WriteRepeatingCharacterLine('-');
@@ -805,9 +805,10 @@ namespace RetailPOS.Customizations
                 address = tran.getcustomer().getAddress();
             }
 
+            // A member's record holds no telephone number, so with a member the field stays blank.
             if (tran.getmember().getwid() != 0)
             {
-                tel = tran.getmember().getaddress();
+                tel = "";
             }
             else if (tran.getcustomer().getwid() != 0)
             {

@@ -133,12 +133,12 @@ namespace RetailPOS.Repositories
             string terminalno = MySqlHelper.EscapeString(isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal);
             if (reportType == 1)
             {
-                // One row per reading day. Only the sales columns are summed. The other columns
-                // are not aggregated, so with several readings on one day they come from a single
-                // reading.
+                // One row per reading day. Only the net sales and sales columns are summed. The
+                // other columns are not aggregated, so with several readings on one day they come
+                // from a single reading.
                 query = @"SELECT 
                                 `readingdate` AS 'date',
-                                (`newgrandtotal` - `oldgrandtotal`) AS 'netsales',
+                                SUM(`newgrandtotal` - `oldgrandtotal`) AS 'netsales',
                                 `startor`,
                                 `endor`,
                                 `readcount`,

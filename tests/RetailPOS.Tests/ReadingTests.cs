@@ -295,5 +295,46 @@ namespace RetailPOS.Tests
             Assert.Contains("NET SALES " + (DateTime.Today.AddDays(-1).Month == DateTime.Today.Month ? "62.00" : "50.00"), printed);
             Assert.NotNull(preview);
         }
+
+        [Fact]
+        public void A_JNF_57mm_reading_totals_the_bank_cheques_and_reads_no_zero_rated_sales()
+        {
+            cls_globalvariables.PrintReceiptFormat = PrintFormat.Custom_JNF_57mm;
+            try
+            {
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+                main.txtBarcode.Text = "1004";
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+                mt.frmpayment_type = 0;
+                mt.frmpayment_bcnolist = new List<string> { "BC-0002" };
+                mt.frmpayment_paymentdt = new System.Data.DataTable();
+                for (int i = 0; i < 9; i++)
+                    mt.frmpayment_paymentdt.Columns.Add();
+                mt.frmpayment_paymentdt.Rows.Add("45", "", "", "", "50", "", "", "", "");
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+                string printed = UI.Printed(() => Readings(form => form.btnXReading.PerformClick()));
+
+                Assert.Contains("VAT-Exempt 95.00\nVAT Zero-Rated 0.00\n", printed);
+                Assert.Contains("BANK CHEQUE 50.00\nTOTAL(B) 95.00\n", printed);
+            }
+            finally
+            {
+                cls_globalvariables.PrintReceiptFormat = PrintFormat.None;
+            }
+        }
+
+        [Fact]
+        public void BIR_daily_list_sums_the_net_sales_of_the_Z_readings_made_on_one_day()
+        {
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            Sale("1002");
+            zreadFunc.generate_ungenerated_readings(3);
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+            mySQLFunc.setdb("UPDATE posxyzread SET readingdate = CONCAT(CURDATE(), ' ', TIME(readingdate))");
+
+            var day = RetailPOS.Repositories.BIRReportRepository.GenerateDetailedReports(false, DateTime.Today, DateTime.Today).Single();
+            Assert.Equal("62.00 62.00", day.NetSales + " " + day.VATableSales);
+        }
     }
 }
