@@ -16,6 +16,8 @@ namespace RetailPOS
             fncFilter.set_theme_color(this);
             cls_globalfunc.formaddkbkpevent(this);
             this.terminalNumber = 0;
+            // Only Proceed with an accepted number clears this; any other close is a cancel.
+            this.cancel = true;
             this.TerminalNumberTextBox.Focus();
             this.TerminalNumberTextBox.SelectAll();
         }

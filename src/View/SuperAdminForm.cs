@@ -50,7 +50,7 @@ namespace RetailPOS.View
                 frmLoad newScreen = new frmLoad("Deleting sales data..", "Loading Screen");
          
                 // Runs on the worker thread; e1.Cancel set here is reported as Cancelled in
-                // RunWorkerCompleted.
+                // RunWorkerCompleted, and an exception thrown here as Error.
                 newScreen.BackgroundWorker.DoWork += delegate(object sender1, DoWorkEventArgs e1)
                 {
                     // The backup runs first; its result does not stop the script from running.
@@ -60,7 +60,7 @@ namespace RetailPOS.View
                 };
                 newScreen.BackgroundWorker.RunWorkerCompleted += delegate (object sender1, RunWorkerCompletedEventArgs e1)
                 {
-                    if (e1.Cancelled)
+                    if (e1.Cancelled || e1.Error != null)
                         fncFilter.alert("Incomplete clearing of sales data. Please check error logs for details.  POS will restart now..");
                     else
                     {
@@ -111,7 +111,7 @@ namespace RetailPOS.View
                 };
                 newScreen.BackgroundWorker.RunWorkerCompleted += delegate (object sender1, RunWorkerCompletedEventArgs e1)
                 {
-                    if (e1.Cancelled)
+                    if (e1.Cancelled || e1.Error != null)
                         fncFilter.alert("Incomplete changing terminal. Please check error logs for details. POS will exit now..");
                     else
                         fncFilter.alert("Terminal# successfully changed! POS will exit now..");
@@ -181,7 +181,7 @@ namespace RetailPOS.View
                 };
                 newScreen.BackgroundWorker.RunWorkerCompleted += delegate (object sender1, RunWorkerCompletedEventArgs e1)
                 {
-                    if (e1.Cancelled)
+                    if (e1.Cancelled || e1.Error != null)
                     {
                         fncFilter.alert("Transfer of Data is unsuccessful. Please check error logs for details. POS will exit now..");
                     }
@@ -340,10 +340,10 @@ namespace RetailPOS.View
             else if (file == 3)
                 data = Properties.Resources.transfer_data;
 
-            if (!Directory.Exists(directory))
-                Directory.CreateDirectory(directory);
             try
             {
+                if (!Directory.Exists(directory))
+                    Directory.CreateDirectory(directory);
                 string encoded = Base64Encode(data);
                 File.WriteAllText(filePath, encoded);
             }
@@ -401,7 +401,7 @@ namespace RetailPOS.View
             };
             newScreen.BackgroundWorker.RunWorkerCompleted += delegate (object sender1, RunWorkerCompletedEventArgs e1)
             {
-                if (e1.Cancelled)
+                if (e1.Cancelled || e1.Error != null)
                 {
                     fncFilter.alert("Changing of cutofftime is unsuccessful. Please check error logs for details.");
                 }

@@ -141,5 +141,18 @@ namespace RetailPOS.Tests
             Assert.Contains("Transfer of Data is unsuccessful. Please check error logs for details. POS will exit now..", Log());
             Assert.Equal(before + 1, Directory.GetFiles(backups).Length);
         }
+
+        [Fact]
+        public void Terminal_form_closed_after_a_refused_number_is_cancelled()
+        {
+            using (var form = new TerminalForm())
+            {
+                form.Show();
+                UI.Find<TextBox>(form, "TerminalNumberTextBox").Text = "1";
+                UI.Find<Button>(form, "proceedButton").PerformClick();
+                form.Close();
+                Assert.True(form.cancel);
+            }
+        }
     }
 }
