@@ -27,9 +27,8 @@ namespace RetailPOS.cls
             StartEffectiveDateTime = Convert.ToDateTime(exe_dt.Rows[0]["date"]);
             IsVatable = Convert.ToBoolean(exe_dt.Rows[0]["posisvat"]);
 
-            // The end search starts one day after the given date. For a date at 10:00 it looks
-            // from 10:00 on the following day.
-            exe_dt = mySQLFunc.getdb(string.Format(query2, date.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss")), false);
+            // The end is the first change after the given date.
+            exe_dt = mySQLFunc.getdb(string.Format(query2, date.ToString("yyyy-MM-dd HH:mm:ss")), false);
 
             if (exe_dt != null && exe_dt.Rows.Count > 0)
             {
@@ -70,7 +69,7 @@ namespace RetailPOS.cls
                 FROM 
                     `posvathistory` 
                 WHERE 
-                    `date` >= '{0}' AND 
+                    `date` > '{0}' AND 
                     `branchid` = " +RetailPOS.cls.cls_globalvariables.BranchId+ @" AND 
                     `terminalno` = "+RetailPOS.cls.cls_globalvariables.Terminal+ @"  
                 ORDER BY 
