@@ -75,7 +75,9 @@ namespace RetailPOS
             try
             {
                 //First we clear all Controls in the tabcontrol to recreate only when we refresh
+                var oldPages = tabControl1.Controls.Cast<Control>().ToList();
                 tabControl1.Controls.Clear();
+                oldPages.ForEach(page => page.Dispose());
 
                 //We created a foreach Loop to get all the pair from our dictlist, with the key being the Tabname and the dictionary being the datacontent
                 //We iterate through all the contents to add a tabcontrol and a datagrid control with data source binding
@@ -94,10 +96,6 @@ namespace RetailPOS
                                                 GetCustomAttributes(typeof(DescriptionAttribute), true).
                                                 Cast<DescriptionAttribute>().Single().Description;
 
-                    //We compare what selected tab to return to and then select that tab 
-                    if (pair.Key == selectedtab)
-                        tabControl1.SelectedTab = tp;
-
                     //We create a DataGridView for our table for that selected tab.
                     var dgv = new DataGridView();
 
@@ -112,6 +110,10 @@ namespace RetailPOS
 
                     tp.Controls.Add(dgv);
                     tabControl1.Controls.Add(tp);
+
+                    //We compare what selected tab to return to and then select that tab 
+                    if (pair.Key == selectedtab)
+                        tabControl1.SelectedTab = tp;
 
                     dgv.CellClick += GridViewSelect;
 

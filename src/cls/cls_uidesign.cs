@@ -39,7 +39,7 @@ namespace RetailPOS.cls
         /// </summary>
         public static Font FormTitleExtraTotalLargeFontStyleBold = new Font("Century Gothic", 70, FontStyle.Bold, GraphicsUnit.Point, 0);
         public static Font FormTitleExtraLargeFontStyleBold = new Font("Century Gothic", 39, FontStyle.Bold, GraphicsUnit.Point, 0);
-        public static Font FormTitleExtraLargeFontStyle = new Font("Century Gothic", 39, FontStyle.Bold, GraphicsUnit.Point, 0);
+        public static Font FormTitleExtraLargeFontStyle = new Font("Century Gothic", 39, FontStyle.Regular, GraphicsUnit.Point, 0);
         public static Font FormTitleLargeFontStyleBold = new Font("Century Gothic", 27, FontStyle.Bold, GraphicsUnit.Point, 0);
         public static Font FormTitleLargeFontStyle = new Font("Century Gothic", 27, FontStyle.Regular, GraphicsUnit.Point, 0);
         public static Font FormTitleMediumFontStyleBold = new Font("Century Gothic", 22, FontStyle.Bold, GraphicsUnit.Point, 0);

@@ -355,6 +355,7 @@ namespace RetailPOS.Reports.Services
             {
                 img = new Bitmap(bmpTemp);
             }
+            _pictureBox.Image?.Dispose();
             _pictureBox.Image = img;
         }
 
@@ -375,6 +376,7 @@ namespace RetailPOS.Reports.Services
             {
                 img = new Bitmap(bmpTemp);
             }
+            _pictureBox.Image?.Dispose();
             _pictureBox.Image = img;
         }
 
@@ -382,7 +384,8 @@ namespace RetailPOS.Reports.Services
         {
             // Only paints the current surface white. The Graphics object is not kept, and the next
             // repaint may restore the old image.
-            control.CreateGraphics().Clear(Color.White);
+            using (Graphics g = control.CreateGraphics())
+                g.Clear(Color.White);
         }
 
         DataTable GenerateHourlyReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
