@@ -333,7 +333,7 @@ namespace RetailPOS.accreditation
                 {
                     wholeday += "UNION ALL \n";
                 }
-            } while (hour < EndTime);
+            } while (hour <= EndTime);
 
             Decimal tempamt;
 

@@ -260,7 +260,7 @@ namespace RetailPOS.accreditation
                 // text would end with a dangling keyword.
                 if (tempDT <= endDate)
                     unionDate += "UNION ALL \n";
-            } while (tempDT < endDate);
+            } while (tempDT <= endDate);
                   
             if (consolidated)
             {

@@ -296,7 +296,7 @@ namespace RetailPOS.accreditation
                 text4 = text4 + "SELECT '" + dateTime3.ToString("yyyy-MM-dd HH:mm:ss") + "' AS `DateH` ";
 
                 dateTime3 = dateTime3.AddHours(1.0);
-                if (dateTime3 <= dateTime2)
+                if (dateTime3 < dateTime2)
                 {
                     text4 += "UNION ALL \n";
                 }

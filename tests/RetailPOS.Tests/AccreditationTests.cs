@@ -214,6 +214,37 @@ namespace RetailPOS.Tests
                 Assert.StartsWith(string.Format(line.Substring(line.IndexOf('=') + 1), day, ext), daily[int.Parse(line.Substring(0, line.IndexOf('=')))]);
         }
 
+        /// <summary>A 10:00 to 22:00 day: the hourly files list its hours (Vista Mall's on a day with no sale).</summary>
+        [Fact]
+        public void Hourly_files_list_the_hours_of_a_day_that_ends_on_the_hour()
+        {
+            cls_globalvariables.StartTime = 10 * 3600;
+            cls_globalvariables.EndTime = 22 * 3600;
+            try
+            {
+                var megaworld = Lines(MallKeyword.MEGAWORLD, accredFunc.Type.Hourly, day);
+                var ayala = Lines(MallKeyword.AYALALAND, accredFunc.Type.Hourly, day);
+                var vista = Lines(MallKeyword.VISTAMALL, accredFunc.Type.Daily, day.AddDays(-1));
+
+                var hours = megaworld.Where(l => l.StartsWith("04")).ToArray();
+                Assert.Equal("13 0410 0422", hours.Length + " " + hours.First() + " " + hours.Last());
+                Assert.Equal(14, ayala.Length);
+                Assert.StartsWith(day.ToString("MM/dd/yyyy") + ",22:00,0.00,0,", ayala[13]);
+                Assert.Equal(12, vista.Count(l => l.StartsWith("01 ")));
+                Assert.Contains(" 21:00 ", vista[11]);
+            }
+            finally
+            {
+                cls_cutoffdata.refreshStartAndEndTime();
+            }
+        }
+
+        private static string[] Lines(MallKeyword mall, accredFunc.Type type, DateTime date)
+        {
+            cls_globalvariables.Accreditation = mall;
+            return accredFunc.Accreditation_Sales(date, type, false, true, false).ToArray();
+        }
+
         /// <summary>Its dBase table needs Windows' Jet provider: the file's lines come from the dispatcher.</summary>
         [Fact]
         public void AyalaLand_daily_lines_hold_the_days_totals()
