@@ -46,8 +46,8 @@ namespace RetailPOS.accreditation
                                                         " `shwid`, `userid`, `show`, `status`," +
                                                         " SUM(IF(`isnonvat` = 0 AND `issenior` = 0 AND `amount` > 0,`amount`,0)) AS 'vatable_sale'," +
                                                         " SUM(IF(`isnonvat` = 0 AND `issenior` = 0 AND `amount` < 0,`amount`,0)) AS 'vatable_return'," +
-                                                        " SUM(IF(`isnonvat` = 1 AND `amount` > 0, `amount`, 0)) AS 'nonvat_sale'," +
-                                                        " SUM(IF(`isnonvat` = 1 AND `amount` < 0, `amount`, 0)) AS 'nonvat_return'," +
+                                                        " SUM(IF(`isnonvat` = 1 AND `issenior` = 0 AND `amount` > 0, `amount`, 0)) AS 'nonvat_sale'," +
+                                                        " SUM(IF(`isnonvat` = 1 AND `issenior` = 0 AND `amount` < 0, `amount`, 0)) AS 'nonvat_return'," +
                                                         " SUM(IF(`issenior` = 1 AND `amount` > 0, `amount`, 0)) AS 'senior_sale'," +
                                                         " SUM(IF(`issenior` = 1 AND `amount` < 0, `amount`, 0)) AS 'senior_return'," +
                                                         " SUM(IF(`dcamount` > 0 ,`dcamount`,0)) AS 'total_discount'," +

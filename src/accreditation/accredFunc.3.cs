@@ -69,14 +69,14 @@ namespace RetailPOS.accreditation
                         }
                     }
                 }
-                // Rows are paired by position, which relies on both queries being ordered by
-                // terminalno. The list stores the row index, not the terminal number.
+                // Each closing reading is paired with its terminal's receipt count by terminal
+                // number. The list stores the row index, not the terminal number.
                 for (int i = 0; i < orPerZread.Rows.Count; i++)
                 {
                     int R = 0;
                     int T = 0;
                     int.TryParse(orPerZread.Rows[i]["totalor"].ToString(), out R);
-                    int.TryParse(salesPerTerminal.Rows[i]["orcount"].ToString(), out T);
+                    int.TryParse(salesPerTerminal.Select("terminalno = '" + orPerZread.Rows[i]["terminalno"].ToString() + "'").Select(row => row["orcount"].ToString()).FirstOrDefault(), out T);
                     if (R != T)
                         TerminalsWithOR.Add(i);
                 }
@@ -186,7 +186,7 @@ namespace RetailPOS.accreditation
 		                    LEFT JOIN `salesheaddiscounts` AS HD ON H.`wid`= HD.`salesheadwid`
                             LEFT JOIN `seniorpwd_details` AS SPD ON H.`wid`= SPD.`salesheadwid`
 		                    LEFT JOIN `discounttype` AS DT ON DT.`type` = HD.`type` AND DT.branchid = H.branchid and DT.headdetail = 0
-		                    WHERE H.`show` = 1 AND H.`status` = 1 and H.`type` = 3 and H.wid = D.headid AND H.`terminalno`=" + posNumber + @"
+		                    WHERE H.`show` = 1 AND H.`status` = 1 and H.`type` = 3 and H.wid = D.headid AND H.`terminalno`=" + posNumber + @" AND H.`branchid`=" + BranchID + @"
                                 AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", datetime, datetime) + @" 
 		                    group by H.wid, HD.`type`, DD.`type`
 	                    ) A
@@ -210,7 +210,7 @@ namespace RetailPOS.accreditation
             COALESCE(SUM(IF(D.`method` = 5 AND D.`amount` > 0 , +1, +0)),0) AS 'creditcardcount',
             COALESCE(SUM(IF(D.`method` = 6 AND D.`amount` > 0 , +1, +0)),0) AS 'debitcount',
             COALESCE(SUM(IF((D.`method` = 7 OR D.`method` = 13) AND D.`amount` > 0 , +1, +0)),0) AS 'giftchequecount'
-            FROM `collectionhead` AS H, `collectiondetail` AS D, `collectionsales` AS S, saleshead as SH
+            FROM `collectionhead` AS H, `collectiondetail` AS D, (SELECT `headid`, MIN(`saleswid`) AS `saleswid` FROM `collectionsales` GROUP BY `headid`) AS S, saleshead as SH
             WHERE S.`saleswid` = SH.`wid` AND H.`wid` = D.`headid` AND H.`wid` = S.`headid` 
                 AND H.`show` = 1 AND H.`status` = 1
                 AND H.`branchid`='" + cls_globalvariables.BranchId + @"'
@@ -231,7 +231,7 @@ namespace RetailPOS.accreditation
 	        COALESCE(SUM(IF( CP.`cardsettingwid` = '1' AND D.`amount` > 0 , +1, +0)),0) AS 'dinerscount',
 	        COALESCE(SUM(IF( CP.`cardsettingwid` = '2' AND D.`amount` > 0 , +1, +0)),0) AS 'jcbcount',
 	        COALESCE(SUM(IF( CP.`cardsettingwid` = '0' AND D.`amount` > 0 , +1, +0)),0) AS 'othercccount'
-            FROM `collectionhead` AS H, `collectiondetail` AS D, `collectionsales` AS S, 
+            FROM `collectionhead` AS H, `collectiondetail` AS D, (SELECT `headid`, MIN(`saleswid`) AS `saleswid` FROM `collectionsales` GROUP BY `headid`) AS S, 
                  `poscardpayment` as CP, `saleshead` AS SH
             WHERE CP.`collectiondetailid`= D.`wid` AND H.`wid` = D.`headid` AND H.`wid` = S.`headid`
                 AND S.`saleswid`=SH.`wid` 

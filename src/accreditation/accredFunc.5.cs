@@ -104,7 +104,7 @@ namespace RetailPOS.accreditation
                                                             GROUP BY `salesheadwid`) AS TC ON TC.`salesheadwid` = H.`wid`
 		                    LEFT JOIN `salesheaddiscounts` AS HD ON H.`wid`= HD.`salesheadwid`
 		                    LEFT JOIN `discounttype` AS DT ON DT.`type` = HD.`type` AND DT.branchid = H.branchid and DT.headdetail = 0
-		                    WHERE H.`show` = 1 AND H.`status` = 1 and H.`type` = 3 and H.wid = D.headid AND H.`terminalno`=" + cls.cls_globalvariables.Terminal + @"
+		                    WHERE H.`show` = 1 AND H.`status` = 1 and H.`type` = 3 and H.wid = D.headid AND H.`terminalno`=" + cls.cls_globalvariables.Terminal + @" AND H.`branchid`=" + cls.cls_globalvariables.BranchId + @"
                                  AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", datetime, datetime) + @" 
 		                    group by H.wid, HD.`type`, DD.`type`
 	                    ) A
@@ -150,7 +150,7 @@ namespace RetailPOS.accreditation
             COALESCE(SUM(IF(D.`method` = 5 AND D.`amount` > 0 , +1, +0)),0) AS 'creditcardcount',
             COALESCE(SUM(IF(D.`method` = 6 AND D.`amount` > 0 , +1, +0)),0) AS 'debitcount',
             COALESCE(SUM(IF((D.`method` = 7 OR D.`method` = 13) AND D.`amount` > 0 , +1, +0)),0) AS 'giftchequecount'
-            FROM `collectionhead` AS H, `collectiondetail` AS D, `collectionsales` AS S, saleshead as SH
+            FROM `collectionhead` AS H, `collectiondetail` AS D, (SELECT `headid`, MIN(`saleswid`) AS `saleswid` FROM `collectionsales` GROUP BY `headid`) AS S, saleshead as SH
             LEFT JOIN  (SELECT DISTINCT `salesheadwid`, `cutoffid` 
                             FROM `transactioncutoffs` 
                             GROUP BY `salesheadwid`) AS TC ON TC.`salesheadwid` = SH.`wid`
@@ -175,7 +175,7 @@ namespace RetailPOS.accreditation
 	        COALESCE(SUM(IF( CP.`cardsettingwid` = '1' AND D.`amount` > 0 , +1, +0)),0) AS 'dinerscount',
 	        COALESCE(SUM(IF( CP.`cardsettingwid` = '2' AND D.`amount` > 0 , +1, +0)),0) AS 'jcbcount',
 	        COALESCE(SUM(IF( CP.`cardsettingwid` = '0' AND D.`amount` > 0 , +1, +0)),0) AS 'othercccount'
-            FROM `collectionhead` AS H, `collectiondetail` AS D, `collectionsales` AS S, 
+            FROM `collectionhead` AS H, `collectiondetail` AS D, (SELECT `headid`, MIN(`saleswid`) AS `saleswid` FROM `collectionsales` GROUP BY `headid`) AS S, 
                  `poscardpayment` as CP, `saleshead` AS SH
             LEFT JOIN  (SELECT DISTINCT `salesheadwid`, `cutoffid` 
                             FROM `transactioncutoffs` 

@@ -99,7 +99,8 @@ namespace RetailPOS.accreditation
                                     FROM `transactioncutoffs` 
                                     GROUP BY `salesheadwid`) AS TC ON TC.`salesheadwid` = H.`wid`
                     LEFT JOIN `salesdetail` AS D ON H.`wid` = D.`headid`
-                    WHERE (1=1) AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", dateTime, dateTime) + @"
+                    WHERE (1=1) AND H.`branchid`='" + cls.cls_globalvariables.BranchId + @"' AND H.`terminalno`='" + TerminalNo.ToString() + @"'
+                    AND H.`show`=1 AND H.`status`=1 AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", dateTime, dateTime) + @"
                     GROUP BY H.wid
                 ) A";
 
@@ -115,7 +116,7 @@ namespace RetailPOS.accreditation
                 cutoffWhere = zreadFunc.getCutOffWhere(dateTime, dateTime).Replace("saleshead", "SH");
                 sqll = @"SELECT 
                 COALESCE(SUM(IF(D.`method` = 5,D.`amount`,0)),0) AS 'creditcard'
-                FROM `collectionhead` AS H, `collectiondetail` AS D, `collectionsales` AS S, saleshead as SH
+                FROM `collectionhead` AS H, `collectiondetail` AS D, (SELECT `headid`, MIN(`saleswid`) AS `saleswid` FROM `collectionsales` GROUP BY `headid`) AS S, saleshead as SH
                 LEFT JOIN  (SELECT DISTINCT `salesheadwid`, `cutoffid` 
                                FROM `transactioncutoffs` 
                                 GROUP BY `salesheadwid`) AS TC ON TC.`salesheadwid` = SH.`wid`
@@ -208,7 +209,8 @@ namespace RetailPOS.accreditation
                         AND H.`branchid`='" + cls.cls_globalvariables.BranchId + @"' 
                         AND H.`terminalno`='" + TerminalNo.ToString() + @"'
                         AND H.`show`=1 AND H.`status`=1 AND H.`wid` IN (" + string.Join(",", wids) + @")
-                        AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", dateTime, dateTime);
+                        AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", dateTime, dateTime) + @"
+                        GROUP BY H.`wid`";
                         // Each receipt's amount is multiplied by the number of times its wid
                         // appears in the reprint list, so a receipt reprinted twice is counted
                         // twice in the reprint amount.
@@ -264,9 +266,7 @@ namespace RetailPOS.accreditation
                 lst.Add(ResetCounter);
                 lst.Add(NewEndingBalance);
                 lst.Add(Date);
-                // "N2" inserts group separators, for example 1,234.50. The other amount fields use
-                // "0.00".
-                lst.Add(noveltySales.ToString("N2"));
+                lst.Add(noveltySales.ToString("0.00"));
                 // Fields 20 and 25–28 are always written as zero.
                 lst.Add("0.00");
                 lst.Add(LocalGovt);

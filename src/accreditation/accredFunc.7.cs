@@ -141,7 +141,7 @@ namespace RetailPOS.accreditation
                                     GROUP BY `salesheadwid`) AS TC ON TC.`salesheadwid` = H.`wid`
 		                    LEFT JOIN `salesheaddiscounts` AS HD ON H.`wid`= HD.`salesheadwid`
 		                    LEFT JOIN `discounttype` AS DT ON DT.`type` = HD.`type` AND DT.branchid = H.branchid and DT.headdetail = 0
-		                    WHERE H.`show` = 1 AND H.`status` = 1 and H.`type` = 3 and H.wid = D.headid AND H.`terminalno`=" + cls_globalvariables.Terminal + " AND " + cutoffWhere + " " + zreadFunc.GetSQLDateRange("H.`date`", datetime, datetime) + @" 
+		                    WHERE H.`show` = 1 AND H.`status` = 1 and H.`type` = 3 and H.wid = D.headid AND H.`terminalno`=" + cls_globalvariables.Terminal + " AND H.`branchid`=" + BranchId + " AND " + cutoffWhere + " " + zreadFunc.GetSQLDateRange("H.`date`", datetime, datetime) + @" 
 		                    group by H.wid, HD.`type`, DD.`type`
 	                    ) A
 	                    group by `wid`,`h_type`
@@ -188,8 +188,8 @@ namespace RetailPOS.accreditation
             //SubSelect the seniorpwd_details table to split the discount between Senior citizen and PWD
             String disc = @"
                 SELECT
-	               SUM(COALESCE(IF(sf.`mode` = 1 OR sf.`mode` IS NULL,sdd.`amount` * sd.`quantity`, 0),0)) AS 'senior_disc',
-                   SUM(COALESCE(IF(sf.`mode` = 2 AND sf.`mode` IS NOT NULL,sdd.`amount` * sd.`quantity`, 0),0)) AS 'pwd_disc'
+	               COALESCE(SUM(COALESCE(IF(sf.`mode` = 1 OR sf.`mode` IS NULL,sdd.`amount` * sd.`quantity`, 0),0)),0) AS 'senior_disc',
+                   COALESCE(SUM(COALESCE(IF(sf.`mode` = 2 AND sf.`mode` IS NOT NULL,sdd.`amount` * sd.`quantity`, 0),0)),0) AS 'pwd_disc'
                 FROM 
 	                `saleshead` AS H
                 LEFT JOIN 
@@ -206,6 +206,7 @@ namespace RetailPOS.accreditation
                     ON sf.`salesheadwid` = H.`wid`
                 WHERE
 	                H.`show` = 1 and H.`status` = 1 and H.`type` = 3 and (sdd.`type` = 2 OR sdd.`type` = 5)
+                    and H.`branchid` = " + BranchId + " and H.`terminalno` = " + TerminalNo + @"
                     and " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`date`", datetime, datetime)
             ;
 
@@ -382,7 +383,7 @@ namespace RetailPOS.accreditation
                         CH.`collectiondate` BETWEEN '" + StartTime.ToString("yyyy-MM-dd HH:mm:ss") + @"' AND '" + EndTime.ToString("yyyy-MM-dd HH:mm:ss") + @"') 
                         AS CHS ON CHS.`wid` = CS.`headid`						
 	                WHERE
-		                `terminalno` = " + cls_globalvariables.Terminal + @" AND " + cutoffWhere + @" AND
+		                `terminalno` = " + cls_globalvariables.Terminal + @" AND SH.`branchid` = " + cls_globalvariables.BranchId + @" AND " + cutoffWhere + @" AND
 		                SH.`date` BETWEEN '" + StartTime.ToString("yyyy-MM-dd HH:mm:ss") + "' AND '" + EndTime.ToString("yyyy-MM-dd HH:mm:ss") + @"'
 	                GROUP BY
 		                SH.wid

@@ -565,7 +565,7 @@ namespace RetailPOS.accreditation
 	                LEFT JOIN
 		                `department` as D ON D.`wid` = P.`departmentid`
 	                WHERE
-		                `terminalno` = " + cls_globalvariables.Terminal + @" AND
+		                `terminalno` = " + cls_globalvariables.Terminal + @" AND SH.`branchid` = " + cls_globalvariables.BranchId + @" AND
 		                DATE(`date`) = '"+ datetime + @"' AND " + cutoffWhere + @"
                     GROUP BY
 		                SH.wid

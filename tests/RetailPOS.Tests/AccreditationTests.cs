@@ -239,10 +239,68 @@ namespace RetailPOS.Tests
             }
         }
 
+        /// <summary>A sale of today at the till: the barcodes, ten of the last one, a senior's when senior.</summary>
+        private void Sale(bool senior, params string[] barcodes)
+        {
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F1));
+            foreach (string barcode in barcodes)
+            {
+                main.txtBarcode.Text = barcode;
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.Return));
+            }
+            mt.frmprodqty_qty = 10;
+            main.row_index = barcodes.Length - 1;
+            if (!senior)
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F5));
+            else
+            {
+                mt.clssenior = new cls_senior();
+                mt.clssenior.set_senior("123456789", "Senior Test", 300, 1);
+                mt.frmmenu_command = "F7";
+                main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F12));
+            }
+            mt.frmpayment_type = 1;
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F8));
+        }
+
         private static string[] Lines(MallKeyword mall, accredFunc.Type type, DateTime date)
         {
             cls_globalvariables.Accreditation = mall;
             return accredFunc.Accreditation_Sales(date, type, false, true, false).ToArray();
+        }
+
+        /// <summary>
+        /// Today: a senior's bread (35.71, 8.93 off) of terminal 2, one of another branch with this
+        /// terminal's number, a voided one and this terminal's own, then water and ten coffees
+        /// (1200.00, novelties) whose cash payment also settles the senior's own sale.
+        /// </summary>
+        [Fact]
+        public void The_days_files_count_this_terminals_sales_and_payments_once()
+        {
+            Sale(true, "1002");
+            mySQLFunc.setdb("UPDATE saleshead SET terminalno = 2 WHERE wid = (SELECT MAX(wid) FROM (SELECT wid FROM saleshead) S)");
+            Sale(true, "1002");
+            mySQLFunc.setdb("UPDATE saleshead SET branchid = 99 WHERE wid = (SELECT MAX(wid) FROM (SELECT wid FROM saleshead) S)");
+            Sale(true, "1002");
+            mt.frmvoid_orno = "";
+            main.POSMain_KeyDown(null, new KeyEventArgs(Keys.F6));
+            Sale(true, "1002");
+            mySQLFunc.setdb("UPDATE product SET departmentid = 2 WHERE wid = 5");
+            Sale(false, "1001", "1003");
+            mySQLFunc.setdb("INSERT INTO collectionsales (headid, saleswid, amount) SELECT MAX(headid), MAX(saleswid) - 1, 0 FROM collectionsales");
+            zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
+
+            // Senior's discount (Megaworld 08, Cathay Land), senior count and novelties (GALVOVEL
+            // 12, 19), the hour's net sales and transactions, the voided one too (Festival Mall),
+            // gross sales (the old daily format 03), and the cash of the day's collections (SM:
+            // 157.00 of yesterday's sale, 35.71 of the other branch's, 35.71 and 1212.00).
+            Assert.Equal("08893", Lines(MallKeyword.MEGAWORLD, accredFunc.Type.Summary, DateTime.Today)[7]);
+            Assert.Equal("8.93", Lines(MallKeyword.CATHAYLAND, accredFunc.Type.Daily, DateTime.Today)[0].Split(',')[11]);
+            var galvovel = Lines(MallKeyword.GALVOVEL, accredFunc.Type.Daily, DateTime.Today);
+            Assert.Equal("120000000000000001 190000000001200.00", galvovel[11] + " " + galvovel[18]);
+            Assert.Equal("0411 05111403 063", string.Join(" ", Lines(MallKeyword.FESTIVALMALL, accredFunc.Type.Hourly, DateTime.Today), 33, 3));
+            Assert.Equal("030000000001262.00", accredFunc.SalesFormat_OLDRLC(DateTime.Today)[2]);
+            Assert.Equal("1440.42", Lines(MallKeyword.SM, accredFunc.Type.Daily, DateTime.Today)[0].Split(',')[28]);
         }
 
         /// <summary>Its dBase table needs Windows' Jet provider: the file's lines come from the dispatcher.</summary>
