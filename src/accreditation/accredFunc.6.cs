@@ -281,7 +281,7 @@ namespace RetailPOS.accreditation
                 // The number of reprint records for this terminal and date, counting repeats.
                 lst.Add(wids.Count().ToString());
                 for (int i = 0; i < lst.Count; i++)
-                    lst[i] = ((i + 1).ToString()).PadLeft(2, '0') + lst[i].PadLeft(16, '0');
+                    lst[i] = ((i + 1).ToString()).PadLeft(2, '0') + (lst[i].StartsWith("-") ? "-" + lst[i].Substring(1).PadLeft(15, '0') : lst[i].PadLeft(16, '0'));
                 txt.AddRange(lst);
             }
             return txt;

@@ -202,9 +202,8 @@ namespace RetailPOS.accreditation
 
                 string tin = dr["ornumber"].ToString().PadRight(14, ' ');//14
                 DateTime date = Convert.ToDateTime(dr["datetime"]);
-                // The hour uses a 12-hour clock with no AM/PM marker, so 1:05 PM is written as
-                // "01:05".
-                string dateandtime = date.ToString("MM/dd/yyyy hh:mm").PadRight(17, ' ');//17
+                // The hour uses a 24-hour clock, so 1:05 PM is written as "13:05".
+                string dateandtime = date.ToString("MM/dd/yyyy HH:mm").PadRight(17, ' ');//17
                 decimal sale = Convert.ToDecimal(dr["totalsaleamount"]);
                 string sales = sale.ToString("0.00").PadRight(17, ' ');//17
                 decimal tax = Convert.ToDecimal(dr["totalvat"]);
@@ -350,6 +349,7 @@ namespace RetailPOS.accreditation
             // Written as 32 lowercase hex characters with the dashes removed, for example
             // "d41d8cd9..." rather than "D4-1D-8C-D9...".
             string md = BitConverter.ToString(x.ComputeHash(mdbyte)).Replace("-", "").ToLower();
+            x.Dispose();
 
             output.Add(md.ToString());
             return output;
