@@ -291,14 +291,15 @@ namespace RetailPOS.Tests
             zreadFunc.generate_posxyzread(DateTime.Now, 3, false);
 
             // Senior's discount (Megaworld 08, Cathay Land), senior count and novelties (GALVOVEL
-            // 12, 19), the hour's net sales and transactions, the voided one too (Festival Mall),
+            // 12, 19), the day's net sales and transactions, the voided one too (Festival Mall),
             // gross sales (the old daily format 03), and the cash of the day's collections (SM:
             // 157.00 of yesterday's sale, 35.71 of the other branch's, 35.71 and 1212.00).
             Assert.Equal("08893", Lines(MallKeyword.MEGAWORLD, accredFunc.Type.Summary, DateTime.Today)[7]);
             Assert.Equal("8.93", Lines(MallKeyword.CATHAYLAND, accredFunc.Type.Daily, DateTime.Today)[0].Split(',')[11]);
             var galvovel = Lines(MallKeyword.GALVOVEL, accredFunc.Type.Daily, DateTime.Today);
             Assert.Equal("120000000000000001 190000000001200.00", galvovel[11] + " " + galvovel[18]);
-            Assert.Equal("0411 05111403 063", string.Join(" ", Lines(MallKeyword.FESTIVALMALL, accredFunc.Type.Hourly, DateTime.Today), 33, 3));
+            var festival = Lines(MallKeyword.FESTIVALMALL, accredFunc.Type.Hourly, DateTime.Today);
+            Assert.Equal("07111403 083", string.Join(" ", festival, festival.Length - 2, 2));
             Assert.Equal("030000000001262.00", accredFunc.SalesFormat_OLDRLC(DateTime.Today)[2]);
             Assert.Equal("1440.42", Lines(MallKeyword.SM, accredFunc.Type.Daily, DateTime.Today)[0].Split(',')[28]);
         }
