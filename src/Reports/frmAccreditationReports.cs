@@ -23,6 +23,9 @@ namespace RetailPOS.Reports
         private int _posDays = 0;
         private GenerateAccredReport _generateAccredReport;
         private bool _formExtend = false;
+        // Off when the form's setup turned sending off (no closed day to send, or no place to
+        // send to); the readings grid then does not turn it back on.
+        private bool _sendAllowed = true;
 
         private Point _initialLocation;
 
@@ -78,7 +81,7 @@ namespace RetailPOS.Reports
             // throw.
             if (minDate < _minSalesDate)
             {
-                btnSend.Enabled = false;
+                btnSend.Enabled = _sendAllowed = false;
             }
             else
             {
@@ -100,7 +103,7 @@ namespace RetailPOS.Reports
             // accreditations in allowedactualdate may send on that day.
             if (_posDays == 1 && !allowedactualdate.Contains(cls_globalvariables.Accreditation))
             {
-                btnSend.Enabled = false;
+                btnSend.Enabled = _sendAllowed = false;
             }
 
         }
@@ -165,14 +168,14 @@ namespace RetailPOS.Reports
             dgvAccredDatesView.DataSource = _dtTemp;
 
             // With no readings, sending stays off, except for the accreditations in
-            // allowedactualdate. This also overrides the enabled state set during form setup.
+            // allowedactualdate. Otherwise it is on unless the form setup turned it off.
             if (_dtTemp.Rows.Count == 0 && !allowedactualdate.Contains(cls_globalvariables.Accreditation))
             {
                 btnSend.Enabled = false;
             }
             else
             {
-                btnSend.Enabled = true;
+                btnSend.Enabled = _sendAllowed;
             }
             //// Select default Selected indices
             if (dgvAccredDatesView.Rows.Count > 0)
@@ -690,7 +693,7 @@ namespace RetailPOS.Reports
             {
                 cbSendingType.Enabled = false;
                 cbSendingType.Visible = false;
-                btnSend.Enabled = false;
+                btnSend.Enabled = _sendAllowed = false;
                 btnSend.Visible = false;
             }
         }

@@ -223,5 +223,47 @@ namespace RetailPOS.Tests
 
             Assert.StartsWith(day.ToString("MM/dd/yyyy") + ",0.00,157.00,150.36,0.00,0.00,0.00,6.64,TENANT,", lines[1]);
         }
+
+        [Fact]
+        public void With_no_place_to_send_to_Send_stays_off()
+        {
+            cls_globalvariables.Accreditation = MallKeyword.SM;
+            cls_globalvariables.Accred_LocalDrivePath = "";
+            bool enabled = true;
+            Screen(form => enabled = UI.Find<Button>(form, "btnSend").Enabled);
+
+            Assert.False(enabled);
+        }
+
+        [Fact]
+        public void A_day_that_reaches_no_place_stays_unsent()
+        {
+            cls_globalvariables.Accreditation = MallKeyword.VISTAMALL;
+            cls_globalvariables.Accred_LocalDrivePath = "";
+            cls_globalvariables.Accred_NetworkDrivePath = share + "gone";
+            // In test mode the file is written to the tester's sales log first.
+            Directory.CreateDirectory(mt.mtsaleslogpath);
+            Screen(form => { });
+
+            Assert.Equal("0", mySQLFunc.getdb("SELECT sent FROM posxyzread WHERE readtype = 3").Rows[0][0].ToString());
+            Assert.Contains("[" + day.ToString("yyyy-MM-dd") + "] [Daily] [Network] <Error Exception> FAILED", NewLog());
+        }
+
+        [Fact]
+        public void Megaworld_sent_from_the_screen_names_its_files_with_the_malls_terminal_number()
+        {
+            cls_globalvariables.Accreditation = MallKeyword.MEGAWORLD;
+            cls_globalvariables.Accred_TerminalNo = "12";
+            mySQLFunc.setdb("UPDATE posxyzread SET sent = 1");
+            Screen(form =>
+            {
+                UI.Find<ComboBox>(form, "cbSendingType").SelectedItem = GenerationMode.Local;
+                UI.Find<DateTimePicker>(form, "dtpRangeFrom").Value = UI.Find<DateTimePicker>(form, "dtpRangeTo").Value = day;
+                UI.Find<Button>(form, "btnSend").PerformClick();
+            });
+
+            string ext = day.Month.ToString("X") + day.ToString("dd");
+            Assert.Equal(new[] { "D1234121." + ext, "H1234121." + ext, "S1234121." + ext }, Directory.GetFiles(local).Select(Path.GetFileName).OrderBy(f => f));
+        }
     }
 }

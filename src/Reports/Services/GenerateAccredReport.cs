@@ -87,7 +87,8 @@ namespace RetailPOS.Reports.Services
                     // only once the sending is done.
                     _loadReport.BackgroundWorker.DoWork += (sender1, e1) =>
                     {
-                        SendingAddresValid();
+                        if (!SendingAddresValid())
+                            return;
                         if (_eodFlag)
                             SendUnsentDates();
                         else
@@ -104,10 +105,11 @@ namespace RetailPOS.Reports.Services
                     _loadReport.BackgroundWorker.DoWork += (sender1, e1) =>
                     {
                         // EachDay includes both ends of the range. The address check is repeated
-                        // for each day, so a failing address raises its alert once per day.
+                        // for each day; a failing address raises its alert and stops the sending.
                         foreach (DateTime day in EachDay(_fromDateTime, _toDateTime))
                         {
-                            SendingAddresValid();
+                            if (!SendingAddresValid())
+                                return;
                             SendFiles(day);
                         }
                     };
@@ -193,6 +195,9 @@ namespace RetailPOS.Reports.Services
         {
 
             int status = 1;
+            // The successful sends so far: a day none of whose files reached a target is not
+            // marked sent.
+            int sentBefore = _resultDict.Count(r => r.Value);
             // Every keyword is in the daily list, so a Daily file is always attempted. Hourly and
             // Discount files are attempted only for the keywords added in SetReportTypes.
             if (_dailyReportsList.Exists(e => e == cls_globalvariables.Accreditation))
@@ -201,6 +206,8 @@ namespace RetailPOS.Reports.Services
                 SendToMode(day, AccredReportType.Hourly);
             if (_discountReportList.Exists(e => e == cls_globalvariables.Accreditation))
                 SendToMode(day, AccredReportType.Discount);
+            if (_resultDict.Count(r => r.Value) == sentBefore)
+                status = 0;
             // Days are marked sent only when the mode is AllAvailable. A send to a single Local,
             // Network or FTP target leaves `sent` unchanged.
             if (status != 0 && _genMode == GenerationMode.AllAvailable)
@@ -371,15 +378,17 @@ namespace RetailPOS.Reports.Services
                 WindowsIdentity.GetCurrent();
                 var returnValue = LogonUser(_networkusername.ToString(), "domain", _networkpassword.ToString(), 9, 0, ref _tokenHandle);
                 // The copy to the share happens only when LogonUser returns non-zero, meaning
-                // logon succeeded. The copy runs under the impersonated identity, and an existing
-                // file at the destination is overwritten.
+                // logon succeeded. The copy runs under the impersonated identity, which is undone
+                // and released after it, and an existing file at the destination is overwritten.
+                // A failed logon copies nothing and is reported as a failure.
                 if (returnValue != 0)
                 {
-                    WindowsIdentity wi = new WindowsIdentity(_tokenHandle);
-                    wi.Impersonate();
-                    System.IO.File.Copy(_networksource, _networkdestination, true);
+                    using (WindowsIdentity wi = new WindowsIdentity(_tokenHandle))
+                    using (wi.Impersonate())
+                        System.IO.File.Copy(_networksource, _networkdestination, true);
+                    return new KeyValuePair<string, bool>("", true);
                 }
-                return new KeyValuePair<string, bool>("", true);
+                return new KeyValuePair<string, bool>("Network logon failed", false);
             }
             catch (Exception)
             {
@@ -413,6 +422,10 @@ namespace RetailPOS.Reports.Services
             }
             else
             {
+                // No data means no file is uploaded, and the result is reported as "Blank Data",
+                // as the local and network sends do.
+                if (accreditation.Count == 0)
+                    return new KeyValuePair<string, bool>("Blank Data", false);
                 System.IO.File.WriteAllLines(@"EOD Reports" + @"\" + file, accreditation.ToArray());
                 System.IO.File.WriteAllLines(@"TEMP" + @"\" + file, accreditation.ToArray());
                 files.Add(file);
@@ -588,7 +601,10 @@ namespace RetailPOS.Reports.Services
                 int _countorexpected = 0;
                 int _countorfound = 0;
                 int.TryParse(orExpected.Rows[i]["totalor"].ToString(), out _countorexpected);
-                int.TryParse(orFound.Rows[i]["orcount"].ToString(), out _countorfound);
+                // The sales count is the same terminal's: the two tables need not list the same
+                // terminals in the same rows.
+                foreach (DataRow found in orFound.Select($@"terminalno = '{orExpected.Rows[i]["terminalno"].ToString()}'"))
+                    int.TryParse(found["orcount"].ToString(), out _countorfound);
                 if (_countorexpected != _countorfound)
                     missingData.Add(i);
             }
@@ -662,7 +678,7 @@ namespace RetailPOS.Reports.Services
                     // then the batch, then the date extension. Example: tenant "ABCD12", terminal
                     // "3", batch 1, 5 March gives "SABCD0313.305".
                     if (type != AccredReportType.Discount)
-                        file = string.Format("{0}{1}{2}{3}.{4}", type == AccredReportType.Daily ? "S" : "H", tenantno.Length > 3 ? tenantno.Substring(0, 4) : tenantno, terminalno.Length == 1 ? string.Format("0{0}", accred_Terminal) : accred_Terminal, zreadFunc.Zread_getBatch(date, 1).ToString(), GetDateExtension(date));
+                        file = string.Format("{0}{1}{2}{3}.{4}", type == AccredReportType.Daily ? "S" : "H", tenantno.Length > 3 ? tenantno.Substring(0, 4) : tenantno, accred_Terminal.Length == 1 ? string.Format("0{0}", accred_Terminal) : accred_Terminal, zreadFunc.Zread_getBatch(date, 1).ToString(), GetDateExtension(date));
                     else
                         file = string.Format("D{0}{1}{2}.{3}", tenantno.Length > 3 ? tenantno.Substring(0, 4) : tenantno, accred_Terminal.Length == 1 ? string.Format("0{0}", accred_Terminal) : accred_Terminal, zreadFunc.Zread_getBatch(date, 1).ToString(), GetDateExtension(date));
                     break;
