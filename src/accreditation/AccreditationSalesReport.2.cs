@@ -76,20 +76,22 @@ namespace RetailPOS.accreditation
             if (!checkIfCompleteAccredDetails(cls_globalvariables.Accreditation))
             {
                 RetailPOS.fnc.fncFilter.alert(cls_globalvariables.warning_missing_accred_setting);
+                this.Show();
                 return;
             }
             frmLoad progress = new frmLoad("Generating Accred Data, Please Wait..", "Loading Screen");
+            // Cell 1 is the `day` column from RefreshDGV, which holds the full reading date and
+            // time. The grid is read here, on the window's thread, not by the worker.
+            List<DateTime> days = DGV_Zreadings.Rows.Cast<DataGridViewRow>().Select(dr => Convert.ToDateTime(dr.Cells[1].Value)).ToList();
             progress.BackgroundWorker.DoWork += (sender1, e1) =>
             {
                 DateTime datetime = DateTime.Now;
                 // Passed into Accreditation_Sales while the loop runs; it is reset to false only
                 // after the progress dialog closes.
                 eod = true;
-                foreach (DataGridViewRow dr in DGV_Zreadings.Rows)
+                foreach (DateTime day in days)
                 {
-                    // Cell 1 is the `day` column from RefreshDGV, which holds the full reading
-                    // date and time.
-                    datetime = Convert.ToDateTime(dr.Cells[1].Value);
+                    datetime = day;
                     //Local Path
                     string driveAccred = cls_globalvariables.Accred_LocalDrivePath;
                     bool success = true;
@@ -108,16 +110,16 @@ namespace RetailPOS.accreditation
                     }
                     else
                     {
-                        // The daily result is overwritten by the hourly one, so only the hourly
-                        // write decides whether the reading is marked as sent.
+                        // Both files are written, and the reading is marked as sent only when both
+                        // writes succeed.
                         success = SendToPath(driveAccred, datetime, accredFunc.Type.Daily);
-                        success = SendToPath(driveAccred, datetime, accredFunc.Type.Hourly);
+                        success = SendToPath(driveAccred, datetime, accredFunc.Type.Hourly) && success;
                     }
 
-                    // For this mall the discount file result replaces the earlier ones, so marking
-                    // as sent depends only on the discount file.
+                    // For this mall the discount file must be written too before the reading is
+                    // marked as sent.
                     if (cls_globalvariables.Accreditation == MallKeyword.MEGAWORLD)
-                        success = SendToPath(driveAccred, datetime, accredFunc.Type.Discount);
+                        success = SendToPath(driveAccred, datetime, accredFunc.Type.Discount) && success;
 
                     // For this mall the FTP upload result is what decides whether the reading gets
                     // marked as sent.
@@ -270,7 +272,7 @@ namespace RetailPOS.accreditation
                         accredFunc.SalesFormat_AyalaLand(datetime, false, false, false).ForEach(x => dailyHourlyTL.Add(x));
                         dailyHourlyTL.Add("Hourly:");
                         accredFunc.SalesFormat_AyalaLandHourly(datetime, false, false).ForEach(x => dailyHourlyTL.Add(x));
-
+                        listBox8.DataSource = dailyHourlyTL;
                     }
                     else if (mall == "MEGAWORLD")
                     {
@@ -281,7 +283,7 @@ namespace RetailPOS.accreditation
                         accredFunc.SalesFormat_MegaworldHourly(datetime).ForEach(x => dailyHourlyTL.Add(x));
                         dailyHourlyTL.Add("Discount:");
                         accredFunc.SalesFormat_MegaworldDailyOrDiscount(datetime, false).ForEach(x => dailyHourlyTL.Add(x));
-
+                        listBox10.DataSource = dailyHourlyTL;
                     }
                 }
                 Refresh_zreading_stats();
@@ -435,9 +437,9 @@ namespace RetailPOS.accreditation
                     int index = 0;
                     foreach (int terminal in terminals)
                     {
-                        // The file name depends only on the date and type, so every terminal
-                        // writes to the same file and only the last chunk is kept.
-                        string terminalFileName = accredFunc.get_textfilename(datetime, true, accredType);
+                        // Each terminal's file carries its own terminal number before the batch, as
+                        // get_textfilename names this terminal's.
+                        string terminalFileName = accredFunc.get_textfilename(datetime, false, accredType) + "." + terminal.ToString().PadLeft(2, '0') + zreadFunc.Zread_getBatch(datetime, 1);
                         List<string> terminalSales = salesPerTerminal[index];
                         WriteAllLinesBetter(drive + terminalFileName, terminalSales.Select(line => line.ToString()).ToArray());
                         index++;
@@ -586,8 +588,7 @@ namespace RetailPOS.accreditation
                 const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
                 //call LogonUser to obtain a handle to an access token.
                 WindowsIdentity.GetCurrent();
-                // If LogonUser fails, no copy is made, yet success is still reported and true is
-                // returned.
+                // If LogonUser fails, no copy is made: the failure is shown and false is returned.
                 if (LogonUser(userName, "domain", password,
                     LOGON32_LOGON_NEW_CREDENTIALS, LOGON32_PROVIDER_DEFAULT, ref token) != 0)
                 {
@@ -601,10 +602,12 @@ namespace RetailPOS.accreditation
 
                         }
                     }
+                    if (!cls_globalvariables.TestMode)
+                        RetailPOS.fnc.fncFilter.alert("Salesfile successfully sent to " + networkPath);
+                    return true;
                 }
-                if (!cls_globalvariables.TestMode)
-                    RetailPOS.fnc.fncFilter.alert("Salesfile successfully sent to " + networkPath);
-                return true;
+                cls_globalfunc.MSGBXLOG(fileName + "\nNetwork logon failed");
+                return false;
             }
             catch (Exception ex) { cls_globalfunc.MSGBXLOG(fileName + "\n" + ex.Message); return false; }
 

@@ -57,13 +57,12 @@ namespace RetailPOS.accreditation
                         {
                             terminal = row["terminalno"].ToString();
                             //Check if terminal has an EOD for this day
-                            if (!zreadFunc.Zread_exist_accred(day, terminal)
-                                && !nonGeneratedBranch.Contains(terminal))
+                            if (!zreadFunc.Zread_exist_accred(day, terminal))
                             {
-                                // A terminal is recorded once, on the first day it lacks an EOD;
-                                // on later days the Contains check skips it, so it is not listed
-                                // again for those days.
-                                nonGeneratedBranch.Add(terminal);
+                                // A terminal is recorded once, on the first day it lacks an EOD,
+                                // and listed on each day it lacks one.
+                                if (!nonGeneratedBranch.Contains(terminal))
+                                    nonGeneratedBranch.Add(terminal);
                                 notgeneratedterminalnos += "[" + terminal + "]";
                             }
                         }
@@ -81,7 +80,10 @@ namespace RetailPOS.accreditation
                 }
                 catch (Exception ex)
                 {
+                    // Days left unchecked have no FAILED row, so nothing is generated after an
+                    // error.
                     MessageBox.Show(ex.Message);
+                    return false;
                 }
 
             }
@@ -98,12 +100,12 @@ namespace RetailPOS.accreditation
             {
                 var bDate = dtFrom;
 
-                // The year folder comes from dtFrom alone, so every day in the range is written
-                // under that one year.
+                // Each day is written under the folder of its own year.
                 string DrivePath = cls_globalvariables.Accred_LocalDrivePath + Convert.ToDateTime(bDate).ToString("yyyy") + "/";
 
                 foreach (DateTime day in EachDay(dtFrom, dtTo))
                 {
+                    DrivePath = cls_globalvariables.Accred_LocalDrivePath + day.ToString("yyyy") + "/";
                     // The bracketed text must match the Date values written to _tNote in the loop
                     // above, or the FAILED lookup below never finds a match.
                     var date = day.Date.ToString("[yyyy-MM-dd]");
@@ -137,8 +139,8 @@ namespace RetailPOS.accreditation
                 fncFilter.resultbox(_tNote);
             }
 
-            // Failed days do not make this return false; only missing accreditation settings or an
-            // empty terminal list do.
+            // Failed days do not make this return false; only missing accreditation settings, an
+            // empty terminal list or an error while checking the EODs do.
             return true;
         }
 

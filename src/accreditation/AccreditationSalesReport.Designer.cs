@@ -159,6 +159,7 @@ namespace RetailPOS.accreditation
             this.label46 = new System.Windows.Forms.Label();
             this.label47 = new System.Windows.Forms.Label();
             this.listBox8 = new System.Windows.Forms.ListBox();
+            this.listBox10 = new System.Windows.Forms.ListBox();
             this.txtbox_AYALA_contractno = new System.Windows.Forms.TextBox();
             this.label48 = new System.Windows.Forms.Label();
             this.tabPage_Megaworld = new System.Windows.Forms.TabPage();
@@ -2008,6 +2009,7 @@ namespace RetailPOS.accreditation
             this.tabPage_Megaworld.Controls.Add(this.label50);
             this.tabPage_Megaworld.Controls.Add(this.btn_MEGA_save);
             this.tabPage_Megaworld.Controls.Add(this.btn_MEGA_send);
+            this.tabPage_Megaworld.Controls.Add(this.listBox10);
             this.tabPage_Megaworld.Location = new System.Drawing.Point(4, 25);
             this.tabPage_Megaworld.Name = "tabPage_Megaworld";
             this.tabPage_Megaworld.Padding = new System.Windows.Forms.Padding(3);
@@ -2125,6 +2127,16 @@ namespace RetailPOS.accreditation
             this.btn_MEGA_send.UseVisualStyleBackColor = false;
             this.btn_MEGA_send.TabIndex = 8;
             this.btn_MEGA_send.Click += new System.EventHandler(this.btn_MEGA_send_Click);
+            // 
+            // listBox10
+            // 
+            this.listBox10.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.listBox10.FormattingEnabled = true;
+            this.listBox10.HorizontalScrollbar = true;
+            this.listBox10.Location = new System.Drawing.Point(10, 240);
+            this.listBox10.Name = "listBox10";
+            this.listBox10.Size = new System.Drawing.Size(650, 260);
+            this.listBox10.TabIndex = 9;
             // 
             // txtbox_FEST_tenantname
             // 

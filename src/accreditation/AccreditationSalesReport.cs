@@ -253,6 +253,7 @@ namespace RetailPOS.accreditation
         private Label label74;
         private Label label75;
         private ListBox listBox9;
+        private ListBox listBox10;
         private Label label76;
         private Label label77;
         private TextBox StarmallNetworkPasswordTextbox;
@@ -472,14 +473,12 @@ namespace RetailPOS.accreditation
                         case MallKeyword.FESTIVALMALL:
                             if (!cls_globalvariables.ACCRED_Consolidate)
                             {
-                                // Ayala Land files go into a subfolder named after the current
+                                // Ayala Land files go into a subfolder named after the reading's
                                 // year, added to the local path. This assumes the local path ends
-                                // with a separator, because the year is appended directly. The
-                                // year comes from DateTime.Now, not from the reading date, so a
-                                // reading from the previous year lands in this year's folder.
+                                // with a separator, because the year is appended directly.
                                 // Festival Mall uses the local path as it stands.
-                                SendToPath(cls_globalvariables.Accreditation == MallKeyword.AYALALAND ? cls_globalvariables.Accred_LocalDrivePath + DateTime.Now.ToString("yyyy") + "/" : cls_globalvariables.Accred_LocalDrivePath, datetime, accredFunc.Type.Daily);
-                                SendToPath(cls_globalvariables.Accreditation == MallKeyword.AYALALAND ? cls_globalvariables.Accred_LocalDrivePath + DateTime.Now.ToString("yyyy") + "/" : cls_globalvariables.Accred_LocalDrivePath, datetime, accredFunc.Type.Hourly);
+                                SendToPath(cls_globalvariables.Accreditation == MallKeyword.AYALALAND ? cls_globalvariables.Accred_LocalDrivePath + datetime.ToString("yyyy") + "/" : cls_globalvariables.Accred_LocalDrivePath, datetime, accredFunc.Type.Daily);
+                                SendToPath(cls_globalvariables.Accreditation == MallKeyword.AYALALAND ? cls_globalvariables.Accred_LocalDrivePath + datetime.ToString("yyyy") + "/" : cls_globalvariables.Accred_LocalDrivePath, datetime, accredFunc.Type.Hourly);
                                 // Both the daily and the hourly file are written before the
                                 // readings are marked sent. Marking happens even if either
                                 // SendToPath call failed, because their results are not checked.

@@ -248,5 +248,76 @@ namespace RetailPOS.Tests
 
             Assert.True(saveEnabled);
         }
+
+        /// <summary>Ayala Land here has none of its own settings yet, so the opening sends nothing.</summary>
+        [Theory]
+        [InlineData(MallKeyword.AYALALAND, "", "listBox8")]
+        [InlineData(MallKeyword.MEGAWORLD, ", accred_tenantnooraccountno = 'T0012345', accred_terminalno = '1'", "listBox10")]
+        public void The_malls_tab_shows_the_chosen_days_files(MallKeyword mall, string settings, string list)
+        {
+            Mall(mall, settings);
+            Sale("1001");
+            mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+            List<string> shown = null;
+            Screen(form =>
+            {
+                cls_globalvariables.TestMode = false;
+                UI.Find<Button>(form, "btn_Generated").PerformClick();
+                cls_globalvariables.TestMode = true;
+                shown = (List<string>)UI.Find<ListBox>(form, list).DataSource;
+            });
+
+            Assert.Equal("Daily:", shown[0]);
+            Assert.Contains("Hourly:", shown);
+        }
+
+        /// <summary>A consolidating branch with a second terminal, which has no EOD on any day.</summary>
+        private static void TwoTerminals(MallKeyword mall, string settings, Action run)
+        {
+            Mall(mall, ", accred_consolidate = 1" + settings);
+            mySQLFunc.setdb("INSERT INTO terminal (terminalno, branchid) VALUES (2, " + cls_globalvariables.BranchId + ")");
+            try
+            {
+                run();
+            }
+            finally
+            {
+                mySQLFunc.setdb("DELETE FROM terminal WHERE terminalno = 2; UPDATE possettings SET accred_consolidate = 0, accred_tenantname = '', accred_3letters = '', accred_contractnumber = ''");
+            }
+        }
+
+        [Fact]
+        public void Ayala_Land_consolidates_no_day_that_a_terminal_has_no_EOD_of()
+        {
+            TwoTerminals(MallKeyword.AYALALAND, ", accred_tenantname = 'TENANT', accred_terminalno = '1', accred_3letters = 'ABC', accred_tenantnooraccountno = '12345', accred_contractnumber = 'C77'", () =>
+            {
+                Sale("1001");
+                mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 2 DAY)");
+                Screen(form =>
+                {
+                    UI.Find<DateTimePicker>(form, "dtpFrom").Value = DateTime.Today.AddDays(-2);
+                    UI.Find<DateTimePicker>(form, "dtpTo").Value = DateTime.Today.AddDays(-1);
+                    UI.Find<Button>(form, "btnConsolidate").PerformClick();
+                });
+            });
+
+            // Neither day is consolidated again, so neither batch moves on.
+            Assert.Equal("2 1 1|1 1 1", Readings());
+        }
+
+        [Fact]
+        public void GALVOVEL_consolidated_writes_each_terminals_file()
+        {
+            TwoTerminals(MallKeyword.GALVOVEL, ", accred_tenantnooraccountno = 'T0012345'", () =>
+            {
+                Sale("1001");
+                mySQLFunc.setdb("UPDATE saleshead SET `date` = DATE_SUB(`date`, INTERVAL 1 DAY)");
+                Screen(form => { });
+            });
+
+            string file = local + "2345" + DateTime.Today.AddDays(-1).ToString("MMdd");
+            Assert.True(File.Exists(file + ".011"));
+            Assert.True(File.Exists(file + ".021"));
+        }
     }
 }
