@@ -264,7 +264,7 @@ namespace RetailPOS.Tests
                 cls_globalvariables.TestMode = false;
                 UI.Find<Button>(form, "btn_Generated").PerformClick();
                 cls_globalvariables.TestMode = true;
-                shown = (List<string>)UI.Find<ListBox>(form, list).DataSource;
+                shown = (List<string>)form.Controls.Find(list, true).OfType<ListBox>().Select(l => l.DataSource).FirstOrDefault();
             });
 
             Assert.Equal("Daily:", shown[0]);
