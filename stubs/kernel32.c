@@ -5,10 +5,13 @@
  * this library (Mono's dllmap), and stubs/clock.sh preloads it (LD_PRELOAD) into the program, so
  * that its wall-clock calls (gettimeofday, clock_gettime of CLOCK_REALTIME, time) are read through
  * here: SetSystemTime keeps how far the time asked for is from the real clock, and they add that.
- * As on Windows, the SYSTEMTIME is UTC.
+ * As on Windows, the SYSTEMTIME is UTC. It also takes the mall files' network-folder send's
+ * CloseHandle of the token that the LogonUser stand-in (stubs/advapi32.c) gave: that token is a
+ * user id, not an open handle, so there is nothing to close.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
+#include <stdint.h>
 #include <time.h>
 #include <sys/time.h>
 
@@ -84,4 +87,9 @@ void GetSystemTime(SYSTEMTIME *t)
     t->wMinute = tm.tm_min;
     t->wSecond = tm.tm_sec;
     t->wMilliseconds = 0;
+}
+
+int CloseHandle(intptr_t handle)
+{
+    return 1;
 }

@@ -602,6 +602,7 @@ namespace RetailPOS.accreditation
 
                         }
                     }
+                    CloseHandle(token);
                     if (!cls_globalvariables.TestMode)
                         RetailPOS.fnc.fncFilter.alert("Salesfile successfully sent to " + networkPath);
                     return true;

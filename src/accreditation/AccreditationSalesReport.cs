@@ -265,6 +265,8 @@ namespace RetailPOS.accreditation
 
         [DllImport("advapi32.dll", SetLastError = true)]
         public static extern int LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool CloseHandle(IntPtr hObject);
 
         private void AccreditationSalesReport_Load(object sender, EventArgs e)
         {

@@ -44,6 +44,8 @@ namespace RetailPOS.Reports.Services
         #endregion
         [DllImport("advapi32.DLL", SetLastError = true)]
         private static extern int LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
         private frmLoad _loadReport = new frmLoad("Generating Accreditation Report, Please Wait..", "Loading Screen");
         private List<DateTime> _failedDates = new List<DateTime>();
         private List<DateTime> _successDates = new List<DateTime>();
@@ -379,13 +381,15 @@ namespace RetailPOS.Reports.Services
                 var returnValue = LogonUser(_networkusername.ToString(), "domain", _networkpassword.ToString(), 9, 0, ref _tokenHandle);
                 // The copy to the share happens only when LogonUser returns non-zero, meaning
                 // logon succeeded. The copy runs under the impersonated identity, which is undone
-                // and released after it, and an existing file at the destination is overwritten.
+                // and released after it, with the logon token closed, and an existing file at the
+                // destination is overwritten.
                 // A failed logon copies nothing and is reported as a failure.
                 if (returnValue != 0)
                 {
                     using (WindowsIdentity wi = new WindowsIdentity(_tokenHandle))
                     using (wi.Impersonate())
                         System.IO.File.Copy(_networksource, _networkdestination, true);
+                    CloseHandle(_tokenHandle);
                     return new KeyValuePair<string, bool>("", true);
                 }
                 return new KeyValuePair<string, bool>("Network logon failed", false);
