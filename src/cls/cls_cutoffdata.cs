@@ -97,12 +97,12 @@ namespace RetailPOS.cls
                 string startor = dt.Rows[0]["startor"].ToString();
                 string endor = dt.Rows[0]["endor"].ToString();
                 // Only the first cutoff id found among the range's sales is used.
-                DataTable dt2 = mySQLFunc.getdb(String.Format(@"SELECT TC.`cutoffid` FROM transactioncutoffs as TC 
+                DataTable saleCutoffs = mySQLFunc.getdb(String.Format(@"SELECT TC.`cutoffid` FROM transactioncutoffs as TC 
                         LEFT JOIN saleshead SH on TC.salesheadwid = SH.wid 
                         WHERE SH.`ornumber` >= {0} and  SH.`ornumber` <= {1} GROUP BY `cutoffid`",startor,endor));
-                if (dt2.Rows.Count > 0)
+                if (saleCutoffs.Rows.Count > 0)
                 {
-                    id = (long)dt2.Rows[0]["cutoffid"];
+                    id = (long)saleCutoffs.Rows[0]["cutoffid"];
                 }
                 return id;
             }
@@ -120,14 +120,14 @@ namespace RetailPOS.cls
         {
             var branchId = cls_globalvariables.BranchId;
             var terminal = cls_globalvariables.Terminal;
-            DateTime zeroHour = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
+            DateTime readingTime = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
             DataTable dt = mySQLFunc.getdb(String.Format(@"SELECT `readingdate` FROM posxyzread
                          WHERE date(`readingdate`)='{0}' 
                          AND `readtype` = 3 AND `terminalno`={1} AND `branchid` = {2} ORDER BY `id` LIMIT 1;", date.ToString("yyyy-MM-dd"), terminal, branchId));
             if (dt.Rows.Count > 0)
             {
-                DateTime.TryParse(dt.Rows[0][0].ToString(), out zeroHour);
-                return zeroHour;
+                DateTime.TryParse(dt.Rows[0][0].ToString(), out readingTime);
+                return readingTime;
             }
             else
             {
@@ -177,14 +177,14 @@ namespace RetailPOS.cls
             
             // An end-of-day reading taken earlier than the computed cutoff on that day moves the
             // start back to the reading time. The earlier of the two is returned.
-            DateTime z = GetCutOffTimeByReadingDate(cutoff);
+            DateTime zreadTime = GetCutOffTimeByReadingDate(cutoff);
 
-            if (DateTime.Compare(z, cutoff) >= 0)
+            if (DateTime.Compare(zreadTime, cutoff) >= 0)
             {
                 return cutoff;
             }
 
-            return z;
+            return zreadTime;
         }
 
         /// <summary>
@@ -341,11 +341,11 @@ namespace RetailPOS.cls
         {
             DateTime cutOffDate, effectivedate;            
             TimeSpan midnightTimeSpan = new TimeSpan(0, 0, 0);
-            string xCuttOffDate = GetNewCutoffEffectiveDate();
+            string pendingEffectiveDate = GetNewCutoffEffectiveDate();
 
-            if(xCuttOffDate != "")
+            if(pendingEffectiveDate != "")
             {
-                effectivedate = Convert.ToDateTime(xCuttOffDate);
+                effectivedate = Convert.ToDateTime(pendingEffectiveDate);
 
                 cutOffDate = GetCurrentCutoff();
 
@@ -394,14 +394,14 @@ namespace RetailPOS.cls
             {
                 // If parsing fails, newCutoff is MinValue, so it compares as 00:00.
                 DateTime.TryParse(GetNewCutoffTime(), out newCutoff);
-                int _cStatus = TimeSpan.Compare(newCutoff.TimeOfDay, currCutoff.TimeOfDay);
+                int comparison = TimeSpan.Compare(newCutoff.TimeOfDay, currCutoff.TimeOfDay);
 
-                if (_cStatus == 1)
+                if (comparison == 1)
                 {
                     CutoffTransType = Enums.CutoffTransitionType.IdleTime;
                     return;
                 }
-                if (_cStatus == -1)
+                if (comparison == -1)
                 {
                     CutoffTransType = Enums.CutoffTransitionType.BackwardTime;
                 }
@@ -482,7 +482,7 @@ namespace RetailPOS.cls
                                 ORDER BY date ASC
                                 LIMIT 1;";
 
-            DataTable xdt = mySQLFunc.getdb(@"SELECT 
+            DataTable pending = mySQLFunc.getdb(@"SELECT 
                                             `effectivedate` AS edate
                                         FROM
                                             `cutoffs`
@@ -490,16 +490,16 @@ namespace RetailPOS.cls
                                             `effectivedate` > '" + dateTime + @"'
                                         ORDER BY date ASC
                                         LIMIT 1;");
-            if (xdt.Rows.Count > 0 && xdt != null)
+            if (pending.Rows.Count > 0 && pending != null)
             {
-                DateTime.TryParse(xdt.Rows[0]["edate"].ToString(), out effectivedate);
+                DateTime.TryParse(pending.Rows[0]["edate"].ToString(), out effectivedate);
                 if (effectivedate.Date.AddDays(-1) == dt.Date)
                 {
 
-                    DataTable xxdt = mySQLFunc.getdb(query);
-                    if (xxdt.Rows.Count > 0 && xdt != null)
+                    DataTable earliest = mySQLFunc.getdb(query);
+                    if (earliest.Rows.Count > 0 && pending != null)
                     {
-                        return (xxdt.Rows[0]["earliestCutoff"].ToString());
+                        return (earliest.Rows[0]["earliestCutoff"].ToString());
                     }
                     else
                     {
