@@ -525,7 +525,6 @@ namespace RetailPOS.cls
                 TimeSpan curTime = curCutOff.TimeOfDay;
 
 
-                curTime = TimeSpan.Parse(curTime.ToString());
                 // This is the number of seconds since midnight. For example, a 06:00 cutoff gives
                 // 21600.
                 cutOffTime = Convert.ToInt64(curTime.TotalSeconds);
