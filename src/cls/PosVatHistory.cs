@@ -15,7 +15,7 @@ namespace RetailPOS.cls
 
         public PosVatHistory(DateTime date)
         {
-            DataTable exe_dt = mySQLFunc.getdb(string.Format(query, date.ToString("yyyy-MM-dd HH:mm:ss")), false);
+            DataTable exe_dt = mySQLFunc.getdb(string.Format(lastChangeQuery, date.ToString("yyyy-MM-dd HH:mm:ss")), false);
 
             // With no row at or before the date, the object keeps its defaults: IsVatable is false
             // and both dates are DateTime.MinValue.
@@ -28,7 +28,7 @@ namespace RetailPOS.cls
             IsVatable = Convert.ToBoolean(exe_dt.Rows[0]["posisvat"]);
 
             // The end is the first change after the given date.
-            exe_dt = mySQLFunc.getdb(string.Format(query2, date.ToString("yyyy-MM-dd HH:mm:ss")), false);
+            exe_dt = mySQLFunc.getdb(string.Format(nextChangeQuery, date.ToString("yyyy-MM-dd HH:mm:ss")), false);
 
             if (exe_dt != null && exe_dt.Rows.Count > 0)
             {
@@ -47,7 +47,7 @@ namespace RetailPOS.cls
         /// Static, so branch and terminal are read once, when the class is first used. Later
         /// changes to those globals are not seen.
         /// </summary>
-        static string query = @"
+        static string lastChangeQuery = @"
                 SELECT 
                     `date`, 
                     `posisvat` 
@@ -62,7 +62,7 @@ namespace RetailPOS.cls
                 LIMIT 1;
             ";
 
-        static string query2 = @"
+        static string nextChangeQuery = @"
                 SELECT 
                     `date`, 
                     `posisvat` 
