@@ -52,7 +52,7 @@ namespace RetailPOS.cls
                 if (lastReadInfo.Date == "")
                     result = false;
                 else
-                    if (Convert.ToDateTime(lastReadInfo.Date).Date < currentDate.Date || Convert.ToInt64(lastReadInfo.EndOR) < Convert.ToInt64(Convert.ToInt64(this.EndOR)))
+                    if (Convert.ToDateTime(lastReadInfo.Date).Date < currentDate.Date || Convert.ToInt64(lastReadInfo.EndOR) < Convert.ToInt64(this.EndOR))
                     result = false;
 
                 if (result == false)
