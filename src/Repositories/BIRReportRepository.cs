@@ -25,7 +25,7 @@ namespace RetailPOS.Repositories
         /// and terminal, later days from the current ones. Example: day 1 to day 20 with the cutoff
         /// on day 10 gives an old query for days 1–10 and a new one for days 11–20.
         /// </summary>
-        private static List<BIRReport> GenerateReports(bool isPosd, int reporType, DateTime _dateFrom, DateTime _dateTo)
+        private static List<BIRReport> GenerateReports(bool isPosd, int reportType, DateTime _dateFrom, DateTime _dateTo)
         {
             System.Data.DataTable ReportDataTableOld = new System.Data.DataTable();
             System.Data.DataTable ReportDataTableNew = new System.Data.DataTable();
@@ -37,7 +37,7 @@ namespace RetailPOS.Repositories
                 if (dateFrom.Date <= cls_globalvariables.OldDataDate.Date)
                 {
                     dateTo = _dateTo.Date <= cls_globalvariables.OldDataDate.Date ? _dateTo : cls_globalvariables.OldDataDate.Date;
-                    ReportDataTableOld = GetSummary(isPosd, reporType, dateFrom, dateTo, true);
+                    ReportDataTableOld = GetSummary(isPosd, reportType, dateFrom, dateTo, true);
                     // When the whole range is old, this moves dateFrom past _dateTo, so the check
                     // below skips the new query.
                     dateFrom = _dateTo.Date > cls_globalvariables.OldDataDate.Date ? cls_globalvariables.OldDataDate.Date.AddDays(1) : _dateTo.Date.AddDays(1);
@@ -45,7 +45,7 @@ namespace RetailPOS.Repositories
             }
             if (dateFrom.Date <= _dateTo.Date)
             {
-                ReportDataTableNew = GetSummary(isPosd, reporType, dateFrom, _dateTo);
+                ReportDataTableNew = GetSummary(isPosd, reportType, dateFrom, _dateTo);
             }
             // If no old data was read, the old table has no columns. Merge then takes its schema
             // from the new table.

@@ -62,7 +62,7 @@ namespace RetailPOS.cls
         {
             try
             {
-                List<string> queryString = new List<string>();
+                List<string> queries = new List<string>();
                 mySQLClass mysqlObj = new mySQLClass();
                 // The update below targets the row with this wid. Every other column comes from
                 // this object's fields.
@@ -81,18 +81,18 @@ namespace RetailPOS.cls
                                + string.Format("`approved_date` ='{0}' ", approved_date.ToString("yyyy-MM-dd HH:mm:ss"))
                                + string.Format("where `wid` = '{0}'", logWid);
 
-                queryString.Add(query);
+                queries.Add(query);
 
                 // Sync-table statements join the same list only when the database version is at
                 // least 3.8 and the till syncs its own database. Otherwise only the update is
                 // sent.
                 if (RetailPOS.cls.cls_globalvariables.dbVersion >= 3.8M && RetailPOS.cls.cls_globalvariables.SyncMode == RetailPOS.Enums.PosSyncMode.PosOwnDb)
                 {
-                    queryString.AddRange(mysqlObj.update_synctable_liststring("approval_log", logWid.ToString()));
+                    queries.AddRange(mysqlObj.update_synctable_liststring("approval_log", logWid.ToString()));
                 }
 
                 // The update and any sync statements go to exec_trans together in one list.
-                mysqlObj.exec_trans(queryString);
+                mysqlObj.exec_trans(queries);
             }
             catch(Exception)
             {
