@@ -87,12 +87,12 @@ namespace RetailPOS.cls
             return chequebarcode;
         }
 
-        public DateTime GetValiDateFrom()
+        public DateTime GetValidDateFrom()
         {
             return validFrom;
         }
 
-        public DateTime GetValiDateTo()
+        public DateTime GetValidDateTo()
         {
             return validTo;
         }

@@ -20,7 +20,7 @@ namespace RetailPOS.cls
         public static Color BtnDarkRed = Color.DarkRed;
         public static Color BtnYellow = Color.DarkKhaki;
         public static Color BtnGray = Color.Gray;
-        public static Color BtnYelloGreen = Color.YellowGreen;
+        public static Color BtnYellowGreen = Color.YellowGreen;
         /// <summary>
         /// Each Font is built once, when the class is first used, and the same instance is handed
         /// to every caller. Disposing one breaks every control still using it, and reassigning a
