@@ -68,7 +68,7 @@ namespace RetailPOS
             this.pageLabel = new System.Windows.Forms.Label();
             this.selectPaymentGroupBox = new System.Windows.Forms.GroupBox();
             this.mobilePaymentInfoGroupBox = new System.Windows.Forms.GroupBox();
-            this.totalAmoutValueLabel = new System.Windows.Forms.Label();
+            this.totalAmountValueLabel = new System.Windows.Forms.Label();
             this.totalAmountLabel = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.mobilePaymentsDataGridView)).BeginInit();
             this.selectPaymentGroupBox.SuspendLayout();
@@ -488,7 +488,7 @@ namespace RetailPOS
             // 
             // mobilePaymentInfoGroupBox
             // 
-            this.mobilePaymentInfoGroupBox.Controls.Add(this.totalAmoutValueLabel);
+            this.mobilePaymentInfoGroupBox.Controls.Add(this.totalAmountValueLabel);
             this.mobilePaymentInfoGroupBox.Controls.Add(this.paymentMethodLabel);
             this.mobilePaymentInfoGroupBox.Controls.Add(this.totalAmountLabel);
             this.mobilePaymentInfoGroupBox.Controls.Add(this.paymentMethodValueLabel);
@@ -515,15 +515,15 @@ namespace RetailPOS
             this.mobilePaymentInfoGroupBox.TabStop = false;
             this.mobilePaymentInfoGroupBox.Text = "Payment Information";
             // 
-            // totalAmoutValueLabel
+            // totalAmountValueLabel
             // 
-            this.totalAmoutValueLabel.Font = new System.Drawing.Font("Arial", 24.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.totalAmoutValueLabel.Location = new System.Drawing.Point(262, 428);
-            this.totalAmoutValueLabel.Name = "totalAmoutValueLabel";
-            this.totalAmoutValueLabel.Size = new System.Drawing.Size(226, 43);
-            this.totalAmoutValueLabel.TabIndex = 142;
-            this.totalAmoutValueLabel.Text = "0.00";
-            this.totalAmoutValueLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.totalAmountValueLabel.Font = new System.Drawing.Font("Arial", 24.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.totalAmountValueLabel.Location = new System.Drawing.Point(262, 428);
+            this.totalAmountValueLabel.Name = "totalAmountValueLabel";
+            this.totalAmountValueLabel.Size = new System.Drawing.Size(226, 43);
+            this.totalAmountValueLabel.TabIndex = 142;
+            this.totalAmountValueLabel.Text = "0.00";
+            this.totalAmountValueLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // totalAmountLabel
             // 
@@ -594,7 +594,7 @@ namespace RetailPOS
         private System.Windows.Forms.Label pageLabel;
         private System.Windows.Forms.GroupBox selectPaymentGroupBox;
         private System.Windows.Forms.GroupBox mobilePaymentInfoGroupBox;
-        private System.Windows.Forms.Label totalAmoutValueLabel;
+        private System.Windows.Forms.Label totalAmountValueLabel;
         private System.Windows.Forms.Label totalAmountLabel;
         private System.Windows.Forms.DataGridViewTextBoxColumn paymentWidColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn paymentMethodNameColumn;

@@ -90,14 +90,14 @@ namespace RetailPOS
                 amountTextbox.Focus();
                 return;
             }
-            decimal totalPDMoneyAmount;
-            totalPDMoneyAmount = 0;
-            decimal.TryParse(totalAmoutValueLabel.Text, out totalPDMoneyAmount);
+            decimal totalAddedAmount;
+            totalAddedAmount = 0;
+            decimal.TryParse(totalAmountValueLabel.Text, out totalAddedAmount);
             // The amounts already added (read back from the total label) plus this amount may not
             // exceed the amount due. Both sides are compared as absolute values, so a negative
             // amount due is also handled. For example, due 100.00 with 60.00 added lets at most
             // 40.00 through.
-            if (Math.Abs(totalPDMoneyAmount + amount) > Math.Abs(TotalAmountDue))
+            if (Math.Abs(totalAddedAmount + amount) > Math.Abs(TotalAmountDue))
             {
                 fncFilter.alert(cls_globalvariables.WarningInvalidNonCashAmount);
                 amountTextbox.SelectAll();
@@ -105,7 +105,7 @@ namespace RetailPOS
                 return;
             }
 
-            MobilePayment mp = new MobilePayment
+            MobilePayment mobilePayment = new MobilePayment
             {
                 MethodWid = (PaymentCode)paymentMethodListBox.SelectedValue,
                 MethodName = paymentMethodListBox.Text,
@@ -118,7 +118,7 @@ namespace RetailPOS
                 Field6Value = field6Textbox.Text,
             };
 
-            _mobilePayments.Add(mp);
+            _mobilePayments.Add(mobilePayment);
             ClearAllFields();
             // One successful add closes the dialog, so each opening adds at most one manual
             // payment.
@@ -197,33 +197,33 @@ namespace RetailPOS
 
         private void deleteButton_Click(object sender, EventArgs e)
         {
-            string isAutoRefund = "(Auto Refund: Disable)";
+            string autoRefundNote = "(Auto Refund: Disable)";
 
             if (mobilePaymentsDataGridView.SelectedRows.Count == 0 || !mobilePaymentInfoGroupBox.Enabled)
             {
                 return;
             }
-            MobilePayment mobilePayments = this._mobilePayments[mobilePaymentsDataGridView.SelectedRows[0].Index];
-            cls.LOGS.LOG_PRINT($"[MOBILE PAYMENTS] {mobilePayments.MethodName} - {mobilePayments.Field1Value} is being deleted.");
+            MobilePayment mobilePayment = this._mobilePayments[mobilePaymentsDataGridView.SelectedRows[0].Index];
+            cls.LOGS.LOG_PRINT($"[MOBILE PAYMENTS] {mobilePayment.MethodName} - {mobilePayment.Field1Value} is being deleted.");
 
             // The refund is tried before the row is removed. If the refund reports an error, the
             // method returns and the payment stays in the list. Without auto refund, or when the
             // amount due is not positive, the row is removed with no refund.
             if (cls_globalvariables.WeChatEnableAutoRefund && TotalAmountDue > 0)
             {
-                if (WeChatApi.IsWeChatErrorDisplayed(WeChatApi.RefundApiPayment(mobilePayments, this), "Refund failed!", "", this))
+                if (WeChatApi.IsWeChatErrorDisplayed(WeChatApi.RefundApiPayment(mobilePayment, this), "Refund failed!", "", this))
                 {
                     return;
                 }
 
-                isAutoRefund = " (Auto Refund: Enable)";
+                autoRefundNote = " (Auto Refund: Enable)";
             }
 
             // The row index is used directly as the _mobilePayments index. This holds because the
             // grid is bound to the same list through _mobilePaymentsBs with no sorting or
             // filtering.
             this._mobilePayments.RemoveAt(mobilePaymentsDataGridView.SelectedRows[0].Index);
-            cls.LOGS.LOG_PRINT($"[MOBILE PAYMENTS] {mobilePayments.MethodName} - {mobilePayments.Field1Value} is successfully deleted.{isAutoRefund}");
+            cls.LOGS.LOG_PRINT($"[MOBILE PAYMENTS] {mobilePayment.MethodName} - {mobilePayment.Field1Value} is successfully deleted.{autoRefundNote}");
         }
 
         private void MobilePaymentForm_KeyDown(object sender, KeyEventArgs e)
@@ -276,7 +276,7 @@ namespace RetailPOS
 
         public void mobilePaymentsDataGridView_ListChanged(object sender, ListChangedEventArgs e)
         {
-            totalAmoutValueLabel.Text = _mobilePayments.Sum(x => x.Amount).ToString("N2");
+            totalAmountValueLabel.Text = _mobilePayments.Sum(x => x.Amount).ToString("N2");
         }
 
         public void InitializeMobilePaymentMethods()
@@ -447,23 +447,23 @@ namespace RetailPOS
                 return;
             }
 
-            WeChatPaymentForm aliPaymentForm = new WeChatPaymentForm();
-            aliPaymentForm.TotalRemaining = this.TotalRemaining;
-            aliPaymentForm.OrNumber = this.OrNumber;
+            WeChatPaymentForm weChatPaymentForm = new WeChatPaymentForm();
+            weChatPaymentForm.TotalRemaining = this.TotalRemaining;
+            weChatPaymentForm.OrNumber = this.OrNumber;
             // FirstOrDefault gives null when no API method with this code was loaded.
-            aliPaymentForm.MobilePaymentMethod = _mobilePaymentMethodsApi.Where(x => x.Wid == paymentCode).FirstOrDefault();
-            aliPaymentForm.ShowDialog();
+            weChatPaymentForm.MobilePaymentMethod = _mobilePaymentMethodsApi.Where(x => x.Wid == paymentCode).FirstOrDefault();
+            weChatPaymentForm.ShowDialog();
             // Back from the dialog, the keys go where they were (under Mono no form takes them back).
             ActiveControl.Focus();
             // The payment is added only if the online window reports it as paid. Closing the
             // window without paying adds nothing.
-            if (aliPaymentForm.IsWeChatPaid)
+            if (weChatPaymentForm.IsWeChatPaid)
             {
                 // Added as a plain line: under Mono the grid takes its columns' order from the first line's own type.
-                _mobilePayments.Add(JsonConvert.DeserializeObject<MobilePayment>(JsonConvert.SerializeObject(aliPaymentForm.norberaMobilePayment)));
+                _mobilePayments.Add(JsonConvert.DeserializeObject<MobilePayment>(JsonConvert.SerializeObject(weChatPaymentForm.norberaMobilePayment)));
                 mobilePaymentsDataGridView.ClearSelection();
             }
-            aliPaymentForm.Dispose();
+            weChatPaymentForm.Dispose();
         }
 
         private void paymentMethodListBox_KeyDown(object sender, KeyEventArgs e)

@@ -189,7 +189,7 @@ namespace RetailPOS.Tests
             Assert.Equal(new object[] { (PaymentCode)205, "GCASH", 250.56m, "REF-1", "09170000000" }, new object[] { line.MethodWid, line.MethodName, line.Amount, line.Field1Value, line.Field2Value });
 
             form = Open(500m, 300m, line);
-            Assert.Equal("250.56", UI.Find<Label>(form, "totalAmoutValueLabel").Text);
+            Assert.Equal("250.56", UI.Find<Label>(form, "totalAmountValueLabel").Text);
             UI.Press(form, Keys.Enter);
             Delete(form, 0);
             Assert.Empty(form.MobilePayments);
