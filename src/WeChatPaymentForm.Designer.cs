@@ -25,7 +25,7 @@ namespace RetailPOS
             this.scanPayButton = new System.Windows.Forms.Button();
             this.qrCodePictureBox = new System.Windows.Forms.PictureBox();
             this.authCodeTextbox = new System.Windows.Forms.TextBox();
-            this.autheCodeLabel = new System.Windows.Forms.Label();
+            this.authCodeLabel = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.qrCodePictureBox)).BeginInit();
             this.SuspendLayout();
             // 
@@ -119,15 +119,15 @@ namespace RetailPOS
             this.authCodeTextbox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.authCodeTextbox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.authCodeTextbox_KeyPress);
             // 
-            // autheCodeLabel
+            // authCodeLabel
             // 
-            this.autheCodeLabel.AutoSize = true;
-            this.autheCodeLabel.Font = new System.Drawing.Font("Arial", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.autheCodeLabel.Location = new System.Drawing.Point(136, 172);
-            this.autheCodeLabel.Name = "autheCodeLabel";
-            this.autheCodeLabel.Size = new System.Drawing.Size(85, 32);
-            this.autheCodeLabel.TabIndex = 131;
-            this.autheCodeLabel.Text = "Scan:";
+            this.authCodeLabel.AutoSize = true;
+            this.authCodeLabel.Font = new System.Drawing.Font("Arial", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.authCodeLabel.Location = new System.Drawing.Point(136, 172);
+            this.authCodeLabel.Name = "authCodeLabel";
+            this.authCodeLabel.Size = new System.Drawing.Size(85, 32);
+            this.authCodeLabel.TabIndex = 131;
+            this.authCodeLabel.Text = "Scan:";
             // 
             // WeChatPaymentForm
             // 
@@ -136,7 +136,7 @@ namespace RetailPOS
             this.ClientSize = new System.Drawing.Size(372, 471);
             this.Controls.Add(this.mobilePaymentInfoLabel);
             this.Controls.Add(this.authCodeTextbox);
-            this.Controls.Add(this.autheCodeLabel);
+            this.Controls.Add(this.authCodeLabel);
             this.Controls.Add(this.scanPayButton);
             this.Controls.Add(this.quickPayButton);
             this.Controls.Add(this.closeButton);
@@ -167,6 +167,6 @@ namespace RetailPOS
         private System.Windows.Forms.Button scanPayButton;
         private System.Windows.Forms.PictureBox qrCodePictureBox;
         public System.Windows.Forms.TextBox authCodeTextbox;
-        private System.Windows.Forms.Label autheCodeLabel;
+        private System.Windows.Forms.Label authCodeLabel;
     }
 }

@@ -134,8 +134,8 @@ namespace RetailPOS
             // Compact height for the scanned-code layout. The QR layout uses 510.
             this.Height = 350;
 
-            fncFullScreen f = new fncFullScreen(this);
-            f.ResizeFormsControls();
+            fncFullScreen fullScreen = new fncFullScreen(this);
+            fullScreen.ResizeFormsControls();
             fncFilter.set_theme_color(this);
         }
 
@@ -197,7 +197,6 @@ namespace RetailPOS
 
             setTransactionValues();
             string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.ScanPay";
-            var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string> {
                 { "pay_way", norberaMobilePayment.PayWay },
                 { "out_trade_no", outTradeNo },
@@ -226,19 +225,19 @@ namespace RetailPOS
             }
 
             Console.Write(responseJObject.ToString());
-            JObject scanPayReponse = (JObject)JsonConvert.DeserializeObject(responseJObject["results"].ToString());
+            JObject scanPayResponse = (JObject)JsonConvert.DeserializeObject(responseJObject["results"].ToString());
             QRCodeGenerator qrGenerator = new QRCodeGenerator();
-            QRCode qrCode = new QRCode(qrGenerator.CreateQrCode(scanPayReponse["qrcode"].ToString(), QRCodeGenerator.ECCLevel.Q));
-            Bitmap imgBarCode = qrCode.GetGraphic(20);
+            QRCode qrCode = new QRCode(qrGenerator.CreateQrCode(scanPayResponse["qrcode"].ToString(), QRCodeGenerator.ECCLevel.Q));
+            Bitmap qrCodeImage = qrCode.GetGraphic(20);
 
             qrCodePictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
-            qrCodePictureBox.Image = imgBarCode;
+            qrCodePictureBox.Image = qrCodeImage;
 
             // Enlarges the dialog to make room for the QR image and moves Close below it.
             // quickPayButton_Click restores the 350 layout.
             this.Height = 510;
             closeButton.Top = 421;
-            autheCodeLabel.Visible = false;
+            authCodeLabel.Visible = false;
             authCodeTextbox.Visible = false;
             qrCodePictureBox.Visible = true;
             // Saved only after the QR is shown, so closeOrder cancels only an order the customer
@@ -269,7 +268,7 @@ namespace RetailPOS
             closeOrder();
             this.Height = 350;
             closeButton.Top = 257;
-            autheCodeLabel.Visible = true;
+            authCodeLabel.Visible = true;
             authCodeTextbox.Visible = true;
             authCodeTextbox.SelectAll();
             authCodeTextbox.Focus();
@@ -292,7 +291,6 @@ namespace RetailPOS
             string authCode = authCodeTextbox.Text;
 
             string url = WeChatApiCommon.ApiUrl + "/api/v3.0/Cashier.Payment.QuickPay";
-            var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string> {
                 { "pay_way", norberaMobilePayment.PayWay },
                 { "auth_code", authCode},
@@ -404,7 +402,6 @@ namespace RetailPOS
 
             long ts = WeChatApiCommon.ConvertDateTimeInt(System.DateTime.Now);
 
-            var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string>
                  {
                     { "out_trade_no", outTradeNo },
@@ -645,7 +642,6 @@ namespace RetailPOS
             url = WeChatApiCommon.ApiUrl + url;
             long ts = WeChatApiCommon.ConvertDateTimeInt(System.DateTime.Now);
 
-            var wechatInfo = cls_globalvariables.WeChatInfo;
             SortedDictionary<string, string> parameters = new SortedDictionary<string, string>
                  {
                     { "out_trade_no", outTradeNo },
