@@ -54,15 +54,15 @@ namespace RetailPOS.fnc
                     }
 
                     //Response
-                    Stream Answer = webRequest.GetResponse().GetResponseStream();
-                    StreamReader _Answer = new StreamReader(Answer, Encoding.UTF8);
-                    result = _Answer.ReadToEnd();
-                    _Answer.Close();
-                    _Answer.Dispose();
+                    Stream responseStream = webRequest.GetResponse().GetResponseStream();
+                    StreamReader responseReader = new StreamReader(responseStream, Encoding.UTF8);
+                    result = responseReader.ReadToEnd();
+                    responseReader.Close();
+                    responseReader.Dispose();
                     if (swriter != null)
                         swriter.Dispose();
-                    Answer.Close();
-                    Answer.Dispose();
+                    responseStream.Close();
+                    responseStream.Dispose();
 
                 }
                 catch (WebException webEx)
@@ -134,8 +134,7 @@ namespace RetailPOS.fnc
                 {
                     httpResponseMessage.EnsureSuccessStatusCode();
 
-                    var response = await httpResponseMessage.Content.ReadAsStringAsync();
-                    return response;
+                    return await httpResponseMessage.Content.ReadAsStringAsync();
                 }
             }
         }
@@ -151,18 +150,18 @@ namespace RetailPOS.fnc
         /// </summary>
         public static long ConvertDateTimeInt(DateTime time)
         {
-            DateTime date1 = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            return (long)(time - date1).TotalSeconds;
+            DateTime epoch = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            return (long)(time - epoch).TotalSeconds;
         }
 
-        public static string Base64Code(string Message)
+        public static string Base64Code(string message)
         {
-            return Convert.ToBase64String(Encoding.Default.GetBytes(Message));
+            return Convert.ToBase64String(Encoding.Default.GetBytes(message));
         }
 
-        public static string Base64Decode(string Message)
+        public static string Base64Decode(string message)
         {
-            byte[] bytes = Convert.FromBase64String(Message);
+            byte[] bytes = Convert.FromBase64String(message);
             return Encoding.Default.GetString(bytes);
         }
 
@@ -170,11 +169,11 @@ namespace RetailPOS.fnc
         /// Builds key=value pairs joined by "&amp;". Empty values are skipped, so they are left out
         /// of the signature as well. A null value would throw.
         /// </summary>
-        public static string ToPostData(SortedDictionary<string, string> m_values)
+        public static string ToPostData(SortedDictionary<string, string> values)
         {
             string buff = "";
 
-            foreach (KeyValuePair<string, string> pair in m_values)
+            foreach (KeyValuePair<string, string> pair in values)
             {
                 if (pair.Value.ToString() != "")
                 {
@@ -190,21 +189,21 @@ namespace RetailPOS.fnc
         /// Signature is the uppercase hex MD5 of the sorted pairs with "&amp;key=" and the sign key
         /// appended. This must run before "sign" itself is added.
         /// </summary>
-        public static string MakeSign(SortedDictionary<string, string> m_values, string SignKey)
+        public static string MakeSign(SortedDictionary<string, string> values, string signKey)
         {
             //转url格式
-            string buff = ToPostData(m_values);
+            string buff = ToPostData(values);
             //在string后加入API KEY
-            buff += "&key=" + SignKey;
+            buff += "&key=" + signKey;
             //MD5加密
 
             MD5 md5 = MD5.Create();
-            byte[] bs = md5.ComputeHash(Encoding.UTF8.GetBytes(buff));
+            byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(buff));
             StringBuilder sb = new StringBuilder();
 
             //所有字符转为大写
 
-            foreach (byte b in bs)
+            foreach (byte b in hash)
             {
                 sb.Append(b.ToString("x2"));
             }
@@ -239,7 +238,7 @@ namespace RetailPOS.fnc
                 frmLoad loadForm = new frmLoad(message, caption);
                 loadForm.BackgroundWorker.DoWork += (sender, e) =>
                 {
-                    result = HttpService.RequestWebAPI(postUrl, JsonConvert.SerializeObject(post).ToString(), timeout, loadForm, displayException);
+                    result = HttpService.RequestWebAPI(postUrl, JsonConvert.SerializeObject(post), timeout, loadForm, displayException);
                 };
                 // ShowDialog must run on the owner's UI thread, so calls from other threads are
                 // marshalled with Invoke.
@@ -257,7 +256,7 @@ namespace RetailPOS.fnc
             }
             else
             {
-                result = HttpService.RequestWebAPI(postUrl, JsonConvert.SerializeObject(post).ToString(), timeout, ownerForm, displayException);
+                result = HttpService.RequestWebAPI(postUrl, JsonConvert.SerializeObject(post), timeout, ownerForm, displayException);
             }
 
             return result;
@@ -267,13 +266,13 @@ namespace RetailPOS.fnc
     public class WeChatApi
     {
         /// <summary>
-        /// Shows an alert and returns true for any status whose numeric value is above 1. Lower
-        /// values return false with nothing shown.
+        /// Shows an alert and returns true for any status above Nothing (NoInternet or Error). OK
+        /// and Nothing return false with nothing shown.
         /// </summary>
         public static bool IsWeChatErrorDisplayed(KeyValuePair<ResponseStatus, string> errorKey, string defaultMessage, string subMessage, BaseForm ownerForm)
         {
 
-            if ((int)errorKey.Key > 1)
+            if (errorKey.Key > ResponseStatus.Nothing)
             {
                 string message = "";
 
@@ -310,8 +309,8 @@ namespace RetailPOS.fnc
             {
                 // Converts to NorberaMobilePayment through a JSON round trip, so only properties
                 // whose names match are carried across.
-                NorberaMobilePayment mobilePayment2 = JsonConvert.DeserializeObject<NorberaMobilePayment>(JsonConvert.SerializeObject(mobilePayment));
-                return WeChatRefundHelper.RefundOrder(mobilePayment2, ownerForm);
+                NorberaMobilePayment norberaPayment = JsonConvert.DeserializeObject<NorberaMobilePayment>(JsonConvert.SerializeObject(mobilePayment));
+                return WeChatRefundHelper.RefundOrder(norberaPayment, ownerForm);
             }
 
             return new KeyValuePair<ResponseStatus, string>(ResponseStatus.Nothing, "");
@@ -377,27 +376,27 @@ namespace RetailPOS.fnc
 
             if (responseJSON["errno"].ToString() == "0")
             {
-                JObject WeChatResponse = (JObject)JsonConvert.DeserializeObject(responseJSON["results"].ToString());
+                JObject weChatResponse = (JObject)JsonConvert.DeserializeObject(responseJSON["results"].ToString());
 
-                if (WeChatResponse != null)
+                if (weChatResponse != null)
                 {
                     WeChatInfo info = new WeChatInfo();
-                    info.Acid = int.Parse(WeChatResponse["acid"].ToString());
-                    info.ApiExpiresIn = long.Parse(WeChatResponse["api_expires_in"].ToString());
-                    info.Cname = WeChatResponse["cname"].ToString();
-                    info.CompanyId = int.Parse(WeChatResponse["companyid"].ToString());
-                    info.ExpiresIn = int.Parse(WeChatResponse["expires_in"].ToString());
+                    info.Acid = int.Parse(weChatResponse["acid"].ToString());
+                    info.ApiExpiresIn = long.Parse(weChatResponse["api_expires_in"].ToString());
+                    info.Cname = weChatResponse["cname"].ToString();
+                    info.CompanyId = int.Parse(weChatResponse["companyid"].ToString());
+                    info.ExpiresIn = int.Parse(weChatResponse["expires_in"].ToString());
                     // Expiration is computed locally from expires_in at the time of the response.
                     // For example, 7200 gives two hours from now.
                     info.Expiration = DateTime.Now.AddSeconds(info.ExpiresIn);
-                    info.Mid = int.Parse(WeChatResponse["mid"].ToString());
-                    info.RefreshToken = WeChatResponse["refresh_token"].ToString();
-                    info.RefundMode = WeChatResponse["refund_mode"].ToString();
-                    info.ShopId = int.Parse(WeChatResponse["shopid"].ToString());
-                    info.ShopName = WeChatResponse["shopname"].ToString();
-                    info.Token = WeChatResponse["token"].ToString();
-                    info.Uid = int.Parse(WeChatResponse["uid"].ToString());
-                    info.Username = WeChatResponse["username"].ToString();
+                    info.Mid = int.Parse(weChatResponse["mid"].ToString());
+                    info.RefreshToken = weChatResponse["refresh_token"].ToString();
+                    info.RefundMode = weChatResponse["refund_mode"].ToString();
+                    info.ShopId = int.Parse(weChatResponse["shopid"].ToString());
+                    info.ShopName = weChatResponse["shopname"].ToString();
+                    info.Token = weChatResponse["token"].ToString();
+                    info.Uid = int.Parse(weChatResponse["uid"].ToString());
+                    info.Username = weChatResponse["username"].ToString();
 
                     cls_globalvariables.WeChatInfo = info;
 
@@ -439,16 +438,16 @@ namespace RetailPOS.fnc
             JObject responseJSON = (JObject)JsonConvert.DeserializeObject(respond);
             if (responseJSON["errno"].ToString() == "0")
             {
-                JObject WeChatResponse = (JObject)JsonConvert.DeserializeObject(responseJSON["results"].ToString());
+                JObject weChatResponse = (JObject)JsonConvert.DeserializeObject(responseJSON["results"].ToString());
 
-                if (WeChatResponse != null)
+                if (weChatResponse != null)
                 {
-                    info.Token = WeChatResponse["token"].ToString();
-                    info.ExpiresIn = int.Parse(WeChatResponse["expires_in"].ToString());
+                    info.Token = weChatResponse["token"].ToString();
+                    info.ExpiresIn = int.Parse(weChatResponse["expires_in"].ToString());
                     info.Expiration = DateTime.Now.AddSeconds(info.ExpiresIn);
-                    info.ApiExpiresIn = long.Parse(WeChatResponse["api_expires_in"].ToString());
-                    info.RefreshToken = WeChatResponse["refresh_token"].ToString();
-                    info.Uid = int.Parse(WeChatResponse["uid"].ToString());
+                    info.ApiExpiresIn = long.Parse(weChatResponse["api_expires_in"].ToString());
+                    info.RefreshToken = weChatResponse["refresh_token"].ToString();
+                    info.Uid = int.Parse(weChatResponse["uid"].ToString());
 
                     cls_globalvariables.WeChatInfo = info;
 
