@@ -40,12 +40,12 @@ namespace RetailPOS.cls
 
                 Name = "";
                 Number = matches[0].Groups[1].ToString();
-                int tempInt;
-                tempInt = int.TryParse(matches[0].Groups[3].ToString(), out tempInt) ? tempInt : 0;
+                int month;
+                month = int.TryParse(matches[0].Groups[3].ToString(), out month) ? month : 0;
                 // The year is two digits plus 2000 and the day is always 1, so "2507" gives year
                 // 2025, month 7, day 1. An unparsable or zero month becomes 12. A month above 12
                 // throws here.
-                ExpirationDate = new DateTime(int.Parse(matches[0].Groups[2].ToString()) + 2000, (tempInt == 0) ? 12 : tempInt, 1);
+                ExpirationDate = new DateTime(int.Parse(matches[0].Groups[2].ToString()) + 2000, (month == 0) ? 12 : month, 1);
 
                 return;
             }
@@ -58,18 +58,18 @@ namespace RetailPOS.cls
 
                 // "SURNAME/GIVEN" becomes "GIVEN SURNAME". Without a slash, the whole field,
                 // trimmed, is the name.
-                string[] SplitName = matches[0].Groups[3].ToString().Split('/');
+                string[] nameParts = matches[0].Groups[3].ToString().Split('/');
 
-                Name = SplitName[0].Trim();
-                if (SplitName.Length > 1)
+                Name = nameParts[0].Trim();
+                if (nameParts.Length > 1)
                 {
-                    Name = SplitName[1].Trim() + " " + Name;
+                    Name = nameParts[1].Trim() + " " + Name;
                 }
 
-                int tempInt;
-                tempInt = int.TryParse(matches[0].Groups[5].ToString(), out tempInt) ? tempInt : 0;
+                int month;
+                month = int.TryParse(matches[0].Groups[5].ToString(), out month) ? month : 0;
 
-                ExpirationDate = new DateTime(int.Parse(matches[0].Groups[4].ToString()) + 2000, (tempInt == 0) ? 12 : tempInt, 1);
+                ExpirationDate = new DateTime(int.Parse(matches[0].Groups[4].ToString()) + 2000, (month == 0) ? 12 : month, 1);
             }
             catch
             {
@@ -80,9 +80,9 @@ namespace RetailPOS.cls
             // expiry then stays.
             try
             {
-                int tempInt;
-                tempInt = int.TryParse(matches[0].Groups[9].ToString(), out tempInt) ? tempInt : 0;
-                ExpirationDate = new DateTime(int.Parse(matches[0].Groups[8].ToString()) + 2000, (tempInt == 0) ? 12 : tempInt, 1);
+                int month;
+                month = int.TryParse(matches[0].Groups[9].ToString(), out month) ? month : 0;
+                ExpirationDate = new DateTime(int.Parse(matches[0].Groups[8].ToString()) + 2000, (month == 0) ? 12 : month, 1);
             }
             catch
             {
