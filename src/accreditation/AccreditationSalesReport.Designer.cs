@@ -187,7 +187,7 @@ namespace RetailPOS.accreditation
             this.chckBoxWConsolidated = new System.Windows.Forms.CheckBox();
             this.tabPage_farmers = new System.Windows.Forms.TabPage();
             this.flabel52 = new System.Windows.Forms.Label();
-            this.farmersMacAddreddLabel = new System.Windows.Forms.Label();
+            this.farmersMacAddressLabel = new System.Windows.Forms.Label();
             this.flabel54 = new System.Windows.Forms.Label();
             this.flabel55 = new System.Windows.Forms.Label();
             this.label56 = new System.Windows.Forms.Label();
@@ -206,7 +206,7 @@ namespace RetailPOS.accreditation
             this.farmersContractNoTextBox = new System.Windows.Forms.TextBox();
             this.label66 = new System.Windows.Forms.Label();
             this.farmersMallCodeTextBox = new System.Windows.Forms.TextBox();
-            this.famersSaveButton = new System.Windows.Forms.Button();
+            this.farmersSaveButton = new System.Windows.Forms.Button();
             this.label67 = new System.Windows.Forms.Label();
             this.localPathTextBox = new System.Windows.Forms.TextBox();
             this.tabEverCom = new System.Windows.Forms.TabPage();
@@ -2269,10 +2269,10 @@ namespace RetailPOS.accreditation
             this.tabPage_farmers.Controls.Add(this.farmersMachineNoTextBox);
             this.tabPage_farmers.Controls.Add(this.label60);
             this.tabPage_farmers.Controls.Add(this.farmersSerialNoTextBox);
-            this.tabPage_farmers.Controls.Add(this.farmersMacAddreddLabel);
+            this.tabPage_farmers.Controls.Add(this.farmersMacAddressLabel);
             this.tabPage_farmers.Controls.Add(this.flabel54);
             this.tabPage_farmers.Controls.Add(this.flabel55);
-            this.tabPage_farmers.Controls.Add(this.famersSaveButton);
+            this.tabPage_farmers.Controls.Add(this.farmersSaveButton);
             this.tabPage_farmers.Location = new System.Drawing.Point(4, 25);
             this.tabPage_farmers.Name = "tabPage_farmers";
             this.tabPage_farmers.Padding = new System.Windows.Forms.Padding(3);
@@ -2291,15 +2291,15 @@ namespace RetailPOS.accreditation
             this.flabel52.Text = "Farmers Settings";
             this.flabel52.TabIndex = 0;
             // 
-            // farmersMacAddreddLabel
+            // farmersMacAddressLabel
             // 
-            this.farmersMacAddreddLabel.AutoSize = true;
-            this.farmersMacAddreddLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.farmersMacAddreddLabel.Location = new System.Drawing.Point(10, 307);
-            this.farmersMacAddreddLabel.Name = "farmersMacAddreddLabel";
-            this.farmersMacAddreddLabel.Size = new System.Drawing.Size(150, 16);
-            this.farmersMacAddreddLabel.Text = "MAC ADDRESS:";
-            this.farmersMacAddreddLabel.TabIndex = 1;
+            this.farmersMacAddressLabel.AutoSize = true;
+            this.farmersMacAddressLabel.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.farmersMacAddressLabel.Location = new System.Drawing.Point(10, 307);
+            this.farmersMacAddressLabel.Name = "farmersMacAddressLabel";
+            this.farmersMacAddressLabel.Size = new System.Drawing.Size(150, 16);
+            this.farmersMacAddressLabel.Text = "MAC ADDRESS:";
+            this.farmersMacAddressLabel.TabIndex = 1;
             // 
             // flabel54
             // 
@@ -2465,18 +2465,18 @@ namespace RetailPOS.accreditation
             this.farmersMallCodeTextBox.Size = new System.Drawing.Size(220, 22);
             this.farmersMallCodeTextBox.TabIndex = 19;
             // 
-            // famersSaveButton
+            // farmersSaveButton
             // 
-            this.famersSaveButton.BackColor = System.Drawing.Color.Navy;
-            this.famersSaveButton.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.famersSaveButton.ForeColor = System.Drawing.Color.White;
-            this.famersSaveButton.Location = new System.Drawing.Point(10, 365);
-            this.famersSaveButton.Name = "famersSaveButton";
-            this.famersSaveButton.Size = new System.Drawing.Size(130, 45);
-            this.famersSaveButton.Text = "Save";
-            this.famersSaveButton.UseVisualStyleBackColor = false;
-            this.famersSaveButton.TabIndex = 20;
-            this.famersSaveButton.Click += new System.EventHandler(this.famersSaveButton_Click);
+            this.farmersSaveButton.BackColor = System.Drawing.Color.Navy;
+            this.farmersSaveButton.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.farmersSaveButton.ForeColor = System.Drawing.Color.White;
+            this.farmersSaveButton.Location = new System.Drawing.Point(10, 365);
+            this.farmersSaveButton.Name = "farmersSaveButton";
+            this.farmersSaveButton.Size = new System.Drawing.Size(130, 45);
+            this.farmersSaveButton.Text = "Save";
+            this.farmersSaveButton.UseVisualStyleBackColor = false;
+            this.farmersSaveButton.TabIndex = 20;
+            this.farmersSaveButton.Click += new System.EventHandler(this.farmersSaveButton_Click);
             // 
             // label67
             // 

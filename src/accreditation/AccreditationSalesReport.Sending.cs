@@ -699,7 +699,7 @@ namespace RetailPOS.accreditation
 
         #region farmers
 
-        private void famersSaveButton_Click(object sender, EventArgs e)
+        private void farmersSaveButton_Click(object sender, EventArgs e)
         {
             Save_Clicked();
         }

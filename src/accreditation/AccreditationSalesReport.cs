@@ -199,7 +199,7 @@ namespace RetailPOS.accreditation
         private CheckBox chckBoxWConsolidated;
         private TabPage tabPage_farmers;
         private Label flabel52;
-        private Label farmersMacAddreddLabel;
+        private Label farmersMacAddressLabel;
         private Label flabel54;
         private Label flabel55;
         private Label label56;
@@ -218,7 +218,7 @@ namespace RetailPOS.accreditation
         private TextBox farmersContractNoTextBox;
         private Label label66;
         private TextBox farmersMallCodeTextBox;
-        private Button famersSaveButton;
+        private Button farmersSaveButton;
         private Label label67;
         private TextBox localPathTextBox;
         private TabPage tabEverCom;
@@ -350,7 +350,7 @@ namespace RetailPOS.accreditation
                     farmersSalesTypeTextBox.Text = cls_globalvariables.Accred_SalesType;
                     farmersMachineNoTextBox.Text = cls_globalvariables.Accred_MachineNumber;
                     farmersSerialNoTextBox.Text = cls_globalvariables.Accred_SerialNumber;
-                    farmersMacAddreddLabel.Text = "MAC ADDRESS: " + cls_globalfunc.GetMacAddress();
+                    farmersMacAddressLabel.Text = "MAC ADDRESS: " + cls_globalfunc.GetMacAddress();
                 }
                 else if (accred == "MEGAWORLD")
                 {
