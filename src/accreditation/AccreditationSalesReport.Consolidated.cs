@@ -33,17 +33,17 @@ namespace RetailPOS.accreditation
                 return false;
             }
             // Terminal number 0 is left out of the EOD check.
-            var tTerm = mySQLFunc.getdb_branch("SELECT `terminalno` FROM `terminal` WHERE `terminalno` <> 0");
-            if (tTerm.Rows.Count == 0)
+            var terminals = mySQLFunc.getdb_branch("SELECT `terminalno` FROM `terminal` WHERE `terminalno` <> 0");
+            if (terminals.Rows.Count == 0)
             {
                 fncFilter.alert("No Terminal Available");
                 return false;
             }
 
             string terminal = "";
-            List<string> nonGeneratedBranch = new List<string>();
+            List<string> nonGeneratedTerminals = new List<string>();
 
-            var TradeName = Enum.GetName(typeof(MallKeyword), cls_globalvariables.Accreditation);
+            var mall = Enum.GetName(typeof(MallKeyword), cls_globalvariables.Accreditation);
 
             if (dtFrom <= dtTo)
             {
@@ -53,7 +53,7 @@ namespace RetailPOS.accreditation
                     {
                         //Check every terminal for this day
                         string notgeneratedterminalnos = "";
-                        foreach (DataRow row in tTerm.Rows)
+                        foreach (DataRow row in terminals.Rows)
                         {
                             terminal = row["terminalno"].ToString();
                             //Check if terminal has an EOD for this day
@@ -61,8 +61,8 @@ namespace RetailPOS.accreditation
                             {
                                 // A terminal is recorded once, on the first day it lacks an EOD,
                                 // and listed on each day it lacks one.
-                                if (!nonGeneratedBranch.Contains(terminal))
-                                    nonGeneratedBranch.Add(terminal);
+                                if (!nonGeneratedTerminals.Contains(terminal))
+                                    nonGeneratedTerminals.Add(terminal);
                                 notgeneratedterminalnos += "[" + terminal + "]";
                             }
                         }
@@ -91,17 +91,15 @@ namespace RetailPOS.accreditation
             {
                 // When dtFrom is after dtTo, no day is checked and "All" is recorded instead of
                 // terminal numbers.
-                nonGeneratedBranch.Add("All");
+                nonGeneratedTerminals.Add("All");
             }
 
 
 
-            if (TradeName == MallKeyword.AYALALAND.ToString())
+            if (mall == MallKeyword.AYALALAND.ToString())
             {
-                var bDate = dtFrom;
-
                 // Each day is written under the folder of its own year.
-                string DrivePath = cls_globalvariables.Accred_LocalDrivePath + Convert.ToDateTime(bDate).ToString("yyyy") + "/";
+                string DrivePath = cls_globalvariables.Accred_LocalDrivePath + dtFrom.ToString("yyyy") + "/";
 
                 foreach (DateTime day in EachDay(dtFrom, dtTo))
                 {
@@ -145,7 +143,7 @@ namespace RetailPOS.accreditation
         }
 
 
-        private DataTable GetUngeneratedEOD(DateTime dateTime)
+        private DataTable GetBranchTerminals(DateTime dateTime)
         {
             return mySQLFunc.getdb_branch("SELECT `terminalno` FROM `terminal`");
         }
