@@ -50,7 +50,7 @@ namespace RetailPOS.accreditation
 
         private void bgw_sendtonetwork_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            SentToNetworkPath();
+            SendToNetworkPath();
         }
 
         /// <summary>

@@ -295,9 +295,9 @@ namespace RetailPOS.accreditation
             DateTime date = dtpSelectedDate.Value.Date;
             String branchid = cls_globalvariables.BranchId;
             String terminalno = cls_globalvariables.Terminal;
-            string thefolder = date.ToString("yyyy-MM-dd");
+            string dayText = date.ToString("yyyy-MM-dd");
             string whereClause = @"SELECT `readcount`,CONCAT(DATE(`readingdate`),' ',TIME(`readingdate`)) as `day`,`sent`
-            FROM `posxyzread` WHERE `readtype`=3 AND DATE(`readingdate`)= '" + thefolder + "' AND `branchid`=" + branchid + " AND `terminalno`=" + terminalno;
+            FROM `posxyzread` WHERE `readtype`=3 AND DATE(`readingdate`)= '" + dayText + "' AND `branchid`=" + branchid + " AND `terminalno`=" + terminalno;
             DateTime t_date = DateTime.Now.Date;
             try
             {
@@ -502,7 +502,7 @@ namespace RetailPOS.accreditation
         #endregion
 
         #region send_to_network_path
-        public bool SentToNetworkPath()
+        public bool SendToNetworkPath()
         {
             if (cls_globalvariables.Accred_NetworkDrivePath == "")
             {
@@ -514,10 +514,10 @@ namespace RetailPOS.accreditation
             {
                 DateTime date =
                       Convert.ToDateTime(DGV_Zreadings.Rows[DGV_Zreadings.CurrentRow.Index].Cells[1].Value.ToString());
-                if (!SentToNetworkPath(date, accredFunc.Type.Daily))
+                if (!SendToNetworkPath(date, accredFunc.Type.Daily))
                     return false;
                 if (cls_globalvariables.Accreditation == MallKeyword.AYALALAND || cls_globalvariables.Accreditation == MallKeyword.FESTIVALMALL)
-                    if (!SentToNetworkPath(date, accredFunc.Type.Hourly))
+                    if (!SendToNetworkPath(date, accredFunc.Type.Hourly))
                         return false;
                             
                 string branchid = cls_globalvariables.BranchId;
@@ -537,18 +537,18 @@ namespace RetailPOS.accreditation
             catch (Exception) { return false; }
         }
 
-        private bool SentToNetworkPath(DateTime datetime, accredFunc.Type type)
+        private bool SendToNetworkPath(DateTime datetime, accredFunc.Type type)
         {
             String mall = Enum.GetName(typeof(MallKeyword), cls_globalvariables.Accreditation);
             string networkPath = cls_globalvariables.Accred_NetworkDrivePath;
             if (networkPath == "")
                 return false;
-            // The path is split on backslashes. For \\server\share, x[2] is "server", so basePath
+            // The path is split on backslashes. For \\server\share, pathParts[2] is "server", so basePath
             // becomes \\server.
-            string[] x = Regex.Split(networkPath, @"\\{1}");
+            string[] pathParts = Regex.Split(networkPath, @"\\{1}");
             string basePath = "\\\\";
-            if (x.Length > 2)
-                basePath += x[2];
+            if (pathParts.Length > 2)
+                basePath += pathParts[2];
             string userName = cls_globalvariables.Accred_NetworkUserName;
             string password = cls_globalvariables.Accred_NetworkPassword;
             string fileName = accredFunc.get_textfilename(datetime, true, type);
@@ -788,11 +788,11 @@ namespace RetailPOS.accreditation
         }
 
 
-        private List<DateTime> GetUnsentDatesToday()
+        private List<DateTime> GetUnsentDates()
         {
             List<DateTime> list = new List<DateTime>();
 
-            // Despite the method name, there is no date filter: every unsent readtype 3 reading
+            // There is no date filter: every unsent readtype 3 reading
             // for this terminal and branch is returned.
             DataTable dtable = mySQLFunc.getdb(@"select `readingdate` from posxyzread where `terminalno` = " 
                                + cls_globalvariables.Terminal
@@ -814,7 +814,7 @@ namespace RetailPOS.accreditation
         {
 
             String mall = Enum.GetName(typeof(MallKeyword), cls_globalvariables.Accreditation);
-            List<DateTime> unsent = GetUnsentDatesToday();
+            List<DateTime> unsent = GetUnsentDates();
 
             // Mode 0 sends only the selected row; mode 1 sends all unsent readings and reports the
             // result; mode 2 sends all unsent readings without reporting anything.
@@ -844,7 +844,7 @@ namespace RetailPOS.accreditation
             else if (ftpsendmode == 1)
             {
                 // This row list is loaded but not used below; the loop goes over the dates from
-                // GetUnsentDatesToday.
+                // GetUnsentDates.
                 List<DataRow> dr = mySQLFunc.getdb(@"SELECT * FROM `posxyzread` 
                             WHERE `sent`= 0 AND `readtype`=3 AND `terminalno`='" + cls_globalvariables.Terminal + "' AND `branchid`='" + cls_globalvariables.BranchId + "'").AsEnumerable().ToList();
 
