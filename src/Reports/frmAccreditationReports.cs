@@ -58,42 +58,42 @@ namespace RetailPOS.Reports
             this.KeyPreview = true;
             lblAccreditationTitle.Text = GetEnumDisplayName(cls_globalvariables.Accreditation);
             lblGenMethod.Text = GetEnumDisplayName(cls_globalvariables.Accred_GenerationMethod);
-            var minDate = DateTime.Now;
+            var maxDate = DateTime.Now;
             // Today becomes the upper limit only when today's readtype 3 reading already exists.
             // Otherwise the newest date that can be picked is yesterday. Both matching branches
-            // give the same result, so the membership in allowedactualdate does not change minDate
+            // give the same result, so the membership in allowedactualdate does not change maxDate
             // here.
             if (zreadFunc.Zread_exist(DateTime.Now.AddDays(0), 3) && allowedactualdate.Contains(cls_globalvariables.Accreditation))
             {
-                minDate = DateTime.Now.AddDays(0);
+                maxDate = DateTime.Now.AddDays(0);
             }
             else if (zreadFunc.Zread_exist(DateTime.Now.AddDays(0), 3))
             {
-                minDate = DateTime.Now.AddDays(0);
+                maxDate = DateTime.Now.AddDays(0);
             }
             else
             {
-                minDate = DateTime.Now.AddDays(-1);
+                maxDate = DateTime.Now.AddDays(-1);
             }
 
             // When that upper limit is earlier than the first sales date, the pickers are left at
             // their default limits and sending is turned off. Setting MinDate above MaxDate would
             // throw.
-            if (minDate < _minSalesDate)
+            if (maxDate < _minSalesDate)
             {
                 btnSend.Enabled = _sendAllowed = false;
             }
             else
             {
                 dtpRangeFrom.MinDate = _minSalesDate;
-                dtpRangeFrom.MaxDate = minDate;
+                dtpRangeFrom.MaxDate = maxDate;
                 dtpRangeTo.MinDate = _minSalesDate;
-                dtpRangeTo.MaxDate = minDate;
+                dtpRangeTo.MaxDate = maxDate;
             }
 
-            var fristday = _minSalesDate.Date;
+            var firstday = _minSalesDate.Date;
             var today = DateTime.Now.Date;
-            var totalposdays = today.Subtract(fristday);
+            var totalposdays = today.Subtract(firstday);
             // The day count includes both ends. For example, a first sales date of the 1st and
             // today the 10th give 9 whole days plus 1, which is 10.
             this._posDays = Convert.ToInt32(Math.Floor(totalposdays.TotalDays) + 1);
@@ -805,7 +805,7 @@ namespace RetailPOS.Reports
         private void btnSend_Click(object sender, EventArgs e)
         {
             if (dtpRangeFrom.Value.Date > dtpRangeTo.Value.Date) { fncFilter.alert("Incorret Date Range!"); return; }
-            GenerateSendAccredFile(false, 2);
+            GenerateSendAccredFile(false, (int)ReportMode.MULTIPLE_DAY);
         }
 
         /// <summary>
@@ -867,7 +867,7 @@ namespace RetailPOS.Reports
                 // dates" alert, which also covers a reading older than the first sales date.
                 dtpRangeFrom.Value = gentime.Date;
                 dtpRangeTo.Value = gentime.Date;
-                GenerateSendAccredFile(true, 0);
+                GenerateSendAccredFile(true, (int)ReportMode.PREVIEW);
             }
             catch { fncFilter.alert("No dates available for preview!"); }
 
