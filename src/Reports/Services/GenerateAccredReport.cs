@@ -89,7 +89,7 @@ namespace RetailPOS.Reports.Services
                     // only once the sending is done.
                     _loadReport.BackgroundWorker.DoWork += (sender1, e1) =>
                     {
-                        if (!SendingAddresValid())
+                        if (!SendingAddressValid())
                             return;
                         if (_eodFlag)
                             SendUnsentDates();
@@ -110,7 +110,7 @@ namespace RetailPOS.Reports.Services
                         // for each day; a failing address raises its alert and stops the sending.
                         foreach (DateTime day in EachDay(_fromDateTime, _toDateTime))
                         {
-                            if (!SendingAddresValid())
+                            if (!SendingAddressValid())
                                 return;
                             SendFiles(day);
                         }
@@ -132,7 +132,7 @@ namespace RetailPOS.Reports.Services
         }
 
         //verify if location input is valid
-        public bool SendingAddresValid()
+        public bool SendingAddressValid()
         {
             if (_genMode == GenerationMode.Local)
             {
@@ -180,9 +180,9 @@ namespace RetailPOS.Reports.Services
             // Rows come newest first (readcount DESC), so unsent days are sent from the latest
             // Z-read back to the oldest. The "day" text is re-parsed into a DateTime with its time
             // part kept.
-            List<string> _dt = mySQLFunc.getdb(query, false).AsEnumerable().Select(r => r.Field<string>("day")).ToList();
+            List<string> _dayTexts = mySQLFunc.getdb(query, false).AsEnumerable().Select(r => r.Field<string>("day")).ToList();
             List<DateTime> _dtUnsent = new List<DateTime>();
-            _dt.ForEach(x => _dtUnsent.Add(Convert.ToDateTime(x)));
+            _dayTexts.ForEach(x => _dtUnsent.Add(Convert.ToDateTime(x)));
             // Refreshes the target list for the configured mall before sending, because an
             // AllAvailable send walks this list.
             _allAvailable = fncFilter.getAllAvaialble(cls_globalvariables.Accreditation);
@@ -245,19 +245,19 @@ namespace RetailPOS.Reports.Services
                     // of overwriting the entry.
                     _resultDict.Add(string.Format("[{0}] [{1}] [{2}] <{3}>",
                     date.ToString("yyyy-MM-dd"), reportType, GetEnumDisplayName(GenerationMode.Local),
-                    result.Key.ToString()), result.Value);
+                    result.Key), result.Value);
                     break;
                 case GenerationMode.Network:
                     result = Network(date, type);
                     _resultDict.Add(string.Format("[{0}] [{1}] [{2}] <{3}>",
                     date.ToString("yyyy-MM-dd"), reportType, GetEnumDisplayName(GenerationMode.Network),
-                    result.Key.ToString()), result.Value);
+                    result.Key), result.Value);
                     break;
                 case GenerationMode.FTP:
                     result = FTP(date, type);
                     _resultDict.Add(string.Format("[{0}] [{1}] [{2}] <{3}>",
                     date.ToString("yyyy-MM-dd"), reportType, GetEnumDisplayName(GenerationMode.FTP),
-                    result.Key.ToString()), result.Value);
+                    result.Key), result.Value);
                     break;
 
             }
@@ -266,10 +266,8 @@ namespace RetailPOS.Reports.Services
         //preview files
         private List<string> PreviewDateFile(DateTime date)
         {
-            List<string> result = new List<string>();
             // Preview returns the Daily format for the date without writing any file.
-            result = GetFormattedData(date, AccredReportType.Daily, true);
-            return result;
+            return GetFormattedData(date, AccredReportType.Daily, true);
         }
         //send files to local path
         public KeyValuePair<string, bool> Local(DateTime date, AccredReportType type)
@@ -279,10 +277,10 @@ namespace RetailPOS.Reports.Services
             try
             {
                 string file = GetFileName(date, true, type);
-                string[] _array = GetFormattedData(date, type).ToArray();
+                string[] _lines = GetFormattedData(date, type).ToArray();
                 // No data means no file is written, and the result is reported as a failure with
                 // the note "Blank Data".
-                if (_array.Length == 0)
+                if (_lines.Length == 0)
                     return new KeyValuePair<string, bool>("Blank Data", false);
                 if (cls_globalvariables.Accreditation == MallKeyword.AYALALAND)
                     localpath = localpath + date.ToString("yyyy") + "/";
@@ -303,18 +301,18 @@ namespace RetailPOS.Reports.Services
                     // lines and 3 terminals give 3 files of 30 lines, each named with its terminal
                     // number. There must be at least as many blocks as terminals, or the indexing
                     // throws, which is caught and reported as a generic error.
-                    List<List<string>> splittedList = ((List<string>)_array.ToList()).ChunkBy(30);
+                    List<List<string>> salesPerTerminal = _lines.ToList().ChunkBy(30);
                     int index = 0;
                     foreach (int terminal in branchPOSTerminalList)
                     {
                         string _file = GetFileName(date, true, type, terminal.ToString());
-                        List<string> accreditation = splittedList[index];
-                        WriteAllLinesBetter($"{localpath}{_file}", accreditation.Select(i => i.ToString()).ToArray());
+                        List<string> terminalLines = salesPerTerminal[index];
+                        WriteAllLinesBetter($"{localpath}{_file}", terminalLines.Select(i => i.ToString()).ToArray());
                         index++;
                     }
                 }
                 else
-                    WriteAllLinesBetter($"{localpath}{file}", _array);
+                    WriteAllLinesBetter($"{localpath}{file}", _lines);
                 return new KeyValuePair<string, bool>(error, true);
             }
             catch (IOException)
@@ -346,10 +344,10 @@ namespace RetailPOS.Reports.Services
 
             // The path is split on single backslashes to keep only the host. Example:
             // "\\srv\share\eod" splits into "", "", "srv", "share", "eod", which gives "\\srv".
-            string[] pCode = Regex.Split(networkpath, @"\\{1}");
+            string[] pathParts = Regex.Split(networkpath, @"\\{1}");
             string _networkaddress = @"\\";
-            if (pCode.Length > 2)
-                _networkaddress += pCode[2];
+            if (pathParts.Length > 2)
+                _networkaddress += pathParts[2];
             string _networkusername = cls_globalvariables.Accred_NetworkUserName;
             string _networkpassword = cls_globalvariables.Accred_NetworkPassword;
             string file = GetFileName(date, true, type);
@@ -361,24 +359,24 @@ namespace RetailPOS.Reports.Services
                 _networkusername = "1";
             if (_networkpassword == "")
                 _networkpassword = "1";
-            string[] _array = GetFormattedData(date, type).ToArray();
-            if (_array.Length == 0)
+            string[] _lines = GetFormattedData(date, type).ToArray();
+            if (_lines.Length == 0)
             {
                 return new KeyValuePair<string, bool>("Blank Data", false);
             }
             if (cls_globalvariables.TestMode)
-                System.IO.File.WriteAllLines(mt.mtsaleslogpath + file, _array);
+                System.IO.File.WriteAllLines(mt.mtsaleslogpath + file, _lines);
             else
-                System.IO.File.WriteAllLines(@"EOD Reports" + @"\" + file, _array);
+                System.IO.File.WriteAllLines(@"EOD Reports" + @"\" + file, _lines);
             // The file is written locally first, as an archive copy under "EOD Reports" (or the
             // test log path) and as a staging copy under TEMP. It is then copied from TEMP to the
             // share. Both folders must exist relative to the working directory.
-            System.IO.File.WriteAllLines(@"TEMP" + @"\" + file, _array);
+            System.IO.File.WriteAllLines(@"TEMP" + @"\" + file, _lines);
             try
             {
                 IntPtr _tokenHandle = new IntPtr(0);
                 WindowsIdentity.GetCurrent();
-                var returnValue = LogonUser(_networkusername.ToString(), "domain", _networkpassword.ToString(), 9, 0, ref _tokenHandle);
+                var returnValue = LogonUser(_networkusername, "domain", _networkpassword, 9, 0, ref _tokenHandle);
                 // The copy to the share happens only when LogonUser returns non-zero, meaning
                 // logon succeeded. The copy runs under the impersonated identity, which is undone
                 // and released after it, with the logon token closed, and an existing file at the
@@ -405,19 +403,19 @@ namespace RetailPOS.Reports.Services
             string myServer = "ftp://" + cls_globalvariables.Accred_FTPAddress + "/";
             string file = GetFileName(date, true, type);
             List<string> files = new List<string>();
-            List<string> accreditation = GetFormattedData(date, type);
+            List<string> salesLines = GetFormattedData(date, type);
             if (cls_globalvariables.Accreditation == MallKeyword.GALVOVEL && cls_globalvariables.ACCRED_Consolidate)
             {
                 List<int> branchPOSTerminalList = mySQLFunc.BranchPOSTerminals();
-                if (accreditation.Count <= 0) return new KeyValuePair<string, bool>("No terminal data to send", false);
+                if (salesLines.Count <= 0) return new KeyValuePair<string, bool>("No terminal data to send", false);
                 // Same 30-line split per terminal as the consolidated local send. It returns early
                 // when there is no data, because an empty list yields no blocks.
-                List<List<string>> splittedList = ((List<string>)accreditation.ToList()).ChunkBy(30);
+                List<List<string>> salesPerTerminal = salesLines.ToList().ChunkBy(30);
                 int index = 0;
                 foreach (int terminal in branchPOSTerminalList)
                 {
                     string _file = GetFileName(date, true, type, terminal.ToString());
-                    List<string> formattedData = splittedList[index];
+                    List<string> formattedData = salesPerTerminal[index];
                     System.IO.File.WriteAllLines(@"EOD Reports" + @"\" + _file, formattedData.Select(i => i.ToString()).ToArray());
                     System.IO.File.WriteAllLines(@"TEMP" + @"\" + _file, formattedData.Select(i => i.ToString()).ToArray());
                     files.Add(_file);
@@ -428,10 +426,10 @@ namespace RetailPOS.Reports.Services
             {
                 // No data means no file is uploaded, and the result is reported as "Blank Data",
                 // as the local and network sends do.
-                if (accreditation.Count == 0)
+                if (salesLines.Count == 0)
                     return new KeyValuePair<string, bool>("Blank Data", false);
-                System.IO.File.WriteAllLines(@"EOD Reports" + @"\" + file, accreditation.ToArray());
-                System.IO.File.WriteAllLines(@"TEMP" + @"\" + file, accreditation.ToArray());
+                System.IO.File.WriteAllLines(@"EOD Reports" + @"\" + file, salesLines.ToArray());
+                System.IO.File.WriteAllLines(@"TEMP" + @"\" + file, salesLines.ToArray());
                 files.Add(file);
             }
 
@@ -651,11 +649,11 @@ namespace RetailPOS.Reports.Services
             switch (cls_globalvariables.Accreditation)
             {
                 case MallKeyword.GALVOVEL:
-                    string temp_tenant = tenantno.PadLeft(10, '0');
+                    string tenantno_padded = tenantno.PadLeft(10, '0');
                     // GALVOVEL name: the tenant number is left-padded to 10 digits, its last 4 digits
                     // are kept, then MMdd is appended. A batch suffix is added after the dot.
                     // Example: tenant "123", 15 March, terminal "1", batch 2 gives "01230315.012".
-                    file = string.Format("{0}{1}", temp_tenant.Substring(temp_tenant.Length - 4), date.ToString("MMdd"));
+                    file = string.Format("{0}{1}", tenantno_padded.Substring(tenantno_padded.Length - 4), date.ToString("MMdd"));
                     if (isbatch)
                         file = string.Format("{0}.{1}{2}", file, Terminal.PadLeft(2, '0'), zreadFunc.Zread_getBatch(date, 1));
                     break;
