@@ -9,7 +9,7 @@ namespace RetailPOS.Enums
         /// Matches the Description text exactly and case-sensitively. The first value in declared
         /// order wins, and unmatched text yields PrintFormat.None.
         /// </summary>
-        public static PrintFormat getDescription(string printReceiptFormat)
+        public static PrintFormat getByDescription(string printReceiptFormat)
         {
             foreach (PrintFormat pf in Enum.GetValues(typeof(PrintFormat)))
             {
