@@ -6,7 +6,7 @@ namespace RetailPOS.View
 
         private void InitializeComponent()
         {
-            this.terminalNumberLabel = new System.Windows.Forms.Label();
+            this.currentCutoffLabel = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.currentTimeLabel = new System.Windows.Forms.Label();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -20,20 +20,20 @@ namespace RetailPOS.View
             this.groupBox2.SuspendLayout();
             this.SuspendLayout();
             // 
-            // terminalNumberLabel
+            // currentCutoffLabel
             // 
-            this.terminalNumberLabel.AutoSize = true;
-            this.terminalNumberLabel.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.terminalNumberLabel.Location = new System.Drawing.Point(6, 18);
-            this.terminalNumberLabel.Name = "terminalNumberLabel";
-            this.terminalNumberLabel.Size = new System.Drawing.Size(242, 22);
-            this.terminalNumberLabel.TabIndex = 42;
-            this.terminalNumberLabel.Text = "CURRENT CUTOFF TIME:";
+            this.currentCutoffLabel.AutoSize = true;
+            this.currentCutoffLabel.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.currentCutoffLabel.Location = new System.Drawing.Point(6, 18);
+            this.currentCutoffLabel.Name = "currentCutoffLabel";
+            this.currentCutoffLabel.Size = new System.Drawing.Size(242, 22);
+            this.currentCutoffLabel.TabIndex = 42;
+            this.currentCutoffLabel.Text = "CURRENT CUTOFF TIME:";
             // 
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.currentTimeLabel);
-            this.groupBox1.Controls.Add(this.terminalNumberLabel);
+            this.groupBox1.Controls.Add(this.currentCutoffLabel);
             this.groupBox1.Location = new System.Drawing.Point(12, 1);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(374, 50);
@@ -112,7 +112,7 @@ namespace RetailPOS.View
             this.closeButton.TabIndex = 45;
             this.closeButton.Text = "Close (ESC)";
             this.closeButton.UseVisualStyleBackColor = false;
-            this.closeButton.Click += new System.EventHandler(this.closeButton_Click_1);
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // saveButton
             // 
@@ -153,7 +153,7 @@ namespace RetailPOS.View
 
         }
 
-        private System.Windows.Forms.Label terminalNumberLabel;
+        private System.Windows.Forms.Label currentCutoffLabel;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label currentTimeLabel;
         private System.Windows.Forms.GroupBox groupBox2;

@@ -97,7 +97,7 @@ namespace RetailPOS.View
             string newCutoffFromDate = this.effectiveDate + " " + this.newCutoffTime;
             string currentCutoffFromDate = this.effectiveDate + " " + this.currentCutoffTime;
 
-            string text = "";
+            string message = "";
             DateTime start, end;
 
             DateTime.TryParse(this.newCutoffTime, out end); //change
@@ -108,22 +108,22 @@ namespace RetailPOS.View
             int res = TimeSpan.Compare(end.TimeOfDay, start.TimeOfDay);
             if (res == 1)
             {
-                text = "POS can't use between " + currentCutoffFromDate + " and " + newCutoffFromDate + ". \n\nNew cutoff time will take effect on " + newCutoffFromDate +
+                message = "POS can't use between " + currentCutoffFromDate + " and " + newCutoffFromDate + ". \n\nNew cutoff time will take effect on " + newCutoffFromDate +
                     ". \n\nPlease inform to client that they need to z-read before " + currentCutoffFromDate + ".";
             }
             else if (res == -1)
             {
-                text = "New cutoff time will take effect on " + newCutoffFromDate + ". \n\nPlease inform to client that they need to z-read before " + newCutoffFromDate + ".";
+                message = "New cutoff time will take effect on " + newCutoffFromDate + ". \n\nPlease inform to client that they need to z-read before " + newCutoffFromDate + ".";
             }
 
             // An effective date of today replaces either message above.
             if (effectiveDate == DateTime.Now.Date.ToString("yyyy-MM-dd"))
             {
-                text = "New cutoff time will take effect today!\n" + newCutoffFromDate + "";
+                message = "New cutoff time will take effect today!\n" + newCutoffFromDate + "";
             }
 
 
-            fncFilter.alert(text);
+            fncFilter.alert(message);
             this.Close(false);
         }
 
@@ -142,13 +142,13 @@ namespace RetailPOS.View
         /// <summary>
         /// Records the outcome before closing; false only from Proceed.
         /// </summary>
-        private void Close(bool flag)
+        private void Close(bool cancelled)
         {
-            this.cancelFlag = flag;
+            this.cancelFlag = cancelled;
             this.Close();
         }
 
-        private void closeButton_Click_1(object sender, EventArgs e)
+        private void closeButton_Click(object sender, EventArgs e)
         {
             this.Close(true);
         }
