@@ -82,7 +82,7 @@ namespace RetailPOS.View
             }
         }
 
-        private void changeTerminaNumber(int terminal = 0)
+        private void changeTerminalNumber(int terminal = 0)
         {
             int newTerminal = 0;
             if (!fncFilter.ConfirmYesNo("Are you sure you want to Change Terminal Number?", "Confirm Box"))
@@ -202,7 +202,7 @@ namespace RetailPOS.View
                     // If the user says yes, the terminal change exits the application. If no, the
                     // application restarts.
                     if (fncFilter.ConfirmYesNo("Do you want to change the teminal?", "Confirm Box"))
-                        changeTerminaNumber(newTerminal);
+                        changeTerminalNumber(newTerminal);
                     else
                     {
                         fncFilter.alert("POS will restart now..");
@@ -242,7 +242,7 @@ namespace RetailPOS.View
             }
             if (e.KeyCode == Keys.F2)
             {
-                this.changeTerminaNumber(0);
+                this.changeTerminalNumber(0);
                 return;
             }
             if (e.KeyCode == Keys.F3)
@@ -264,7 +264,7 @@ namespace RetailPOS.View
 
         private void changeTerminalButton_Click(object sender, EventArgs e)
         {
-            changeTerminaNumber(0);
+            changeTerminalNumber(0);
         }
 
         /// <summary>
