@@ -480,9 +480,9 @@ namespace RetailPOS
                     // Times are compared as today's date at each time, so a range that wraps past
                     // midnight, e.g. 22:00 to 06:00, is rejected.
                     case "Allowed Reading Start Time":
-                        DateTime attributeValuedt1 = cls_globalfunc.StringTimeToCurrentDateTime(value.ToString());
-                        DateTime otherAttributevaluedt1 = cls_globalfunc.StringTimeToCurrentDateTime(pair.Value["Allowed Reading End Time"].ToString());
-                        if (attributeValuedt1 > otherAttributevaluedt1)
+                        DateTime newStart = cls_globalfunc.StringTimeToCurrentDateTime(value.ToString());
+                        DateTime savedEnd = cls_globalfunc.StringTimeToCurrentDateTime(pair.Value["Allowed Reading End Time"].ToString());
+                        if (newStart > savedEnd)
                         {
                             continuecode = false;
                             fncFilter.alert("Allowed Reading Start Time value should not be more than Allowed Reading End Time value.");
@@ -490,9 +490,9 @@ namespace RetailPOS
                         break;
 
                     case "Allowed Reading End Time":
-                        DateTime attributeValuedt2 = cls_globalfunc.StringTimeToCurrentDateTime(pair.Value["Allowed Reading Start Time"].ToString());
-                        DateTime otherAttributevaluedt2 = cls_globalfunc.StringTimeToCurrentDateTime(value.ToString());
-                        if (attributeValuedt2 > otherAttributevaluedt2)
+                        DateTime savedStart = cls_globalfunc.StringTimeToCurrentDateTime(pair.Value["Allowed Reading Start Time"].ToString());
+                        DateTime newEnd = cls_globalfunc.StringTimeToCurrentDateTime(value.ToString());
+                        if (savedStart > newEnd)
                         {
                             continuecode = false;
                             fncFilter.alert("Allowed Reading End Time value should not be less than Allowed Reading Start Time value.");
