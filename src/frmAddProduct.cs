@@ -65,8 +65,7 @@ namespace RetailPOS
                 RetailPOS.fnc.fncFilter.alert("Purchase Price and Selling Price must not be blank!");
                 return;
             }
-            bool flag = RetailPOS.fnc.fncFilter.ConfirmYesNo("Are you sure you want to save this product?", "Confirm Box");
-            if (flag)
+            if (RetailPOS.fnc.fncFilter.ConfirmYesNo("Are you sure you want to save this product?", "Confirm Box"))
             {
                 if (this.AddProduct())
                 {
