@@ -595,7 +595,7 @@ namespace RetailPOS
 
             //The changed setting is stored under its property name, enums as their number and all else escaped
             string propertyname = cls_globalvariables.SettingPropertyList.Single(y => y.GetCustomAttributes(typeof(DisplayNameAttribute), true)
-                                        .Cast<DisplayNameAttribute>().Single().DisplayName == name).Name.ToString();
+                                        .Cast<DisplayNameAttribute>().Single().DisplayName == name).Name;
             if (!changesettings.ContainsKey(propertyname))
             {
                 if (convalue is Enum)
