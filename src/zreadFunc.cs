@@ -216,7 +216,7 @@ namespace RetailPOS
                 FROM " + table + " WHERE readtype = @readtype AND terminalno = @terminal AND branchid = @branchid; SELECT ROW_COUNT()", parameters.ToArray()).Rows.Count > 0;
             // The day's Z-reading makes the mall's daily file at once: the sales report's
             // generate-only mode, which closes itself as it loads.
-            if (made && readtype == 3 && !isposd && cls_globalvariables.Accreditation != 0 && day == cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date)
+            if (made && readtype == 3 && !isposd && cls_globalvariables.Accreditation != Enums.MallKeyword.None && day == cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date)
                 using (var report = new accreditation.AccreditationSalesReport { mode = 2, datetime = date })
                     report.Show();
             return made;
