@@ -80,10 +80,10 @@ namespace RetailPOS
         /// </summary>
         private bool ReadSwipe()
         {
-            string text = txtCardNo_d.Text.Trim();
-            if (text.IndexOf('=') < 0 && text.IndexOf('^') < 0)
+            string swipe = txtCardNo_d.Text.Trim();
+            if (swipe.IndexOf('=') < 0 && swipe.IndexOf('^') < 0)
                 return false;
-            var card = new cls_creditCardParser(text);
+            var card = new cls_creditCardParser(swipe);
             txtCardNo_d.Text = card.Number;
             if (card.Name != "")
                 txtCardHolder_d.Text = card.Name;

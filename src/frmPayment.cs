@@ -94,8 +94,8 @@ namespace RetailPOS
                 case Keys.F9:
                 case Keys.F11:
                     string name = key == Keys.F6 ? "Eplus" : key == Keys.F7 ? "SMAC" : key == Keys.F9 ? "Online Deal" : "Coupon";
-                    string text = Ask(name, name + " amount:");
-                    if (text == null || !decimal.TryParse(text, out value))
+                    string answer = Ask(name, name + " amount:");
+                    if (answer == null || !decimal.TryParse(answer, out value))
                         return;
                     if (key == Keys.F6)
                         paymentdata.set_eplus(value);
