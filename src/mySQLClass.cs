@@ -61,6 +61,15 @@ namespace RetailPOS
             }
         }
 
+        public static string GetNextORNumber(MySqlConnection connection, MySqlTransaction transaction)
+        {
+            var command = new MySqlCommand("SELECT MAX(CAST(ornumber AS UNSIGNED)) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid FOR UPDATE", connection, transaction);
+            command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
+            command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
+            object last = command.ExecuteScalar();
+            return last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString();
+        }
+
         /// <summary>
         /// Saves a paid invoice as the reports read it, in one transaction: the sale (`saleshead`,
         /// type 3, shown and posted, with its lines in `salesdetail` and their discounts per unit
@@ -75,15 +84,6 @@ namespace RetailPOS
         /// `posmobilepayments`; and the link in `collectionsales`). The OR number is
         /// the next one of this terminal: branch, terminal and a 7-digit counter.
         /// </summary>
-        public static string GetNextORNumber(MySqlConnection connection, MySqlTransaction transaction)
-        {
-            var command = new MySqlCommand("SELECT MAX(CAST(ornumber AS UNSIGNED)) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid FOR UPDATE", connection, transaction);
-            command.Parameters.AddWithValue("@terminal", cls_globalvariables.Terminal);
-            command.Parameters.AddWithValue("@branchid", cls_globalvariables.BranchId);
-            object last = command.ExecuteScalar();
-            return last == DBNull.Value ? cls_globalvariables.BranchId + cls_globalvariables.Terminal + "0000001" : (Convert.ToDecimal(last) + 1).ToString();
-        }
-
         public void SaveSale(cls_POSTransaction tran, cls_user cashier)
         {
             long cutoffid = cls_cutoffdata.GetCurrentId(tran.getdatetime());
