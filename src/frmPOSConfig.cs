@@ -148,11 +148,11 @@ namespace RetailPOS
             // at all, so dictlist stays empty and the grids show nothing.
             if (user.getwid() == 1)    // sa
             {
-                foreach (SettingType types in (SettingType[])Enum.GetValues(typeof(SettingType)))
+                foreach (SettingType settingType in (SettingType[])Enum.GetValues(typeof(SettingType)))
                 {
                     // Encrypted is skipped as a tab of its own; encrypted settings still appear
                     // under their other SettingType, with their value encrypted for display.
-                    if (types == SettingType.Encrypted) continue;
+                    if (settingType == SettingType.Encrypted) continue;
                     try
                     {
                         // ToDictionary throws if two properties of one SettingType share a
@@ -167,7 +167,7 @@ namespace RetailPOS
                                         //matches the SettingType enum associated with its attribute. Since some setting has multiple
                                         //attribute we use the Where Extension. This will also disregard properties that doesn't
                                         //have our SettingAttribute attached to it.
-                                        Where(ca => ((SettingAttribute)ca).Type == types).Count() > 0
+                                        Where(ca => ((SettingAttribute)ca).Type == settingType).Count() > 0
 
                             //Now that we have filtered our properties we then convert it to a Dictionary using proper linq query        
                             ).ToDictionary(
@@ -181,7 +181,7 @@ namespace RetailPOS
                                         cls_encdec.Encrypt((string)x.GetGetMethod().Invoke(null, null)));
 
                         //We add our product of query on our master dictlist. Where key corresponds to the different SettingType
-                        dictlist.Add(types, dictresult);
+                        dictlist.Add(settingType, dictresult);
 
                     }
                     catch (Exception)
@@ -193,9 +193,9 @@ namespace RetailPOS
             }
             else if (fncFilter.check_permission_admin(user.getpermission()))  // admin
             {
-                foreach (SettingType types in (SettingType[])Enum.GetValues(typeof(SettingType)))
+                foreach (SettingType settingType in (SettingType[])Enum.GetValues(typeof(SettingType)))
                 {
-                    if (types == SettingType.Encrypted) continue;
+                    if (settingType == SettingType.Encrypted) continue;
                     try
                     {
                         // Unlike the branch above, empty results are not added, so an admin never
@@ -208,7 +208,7 @@ namespace RetailPOS
                             Where(
                                     p =>
                                         p.GetCustomAttributes(typeof(SettingAttribute), true).
-                                        Where(ca => ((SettingAttribute)ca).Type == types).Count() > 0
+                                        Where(ca => ((SettingAttribute)ca).Type == settingType).Count() > 0
                             //Then next query is to filter it out again but this time to only select the one that has the
                             //ClientVisibleSettingAttribute attribute attached to it and also has the ClientVisible equal to true.
                                 ).Where(
@@ -231,7 +231,7 @@ namespace RetailPOS
                         //Not all SettingType has properties client need to configure so at the end of the query, we add the one that has a result
                         //to prevent creating newtabs that don't have any setting inside it.
                         if (dictresult.Count > 0)
-                            dictlist.Add(types, dictresult);
+                            dictlist.Add(settingType, dictresult);
 
                     }
                     catch (Exception)
@@ -528,36 +528,36 @@ namespace RetailPOS
 
             //This foreach Loop Decipher the 2 control to assign inside the 2 variables above.
             //For each type of control we manipulate the values in a different way
-            foreach (Control newtype in panel1.Controls)
+            foreach (Control control in panel1.Controls)
             {
-                if (newtype is Label)
+                if (control is Label)
                 {
-                    name = newtype.Text;
+                    name = control.Text;
                 }
-                else if (newtype is NumberTextBox)
+                else if (control is NumberTextBox)
                 {
                     // An empty number box stops Set here, before Convert.ChangeType would fail on
                     // "".
-                    if (newtype.Text == "") { fncFilter.alert("Decimal or Integer settings should not be blank!"); return; }
-                    convalue = newtype.Text;
+                    if (control.Text == "") { fncFilter.alert("Decimal or Integer settings should not be blank!"); return; }
+                    convalue = control.Text;
                 }
-                else if (newtype is TextBox)
+                else if (control is TextBox)
                 {
-                    convalue = newtype.Text;
+                    convalue = control.Text;
                 }
-                else if (newtype is ComboBox)
+                else if (control is ComboBox)
                 {
-                    convalue = ((ComboBox)newtype).SelectedItem;
+                    convalue = ((ComboBox)control).SelectedItem;
                 }
-                else if (newtype is DateTimePicker)
+                else if (control is DateTimePicker)
                 {
                     // The custom format tells apart the two picker kinds built in GridViewSelect:
                     // time pickers give back a TimeSpan, and date pickers are passed through
                     // GetCutOffByDate and formatted as text.
-                    if (((DateTimePicker)newtype).CustomFormat == "HH:mm:ss")
-                        convalue = ((DateTimePicker)newtype).Value.TimeOfDay;
+                    if (((DateTimePicker)control).CustomFormat == "HH:mm:ss")
+                        convalue = ((DateTimePicker)control).Value.TimeOfDay;
                     else
-                        convalue = cls_cutoffdata.GetCutOffByDate(((DateTimePicker)newtype).Value).ToString("yyyy-MM-dd HH:mm:ss");
+                        convalue = cls_cutoffdata.GetCutOffByDate(((DateTimePicker)control).Value).ToString("yyyy-MM-dd HH:mm:ss");
                 }
             }
 
