@@ -156,26 +156,26 @@ namespace RetailPOS.moduletest
             DataTable dt = new DataTable();
             string dataRow;
             string[] dividedData;
-            string[] dateFormat = { "MallCode", "TenantId", "ClassCode", "TradeCode", "OutletNo", "NewGrand", "OldGrand", "SalesType", "DeptSum", "RegDC", "EmployeeDC", "SeniorDC", "VIPDC", "PWDDC", "GPCDC", "DC1", "DC2", "DC3", "DC4", "DC5",
+            string[] columnNames = { "MallCode", "TenantId", "ClassCode", "TradeCode", "OutletNo", "NewGrand", "OldGrand", "SalesType", "DeptSum", "RegDC", "EmployeeDC", "SeniorDC", "VIPDC", "PWDDC", "GPCDC", "DC1", "DC2", "DC3", "DC4", "DC5",
                                            "DC6", "VAT", "otherTax", "Adjustment", "PosAdj", "NegAdj", "NTPOSAdj", "NTNEGAdj", "DailySales", "Void", "Refund", "VATSales", "NonVatSales", "ChargeSales",
                                           "CashSales", "GCSales", "DebitSales", "OtherTender", "MCSales", "VISASales", "AMEXSales", "DinersSales", "JCBSales", "OCardSales", "ServCharge", "OtherCharge",
                                           "FirstTrans", "LastTrans", "NoOfTrans", "BeginInvoice", "EndInvoice", "Cash_count", "GC_count", "Debit_count", "Other_count", "MC_count", "Visa_count",
                                           "AMEX_count", "Diners_count", "JCB_count", "OCard_count", "MachineNo", "SerialNo", "Zcount", "Time", "Date" };
 
-            foreach (string date in dateFormat)
+            foreach (string columnName in columnNames)
             {
-                dt.Columns.Add(date);
+                dt.Columns.Add(columnName);
             }
 
 
-            DateTime date1 = DateTime.Now;
+            DateTime today = DateTime.Now;
             // The file name comes from today's local date, for example 03152024.txt. After
             // ChangeSystemDateTime this follows the changed clock.
-            string strDate1 = date1.ToString("MMddyyyy") + ".txt";
-            var fileexist = File.Exists(mt.mtsaleslogpath + strDate1);
+            string salesFileName = today.ToString("MMddyyyy") + ".txt";
+            var fileexist = File.Exists(mt.mtsaleslogpath + salesFileName);
             if (fileexist)
             {
-                var srsaleslog = new StreamReader(mt.mtsaleslogpath + strDate1);
+                var srsaleslog = new StreamReader(mt.mtsaleslogpath + salesFileName);
                 dataRow = srsaleslog.ReadToEnd();
                 srsaleslog.Close();
                 // The whole file is split on commas into one row. More fields than the 66 columns
@@ -192,15 +192,15 @@ namespace RetailPOS.moduletest
             DataTable dt = new DataTable();
             string dataRow;
             string[] dividedData;
-            string[] dateFormat = { "MallCode", "TenantId", "ClassCode", "TradeCode", "OutletNo", "NewGrand", "OldGrand", "SalesType", "DeptSum", "RegDC", "EmployeeDC", "SeniorDC", "VIPDC", "PWDDC", "GPCDC", "DC1", "DC2", "DC3", "DC4", "DC5",
+            string[] columnNames = { "MallCode", "TenantId", "ClassCode", "TradeCode", "OutletNo", "NewGrand", "OldGrand", "SalesType", "DeptSum", "RegDC", "EmployeeDC", "SeniorDC", "VIPDC", "PWDDC", "GPCDC", "DC1", "DC2", "DC3", "DC4", "DC5",
                                            "DC6", "VAT", "otherTax", "Adjustment", "PosAdj", "NegAdj", "NTPOSAdj", "NTNEGAdj", "DailySales", "Void", "Refund", "VATSales", "NonVatSales", "ChargeSales",
                                           "CashSales", "GCSales", "DebitSales", "OtherTender", "MCSales", "VISASales", "AMEXSales", "DinersSales", "JCBSales", "OCardSales", "ServCharge", "OtherCharge",
                                           "FirstTrans", "LastTrans", "NoOfTrans", "BeginInvoice", "EndInvoice", "Cash_count", "GC_count", "Debit_count", "Other_count", "MC_count", "Visa_count",
                                           "AMEX_count", "Diners_count", "JCB_count", "OCard_count", "MachineNo", "SerialNo", "Zcount", "Time", "Date" };
 
-            foreach (string date in dateFormat)
+            foreach (string columnName in columnNames)
             {
-                dt.Columns.Add(date);
+                dt.Columns.Add(columnName);
             }
 
             var fileexist = File.Exists(path);
@@ -217,12 +217,9 @@ namespace RetailPOS.moduletest
 
         public DataTable CreateZReadDT(string date)
         {
-            DataTable dt = new DataTable();
-
             // Only the value is escaped. The whole date column is matched via DATE(), so a time
             // part in the argument will not match.
-            dt = mySQLFunc.getdb("SELECT * FROM posxyzread WHERE DATE(`date`) = '" + Escape(date) + "'", false);
-            return dt;
+            return mySQLFunc.getdb("SELECT * FROM posxyzread WHERE DATE(`date`) = '" + Escape(date) + "'", false);
         }
 
         public DataTable CheckValuesDT(DataTable testdt)
@@ -235,19 +232,19 @@ namespace RetailPOS.moduletest
                 // as text, so an empty or text actual value is recorded as a mismatch.
                 if (decimal.TryParse(dr[1].ToString(), out getvalue) && decimal.TryParse(dr[2].ToString(), out getvalue)) //check if numeric
                 {
-                    decimal decresult = Convert.ToDecimal(dr[1].ToString()) - Convert.ToDecimal(dr[2].ToString());
-                    decimal val;
+                    decimal difference = Convert.ToDecimal(dr[1].ToString()) - Convert.ToDecimal(dr[2].ToString());
+                    decimal tolerance;
                     // A relative tolerance on zero would be zero, and then every nonzero result
                     // would fail. A fixed 0.1 is used instead.
                     if (Convert.ToDecimal(dr[1].ToString()) == 0)
-                        val = 0.1M; //val = 1/10 (1 decimal)
+                        tolerance = 0.1M; //tolerance = 1/10 (1 decimal)
                     else
-                        val = Math.Abs(Convert.ToDecimal(dr[1].ToString()) * 0.00025M);
+                        tolerance = Math.Abs(Convert.ToDecimal(dr[1].ToString()) * 0.00025M);
 
                     // The boundary counts as a mismatch. For expected 1000 the tolerance is 1000 *
                     // 0.00025 = 0.25, so actual 1000.25 fails and 1000.24 passes. For expected 0
                     // the tolerance is 0.1, so 0.1 fails and 0.09 passes.
-                    if (decresult >= val || decresult <= -val)
+                    if (difference >= tolerance || difference <= -tolerance)
                         dt.Rows.Add(dr[0].ToString(), dr[1].ToString(), dr[2].ToString());
                 }
                 else
@@ -276,14 +273,12 @@ namespace RetailPOS.moduletest
                     dt.Rows.Add(dr[0].ToString(), dr[1].ToString(), dr[2].ToString());
                     continue;
                 }
-                var decresult = Convert.ToDecimal(dr[1].ToString()) - actual;
+                var difference = Convert.ToDecimal(dr[1].ToString()) - actual;
                 // The percent is a fraction, not a whole number. For 0.01 and expected 500 the
                 // tolerance is 5, and a difference of 5 passes. For expected 0 the tolerance is 0,
                 // so any nonzero difference fails and an exact match passes.
-                var val = Math.Abs(Convert.ToDecimal(dr[1].ToString()) * percent);
-                decimal v = val;
-                v = val;
-                if (decresult > v || decresult < -v)
+                var tolerance = Math.Abs(Convert.ToDecimal(dr[1].ToString()) * percent);
+                if (difference > tolerance || difference < -tolerance)
                     dt.Rows.Add(dr[0].ToString(), dr[1].ToString(), dr[2].ToString());
             }
             if (dt.Rows.Count == 0)
@@ -294,11 +289,11 @@ namespace RetailPOS.moduletest
         public DataTable CompareValuesFilesSM(string filename, DataTable testdt)
         {
             DataTable dt = CreateTestingCasesDT(); //final
-            DateTime date1 = DateTime.Now;
-            string strDate1 = date1.ToString("MMddyyyy") + ".txt";
+            DateTime today = DateTime.Now;
+            string salesFileName = today.ToString("MMddyyyy") + ".txt";
             // Both reports are read as a single row. If either file is missing, its table has no
             // rows, and Rows[0] in the loop below throws.
-            DataTable salesdt = CreateSMReportDT(mt.mtsaleslogpath + strDate1); //get saleslog/result
+            DataTable salesdt = CreateSMReportDT(mt.mtsaleslogpath + salesFileName); //get saleslog/result
             DataTable basisdt = CreateSMReportDT(mt.mtbasispath + filename); //get expected
 
             // Caller-supplied pairs are compared as plain text, ignoring case, before the file
@@ -314,7 +309,7 @@ namespace RetailPOS.moduletest
                 // Columns 0-6 are the store and terminal identifiers and the two grand totals,
                 // 46-47 are the first and last transaction, 49-50 are the begin and end invoice,
                 // and 61-65 are machine, serial, z-count, time and date. They differ from run to
-                // run, so they are skipped. The indices follow the dateFormat order in
+                // run, so they are skipped. The indices follow the columnNames order in
                 // CreateSMReportDT, so inserting a column there shifts every skipped index.
                 if (i != 0 && i != 1 && i != 2 && i != 3 && i != 4 && i != 5 && i != 6 && i != 46 && i != 47 && i != 49 && i != 50
                     && i != 61 && i != 62 && i != 63 && i != 64 && i != 65)
@@ -400,24 +395,24 @@ namespace RetailPOS.moduletest
 
         public List<string> GetTestCaseItems(List<int> indices, DataTable dt, string name)
         {
-            List<string> str = new List<string>();
+            List<string> items = new List<string>();
 
             foreach (int i in indices)
             {
                 // Indices are positions in the table. They line up only because FillCheckBoxList
                 // adds items in the same row order.
-                str.Add(dt.Rows[i][name].ToString());
+                items.Add(dt.Rows[i][name].ToString());
             }
-            return str;
+            return items;
         }
 
         public List<int> GetCheckedIndicesInCBLList(CheckedListBox cbl)
         {
             List<int> checkedindices = new List<int>();
 
-            foreach (int indices in cbl.CheckedIndices)
+            foreach (int index in cbl.CheckedIndices)
             {
-                checkedindices.Add(indices);
+                checkedindices.Add(index);
             }
             return checkedindices;
         }
@@ -442,8 +437,7 @@ namespace RetailPOS.moduletest
             DateTime date = DateTime.Now;
             // The time of day is kept. Only the date moves back to the 1st.
             TimeSpan span = new TimeSpan(date.Day - 1, 0, 0, 0);
-            DateTime result = date.Subtract(span);
-            return result;
+            return date.Subtract(span);
         }
 
         public DateTime GetLastDayInMonthDate()
@@ -451,16 +445,14 @@ namespace RetailPOS.moduletest
             DateTime date = DateTime.Now;
             // For Jan 31 the span is 0, so today is returned. The time of day is kept.
             TimeSpan span = new TimeSpan(DateTime.DaysInMonth(date.Year, date.Month) - date.Day, 0, 0, 0);
-            DateTime result = date.Add(span);
-            return result;
+            return date.Add(span);
         }
 
         public DateTime GetNextDayDate()
         {
             DateTime date = DateTime.Now;
             TimeSpan span = new TimeSpan(1, 0, 0, 0);
-            DateTime result = date.Add(span);
-            return result;
+            return date.Add(span);
         }
 
         public List<string> CreateProductBCList()
@@ -665,7 +657,6 @@ namespace RetailPOS.moduletest
             }
             // SetSystemTime expects UTC.
             dt = dt.ToUniversalTime();
-            ushort hour = (ushort)dt.Hour;
             // DayOfWeek and Millisecond stay 0. SetSystemTime ignores DayOfWeek. Setting the clock
             // needs the process to hold the system-time privilege, and the bool result is not
             // checked.
@@ -673,7 +664,7 @@ namespace RetailPOS.moduletest
             sysTime.Year = (ushort)dt.Year;
             sysTime.Month = (ushort)dt.Month;
             sysTime.Day = (ushort)dt.Day;
-            sysTime.Hour = hour;
+            sysTime.Hour = (ushort)dt.Hour;
             sysTime.Minute = (ushort)dt.Minute;
             sysTime.Second = (ushort)dt.Second;
             Win32SetSystemTime(ref sysTime);
