@@ -50,11 +50,11 @@ namespace RetailPOS.moduletest
             // the application folder used by the mt paths.
             string filename = "insert_datas.sql";
             StreamReader sr = new StreamReader(filename);
-            string query2 = sr.ReadToEnd().ToString();
+            string script = sr.ReadToEnd();
             sr.Close();
 
             // The whole script goes to setdb as one string, so it must be valid as a single batch.
-            mySQLFunc.setdb(query2, 20);
+            mySQLFunc.setdb(script, 20);
         }
 
         /// <summary>
@@ -97,8 +97,7 @@ namespace RetailPOS.moduletest
         {
             // BranchId is joined straight into the SQL text, so it must not contain a quote.
             string query = "SELECT wid, particular FROM discounttype where branchid = '" + cls.cls_globalvariables.BranchId + "'";
-            DataTable dt = new DataTable();
-            dt = mySQLFunc.getdb(query, false);
+            DataTable dt = mySQLFunc.getdb(query, false);
 
             // 1 is the "not found" sentinel: when the type string matches no case, or the lookup
             // returns 1, the dialog gets wid 0.
@@ -325,14 +324,14 @@ namespace RetailPOS.moduletest
             cls.cls_payment pay = new cls.cls_payment();
             cls.cls_bankcheque bankcheque = new cls.cls_bankcheque();
             frmCardInfo newCardDialog;
-            frmCardInfo newCardDialog2;
+            frmCardInfo newDebitCardDialog;
             frmGiftChequeInfo newGCDialog;
             List<cls.cls_cardinfo> lstcardinfo = new List<cls.cls_cardinfo>();
-            List<cls.cls_cardinfo> lstcardinfo2 = new List<cls.cls_cardinfo>();
+            List<cls.cls_cardinfo> lstdebitcardinfo = new List<cls.cls_cardinfo>();
             List<cls.cls_giftchequeinfo> lstgcinfo = new List<cls.cls_giftchequeinfo>();
             List<cls.cls_bankcheque> lstbankcheque = new List<cls.cls_bankcheque>();
             DateTime datenow = DateTime.Now;
-            decimal gcamount = 0;
+            decimal amount = 0;
 
             // Gift cheque status is set to "1" before the cheques are scanned, and again after, so
             // the scan sees the cheque in that state whatever earlier tests left.
@@ -343,18 +342,18 @@ namespace RetailPOS.moduletest
             {
                 // With a single tender, each card, gift cheque or bank cheque gets the full total;
                 // two cards of one kind therefore tender twice the amount due.
-                gcamount = tran.get_productlist().get_totalamount();
+                amount = tran.get_productlist().get_totalamount();
 
                 switch (type)
                 {
                     case 1:
-                        pay.set_cash(gcamount);
+                        pay.set_cash(amount);
                         break;
                     case 2:
                         foreach (string c in ccnolist)
                         {
                             newCardDialog = new frmCardInfo();
-                            newCardDialog.txtAmount_d.Text = gcamount.ToString();
+                            newCardDialog.txtAmount_d.Text = amount.ToString();
                             newCardDialog.txtCardHolder_d.Text = "Creditcard Test";
                             newCardDialog.txtCardNo_d.Text = c;
                             newCardDialog.txtValidThru_m.Text = datenow.ToString("MM");
@@ -372,19 +371,19 @@ namespace RetailPOS.moduletest
                         // branches share one list.
                         foreach (string d in ccnolist)
                         {
-                            newCardDialog2 = new frmCardInfo();
-                            newCardDialog2.txtAmount_d.Text = gcamount.ToString();
-                            newCardDialog2.txtCardHolder_d.Text = "Debitcard Test";
-                            newCardDialog2.txtCardNo_d.Text = d;
-                            newCardDialog2.txtValidThru_m.Text = datenow.ToString("MM");
-                            newCardDialog2.txtValidThru_y.Text = datenow.ToString("yyyy");
-                            newCardDialog2.txtApprovalCode_d.Text = "Approve Test";
-                            newCardDialog2.cardinfos = new List<cls.cls_cardinfo>();
-                            newCardDialog2.btnAdd_Click(null, null);
-                            newCardDialog2.btnOK_Click(null, null);
-                            lstcardinfo2.AddRange(newCardDialog2.cardinfos);
+                            newDebitCardDialog = new frmCardInfo();
+                            newDebitCardDialog.txtAmount_d.Text = amount.ToString();
+                            newDebitCardDialog.txtCardHolder_d.Text = "Debitcard Test";
+                            newDebitCardDialog.txtCardNo_d.Text = d;
+                            newDebitCardDialog.txtValidThru_m.Text = datenow.ToString("MM");
+                            newDebitCardDialog.txtValidThru_y.Text = datenow.ToString("yyyy");
+                            newDebitCardDialog.txtApprovalCode_d.Text = "Approve Test";
+                            newDebitCardDialog.cardinfos = new List<cls.cls_cardinfo>();
+                            newDebitCardDialog.btnAdd_Click(null, null);
+                            newDebitCardDialog.btnOK_Click(null, null);
+                            lstdebitcardinfo.AddRange(newDebitCardDialog.cardinfos);
                         }
-                        pay.set_debitcard(lstcardinfo2);
+                        pay.set_debitcard(lstdebitcardinfo);
                         break;
                     case 4:
                         foreach (string gc in gcnolist)
@@ -393,7 +392,7 @@ namespace RetailPOS.moduletest
                             // The cheque's face value in the DB is overwritten with the amount to
                             // tender before it is scanned, so the dialog reads back that exact
                             // value.
-                            glob_func.ChangeValueInDB("giftcheque", "chequeno", gc, "amount", gcamount.ToString());
+                            glob_func.ChangeValueInDB("giftcheque", "chequeno", gc, "amount", amount.ToString());
                             newGCDialog.txtScan.Text = gc;
                             newGCDialog.giftchequeinfos = new List<cls.cls_giftchequeinfo>();
                             newGCDialog.txtScan_KeyPress(null, mt.KPEENTER);
@@ -406,30 +405,30 @@ namespace RetailPOS.moduletest
                         foreach (string bc in bcnolist)
                         {
                             bankcheque = new cls.cls_bankcheque();
-                            bankcheque.setbankchqueinfo(datenow, bc, gcamount, "Bank Cheque Test", "Bank Test", true);
+                            bankcheque.setbankchqueinfo(datenow, bc, amount, "Bank Cheque Test", "Bank Test", true);
                             lstbankcheque.Add(bankcheque);
                         }
                         pay.set_bankcheque(lstbankcheque);
                         break;
                     case 6:
-                        pay.set_eplus(gcamount);
+                        pay.set_eplus(amount);
                         break;
                     case 7:
-                        pay.set_smac(gcamount);
+                        pay.set_smac(amount);
                         break;
                     case 8:
-                        pay.set_onlinedeal(gcamount);
+                        pay.set_onlinedeal(amount);
                         break;
                     case 9:
-                        pay.set_coupon(gcamount);
+                        pay.set_coupon(amount);
                         break;
                 }
             }
             else
             {
-                int countcg = 0;
-                int countgg = 0;
-                int countbg = 0;
+                int cardindex = 0;
+                int gcindex = 0;
+                int bcindex = 0;
 
                 // paymentdt columns map by position: 0 cash, 1 credit, 2 debit, 3 gift cheque, 4
                 // bank cheque, 5 eplus, 6 smac, 7 onlinedeal, 8 coupon; an empty cell skips that
@@ -453,7 +452,7 @@ namespace RetailPOS.moduletest
                                     // Credit and debit share one counter into ccnolist, so a row
                                     // with both uses ccnolist[0] for credit and ccnolist[1] for
                                     // debit.
-                                    newCardDialog.txtCardNo_d.Text = ccnolist[countcg].ToString();
+                                    newCardDialog.txtCardNo_d.Text = ccnolist[cardindex].ToString();
                                     newCardDialog.txtValidThru_m.Text = datenow.ToString("MM");
                                     newCardDialog.txtValidThru_y.Text = datenow.ToString("yyyy");
                                     newCardDialog.txtApprovalCode_d.Text = "Approve Test";
@@ -461,44 +460,44 @@ namespace RetailPOS.moduletest
                                     newCardDialog.btnAdd_Click(null, null);
                                     newCardDialog.btnOK_Click(null, null);
                                     lstcardinfo.AddRange(newCardDialog.cardinfos);
-                                    countcg++;
+                                    cardindex++;
                                     break;
 
                                 case 2:
-                                    newCardDialog2 = new frmCardInfo();
-                                    newCardDialog2.txtAmount_d.Text = dr[i].ToString();
-                                    newCardDialog2.txtCardHolder_d.Text = "Debitcard Test";
-                                    newCardDialog2.txtCardNo_d.Text = ccnolist[countcg].ToString();
-                                    newCardDialog2.txtValidThru_m.Text = datenow.ToString("MM");
-                                    newCardDialog2.txtValidThru_y.Text = datenow.ToString("yyyy");
-                                    newCardDialog2.txtApprovalCode_d.Text = "Approve Test";
-                                    newCardDialog2.cardinfos = new List<cls.cls_cardinfo>();
-                                    newCardDialog2.btnAdd_Click(null, null);
-                                    newCardDialog2.btnOK_Click(null, null);
-                                    lstcardinfo2.AddRange(newCardDialog2.cardinfos);
-                                    countcg++;
+                                    newDebitCardDialog = new frmCardInfo();
+                                    newDebitCardDialog.txtAmount_d.Text = dr[i].ToString();
+                                    newDebitCardDialog.txtCardHolder_d.Text = "Debitcard Test";
+                                    newDebitCardDialog.txtCardNo_d.Text = ccnolist[cardindex].ToString();
+                                    newDebitCardDialog.txtValidThru_m.Text = datenow.ToString("MM");
+                                    newDebitCardDialog.txtValidThru_y.Text = datenow.ToString("yyyy");
+                                    newDebitCardDialog.txtApprovalCode_d.Text = "Approve Test";
+                                    newDebitCardDialog.cardinfos = new List<cls.cls_cardinfo>();
+                                    newDebitCardDialog.btnAdd_Click(null, null);
+                                    newDebitCardDialog.btnOK_Click(null, null);
+                                    lstdebitcardinfo.AddRange(newDebitCardDialog.cardinfos);
+                                    cardindex++;
                                     break;
 
                                 case 3:
                                     newGCDialog = new frmGiftChequeInfo();
-                                    gcamount = Convert.ToDecimal(dr[i]);
+                                    amount = Convert.ToDecimal(dr[i]);
                                     // Each gift cheque cell takes the next gcnolist entry, so
                                     // gcnolist needs one number per non-empty column-3 cell across
                                     // all rows.
-                                    glob_func.ChangeValueInDB("giftcheque", "chequeno", gcnolist[countgg].ToString(), "amount", gcamount.ToString());
-                                    newGCDialog.txtScan.Text = gcnolist[countgg].ToString();
+                                    glob_func.ChangeValueInDB("giftcheque", "chequeno", gcnolist[gcindex].ToString(), "amount", amount.ToString());
+                                    newGCDialog.txtScan.Text = gcnolist[gcindex].ToString();
                                     newGCDialog.giftchequeinfos = new List<cls.cls_giftchequeinfo>();
                                     newGCDialog.txtScan_KeyPress(null, mt.KPEENTER);
                                     newGCDialog.btnOK_Click(null, null);
                                     lstgcinfo.AddRange(newGCDialog.giftchequeinfos);
-                                    countgg++;
+                                    gcindex++;
                                     break;
 
                                 case 4:
                                     bankcheque = new cls.cls_bankcheque();
-                                    bankcheque.setbankchqueinfo(datenow, bcnolist[countbg].ToString(), Convert.ToDecimal(dr[i]), "Bank Cheque Test", "Bank Test", true);
+                                    bankcheque.setbankchqueinfo(datenow, bcnolist[bcindex].ToString(), Convert.ToDecimal(dr[i]), "Bank Cheque Test", "Bank Test", true);
                                     lstbankcheque.Add(bankcheque);
-                                    countbg++;
+                                    bcindex++;
                                     break;
 
                                 case 5:
@@ -522,7 +521,7 @@ namespace RetailPOS.moduletest
                     // The list setters run once per row with the lists built so far, so the value
                     // after the last row holds every row's cards and cheques.
                     pay.set_creditcard(lstcardinfo);
-                    pay.set_debitcard(lstcardinfo2);
+                    pay.set_debitcard(lstdebitcardinfo);
                     pay.set_giftcheque(lstgcinfo);
                     pay.set_bankcheque(lstbankcheque);
                 }
@@ -557,10 +556,10 @@ namespace RetailPOS.moduletest
         /// </summary>
         public frmSalesmemo mt_makesalesmemo(RetailPOS.cls.cls_POSTransaction tran)
         {
-            frmSalesmemo frmnc = new frmSalesmemo();
-            frmnc.txtMemo_d.Text = mt.frmsalesmemo_refundorno;
-            frmnc.salesheadwid = tran.getWid();
-            return frmnc;
+            frmSalesmemo frmmemo = new frmSalesmemo();
+            frmmemo.txtMemo_d.Text = mt.frmsalesmemo_refundorno;
+            frmmemo.salesheadwid = tran.getWid();
+            return frmmemo;
         }
         #endregion
     }
