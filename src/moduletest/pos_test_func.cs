@@ -102,21 +102,21 @@ namespace RetailPOS.moduletest
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, NoDiscount, "", priceadj, discountpercent, 0, PaymentDT, quantities, indices);
 
             /******* RESULT VALIDATION *******/
-            String str1 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String salesquery1 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             // The validation compares line totals (price times quantity) against collected amounts
             // for the same invoice on today's date. Each Total row passes only if the sale and
             // collection sums are equal.
-            String str2 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str3 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000002' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str4 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000002' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str5 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000003' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str6 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000003' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String collectionquery1 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String salesquery2 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000002' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String collectionquery2 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000002' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String salesquery3 = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail AS D JOIN saleshead AS H ON H.wid = D.headid WHERE H.wid = '100000003' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String collectionquery3 = "SELECT SUM(D.amount) AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = '100000003' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
 
             // Here the "expected" column holds the sales total and the "actual" column holds the
             // collection total, so neither side is a fixed number.
-            TestingValuesDT.Rows.Add("Total1", glob_func.GetValueFromDB(str1, "total"), glob_func.GetValueFromDB(str2, "total"));
-            TestingValuesDT.Rows.Add("Total2", glob_func.GetValueFromDB(str3, "total"), glob_func.GetValueFromDB(str4, "total"));
-            TestingValuesDT.Rows.Add("Total3", glob_func.GetValueFromDB(str5, "total"), glob_func.GetValueFromDB(str6, "total"));
+            TestingValuesDT.Rows.Add("Total1", glob_func.GetValueFromDB(salesquery1, "total"), glob_func.GetValueFromDB(collectionquery1, "total"));
+            TestingValuesDT.Rows.Add("Total2", glob_func.GetValueFromDB(salesquery2, "total"), glob_func.GetValueFromDB(collectionquery2, "total"));
+            TestingValuesDT.Rows.Add("Total3", glob_func.GetValueFromDB(salesquery3, "total"), glob_func.GetValueFromDB(collectionquery3, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX REGULAR TRANSACTION VALIDATION");
             return LogList;
@@ -149,21 +149,21 @@ namespace RetailPOS.moduletest
                 CreateDTFromList(LOGS.LOG_CHECK("Welrinex void trans.txt"));
             }
 
-            String str7 = "SELECT `show` FROM saleshead WHERE wid = '100000001'";
-            String str8 = "SELECT `show` FROM collectionhead WHERE wid = '100000001'";
-            String str9 = "SELECT `show` FROM saleshead WHERE wid = '100000002'";
-            String str10 = "SELECT `show` FROM collectionhead WHERE wid = '100000002'";
-            String str11 = "SELECT `show` FROM saleshead WHERE wid = '100000003'";
-            String str12 = "SELECT `show` FROM collectionhead WHERE wid = '100000003'";
+            String salesshowquery1 = "SELECT `show` FROM saleshead WHERE wid = '100000001'";
+            String collectionshowquery1 = "SELECT `show` FROM collectionhead WHERE wid = '100000001'";
+            String salesshowquery2 = "SELECT `show` FROM saleshead WHERE wid = '100000002'";
+            String collectionshowquery2 = "SELECT `show` FROM collectionhead WHERE wid = '100000002'";
+            String salesshowquery3 = "SELECT `show` FROM saleshead WHERE wid = '100000003'";
+            String collectionshowquery3 = "SELECT `show` FROM collectionhead WHERE wid = '100000003'";
             // A voided transaction is expected to have show = 0 in both the sales head and the
             // collection head. Wids 100000001 to 100000003 are the three transactions posted
             // above, in order.
-            TestingValuesDT.Rows.Add("SalesHead Show", "0", glob_func.GetValueFromDB(str7, "show"));
-            TestingValuesDT.Rows.Add("CollectionHead Show", "0", glob_func.GetValueFromDB(str8, "show"));
-            TestingValuesDT.Rows.Add("SalesHead Show", "0", glob_func.GetValueFromDB(str9, "show"));
-            TestingValuesDT.Rows.Add("CollectionHead Show", "0", glob_func.GetValueFromDB(str10, "show"));
-            TestingValuesDT.Rows.Add("SalesHead Show", "0", glob_func.GetValueFromDB(str11, "show"));
-            TestingValuesDT.Rows.Add("CollectionHead Show", "0", glob_func.GetValueFromDB(str12, "show"));
+            TestingValuesDT.Rows.Add("SalesHead Show", "0", glob_func.GetValueFromDB(salesshowquery1, "show"));
+            TestingValuesDT.Rows.Add("CollectionHead Show", "0", glob_func.GetValueFromDB(collectionshowquery1, "show"));
+            TestingValuesDT.Rows.Add("SalesHead Show", "0", glob_func.GetValueFromDB(salesshowquery2, "show"));
+            TestingValuesDT.Rows.Add("CollectionHead Show", "0", glob_func.GetValueFromDB(collectionshowquery2, "show"));
+            TestingValuesDT.Rows.Add("SalesHead Show", "0", glob_func.GetValueFromDB(salesshowquery3, "show"));
+            TestingValuesDT.Rows.Add("CollectionHead Show", "0", glob_func.GetValueFromDB(collectionshowquery3, "show"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX VOID DB VALIDATION");
             return LogList;
@@ -237,11 +237,11 @@ namespace RetailPOS.moduletest
             }
 
             /******* RESULT VALIDATION *******/
-            String str = "SELECT D.amount AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = 100000002 AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String refundquery = "SELECT D.amount AS total FROM collectiondetail AS D JOIN collectionhead AS H ON H.wid = D.headid WHERE H.wid = 100000002 AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
 
             // The check reads the collection amount of the second transaction, which is the cash
             // refund, and expects -200. This means one unit of products[2] is refunded at 200.
-            TestingValuesDT.Rows.Add("Collectiondetails Total", "-200", glob_func.GetValueFromDB(str, "total"));
+            TestingValuesDT.Rows.Add("Collectiondetails Total", "-200", glob_func.GetValueFromDB(refundquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX REFUND DB VALIDATION");
             return LogList;
@@ -257,8 +257,8 @@ namespace RetailPOS.moduletest
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, 1, quantities, indices);
 
             // This query filters on salesdetail.wid, not on the head id as the other scenarios do.
-            String str = "SELECT SUM(vat) AS vat FROM salesdetail WHERE wid = '100000001'";
-            TestingValuesDT.Rows.Add("vat", "0", glob_func.GetValueFromDB(str, "vat"));
+            String vatquery = "SELECT SUM(vat) AS vat FROM salesdetail WHERE wid = '100000001'";
+            TestingValuesDT.Rows.Add("vat", "0", glob_func.GetValueFromDB(vatquery, "vat"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX NONVAT TRANSACTION");
             return LogList;
@@ -300,12 +300,12 @@ namespace RetailPOS.moduletest
 
             // The total is taken over every collection row with no date or wid filter, so 420
             // holds only when this promotion sale is the only collection in the table.
-            String str = "SELECT SUM(amount) AS total FROM collectiondetail";
+            String collectionquery = "SELECT SUM(amount) AS total FROM collectiondetail";
             // The promotion counts as active only when today lies inclusively between datefrom and
             // dateto; the expected name "TESTING PROMO" confirms the row was found.
-            String str2 = "SELECT * FROM pospromotion WHERE wid = '100000001' AND CAST(datefrom AS DATE) <= '" + DateTime.Now.ToString("yyyy-MM-dd") + "' AND CAST(dateto AS DATE) >= '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            TestingValuesDT.Rows.Add("Collection Total Amount", "420", glob_func.GetValueFromDB(str, "total"));
-            TestingValuesDT.Rows.Add("Promo Date Validation", "TESTING PROMO", glob_func.GetValueFromDB(str2, "name"));
+            String promoquery = "SELECT * FROM pospromotion WHERE wid = '100000001' AND CAST(datefrom AS DATE) <= '" + DateTime.Now.ToString("yyyy-MM-dd") + "' AND CAST(dateto AS DATE) >= '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            TestingValuesDT.Rows.Add("Collection Total Amount", "420", glob_func.GetValueFromDB(collectionquery, "total"));
+            TestingValuesDT.Rows.Add("Promo Date Validation", "TESTING PROMO", glob_func.GetValueFromDB(promoquery, "name"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX POS PROMOTION RESULT VALIDATION");
             return LogList;
@@ -367,10 +367,10 @@ namespace RetailPOS.moduletest
             mt_func.MakeZRead(true); // POSD
 
             /*** RESULT VALIDATION ***/
-            String str = "SELECT newgrandtotal FROM posxyzread WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str2 = "SELECT newgrandtotal FROM posxyzread_posd WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            TestingValuesDT.Rows.Add("Posxyxread Newgrandtotal", "950", glob_func.GetValueFromDB(str, "newgrandtotal"));
-            TestingValuesDT.Rows.Add("Posxyxreadposd Newgrandtotal", "230", glob_func.GetValueFromDB(str2, "newgrandtotal"));
+            String zreadquery = "SELECT newgrandtotal FROM posxyzread WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String posdzreadquery = "SELECT newgrandtotal FROM posxyzread_posd WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            TestingValuesDT.Rows.Add("Posxyxread Newgrandtotal", "950", glob_func.GetValueFromDB(zreadquery, "newgrandtotal"));
+            TestingValuesDT.Rows.Add("Posxyxreadposd Newgrandtotal", "230", glob_func.GetValueFromDB(posdzreadquery, "newgrandtotal"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX COMPUTE ZREADINGS");
             return LogList;
@@ -396,10 +396,10 @@ namespace RetailPOS.moduletest
 
             // The count covers today and the two days before, and expects exactly one reading per
             // day in each table, three in total.
-            String str = "SELECT COUNT(*) AS total FROM posxyzread WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(1, 0, 0, 0)).ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(2, 0, 0, 0)).ToString("yyyy-MM-dd") + "'";
-            String str2 = "SELECT COUNT(*) AS total FROM posxyzread_posd WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(1, 0, 0, 0)).ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(2, 0, 0, 0)).ToString("yyyy-MM-dd") + "'";
-            TestingValuesDT.Rows.Add("Zread Count NORMAL", "3", glob_func.GetValueFromDB(str, "total"));
-            TestingValuesDT.Rows.Add("Zread Count POSD", "3", glob_func.GetValueFromDB(str2, "total"));
+            String zreadcountquery = "SELECT COUNT(*) AS total FROM posxyzread WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(1, 0, 0, 0)).ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(2, 0, 0, 0)).ToString("yyyy-MM-dd") + "'";
+            String posdzreadcountquery = "SELECT COUNT(*) AS total FROM posxyzread_posd WHERE DATE(`date`) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(1, 0, 0, 0)).ToString("yyyy-MM-dd") + "' OR DATE(`date`) = '" + DateTime.Now.Subtract(new TimeSpan(2, 0, 0, 0)).ToString("yyyy-MM-dd") + "'";
+            TestingValuesDT.Rows.Add("Zread Count NORMAL", "3", glob_func.GetValueFromDB(zreadcountquery, "total"));
+            TestingValuesDT.Rows.Add("Zread Count POSD", "3", glob_func.GetValueFromDB(posdzreadcountquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX AUTO GENERATE ZREADINGS PREVIOUS DAYS");
             // The clock is put back to the start date with the time of day read from
@@ -424,8 +424,8 @@ namespace RetailPOS.moduletest
 
             // Method 7 is the gift cheque rows, and two positive rows are expected, one per
             // cheque.
-            String str = "SELECT COUNT(*) AS total FROM collectiondetail WHERE method = 7 AND amount > 0";
-            TestingValuesDT.Rows.Add("Zread Count", "2", glob_func.GetValueFromDB(str, "total"));
+            String gcrowsquery = "SELECT COUNT(*) AS total FROM collectiondetail WHERE method = 7 AND amount > 0";
+            TestingValuesDT.Rows.Add("Zread Count", "2", glob_func.GetValueFromDB(gcrowsquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX 2x GIFT CHEQUE");
             return LogList;
@@ -444,8 +444,8 @@ namespace RetailPOS.moduletest
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, NoDiscount, "", priceadj, discountpercent, 0, PaymentDT, quantities, indices);
 
             // Method 5 is the card rows, and two positive rows are expected, one per card.
-            String str = "SELECT COUNT(*) AS total FROM collectiondetail WHERE method = 5 AND amount > 0";
-            TestingValuesDT.Rows.Add("Zread Count", "2", glob_func.GetValueFromDB(str, "total"));
+            String cardrowsquery = "SELECT COUNT(*) AS total FROM collectiondetail WHERE method = 5 AND amount > 0";
+            TestingValuesDT.Rows.Add("Zread Count", "2", glob_func.GetValueFromDB(cardrowsquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX 2x CREDIT CARD");
             return LogList;
@@ -513,15 +513,15 @@ namespace RetailPOS.moduletest
 
             // First day of this month, next day and last day of this month. They are used to check
             // that a discount with a date range applies only inside that range.
-            String fdom = glob_func.GetFirstDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
-            String nd = glob_func.GetNextDayDate().ToString("yyyy-MM-dd HH:mm:ss");
-            String ldom = glob_func.GetLastDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
+            String firstdayofmonth = glob_func.GetFirstDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
+            String nextday = glob_func.GetNextDayDate().ToString("yyyy-MM-dd HH:mm:ss");
+            String lastdayofmonth = glob_func.GetLastDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
 
             LogList.Add("Welrinex Scenario - product discount item (PRODUCT DISCOUNT) CASH");
             glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "discount", "10");
             glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "adjust", "0");
-            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "datefrom", fdom);
-            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "dateto", ldom);
+            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "datefrom", firstdayofmonth);
+            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "dateto", lastdayofmonth);
             newproducts.Add(products[18]);
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, 1, quantities, indices);
 
@@ -529,16 +529,16 @@ namespace RetailPOS.moduletest
             glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "discount", "10");
             glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "adjust", "0");
             // This range starts tomorrow, so today's sale should get no discount from it.
-            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "datefrom", nd);
-            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "dateto", ldom);
+            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "datefrom", nextday);
+            glob_func.ChangeValueInDB("productdiscount", "wid", "123456701", "dateto", lastdayofmonth);
             newproducts.Add(products[18]);
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, 1, quantities, indices);
 
             /*** RESULT VALIDATION ***/
-            String str5 = "SELECT SUM(amount) AS total FROM collectiondetail";
+            String collectionquery = "SELECT SUM(amount) AS total FROM collectiondetail";
             // The expected 1775 is the sum of all collections from the four sales above, taken
             // from the whole table with no filter.
-            TestingValuesDT.Rows.Add("CollectionDetail Total", "1775", glob_func.GetValueFromDB(str5, "total"));
+            TestingValuesDT.Rows.Add("CollectionDetail Total", "1775", glob_func.GetValueFromDB(collectionquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX PRODUCT DISCOUNT");
             return LogList;
@@ -623,13 +623,13 @@ namespace RetailPOS.moduletest
             modulefunc.Payment(1, ccnolist, gcnolist, bcnolist, PaymentDT);
             ResetData();
             
-            String fdom = glob_func.GetFirstDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
-            String ldom = glob_func.GetLastDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
+            String firstdayofmonth = glob_func.GetFirstDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
+            String lastdayofmonth = glob_func.GetLastDayInMonthDate().ToString("yyyy-MM-dd HH:mm:ss");
             LogList.Add("Welrinex Scenario - I (MEMBER DISCOUNT)");
             // Member rate 1004 is limited to the current month, so the fourth member's discount
             // applies today.
-            glob_func.ChangeValueInDB("memberratedetail", "wid", "1004", "datefrom", fdom);
-            glob_func.ChangeValueInDB("memberratedetail", "wid", "1004", "dateto", ldom);
+            glob_func.ChangeValueInDB("memberratedetail", "wid", "1004", "datefrom", firstdayofmonth);
+            glob_func.ChangeValueInDB("memberratedetail", "wid", "1004", "dateto", lastdayofmonth);
             newproducts.Add(products[8]);
             modulefunc.CreateInvoice();
             modulefunc.AddProducts(newproducts);
@@ -646,12 +646,12 @@ namespace RetailPOS.moduletest
             ResetData();
 
             /*** RESULT VALIDATION ***/
-            String str = "SELECT SUM(amount) AS total FROM collectiondetail";
-            String str2 = "SELECT SUM(amount) AS total FROM memberpointtrans";
+            String collectionquery = "SELECT SUM(amount) AS total FROM collectiondetail";
+            String memberpointsquery = "SELECT SUM(amount) AS total FROM memberpointtrans";
             // 4510 is expected in collections and 45.1 in member point amounts. Both are sums over
             // whole tables and cover only the five member sales above.
-            TestingValuesDT.Rows.Add("CollectionDetail Total", "4510", glob_func.GetValueFromDB(str, "total"));
-            TestingValuesDT.Rows.Add("CollectionDetail Total", "45.1", glob_func.GetValueFromDB(str2, "total"));
+            TestingValuesDT.Rows.Add("CollectionDetail Total", "4510", glob_func.GetValueFromDB(collectionquery, "total"));
+            TestingValuesDT.Rows.Add("CollectionDetail Total", "45.1", glob_func.GetValueFromDB(memberpointsquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX MEMBER DISCOUNT");
             return LogList;
@@ -678,16 +678,16 @@ namespace RetailPOS.moduletest
             // POSD form is loaded with the same object, so the flag value at load time is the one
             // being tested.
             permcode.permcode = true;
-            frmInventory posdpermbtntotest = new frmInventory();
-            posdpermbtntotest.frmpermcode = permcode;
-            posdpermbtntotest.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntotest.frmInventory_Load(null, null);
+            frmInventory inventoryform = new frmInventory();
+            inventoryform.frmpermcode = permcode;
+            inventoryform.cur_permissions = mainform.cur_cashier.getpermission();
+            inventoryform.frmInventory_Load(null, null);
 
             permcode.permcode = false;
-            frmInventory_posd posdpermbtntotest2 = new frmInventory_posd();
-            posdpermbtntotest2.frmpermcode = permcode;
-            posdpermbtntotest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntotest2.inventory_posd_Load(null, null);
+            frmInventory_posd posdinventoryform = new frmInventory_posd();
+            posdinventoryform.frmpermcode = permcode;
+            posdinventoryform.cur_permissions = mainform.cur_cashier.getpermission();
+            posdinventoryform.inventory_posd_Load(null, null);
 
             LogList.Add("Welrinex Scenario (POSD XZREAD PERMISSION) 101 & 106");
             glob_func.DeleteDataFromDB("userpermission", "userid", "10");
@@ -702,16 +702,16 @@ namespace RetailPOS.moduletest
             mainform.cur_checker = mt.clscur_cashier;
             permcode = new frmPermissionCode();
             permcode.permcode = true;
-            posdpermbtntotest = new frmInventory();
-            posdpermbtntotest.frmpermcode = permcode;
-            posdpermbtntotest.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntotest.frmInventory_Load(null, null);
+            inventoryform = new frmInventory();
+            inventoryform.frmpermcode = permcode;
+            inventoryform.cur_permissions = mainform.cur_cashier.getpermission();
+            inventoryform.frmInventory_Load(null, null);
 
             permcode.permcode = true;
-            posdpermbtntotest2 = new frmInventory_posd();
-            posdpermbtntotest2.frmpermcode = permcode;
-            posdpermbtntotest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntotest2.inventory_posd_Load(null, null);
+            posdinventoryform = new frmInventory_posd();
+            posdinventoryform.frmpermcode = permcode;
+            posdinventoryform.cur_permissions = mainform.cur_cashier.getpermission();
+            posdinventoryform.inventory_posd_Load(null, null);
 
             LogList.Add("Welrinex Scenario (POSD XZREAD PERMISSION) 101 & 115");
             glob_func.DeleteDataFromDB("userpermission", "userid", "10");
@@ -726,16 +726,16 @@ namespace RetailPOS.moduletest
             mainform.cur_checker = mt.clscur_cashier;
             permcode = new frmPermissionCode();
             permcode.permcode = true;
-            posdpermbtntotest = new frmInventory();
-            posdpermbtntotest.frmpermcode = permcode;
-            posdpermbtntotest.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntotest.frmInventory_Load(null, null);
+            inventoryform = new frmInventory();
+            inventoryform.frmpermcode = permcode;
+            inventoryform.cur_permissions = mainform.cur_cashier.getpermission();
+            inventoryform.frmInventory_Load(null, null);
 
             permcode.permcode = true;
-            posdpermbtntotest2 = new frmInventory_posd();
-            posdpermbtntotest2.frmpermcode = permcode;
-            posdpermbtntotest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntotest2.inventory_posd_Load(null, null);
+            posdinventoryform = new frmInventory_posd();
+            posdinventoryform.frmpermcode = permcode;
+            posdinventoryform.cur_permissions = mainform.cur_cashier.getpermission();
+            posdinventoryform.inventory_posd_Load(null, null);
 
             CreateDTFromList(LOGS.LOG_CHECK("Welrinex posd xzread permission.txt"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
@@ -760,16 +760,16 @@ namespace RetailPOS.moduletest
 
             frmPermissionCode permcode = new frmPermissionCode();
             permcode.permcode = true;
-            frmReprintReceipt posdpermbtntest2 = new frmReprintReceipt();
-            posdpermbtntest2.frmpermcode = permcode;
-            posdpermbtntest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntest2.frmReprintReceipt_Load(null, null);
+            frmReprintReceipt reprintform = new frmReprintReceipt();
+            reprintform.frmpermcode = permcode;
+            reprintform.cur_permissions = mainform.cur_cashier.getpermission();
+            reprintform.frmReprintReceipt_Load(null, null);
             // The permission flag is cleared on the same form object before the key handler runs,
             // to test the key path without the permission code.
             permcode.permcode = false;
-            posdpermbtntest2.frmpermcode = permcode;
-            posdpermbtntest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntest2.frmReprintReceipt_KeyDown(null, mt.KEH);
+            reprintform.frmpermcode = permcode;
+            reprintform.cur_permissions = mainform.cur_cashier.getpermission();
+            reprintform.frmReprintReceipt_KeyDown(null, mt.KEH);
             
             LogList.Add("Welrinex Scenario - A (POSD RECEIPT AUTO SWITCH PERMISSION) 101 & 114");
             glob_func.DeleteDataFromDB("userpermission", "userid", "10");
@@ -785,14 +785,14 @@ namespace RetailPOS.moduletest
 
             permcode = new frmPermissionCode();
             permcode.permcode = true;
-            posdpermbtntest2 = new frmReprintReceipt();
-            posdpermbtntest2.frmpermcode = permcode;
-            posdpermbtntest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntest2.frmReprintReceipt_Load(null, null);
+            reprintform = new frmReprintReceipt();
+            reprintform.frmpermcode = permcode;
+            reprintform.cur_permissions = mainform.cur_cashier.getpermission();
+            reprintform.frmReprintReceipt_Load(null, null);
             // The receipt number for the reprint is the branch id followed by "10000001", the
             // first sale of this scenario.
-            posdpermbtntest2.txtORNumber_d.Text = cls_globalvariables.BranchId + "10000001";
-            posdpermbtntest2.btnOK_Click(null, null);
+            reprintform.txtORNumber_d.Text = cls_globalvariables.BranchId + "10000001";
+            reprintform.btnOK_Click(null, null);
 
             LogList.Add("Welrinex Scenario (POSD RECEIPT AUTO SWITCH PERMISSION) 101 & 107");
             glob_func.DeleteDataFromDB("userpermission", "userid", "10");
@@ -808,16 +808,16 @@ namespace RetailPOS.moduletest
 
             permcode = new frmPermissionCode();
             permcode.permcode = true;
-            posdpermbtntest2 = new frmReprintReceipt();
-            posdpermbtntest2.frmpermcode = permcode;
-            posdpermbtntest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntest2.frmReprintReceipt_Load(null, null);
+            reprintform = new frmReprintReceipt();
+            reprintform.frmpermcode = permcode;
+            reprintform.cur_permissions = mainform.cur_cashier.getpermission();
+            reprintform.frmReprintReceipt_Load(null, null);
             permcode.permcode = true;
-            posdpermbtntest2.frmpermcode = permcode;
-            posdpermbtntest2.cur_permissions = mainform.cur_cashier.getpermission();
-            posdpermbtntest2.frmReprintReceipt_KeyDown(null, mt.KEH);
-            posdpermbtntest2.txtORNumber_d.Text = cls_globalvariables.BranchId + "10000001";
-            posdpermbtntest2.btnOK_Click(null, null);
+            reprintform.frmpermcode = permcode;
+            reprintform.cur_permissions = mainform.cur_cashier.getpermission();
+            reprintform.frmReprintReceipt_KeyDown(null, mt.KEH);
+            reprintform.txtORNumber_d.Text = cls_globalvariables.BranchId + "10000001";
+            reprintform.btnOK_Click(null, null);
 
             CreateDTFromList(LOGS.LOG_CHECK("Welrinex posd receipt auto switch permission.txt"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
@@ -833,10 +833,10 @@ namespace RetailPOS.moduletest
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, 1, quantities, indices);
             Thread.Sleep(1000);
 
-            String str = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail_posd AS D JOIN saleshead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str2 = "SELECT SUM(D.amount) AS total FROM collectiondetail_posd AS D JOIN collectionhead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            TestingValuesDT.Rows.Add("SalesTotal", "200", glob_func.GetValueFromDB(str, "total"));
-            TestingValuesDT.Rows.Add("CollectionTotal", "200", glob_func.GetValueFromDB(str2, "total"));
+            String salesquery = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail_posd AS D JOIN saleshead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String collectionquery = "SELECT SUM(D.amount) AS total FROM collectiondetail_posd AS D JOIN collectionhead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            TestingValuesDT.Rows.Add("SalesTotal", "200", glob_func.GetValueFromDB(salesquery, "total"));
+            TestingValuesDT.Rows.Add("CollectionTotal", "200", glob_func.GetValueFromDB(collectionquery, "total"));
             // This check accepts a difference of up to 0.05 between expected and actual, unlike
             // the exact checks elsewhere. Both POSD totals are expected near 200.
             ResultDT = glob_func.CheckValuesDTWithRange(TestingValuesDT, Convert.ToDecimal(0.05));
@@ -852,12 +852,12 @@ namespace RetailPOS.moduletest
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, 1, quantities, indices);
             Thread.Sleep(1000);
 
-            String str = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail_posd AS D JOIN saleshead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str2 = "SELECT SUM(D.amount) AS total FROM collectiondetail_posd AS D JOIN collectionhead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String salesquery = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail_posd AS D JOIN saleshead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String collectionquery = "SELECT SUM(D.amount) AS total FROM collectiondetail_posd AS D JOIN collectionhead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             // For the minimum item, the POSD sales and collection totals are both expected to be
             // 10.
-            TestingValuesDT.Rows.Add("SalesTotal", "10", glob_func.GetValueFromDB(str, "total"));
-            TestingValuesDT.Rows.Add("CollectionTotal", "10", glob_func.GetValueFromDB(str2, "total"));
+            TestingValuesDT.Rows.Add("SalesTotal", "10", glob_func.GetValueFromDB(salesquery, "total"));
+            TestingValuesDT.Rows.Add("CollectionTotal", "10", glob_func.GetValueFromDB(collectionquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX POSD MINIMUM VALIDATION");
 
@@ -871,12 +871,12 @@ namespace RetailPOS.moduletest
             NewTrans(newproducts, false, ccnolist, gcnolist, bcnolist, 1, quantities, indices);
             Thread.Sleep(1000);
 
-            String str = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail_posd AS D JOIN saleshead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str2 = "SELECT SUM(D.amount) AS total FROM collectiondetail_posd AS D JOIN collectionhead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String salesquery = "SELECT SUM(D.price * D.quantity) AS total FROM salesdetail_posd AS D JOIN saleshead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String collectionquery = "SELECT SUM(D.amount) AS total FROM collectiondetail_posd AS D JOIN collectionhead_posd AS H ON H.wid = D.headid WHERE H.wid = '100000001' AND CAST(H.collectiondate AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             // For the maximum item, the POSD sales and collection totals are both expected to be
             // 20.
-            TestingValuesDT.Rows.Add("SalesTotal", "20", glob_func.GetValueFromDB(str, "total"));
-            TestingValuesDT.Rows.Add("CollectionTotal", "20", glob_func.GetValueFromDB(str2, "total"));
+            TestingValuesDT.Rows.Add("SalesTotal", "20", glob_func.GetValueFromDB(salesquery, "total"));
+            TestingValuesDT.Rows.Add("CollectionTotal", "20", glob_func.GetValueFromDB(collectionquery, "total"));
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX POSD MAXIMUM VALIDATION");
 
@@ -897,21 +897,21 @@ namespace RetailPOS.moduletest
             zreadFunc.generate_posxyzread(DateTime.Now, 3, true); //zread,posd
             Thread.Sleep(1000);
 
-            String str = "SELECT oldgrandtotal AS total FROM posxyzread WHERE readtype = 1 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str1 = "SELECT oldgrandtotal AS total FROM posxyzread WHERE readtype = 3 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str2 = "SELECT oldgrandtotal AS total FROM posxyzread_posd WHERE readtype = 1 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
-            String str3 = "SELECT oldgrandtotal AS total FROM posxyzread_posd WHERE readtype = 3 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String xreadquery = "SELECT oldgrandtotal AS total FROM posxyzread WHERE readtype = 1 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String zreadquery = "SELECT oldgrandtotal AS total FROM posxyzread WHERE readtype = 3 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String posdxreadquery = "SELECT oldgrandtotal AS total FROM posxyzread_posd WHERE readtype = 1 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+            String posdzreadquery = "SELECT oldgrandtotal AS total FROM posxyzread_posd WHERE readtype = 3 AND CAST(`date` AS DATE) = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
 
-            List<String> oldgrandtotals = new List<string>(){ glob_func.GetValueFromDB(str, "total"), 
-                glob_func.GetValueFromDB(str1, "total"), 
-                glob_func.GetValueFromDB(str2, "total"),
-                glob_func.GetValueFromDB(str3, "total")};
+            List<String> oldgrandtotals = new List<string>(){ glob_func.GetValueFromDB(xreadquery, "total"), 
+                glob_func.GetValueFromDB(zreadquery, "total"), 
+                glob_func.GetValueFromDB(posdxreadquery, "total"),
+                glob_func.GetValueFromDB(posdzreadquery, "total")};
 
             // The check passes only if all four readings have the same old grand total. If one
             // query returns a different value, or some return empty strings, there are two or more
             // distinct values and the check fails.
-            Boolean value = oldgrandtotals.Distinct().Count() == 1; // ACTUAL
-            TestingValuesDT.Rows.Add("OldGrandTotal", "true", value.ToString());
+            Boolean sametotals = oldgrandtotals.Distinct().Count() == 1; // ACTUAL
+            TestingValuesDT.Rows.Add("OldGrandTotal", "true", sametotals.ToString());
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
             glob_func.MakeLogResult(LogList, ResultDT, "WELRINEX POSD AUTO XZ VALIDATION");
             return LogList;
@@ -1058,9 +1058,9 @@ namespace RetailPOS.moduletest
         /// </summary>
         public void CreateDTFromList(List<String> list)
         {
-            foreach (String s in list)
+            foreach (String line in list)
             {
-                TestingValuesDT.Rows.Add(s, "True", "False");
+                TestingValuesDT.Rows.Add(line, "True", "False");
             }
         }
     }
