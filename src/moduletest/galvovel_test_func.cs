@@ -132,8 +132,8 @@ namespace RetailPOS.moduletest
             // then MMdd., the terminal number padded to 2 places, then the Z-read batch number.
             // Tenant "T0012345", March 5, terminal 3 and batch 1 give "2345" + "0305." + "03" +
             // "1". The check logs in with the account the file was sent with.
-            string connstring = "ftp://" + cls_globalvariables.Accred_FTPAddress + "/" + cls_globalvariables.Accred_TenantNoOrAccountNo.Substring(cls_globalvariables.Accred_TenantNoOrAccountNo.Length - 4, 4) + DateTime.Now.ToString("MMdd.") + cls_globalvariables.Terminal.PadLeft(2, '0') + glob_func.GetZReadBatchNo();
-            TestingValuesDT.Rows.Add("Bool", "True", glob_func.FileExistInFTP(connstring, cls_globalvariables.Accred_FTPUsername, cls_globalvariables.Accred_FTPPassword));
+            string fileuri = "ftp://" + cls_globalvariables.Accred_FTPAddress + "/" + cls_globalvariables.Accred_TenantNoOrAccountNo.Substring(cls_globalvariables.Accred_TenantNoOrAccountNo.Length - 4, 4) + DateTime.Now.ToString("MMdd.") + cls_globalvariables.Terminal.PadLeft(2, '0') + glob_func.GetZReadBatchNo();
+            TestingValuesDT.Rows.Add("Bool", "True", glob_func.FileExistInFTP(fileuri, cls_globalvariables.Accred_FTPUsername, cls_globalvariables.Accred_FTPPassword));
 
             ResultDT = glob_func.CheckValuesDT(TestingValuesDT);
 
@@ -176,8 +176,8 @@ namespace RetailPOS.moduletest
         /// </summary>
         public void CreateDTFromList(List<string> list)
         {
-            foreach (string str in list)
-                TestingValuesDT.Rows.Add(str, "True", "False");
+            foreach (string line in list)
+                TestingValuesDT.Rows.Add(line, "True", "False");
         }
 
         #endregion

@@ -108,9 +108,9 @@ namespace RetailPOS.moduletest
             mt_func.MakeZRead(false);
             AccreditationSalesReport salesReport = new AccreditationSalesReport();
             salesReport.SendToPath(mt.mtsaleslogpath, DateTime.Now, accredFunc.Type.Daily);
-            string file1uri = Application.StartupPath + "/mt_basis/FM 2.SALE";
-            string file2uri = mt.mtsaleslogpath + "/S" + cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.Terminal.PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
-            ResultDT = glob_func.CompareValuesFilesFM(file1uri, file2uri);
+            string expectedfile = Application.StartupPath + "/mt_basis/FM 2.SALE";
+            string resultfile = mt.mtsaleslogpath + "/S" + cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, '0') + cls_globalvariables.Terminal.PadLeft(4, '0') + DateTime.Now.ToString("MMddyyyy") + ".SALE";
+            ResultDT = glob_func.CompareValuesFilesFM(expectedfile, resultfile);
             glob_func.MakeLogResult(LogList, ResultDT, "LANVETOR COMPLETE TEST");
             return LogList;
         }

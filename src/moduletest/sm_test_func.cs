@@ -3018,9 +3018,9 @@ namespace RetailPOS.moduletest
         /// </summary>
         public void CreateDTFromList(List<string> list)
         {
-            foreach (string i in list)
+            foreach (string line in list)
             {
-                TestingValuesDT.Rows.Add(i, "True", "False");
+                TestingValuesDT.Rows.Add(line, "True", "False");
             }
         }
         #endregion Functions
