@@ -34,7 +34,7 @@ namespace RetailPOS.moduletest
         /// </summary>
         public static long frmdiscount_wid { get; set; }
         public static long adminwid = 1;
-        public static long usedid = 10;
+        public static long userwid = 10;
         #endregion
 
         #region DECIMALS

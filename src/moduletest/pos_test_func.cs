@@ -463,7 +463,7 @@ namespace RetailPOS.moduletest
             mt_func.MakeZRead(false);
 
             // A user who is not a super admin tries to create an invoice after the Z reading.
-            mt.clscur_cashier = new cls_user(mt.usedid); // non super admin
+            mt.clscur_cashier = new cls_user(mt.userwid); // non super admin
             modulefunc.CreateInvoice();
 
             mt.clscur_cashier = new cls_user(mt.adminwid); // super admin
@@ -669,7 +669,7 @@ namespace RetailPOS.moduletest
 
             // The cashier is rebuilt after changing permissions, so getpermission reads the rows
             // just inserted and not a cached user.
-            mt.clscur_cashier = new cls_user(mt.usedid);
+            mt.clscur_cashier = new cls_user(mt.userwid);
             mainform.cur_cashier = mt.clscur_cashier;
             mainform.cur_checker = mt.clscur_cashier;
 
@@ -697,7 +697,7 @@ namespace RetailPOS.moduletest
             AddParameters("userid", "10"); AddParameters("code", "106");
             glob_func.InsertDataToDB("userpermission", fields, values);
             ResetData();
-            mt.clscur_cashier = new cls_user(mt.usedid);
+            mt.clscur_cashier = new cls_user(mt.userwid);
             mainform.cur_cashier = mt.clscur_cashier;
             mainform.cur_checker = mt.clscur_cashier;
             permcode = new frmPermissionCode();
@@ -721,7 +721,7 @@ namespace RetailPOS.moduletest
             AddParameters("userid", "10"); AddParameters("code", "115");
             glob_func.InsertDataToDB("userpermission", fields, values);
             ResetData();
-            mt.clscur_cashier = new cls_user(mt.usedid);
+            mt.clscur_cashier = new cls_user(mt.userwid);
             mainform.cur_cashier = mt.clscur_cashier;
             mainform.cur_checker = mt.clscur_cashier;
             permcode = new frmPermissionCode();
@@ -751,7 +751,7 @@ namespace RetailPOS.moduletest
             glob_func.InsertDataToDB("userpermission", fields, values);
             ResetData();
 
-            mt.clscur_cashier = new cls_user(mt.usedid);
+            mt.clscur_cashier = new cls_user(mt.userwid);
             mainform.cur_cashier = mt.clscur_cashier;
             mainform.cur_checker = mt.clscur_cashier;
 
@@ -779,7 +779,7 @@ namespace RetailPOS.moduletest
             AddParameters("userid", "10"); AddParameters("code", "114");
             glob_func.InsertDataToDB("userpermission", fields, values);
             ResetData();
-            mt.clscur_cashier = new cls_user(mt.usedid);
+            mt.clscur_cashier = new cls_user(mt.userwid);
             mainform.cur_cashier = mt.clscur_cashier;
             mainform.cur_checker = mt.clscur_cashier;
 
@@ -802,7 +802,7 @@ namespace RetailPOS.moduletest
             AddParameters("userid", "10"); AddParameters("code", "107");
             glob_func.InsertDataToDB("userpermission", fields, values);
             ResetData();
-            mt.clscur_cashier = new cls_user(mt.usedid);
+            mt.clscur_cashier = new cls_user(mt.userwid);
             mainform.cur_cashier = mt.clscur_cashier;
             mainform.cur_checker = mt.clscur_cashier;
 
