@@ -1945,7 +1945,7 @@ namespace RetailPOS.moduletest
             newproducts.Add(products[14]);  //ONLINE DEAL
             // Set before each sale for the same reason: priceadj reverts to -1 after every sale.
             // 150 cash + 500 online deals = 650.
-            priceadj = (decimal)(-500);
+            priceadj = -500;
             NewTrans(newproducts, ccnolist, gcnolist, bcnolist, !NoDiscount, "DISC1", priceadj, discountpercent, 0, PaymentDT);
 
 
@@ -1956,7 +1956,7 @@ namespace RetailPOS.moduletest
             newproducts.Add(products[11]);
             newproducts.Add(products[12]);
             newproducts.Add(products[14]);  //ONLINE DEAL
-            priceadj = (decimal)(-500);
+            priceadj = -500;
             NewTrans(newproducts, ccnolist, gcnolist, bcnolist, !NoDiscount, "DISC1", priceadj, discountpercent, 0, PaymentDT);
 
 
@@ -1968,7 +1968,7 @@ namespace RetailPOS.moduletest
             newproducts.Add(products[11]);
             newproducts.Add(products[12]);
             newproducts.Add(products[14]);  //ONLINE DEAL
-            priceadj = (decimal)(-500);
+            priceadj = -500;
             NewTrans(newproducts, ccnolist, gcnolist, bcnolist, !NoDiscount, "DISC1", priceadj, discountpercent, 0, PaymentDT);
             mt_func.MakeZRead(false);
 
