@@ -327,7 +327,7 @@ namespace RetailPOS.moduletest
         {
             List<string> basislist = new List<string>();
             List<string> resultslist = new List<string>();
-            List<string> list = new List<string>();
+            List<string> maskedlist = new List<string>();
             string st = "";
             using (StreamReader sr = new StreamReader(filenameexpected))
             {
@@ -370,21 +370,21 @@ namespace RetailPOS.moduletest
                 }
 
 
-                list.Add(st);
+                maskedlist.Add(st);
             }
 
             var dt = CreateTestingCasesDT();
             // Missing or extra lines are reported by the line counts.
-            if (basislist.Count != list.Count)
-                dt.Rows.Add("FM Sale file lines", basislist.Count.ToString(), list.Count.ToString());
+            if (basislist.Count != maskedlist.Count)
+                dt.Rows.Add("FM Sale file lines", basislist.Count.ToString(), maskedlist.Count.ToString());
             for (int i = 0; i < basislist.Count; i++)
             {
                 // Comparison stops at the shorter file.
-                if (i >= list.Count)
+                if (i >= maskedlist.Count)
                     break;
                 // The result names only the line number. Expected and actual text are not
                 // recorded.
-                if (basislist[i] != list[i])
+                if (basislist[i] != maskedlist[i])
                     dt.Rows.Add("FM Sale file", "Line Number " + (i + 1), "Wrong!");
             }
 
