@@ -103,11 +103,11 @@ namespace RetailPOS.Reports.Services
             // without one throws an index error here.
             reportname = ((DescriptionAttribute[])_reportType.GetType().GetField(_reportType.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false))[0].Description;
             // The cut-off clause is rewritten to the SH alias used by every query below.
-            var CutOffWhere = zreadFunc.getCutOffWhere(_fromDateTime, _toDateTime).Replace("saleshead", "SH");
+            var cutOffWhere = zreadFunc.getCutOffWhere(_fromDateTime, _toDateTime).Replace("saleshead", "SH");
             DataTable dtOld = new DataTable();
             DataTable dtNext = new DataTable();
 
-            var tmpDateTo = _toDateTime.Date;
+            var oldDateTo = _toDateTime.Date;
             var dateFrom = _fromDateTime.Date;
 
             if (_reportType == ReportType.HourlySales)
@@ -119,8 +119,8 @@ namespace RetailPOS.Reports.Services
                         // When the range runs past OldDataDate, the archived query is capped at
                         // that date. When it ends on or before that date, the full _toDateTime is
                         // kept.
-                        tmpDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
-                        dtOld = GenerateHourlyReport(dateFrom, tmpDateTo, CutOffWhere, true);
+                        oldDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
+                        dtOld = GenerateHourlyReport(dateFrom, oldDateTo, cutOffWhere, true);
                         // Moves the start to the day after whatever the archived query covered.
                         // When the whole range was archived, this lands past _toDateTime and the
                         // live query is skipped.
@@ -130,7 +130,7 @@ namespace RetailPOS.Reports.Services
 
                 if (dateFrom.Date <= _toDateTime.Date)
                 {
-                    dtNext = GenerateHourlyReport(dateFrom, _toDateTime.Date, CutOffWhere);
+                    dtNext = GenerateHourlyReport(dateFrom, _toDateTime.Date, cutOffWhere);
                 }
                 // The archived and live results can share hour labels, so rows are summed per
                 // "time" after merging. If both tables are empty, CopyToDataTable throws on the
@@ -152,15 +152,15 @@ namespace RetailPOS.Reports.Services
                 {
                     if (dateFrom.Date <= cls_globalvariables.OldDataDate.Date)
                     {
-                        tmpDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
-                        dtOld = GenerateDailyReport(dateFrom, tmpDateTo, CutOffWhere, true);
+                        oldDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
+                        dtOld = GenerateDailyReport(dateFrom, oldDateTo, cutOffWhere, true);
                         dateFrom = _toDateTime.Date > cls_globalvariables.OldDataDate.Date ? cls_globalvariables.OldDataDate.Date.AddDays(1) : _toDateTime.Date.AddDays(1);
                     }
                 }
 
                 if (dateFrom.Date <= _toDateTime.Date)
                 {
-                    dtNext = GenerateDailyReport(dateFrom, _toDateTime.Date, CutOffWhere);
+                    dtNext = GenerateDailyReport(dateFrom, _toDateTime.Date, cutOffWhere);
                 }
 
                 dtOld.Merge(dtNext);
@@ -176,10 +176,10 @@ namespace RetailPOS.Reports.Services
                     // Fills every calendar day in the range with a zero row so the report has no
                     // gaps. The list holds yyyy-MM-dd strings to match the CAST(DATE()) text from
                     // the query.
-                    for (var tmpDate = _fromDateTime; tmpDate <= _toDateTime; tmpDate = tmpDate.AddDays(1))
+                    for (var day = _fromDateTime; day <= _toDateTime; day = day.AddDays(1))
                     {
-                        if (!list.Contains(tmpDate.ToString("yyyy-MM-dd")))
-                            dt.Rows.Add(tmpDate.ToString("yyyy-MM-dd"), 0, "0.00", "0.00");
+                        if (!list.Contains(day.ToString("yyyy-MM-dd")))
+                            dt.Rows.Add(day.ToString("yyyy-MM-dd"), 0, "0.00", "0.00");
                     }
 
                     // The dates are ISO-formatted text, so an ascending string sort gives
@@ -209,15 +209,15 @@ namespace RetailPOS.Reports.Services
                     {
                         if (dateFrom.Date <= cls_globalvariables.OldDataDate.Date)
                         {
-                            tmpDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
-                            dtOld = GenerateDepartmentSalesReport(dateFrom, tmpDateTo, CutOffWhere, true);
+                            oldDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
+                            dtOld = GenerateDepartmentSalesReport(dateFrom, oldDateTo, cutOffWhere, true);
                             dateFrom = _toDateTime.Date > cls_globalvariables.OldDataDate.Date ? cls_globalvariables.OldDataDate.Date.AddDays(1) : _toDateTime.Date.AddDays(1);
                         }
                     }
 
                     if (dateFrom.Date <= _toDateTime.Date)
                     {
-                        dtNext = GenerateDepartmentSalesReport(dateFrom, _toDateTime.Date, CutOffWhere);
+                        dtNext = GenerateDepartmentSalesReport(dateFrom, _toDateTime.Date, cutOffWhere);
                     }
 
                     dtOld.Merge(dtNext);
@@ -248,15 +248,15 @@ namespace RetailPOS.Reports.Services
                     {
                         if (dateFrom.Date <= cls_globalvariables.OldDataDate.Date)
                         {
-                            tmpDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
-                            dtOld = GenerateOtherSalesReport(dateFrom, tmpDateTo, CutOffWhere, true);
+                            oldDateTo = _toDateTime.Date <= cls_globalvariables.OldDataDate.Date ? _toDateTime : cls_globalvariables.OldDataDate.Date;
+                            dtOld = GenerateOtherSalesReport(dateFrom, oldDateTo, cutOffWhere, true);
                             dateFrom = _toDateTime.Date > cls_globalvariables.OldDataDate.Date ? cls_globalvariables.OldDataDate.Date.AddDays(1) : _toDateTime.Date.AddDays(1);
                         }
                     }
 
                     if (dateFrom.Date <= _toDateTime.Date)
                     {
-                        dtNext = GenerateOtherSalesReport(dateFrom, _toDateTime.Date, CutOffWhere);
+                        dtNext = GenerateOtherSalesReport(dateFrom, _toDateTime.Date, cutOffWhere);
                     }
                     dtOld.Merge(dtNext);
 
@@ -286,18 +286,18 @@ namespace RetailPOS.Reports.Services
             {
                 // The grand total is computed first because each row's share depends on it. For
                 // example, amounts 30 and 70 give 30.00% and 70.00%.
-                double amount = 0;
-                int hm = 0;
+                double totalAmount = 0;
+                int rowIndex = 0;
                 foreach (DataRow row in dt.Rows)
-                    amount = amount + Convert.ToDouble(row["Amount"]);
+                    totalAmount = totalAmount + Convert.ToDouble(row["Amount"]);
 
                 foreach (DataRow row in dt.Rows)
                 {
-                    double amountX = Convert.ToDouble(dt.Rows[hm]["Amount"]);
+                    double rowAmount = Convert.ToDouble(dt.Rows[rowIndex]["Amount"]);
                     // A zero grand total makes this divide by zero in double arithmetic, giving
                     // NaN or infinity text instead of throwing.
-                    dt.Rows[hm]["%amt"] = ((amountX / amount * 100).ToString("N2") + "%");
-                    hm++;
+                    dt.Rows[rowIndex]["%amt"] = ((rowAmount / totalAmount * 100).ToString("N2") + "%");
+                    rowIndex++;
                 }
             }
 
@@ -322,7 +322,7 @@ namespace RetailPOS.Reports.Services
                 return 1;
         }
 
-        private void SaveBitmapCashierAccountability(int printtype, DateTime datetime_d, DateTime datetimeTO_d, int userwid = 0)
+        private void SaveBitmapCashierAccountability(int readtype, DateTime dateFrom, DateTime dateTo, int userwid = 0)
         {
             // The bitmap is scaled by _zoompercent, so 200 gives twice the picture box size, at a
             // matching DPI.
@@ -335,14 +335,14 @@ namespace RetailPOS.Reports.Services
             // others use the read layout with code 3.
             if (cls_globalvariables.XZdesignUnite)
             {
-                if (printtype == 2)
-                    fncHardware.printpage_zread(null, null, bmp, 2, datetime_d, datetimeTO_d);
+                if (readtype == 2)
+                    fncHardware.printpage_zread(null, null, bmp, 2, dateFrom, dateTo);
                 else
-                    fncHardware.printpage_read(null, null, bmp, 3, datetime_d, datetimeTO_d, false, userwid);
+                    fncHardware.printpage_read(null, null, bmp, 3, dateFrom, dateTo, false, userwid);
             }
             else
             {
-                fncHardware.printpage_zread(null, null, bmp, printtype, datetime_d, datetimeTO_d);
+                fncHardware.printpage_zread(null, null, bmp, readtype, dateFrom, dateTo);
             }
 
             // The image is round-tripped through a file and copied into a new Bitmap, so the file
@@ -359,14 +359,14 @@ namespace RetailPOS.Reports.Services
             _pictureBox.Image = img;
         }
 
-        private void SaveBitmap(int reporttype, string reportname, DataTable DT_report, DateTime Ddatefrom, DateTime Ddateto)
+        private void SaveBitmap(int reporttype, string reportname, DataTable report, DateTime dateFrom, DateTime dateTo)
         {
             var picWidth = Convert.ToInt32(_pictureBox.Width * (_zoompercent / 100m));
             var picHeight = Convert.ToInt32(_pictureBox.Height * (_zoompercent / 100m));
             var bmp = new Bitmap(picWidth, picHeight);
             bmp.SetResolution(_zoompercent, _zoompercent);
 
-            fncHardware.printpage_TerminalReadings(null, null, bmp, reporttype, reportname, DT_report, Ddatefrom, Ddateto);
+            fncHardware.printpage_TerminalReadings(null, null, bmp, reporttype, reportname, report, dateFrom, dateTo);
             bmp.Save(cls_globalvariables.mydocumentpath + "Receipt.jpg");
 
             bmp.Dispose();
@@ -410,9 +410,7 @@ namespace RetailPOS.Reports.Services
 
             // The hour labels are zero-padded by both LPAD and PadLeft so B.Time matches A.time
             // exactly. SUM(1) counts the joined detail rows, so AC is the amount per detail line.
-            DataTable dt = mySQLFunc.getdb("SELECT A.`time`, COALESCE(B.`Count`,0) as 'Count',\r\n                COALESCE(B.`AC`,0.00) as 'AC', COALESCE(B.`Amount`,0.00) as 'Amount'\r\n                FROM (  " + table_query + " ) A\r\n                LEFT JOIN ( SELECT CONCAT(LPAD(HOUR(SH.`date`),2,'0'),':00') as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM saleshead as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid` \r\n                WHERE SH.`show`= 1 AND SH.`status` = 1 \r\n                AND SD.price <> 0\r\n                AND SH.branchid = " + _branchid + "\r\n                AND SH.terminalno = " + _terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                AND " + _cutOffWhere + " GROUP BY hour(SH.`date`) ) B on B.`Time` = A.`Time`",_isOldData);
-
-            return dt;
+            return mySQLFunc.getdb("SELECT A.`time`, COALESCE(B.`Count`,0) as 'Count',\r\n                COALESCE(B.`AC`,0.00) as 'AC', COALESCE(B.`Amount`,0.00) as 'Amount'\r\n                FROM (  " + table_query + " ) A\r\n                LEFT JOIN ( SELECT CONCAT(LPAD(HOUR(SH.`date`),2,'0'),':00') as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM saleshead as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid` \r\n                WHERE SH.`show`= 1 AND SH.`status` = 1 \r\n                AND SD.price <> 0\r\n                AND SH.branchid = " + _branchid + "\r\n                AND SH.terminalno = " + _terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                AND " + _cutOffWhere + " GROUP BY hour(SH.`date`) ) B on B.`Time` = A.`Time`",_isOldData);
         }
 
         DataTable GenerateDailyReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
@@ -420,9 +418,7 @@ namespace RetailPOS.Reports.Services
             var _branchid = _isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
             var _terminalno = _isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
 
-            DataTable dt = mySQLFunc.getdb("SELECT CAST(DATE(SH.`date`) as char) as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM `saleshead` as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                WHERE SH.`show`= 1 AND SH.`status` = 1\r\n                AND SD.price <> 0\r\n                AND SH.branchid = "+ _branchid + "\r\n                AND SH.terminalno = "+ _terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                AND " + _cutOffWhere + " GROUP BY DATE(SH.`date`) ORDER BY `Time`", _isOldData);
-
-            return dt;
+            return mySQLFunc.getdb("SELECT CAST(DATE(SH.`date`) as char) as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM `saleshead` as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                WHERE SH.`show`= 1 AND SH.`status` = 1\r\n                AND SD.price <> 0\r\n                AND SH.branchid = "+ _branchid + "\r\n                AND SH.terminalno = "+ _terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                AND " + _cutOffWhere + " GROUP BY DATE(SH.`date`) ORDER BY `Time`", _isOldData);
         }
 
         DataTable GenerateDepartmentSalesReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
@@ -430,9 +426,7 @@ namespace RetailPOS.Reports.Services
             var _branchid = _isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
             var _terminalno = _isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
 
-            DataTable dt = mySQLFunc.getdb("SELECT D.`name` as 'name',\r\n                    SUM(SD.`quantity`) as 'Count',\r\n                    SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n                    '' as '%amt'\r\n                    FROM saleshead as SH\r\n                    LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                    LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                    LEFT JOIN product as P on P.`wid` = SD.`productid`\r\n                    LEFT JOIN department as D on P.`departmentid` = D.`wid`\r\n                    WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                    AND SH.branchid = " + _branchid + "\r\n                    AND SH.terminalno = " + _terminalno + "\r\n                    AND SD.`headid` = SH.`wid` " + zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                    AND " + _cutOffWhere + " GROUP BY D.`wid`", _isOldData);
-
-            return dt;
+            return mySQLFunc.getdb("SELECT D.`name` as 'name',\r\n                    SUM(SD.`quantity`) as 'Count',\r\n                    SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n                    '' as '%amt'\r\n                    FROM saleshead as SH\r\n                    LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                    LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                    LEFT JOIN product as P on P.`wid` = SD.`productid`\r\n                    LEFT JOIN department as D on P.`departmentid` = D.`wid`\r\n                    WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                    AND SH.branchid = " + _branchid + "\r\n                    AND SH.terminalno = " + _terminalno + "\r\n                    AND SD.`headid` = SH.`wid` " + zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                    AND " + _cutOffWhere + " GROUP BY D.`wid`", _isOldData);
         }
 
         DataTable GenerateOtherSalesReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
@@ -458,9 +452,7 @@ namespace RetailPOS.Reports.Services
             }
 
             // HAVING drops products whose quantities net to zero across the range.
-            DataTable dt = mySQLFunc.getdb(" SELECT COALESCE(P.`product`,'N/A') as 'name',\r\n\t                        SUM(SD.`quantity`) as 'Count',\r\n\t                        SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n\t                        '' as '%amt'\r\n\t                        FROM saleshead as SH\r\n                            LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                            LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                            LEFT JOIN product as P ON P.`wid` = SD.`productid`\r\n\t                        WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                            AND SD.price <> 0\r\n                            AND SH.branchid = " + _branchid + "\r\n\t                        AND SH.terminalno = " + _terminalno + "\r\n                            AND SD.`headid` = SH.`wid`" + zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n\t                        AND P.`wid` = SD.`productid`\r\n\t                        " + _sqlWhere + "\r\n\t                        AND " + _cutOffWhere + " GROUP BY P.`wid` HAVING `Count` <> 0", _isOldData);
-
-            return dt;
+            return mySQLFunc.getdb(" SELECT COALESCE(P.`product`,'N/A') as 'name',\r\n\t                        SUM(SD.`quantity`) as 'Count',\r\n\t                        SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n\t                        '' as '%amt'\r\n\t                        FROM saleshead as SH\r\n                            LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                            LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                            LEFT JOIN product as P ON P.`wid` = SD.`productid`\r\n\t                        WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                            AND SD.price <> 0\r\n                            AND SH.branchid = " + _branchid + "\r\n\t                        AND SH.terminalno = " + _terminalno + "\r\n                            AND SD.`headid` = SH.`wid`" + zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n\t                        AND P.`wid` = SD.`productid`\r\n\t                        " + _sqlWhere + "\r\n\t                        AND " + _cutOffWhere + " GROUP BY P.`wid` HAVING `Count` <> 0", _isOldData);
         }
     }
 }
