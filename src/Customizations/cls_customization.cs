@@ -35,23 +35,23 @@ namespace RetailPOS.Customizations
             {
                 g = Graphics.FromImage(bmp);
                 // In preview, previewmul 2 only stretches the rules, which then end at 180 * 2 =
-                // 360; text rectangles keep temp_width. previewmul is set back to 1 before
+                // 360; text rectangles keep receipt_width. previewmul is set back to 1 before
                 // returning.
                 cls_globalvariables.previewmul = 2;
             }
 
 
-            int temp_width = 180;
+            int receipt_width = 180;
 
 
-            // Two 90-wide columns fill temp_width 180.
-            int[] dc = { 90, 90 };
+            // Two 90-wide columns fill receipt_width 180.
+            int[] col_widths = { 90, 90 };
 
 
-            DateTime d = tran.getdatetime();
+            DateTime trandate = tran.getdatetime();
 
-            d.ToString("MM/dd/yyyy");
-            d.ToString("HH:mm:ss");
+            trandate.ToString("MM/dd/yyyy");
+            trandate.ToString("HH:mm:ss");
             tran.getclerk().getfullname();
             tran.getclerk().getwid().ToString();
             tran.getclerk().getusercode().ToString();
@@ -72,20 +72,20 @@ namespace RetailPOS.Customizations
 
             tran.get_productlist().get_isnonvat();
 
-            // dt1 and dt1_prodnames are filled in the same loop, so row i of each belongs to the
-            // same product; JMF57mm_DrawStringDataTable pairs them by index.
-            DataTable dt1 = new DataTable();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
+            // dt_items and dt_prodnames are filled in the same loop, so row i of each belongs to the
+            // same product; JNF57mm_DrawStringDataTable pairs them by index.
+            DataTable dt_items = new DataTable();
+            dt_items.Columns.Add();
+            dt_items.Columns.Add();
+            dt_items.Columns.Add();
 
-            DataTable dt1_prodnames = new DataTable();
-            dt1_prodnames.Columns.Add();
-            foreach (cls_product plst in tran.get_productlist().get_productlist())
+            DataTable dt_prodnames = new DataTable();
+            dt_prodnames.Columns.Add();
+            foreach (cls_product product in tran.get_productlist().get_productlist())
             {
-                string prod_name = plst.getProductName();
-                dt1.Rows.Add(plst.getQty(), plst.getPrice().ToString("N2"), plst.getAmount().ToString("N2"));
-                dt1_prodnames.Rows.Add(prod_name);
+                string prod_name = product.getProductName();
+                dt_items.Rows.Add(product.getQty(), product.getPrice().ToString("N2"), product.getAmount().ToString("N2"));
+                dt_prodnames.Rows.Add(prod_name);
             }
 
 
@@ -125,129 +125,129 @@ namespace RetailPOS.Customizations
 
             decimal TOTALDISCOUNT_TOTAL = TOTALDISCOUNT - TOTALDISCOUNT_LINES;
 
-            decimal PAYID01 = tran.getpayments().get_cash();
-            decimal PAYID02 = tran.getpayments().get_creditamount();
-            decimal PAYID04 = tran.getpayments().get_debitamount();
+            decimal CASH = tran.getpayments().get_cash();
+            decimal CREDITCARD = tran.getpayments().get_creditamount();
+            decimal DEBITCARD = tran.getpayments().get_debitamount();
             // Old and new gift cheques are shown as one amount.
-            decimal PAYID07 = tran.getpayments().get_giftchequeamount() + tran.getpayments().get_giftchequenewamount();
-            decimal PAYID09 = tran.getpayments().get_bankchequeamount();
-            decimal PAYID14 = tran.getpayments().get_points();
-            decimal PAYID16 = tran.getpayments().get_eplus();
-            decimal PAYID26 = tran.getpayments().get_smac();
-            decimal PAYID17 = tran.getpayments().get_onlinedeal();
-            decimal PAYID24 = tran.getpayments().get_coupons();
-            decimal DEPT = tran.getpayments().get_dept();
+            decimal GIFTCHEQUE = tran.getpayments().get_giftchequeamount() + tran.getpayments().get_giftchequenewamount();
+            decimal BANKCHEQUE = tran.getpayments().get_bankchequeamount();
+            decimal POINTS = tran.getpayments().get_points();
+            decimal EPLUS = tran.getpayments().get_eplus();
+            decimal SMAC = tran.getpayments().get_smac();
+            decimal ONLINEDEAL = tran.getpayments().get_onlinedeal();
+            decimal COUPONS = tran.getpayments().get_coupons();
+            decimal DEBT = tran.getpayments().get_dept();
             decimal TOTALPAYMENT = tran.getpayments().get_totalamount();
             decimal CHANGE = tran.get_changeamount();
 
-            DataTable dt2 = new DataTable();
-            dt2.Columns.Add();
-            dt2.Columns.Add();
+            DataTable dt_payments = new DataTable();
+            dt_payments.Columns.Add();
+            dt_payments.Columns.Add();
 
             int pcounter = 0;
-            if (PAYID01 != 0)
+            if (CASH != 0)
             {
-                dt2.Rows.Add("Cash:", PAYID01.ToString("N2"));
+                dt_payments.Rows.Add("Cash:", CASH.ToString("N2"));
                 pcounter += 1;
             }
 
             // A card row prints even at 0.00 when card entries exist; the other tenders print only
             // when nonzero.
-            if (PAYID02 != 0 || tran.getpayments().get_creditcard().Count > 0)
+            if (CREDITCARD != 0 || tran.getpayments().get_creditcard().Count > 0)
             {
-                dt2.Rows.Add("Credit Card:", PAYID02.ToString("N2"));
+                dt_payments.Rows.Add("Credit Card:", CREDITCARD.ToString("N2"));
                 pcounter += 1;
                 pcounter += 1;
             }
 
-            if (PAYID04 != 0 || tran.getpayments().get_debitcard().Count > 0)
+            if (DEBITCARD != 0 || tran.getpayments().get_debitcard().Count > 0)
             {
-                dt2.Rows.Add("Debit Card:", PAYID04.ToString("N2"));
+                dt_payments.Rows.Add("Debit Card:", DEBITCARD.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID07 != 0 || tran.getpayments().get_giftcheque().Count + tran.getpayments().get_giftchequenew().Count > 0)
+            if (GIFTCHEQUE != 0 || tran.getpayments().get_giftcheque().Count + tran.getpayments().get_giftchequenew().Count > 0)
             {
-                dt2.Rows.Add("Gift Cheque:", PAYID07.ToString("N2"));
+                dt_payments.Rows.Add("Gift Cheque:", GIFTCHEQUE.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID09 != 0)
+            if (BANKCHEQUE != 0)
             {
-                dt2.Rows.Add("Bank Cheque:", PAYID09.ToString("N2"));
+                dt_payments.Rows.Add("Bank Cheque:", BANKCHEQUE.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID14 != 0)
+            if (POINTS != 0)
             {
-                dt2.Rows.Add("Mem. Pts:", PAYID14.ToString("N2"));
+                dt_payments.Rows.Add("Mem. Pts:", POINTS.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID16 != 0)
+            if (EPLUS != 0)
             {
-                dt2.Rows.Add("E-plus:", PAYID16.ToString("N2"));
+                dt_payments.Rows.Add("E-plus:", EPLUS.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID26 != 0)
+            if (SMAC != 0)
             {
-                dt2.Rows.Add("SMAC:", PAYID26.ToString("N2"));
+                dt_payments.Rows.Add("SMAC:", SMAC.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID17 != 0)
+            if (ONLINEDEAL != 0)
             {
-                dt2.Rows.Add("Online Deals:", PAYID17.ToString("N2"));
+                dt_payments.Rows.Add("Online Deals:", ONLINEDEAL.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID24 != 0)
+            if (COUPONS != 0)
             {
-                dt2.Rows.Add("Coupons:", PAYID24.ToString("N2"));
+                dt_payments.Rows.Add("Coupons:", COUPONS.ToString("N2"));
                 pcounter += 1;
             }
 
             // A debt prints only when positive, and only then does the footer get a signature
             // line.
-            if (DEPT > 0)
+            if (DEBT > 0)
             {
-                dt2.Rows.Add("Debt:", DEPT.ToString("N2"));
+                dt_payments.Rows.Add("Debt:", DEBT.ToString("N2"));
                 pcounter += 1;
             }
 
 
-            DataTable dt3 = new DataTable();
-            dt3.Columns.Add();
-            dt3.Columns.Add();
+            DataTable dt_change = new DataTable();
+            dt_change.Columns.Add();
+            dt_change.Columns.Add();
             // The change row is always printed, 0.00 included.
-            dt3.Rows.Add("Change:", CHANGE.ToString("N2"));
+            dt_change.Rows.Add("Change:", CHANGE.ToString("N2"));
 
 
-            DataTable dt6_points = new DataTable();
-            dt6_points.Columns.Add();
-            dt6_points.Columns.Add();
-            dt6_points.Rows.Add("Previous points:", tran.getmember().getPreviousPoints().ToString("N2"));
-            dt6_points.Rows.Add("Points use:", tran.getpayments().get_points().ToString("N2"));
-            dt6_points.Rows.Add("Points earned:", tran.get_memberpoint_earn().ToString("N2"));
-            dt6_points.Rows.Add("Total Points:", (tran.getmember().getPreviousPoints() - tran.getpayments().get_points() + tran.get_memberpoint_earn()).ToString("N2"));
+            DataTable dt_points = new DataTable();
+            dt_points.Columns.Add();
+            dt_points.Columns.Add();
+            dt_points.Rows.Add("Previous points:", tran.getmember().getPreviousPoints().ToString("N2"));
+            dt_points.Rows.Add("Points use:", tran.getpayments().get_points().ToString("N2"));
+            dt_points.Rows.Add("Points earned:", tran.get_memberpoint_earn().ToString("N2"));
+            dt_points.Rows.Add("Total Points:", (tran.getmember().getPreviousPoints() - tran.getpayments().get_points() + tran.get_memberpoint_earn()).ToString("N2"));
 
 
-            DataTable dt5_orfoot = new DataTable();
-            dt5_orfoot.Columns.Add();
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter1);
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter2);
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter3);
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter4);
+            DataTable dt_orfoot = new DataTable();
+            dt_orfoot.Columns.Add();
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter1);
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter2);
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter3);
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter4);
 
             // The signature block follows the four OR footer lines.
-            if (DEPT > 0)
+            if (DEBT > 0)
             {
-                dt5_orfoot.Rows.Add(" ");
-                dt5_orfoot.Rows.Add(" ");
-                dt5_orfoot.Rows.Add("_________________________________");
-                dt5_orfoot.Rows.Add("CUSTOMER SIGNATURE");
-                dt5_orfoot.Rows.Add(" ");
+                dt_orfoot.Rows.Add(" ");
+                dt_orfoot.Rows.Add(" ");
+                dt_orfoot.Rows.Add("_________________________________");
+                dt_orfoot.Rows.Add("CUSTOMER SIGNATURE");
+                dt_orfoot.Rows.Add(" ");
             }
 
 
@@ -256,7 +256,7 @@ namespace RetailPOS.Customizations
 
             ////////////PRINT HEADER HERE///////////
             string business_name = cls_globalvariables.BusinessName;
-            Rectangle title_rect = new Rectangle(x_offset, y_offset, temp_width, 10);
+            Rectangle title_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             // DrawString returns the drawn height, so it is added; DrawStringDataTable returns the
             // y below the table, so it is assigned.
             y_offset = y_offset + fncHardware.DrawString(g, business_name, fncHardware.font_Title, title_rect, fncHardware.brush_Black, fncHardware.format_center());
@@ -269,88 +269,88 @@ namespace RetailPOS.Customizations
             string cconstants_permitno = cls_globalvariables.PermitNo;
             string cconstants_tin = cls_globalvariables.TIN;
 
-            DataTable dtFirst = new DataTable();
-            dtFirst.Columns.Add();
-            dtFirst.Rows.Add(cconstants_address);
-            dtFirst.Rows.Add(cconstants_serial);
-            dtFirst.Rows.Add(cconstants_min);
-            dtFirst.Rows.Add(cconstants_acc);
-            dtFirst.Rows.Add(cconstants_permitno);
-            dtFirst.Rows.Add(cconstants_tin);
+            DataTable dt_info = new DataTable();
+            dt_info.Columns.Add();
+            dt_info.Rows.Add(cconstants_address);
+            dt_info.Rows.Add(cconstants_serial);
+            dt_info.Rows.Add(cconstants_min);
+            dt_info.Rows.Add(cconstants_acc);
+            dt_info.Rows.Add(cconstants_permitno);
+            dt_info.Rows.Add(cconstants_tin);
 
-            List<Rectangle> rect_list = fncHardware.create_rect_list(x_offset, y_offset, temp_width);
+            List<Rectangle> rect_list = fncHardware.create_rect_list(x_offset, y_offset, receipt_width);
             List<StringFormat> sformats = fncHardware.create_stringformat_list(2);
             List<Font> fonts = fncHardware.create_font_list(3);
-            y_offset = fncHardware.DrawStringDataTable(g, dtFirst, fonts, rect_list, fncHardware.brush_Black, sformats);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_info, fonts, rect_list, fncHardware.brush_Black, sformats);
 
             // Each rule has 5 units of space above and below it.
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
-            DataTable dt2_computeX = new DataTable();
-            dt2_computeX.Columns.Add();
-            dt2_computeX.Columns.Add();
-            dt2_computeX.Columns.Add();
+            DataTable dt_itemheader = new DataTable();
+            dt_itemheader.Columns.Add();
+            dt_itemheader.Columns.Add();
+            dt_itemheader.Columns.Add();
 
 
-            dt2_computeX.Rows.Add("DESCRIPTION", "PRICE", "AMOUNT");
+            dt_itemheader.Rows.Add("DESCRIPTION", "PRICE", "AMOUNT");
             // 80 + 50 + 50 = 180, the receipt width.
-            List<Rectangle> rect_list2 = fncHardware.create_rect_list(x_offset, y_offset, 80, 50, 50);
-            List<StringFormat> sformats2 = fncHardware.create_stringformat_list(1, 2, 3);
-            List<Font> fonts2 = fncHardware.create_font_list(3, 3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt2_computeX, fonts2, rect_list2, fncHardware.brush_Black, sformats2);
+            List<Rectangle> rect_list_itemheader = fncHardware.create_rect_list(x_offset, y_offset, 80, 50, 50);
+            List<StringFormat> sformats_itemheader = fncHardware.create_stringformat_list(1, 2, 3);
+            List<Font> fonts_itemheader = fncHardware.create_font_list(3, 3, 3);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_itemheader, fonts_itemheader, rect_list_itemheader, fncHardware.brush_Black, sformats_itemheader);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
             //list of rect about to be printed
-            List<Rectangle> rect_list3 = fncHardware.create_rect_list(x_offset, y_offset, 40, 70, 70);
+            List<Rectangle> rect_list_items = fncHardware.create_rect_list(x_offset, y_offset, 40, 70, 70);
             // The item row columns are 40 + 70 + 70 = 180, for quantity, price and amount; the
             // name goes on its own full-width line above each row.
-            List<StringFormat> sformats3 = fncHardware.create_stringformat_list(3, 3, 3);
-            List<Font> fonts3 = fncHardware.create_font_list(3, 3, 3);
+            List<StringFormat> sformats_items = fncHardware.create_stringformat_list(3, 3, 3);
+            List<Font> fonts_items = fncHardware.create_font_list(3, 3, 3);
 
 
-            //table 3
-            List<Rectangle> _rect_list = fncHardware.create_rect_list(x_offset, y_offset, 180); //just to determine y offset position of string so it doesnt print below 2nd datatable
-            y_offset = JMF57mm_DrawStringDataTable(g, dt1, dt1_prodnames, fonts3, rect_list3, _rect_list, fncHardware.brush_Black, sformats3);
+            //items
+            List<Rectangle> rect_list_prodname = fncHardware.create_rect_list(x_offset, y_offset, 180); //just to determine y offset position of string so it doesnt print below 2nd datatable
+            y_offset = JNF57mm_DrawStringDataTable(g, dt_items, dt_prodnames, fonts_items, rect_list_items, rect_list_prodname, fncHardware.brush_Black, sformats_items);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
-            //4th table
-            List<Rectangle> rect_list4 = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
-            List<StringFormat> sformats4 = fncHardware.create_stringformat_list(1, 1);
-            List<Font> fonts4 = fncHardware.create_font_list(3, 3);
+            //item count
+            List<Rectangle> rect_list_itemcount = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
+            List<StringFormat> sformats_itemcount = fncHardware.create_stringformat_list(1, 1);
+            List<Font> fonts_itemcount = fncHardware.create_font_list(3, 3);
 
 
-            DataTable dt4 = new DataTable();
-            dt4.Columns.Add();
-            dt4.Columns.Add();
+            DataTable dt_itemcount = new DataTable();
+            dt_itemcount.Columns.Add();
+            dt_itemcount.Columns.Add();
             // ITEM counts product lines, while QTY sums their quantities.
-            dt4.Rows.Add("ITEM = " + tran.get_productlist().get_productlist().Count, "QTY = " + tran.get_productlist().get_totalqty());
-            y_offset = fncHardware.DrawStringDataTable(g, dt4, fonts4, rect_list4, fncHardware.brush_Black, sformats4);
+            dt_itemcount.Rows.Add("ITEM = " + tran.get_productlist().get_productlist().Count, "QTY = " + tran.get_productlist().get_totalqty());
+            y_offset = fncHardware.DrawStringDataTable(g, dt_itemcount, fonts_itemcount, rect_list_itemcount, fncHardware.brush_Black, sformats_itemcount);
 
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
 
-            DataTable dt5 = new DataTable();
-            dt5.Columns.Add();
-            dt5.Columns.Add();
-            dt5.Rows.Add("SUBTOTAL", TOTALAMOUNT.ToString("N2"));
-            List<Rectangle> rect_list5 = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
-            List<Font> fonts5 = fncHardware.create_font_list(3, 3);
-            List<StringFormat> sformats5 = fncHardware.create_stringformat_list(1, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt5, fonts5, rect_list5, fncHardware.brush_Black, sformats5);
+            DataTable dt_subtotal = new DataTable();
+            dt_subtotal.Columns.Add();
+            dt_subtotal.Columns.Add();
+            dt_subtotal.Rows.Add("SUBTOTAL", TOTALAMOUNT.ToString("N2"));
+            List<Rectangle> rect_list_subtotal = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
+            List<Font> fonts_subtotal = fncHardware.create_font_list(3, 3);
+            List<StringFormat> sformats_subtotal = fncHardware.create_stringformat_list(1, 3);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_subtotal, fonts_subtotal, rect_list_subtotal, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -367,11 +367,11 @@ namespace RetailPOS.Customizations
             dt_sales.Rows.Add("OTHER TAX +:", "0.00");
             // 110 + 70 = 180; this reuses the subtotal's two-column fonts and formats.
             List<Rectangle> rect_list_sales = fncHardware.create_rect_list(x_offset, y_offset, 110, 70);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_sales, fonts5, rect_list_sales, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_sales, fonts_subtotal, rect_list_sales, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 3;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -379,13 +379,13 @@ namespace RetailPOS.Customizations
             dt_amountdue.Columns.Add();
             dt_amountdue.Columns.Add();
             dt_amountdue.Rows.Add("Amount Due:", TOTALAMOUNT.ToString("N2"));
-            List<Rectangle> rect_list_amountdue = fncHardware.create_rect_list(x_offset, y_offset, dc);
+            List<Rectangle> rect_list_amountdue = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
             List<Font> fonts_amountdue = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_amountdue, fonts_amountdue, rect_list_amountdue, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_amountdue, fonts_amountdue, rect_list_amountdue, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 3;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -395,17 +395,17 @@ namespace RetailPOS.Customizations
             dt_payheader.Rows.Add("PAYMENT DESC", "AMT TENDERED");
             List<Rectangle> rect_list_payheader = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
             List<Font> fonts_payheader = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_payheader, fonts_payheader, rect_list_payheader, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_payheader, fonts_payheader, rect_list_payheader, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
             List<Rectangle> rect_list_payments = fncHardware.create_rect_list(x_offset, y_offset, 110, 70);
             List<Font> fonts_payments = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt2, fonts_payments, rect_list_payments, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_payments, fonts_payments, rect_list_payments, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -413,20 +413,20 @@ namespace RetailPOS.Customizations
             dt_totalpaid.Columns.Add();
             dt_totalpaid.Columns.Add();
             dt_totalpaid.Rows.Add("TOTAL AMOUNT PAID", TOTALPAYMENT.ToString("N2"));
-            List<Rectangle> rect_list_totalpaid = fncHardware.create_rect_list(x_offset, y_offset, dc);
+            List<Rectangle> rect_list_totalpaid = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
             List<Font> fonts_totalpaid = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_totalpaid, fonts_totalpaid, rect_list_totalpaid, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_totalpaid, fonts_totalpaid, rect_list_totalpaid, fncHardware.brush_Black, sformats_subtotal);
 
-            List<Rectangle> rect_list_change = fncHardware.create_rect_list(x_offset, y_offset, dc);
+            List<Rectangle> rect_list_change = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
             List<Font> fonts_change = fncHardware.create_font_list(2, 2);
-            y_offset = fncHardware.DrawStringDataTable(g, dt3, fonts_change, rect_list_change, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_change, fonts_change, rect_list_change, fncHardware.brush_Black, sformats_subtotal);
 
 
-            Rectangle datetime_rect = new Rectangle(x_offset, y_offset, temp_width, 10);
+            Rectangle datetime_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             // The time printed is the clock at printing, not the transaction time, so a reprint
             // shows when it was reprinted.
             y_offset = y_offset + fncHardware.DrawString(g, "DATE TIME : " + DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss"), fncHardware.font_Content, datetime_rect, fncHardware.brush_Black, fncHardware.format_left());
-            Rectangle si_rect = new Rectangle(x_offset, y_offset, temp_width, 10);
+            Rectangle si_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             y_offset = y_offset + fncHardware.DrawString(g, "S.I. NO. : " + tran.getORnumber(), fncHardware.font_Content, si_rect, fncHardware.brush_Black, fncHardware.format_left());
 
 
@@ -435,8 +435,8 @@ namespace RetailPOS.Customizations
             dt_cashier.Columns.Add();
             dt_cashier.Rows.Add("CASHIER:", tran.getclerk().getfullname());
             dt_cashier.Rows.Add("TERMINAL: ", cls_globalvariables.Terminal);
-            List<Rectangle> rect_list_cashier = fncHardware.create_rect_list(x_offset, y_offset, dc);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_cashier, fonts_change, rect_list_cashier, fncHardware.brush_Black, sformats5);
+            List<Rectangle> rect_list_cashier = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_cashier, fonts_change, rect_list_cashier, fncHardware.brush_Black, sformats_subtotal);
 
 
             DataTable dt_status = new DataTable();
@@ -451,18 +451,18 @@ namespace RetailPOS.Customizations
                 dt_status.Rows.Add("REPRINTED RECEIPT!");
             }
             List<StringFormat> sformats_status = fncHardware.create_stringformat_list(2);
-            List<Rectangle> rect_list_status = fncHardware.create_rect_list(0, y_offset, temp_width);
+            List<Rectangle> rect_list_status = fncHardware.create_rect_list(0, y_offset, receipt_width);
             List<Font> fonts_status = fncHardware.create_font_list(4);
             y_offset = fncHardware.DrawStringDataTable(g, dt_status, fonts_status, rect_list_status, fncHardware.brush_Black, sformats_status);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
-            List<Rectangle> rect_list_foot = fncHardware.create_rect_list(x_offset, y_offset, temp_width);
+            List<Rectangle> rect_list_foot = fncHardware.create_rect_list(x_offset, y_offset, receipt_width);
             List<StringFormat> sformats_foot = fncHardware.create_stringformat_list(2);
             List<Font> fonts_foot = fncHardware.create_font_list(3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt5_orfoot, fonts_foot, rect_list_foot, fncHardware.brush_Black, sformats_foot);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_orfoot, fonts_foot, rect_list_foot, fncHardware.brush_Black, sformats_foot);
 
             // Reset so the next render on the printer draws rules at plain width.
             cls_globalvariables.previewmul = 1;
@@ -477,7 +477,7 @@ namespace RetailPOS.Customizations
         /// printed, the paper cut, and null returned.
         /// </summary>
         public static Graphics JNF57mm_render_reading(PrintPageEventArgs e, Bitmap bmp, int type,
-                                                                    DateTime datetime_d,
+                                                                    DateTime readdate,
                                                                     DataRow dr_summary, DataRow dr_cashflow)
         {
             // dr_summary needs every column read below. A DBNull in a numeric column makes
@@ -515,11 +515,11 @@ namespace RetailPOS.Customizations
             dt_info.Rows.Add(cls_globalvariables.Acc);
             dt_info.Rows.Add(cls_globalvariables.PermitNo);
 
-            DataTable dt_info3 = new DataTable();
-            dt_info3.Columns.Add();
-            dt_info3.Rows.Add("For the day of " + datetime_d.ToString("MM-dd-yyyy"));
-            dt_info3.Rows.Add("Running day: " + datetime_d.ToString("MM-dd-yyyy HH:mm:ss"));
-            dt_info3.Rows.Add("TERMINAL: " + cls_globalvariables.Terminal);
+            DataTable dt_day = new DataTable();
+            dt_day.Columns.Add();
+            dt_day.Rows.Add("For the day of " + readdate.ToString("MM-dd-yyyy"));
+            dt_day.Rows.Add("Running day: " + readdate.ToString("MM-dd-yyyy HH:mm:ss"));
+            dt_day.Rows.Add("TERMINAL: " + cls_globalvariables.Terminal);
 
             // This is written before the info tables, so the rule falls between the business name
             // and the address block.
@@ -561,18 +561,18 @@ namespace RetailPOS.Customizations
             decimal seniordisc = (seniorsaleinc / (1.0M - cls_globalvariables.senior)) * cls_globalvariables.senior;
 
             // PAYMENTS SUMMARY
-            decimal payid01 = Convert.ToDecimal(dr_summary["cash"]);
-            decimal payid10 = Convert.ToDecimal(dr_summary["bankcheque"]);
-            decimal payid02 = Convert.ToDecimal(dr_summary["creditcard"]);
-            decimal payid04 = Convert.ToDecimal(dr_summary["debitcard"]);
-            decimal payid07 = Convert.ToDecimal(dr_summary["giftcheque"]);
+            decimal cash = Convert.ToDecimal(dr_summary["cash"]);
+            decimal bankcheque = Convert.ToDecimal(dr_summary["bankcheque"]);
+            decimal creditcard = Convert.ToDecimal(dr_summary["creditcard"]);
+            decimal debitcard = Convert.ToDecimal(dr_summary["debitcard"]);
+            decimal giftcheque = Convert.ToDecimal(dr_summary["giftcheque"]);
 
-            decimal endppoints = Convert.ToDecimal(dr_cashflow["end"]);
+            decimal endcash = Convert.ToDecimal(dr_cashflow["end"]);
             decimal pickup = Convert.ToDecimal(dr_cashflow["pickup"]);
-            decimal beginpoints = Convert.ToDecimal(dr_cashflow["begin"]);
+            decimal begincash = Convert.ToDecimal(dr_cashflow["begin"]);
 
 
-            decimal diffpoints = (endppoints + pickup) - beginpoints - payid01;
+            decimal cashdiff = (endcash + pickup) - begincash - cash;
 
 
             decimal totalvoidcount = Convert.ToDecimal(dr_summary["total_void_qty"]);
@@ -595,7 +595,7 @@ namespace RetailPOS.Customizations
 
             // A new StringAlignment[1] holds Near, the enum's default, so these lines are
             // left-aligned.
-            p.WriteTable(dt_info3, new StringAlignment[1], new int[] { p.StringWidth });
+            p.WriteTable(dt_day, new StringAlignment[1], new int[] { p.StringWidth });
 
             p.WriteRepeatingCharacterLine('-');
 
@@ -629,27 +629,27 @@ namespace RetailPOS.Customizations
             dt_collection.Columns.Add();
             dt_collection.Columns.Add();
             dt_collection.Rows.Add("COLLECTION:", "  ");
-            if (payid01 != 0)
+            if (cash != 0)
             {
-                dt_collection.Rows.Add("CASH", payid01.ToString("N2"));
+                dt_collection.Rows.Add("CASH", cash.ToString("N2"));
             }
-            if (payid02 != 0)
+            if (creditcard != 0)
             {
-                dt_collection.Rows.Add("CREDIT CARD", payid02.ToString("N2"));
+                dt_collection.Rows.Add("CREDIT CARD", creditcard.ToString("N2"));
             }
-            if (payid04 != 0)
+            if (debitcard != 0)
             {
-                dt_collection.Rows.Add("DEBIT CARD", payid04.ToString("N2"));
+                dt_collection.Rows.Add("DEBIT CARD", debitcard.ToString("N2"));
             }
-            if (payid10 != 0)
+            if (bankcheque != 0)
             {
-                dt_collection.Rows.Add("BANK CHEQUE", payid10.ToString("N2"));
+                dt_collection.Rows.Add("BANK CHEQUE", bankcheque.ToString("N2"));
             }
-            if (payid07 != 0)
+            if (giftcheque != 0)
             {
-                dt_collection.Rows.Add("GIFT CHEQUE", payid07.ToString("N2"));
+                dt_collection.Rows.Add("GIFT CHEQUE", giftcheque.ToString("N2"));
             }
-            decimal totalcollection = payid01 + payid02 + payid04 + payid10 + payid07;
+            decimal totalcollection = cash + creditcard + debitcard + bankcheque + giftcheque;
             dt_collection.Rows.Add("     TOTAL(B)", totalcollection.ToString("N2"));
             p.WriteTable(dt_collection, new StringAlignment[] { StringAlignment.Near, StringAlignment.Far }, new int[] { p.StringWidth / 2, p.StringWidth / 2 });
             p.WriteRepeatingCharacterLine('-');
@@ -671,17 +671,17 @@ namespace RetailPOS.Customizations
             dt_totals.Rows.Add("NEW GRAND TTL", newgrandtotal.ToString("N2"));
             p.WriteTable(dt_totals, new StringAlignment[] { StringAlignment.Near, StringAlignment.Far }, new int[] { p.StringWidth / 2, p.StringWidth / 2 });
 
-            DataTable dt_info4 = new DataTable();
+            DataTable dt_footer = new DataTable();
 
-            dt_info4.Columns.Add();
-            dt_info4.Rows.Add(" ");
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter1);
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter2);
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter3);
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter4);
-            dt_info4.Rows.Add(" ");
-            dt_info4.Rows.Add("***End of report***");
-            p.WriteTable(dt_info4, new StringAlignment[] { StringAlignment.Center }, new int[] { p.StringWidth });
+            dt_footer.Columns.Add();
+            dt_footer.Rows.Add(" ");
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter1);
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter2);
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter3);
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter4);
+            dt_footer.Rows.Add(" ");
+            dt_footer.Rows.Add("***End of report***");
+            p.WriteTable(dt_footer, new StringAlignment[] { StringAlignment.Center }, new int[] { p.StringWidth });
 
             cls_globalvariables.previewmul = 1;
             if (e != null || bmp != null)
@@ -695,47 +695,47 @@ namespace RetailPOS.Customizations
 
 
         /// <summary>
-        /// Draws each row of dt as two lines. First comes the dt2 row with the same index, across
+        /// Draws each row of dt as two lines. First comes the dt_names row with the same index, across
         /// rect_prodname[0] using font_list[0]; then dt's cells side by side, with that line as
-        /// tall as its tallest cell. dt2 needs at least as many rows as dt. Returns the absolute y
+        /// tall as its tallest cell. dt_names needs at least as many rows as dt. Returns the absolute y
         /// below the last row.
         /// </summary>
-        public static int JMF57mm_DrawStringDataTable(Graphics g,
-                                                        DataTable dt, DataTable dt2, List<Font> font_list,
+        public static int JNF57mm_DrawStringDataTable(Graphics g,
+                                                        DataTable dt, DataTable dt_names, List<Font> font_list,
                                                        List<Rectangle> rect_list,
                                                        List<Rectangle> rect_prodname,
                                                        SolidBrush sb, List<StringFormat> sf_list)
         {
-            List<StringFormat> sf = fncHardware.create_stringformat_list(1);
+            List<StringFormat> sf_name = fncHardware.create_stringformat_list(1);
 
 
-            int cc = rect_list.Count;
+            int col_count = rect_list.Count;
             // Both lines of a row advance from rect_list[0].Y, so rect_prodname and rect_list
             // should start at the same y.
             int y_offset = rect_list[0].Y;
-            int p = 0;
-            int k = 0;
-            int j = 0;
+            int cell_height = 0;
+            int row_height = 0;
+            int name_row = 0;
             foreach (DataRow dr in dt.Rows)
             {
-                p = 0;
-                k = 0;
-                Rectangle rect2 = rect_prodname[0];
-                rect2.Y = y_offset;
-                y_offset = y_offset + fncHardware.DrawString(g, dt2.Rows[j][0].ToString(), font_list[0], rect2, sb, sf[0]);
-                j += 1;
+                cell_height = 0;
+                row_height = 0;
+                Rectangle rect_name = rect_prodname[0];
+                rect_name.Y = y_offset;
+                y_offset = y_offset + fncHardware.DrawString(g, dt_names.Rows[name_row][0].ToString(), font_list[0], rect_name, sb, sf_name[0]);
+                name_row += 1;
 
-                for (int i = 0; i < cc; i++)
+                for (int i = 0; i < col_count; i++)
                 {
                     Rectangle rect = rect_list[i];
                     rect.Y = y_offset;
-                    p = fncHardware.DrawString(g, dr[i].ToString(), font_list[i], rect, sb, sf_list[i]);
-                    if (p > k)
+                    cell_height = fncHardware.DrawString(g, dr[i].ToString(), font_list[i], rect, sb, sf_list[i]);
+                    if (cell_height > row_height)
                     {
-                        k = p;
+                        row_height = cell_height;
                     }
                 }
-                y_offset += k;
+                y_offset += row_height;
             }
             return y_offset;
         }
