@@ -748,11 +748,11 @@ namespace RetailPOS.Customizations
         /// </summary>
         public static Graphics printpage_receipt_lq310(object sender, System.Drawing.Printing.PrintPageEventArgs e, Bitmap bmp, cls_POSTransaction tran, bool isvoid, bool isreprint)
         {
-            // pageSize is the vertical step from one page to the next, while pageHeight serves as
+            // pageSize is the vertical step from one page to the next, while pageWidth serves as
             // the full line width for column splits and rules.
             int pageSize = 550;
             pages = 0;
-            int pageHeight = 760;
+            int pageWidth = 760;
             int x = 0;
             int y = 0;
 
@@ -762,14 +762,14 @@ namespace RetailPOS.Customizations
 
             #region " TABLE 1 "
 
-            DataTable dt1 = new DataTable();
+            DataTable dt = new DataTable();
 
-            dt1.Columns.Add("");
-            dt1.Columns.Add("");
-            dt1.Columns.Add("");
+            dt.Columns.Add("");
+            dt.Columns.Add("");
+            dt.Columns.Add("");
 
             // Splitting 760 by 9/24, 7/24 and 8/24 gives 285, 221 and 253 after integer division.
-            List<Rectangle> rect_list = fncHardware.create_rect_list(x, y, pageHeight * 9 / 24, pageHeight * 7 / 24, pageHeight * 8 / 24).ToList();
+            List<Rectangle> rect_list = fncHardware.create_rect_list(x, y, pageWidth * 9 / 24, pageWidth * 7 / 24, pageWidth * 8 / 24).ToList();
 
             List<Font> fonts = create_font_list(3, 3, 3);
 
@@ -823,23 +823,23 @@ namespace RetailPOS.Customizations
             }
 
 
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "Sold To : " + name,
                 "Cashier  : " + tran.getclerk().getfullname(),
                 "Date     : " + tran.getdatetime().ToShortDateString() + " " + tran.getdatetime().ToLongTimeString()
             );
 
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "Tel #   : " + tel,
                 "Terms    : ",
                 "Trans #  : " + fncHardware.format_transactionno(tran.gettransactionno())
             );
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "Address : " + address,
                 "Salesman : " + tran.getsalesman().getfullname(),
                 "Terminal : " + cls_globalvariables.Terminal
             );
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "TIN     : " + tin,
                 "",
                 ""
@@ -848,104 +848,104 @@ namespace RetailPOS.Customizations
             // The customer block is drawn here only to measure its height; y is 0, so the returned
             // y is the height. Clear then wipes the page, and the block is drawn for real in each
             // page's header.
-            int old_y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats) - y;
+            int customerHeight = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats) - y;
             e.Graphics.Clear(Color.White);
 
 
             // The item heading starts 103 units plus the measured customer block height below the
             // page top.
-            y = 103 + old_y;
+            y = 103 + customerHeight;
 
 
-            dt1 = new DataTable();
+            dt = new DataTable();
 
-            dt1.Columns.Add();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
+            dt.Columns.Add();
+            dt.Columns.Add();
+            dt.Columns.Add();
+            dt.Columns.Add();
 
-            rect_list = fncHardware.create_rect_list(x, y, pageHeight / 12, pageHeight * 4 / 6, pageHeight * 3 / 12).ToList();
+            rect_list = fncHardware.create_rect_list(x, y, pageWidth / 12, pageWidth * 4 / 6, pageWidth * 3 / 12).ToList();
             fonts = create_font_list(2, 2, 2);
             sformats = fncHardware.create_stringformat_list(1, 1, 3).ToList();
 
-            dt1.Rows.Add("QTY", "DESCRIPTION", "AMOUNT");
+            dt.Rows.Add("QTY", "DESCRIPTION", "AMOUNT");
 
-            y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+            y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
-            dt1.Clear();
+            dt.Clear();
 
             fonts = create_font_list(3, 3, 3);
 
-            foreach (cls_product t in tran.get_productlist().get_productlist())
+            foreach (cls_product product in tran.get_productlist().get_productlist())
             {
-                string prod_desc = t.getProductName();
+                string prod_desc = product.getProductName();
 
                 // Items with wid 1 or 2 print without the "@P... ea" unit price.
-                if (t.getWid() != 1 && t.getWid() != 2)
+                if (product.getWid() != 1 && product.getWid() != 2)
                 {
-                    prod_desc = prod_desc + " @P" + t.getPrice().ToString("N2") + "ea";
+                    prod_desc = prod_desc + " @P" + product.getPrice().ToString("N2") + "ea";
                 }
 
-                dt1.Rows.Add(
-                   t.getQty().ToString("G29"),
+                dt.Rows.Add(
+                   product.getQty().ToString("G29"),
                    prod_desc,
-                   t.getAmount().ToString("N2")
+                   product.getAmount().ToString("N2")
                );
 
                 // A nonzero original price is required, which keeps the percentage from dividing
                 // by zero. Example: original 100.00 and price 80.00 print "(P100.00 - 20.00%)".
-                if (t.getPrice() != t.getOrigPrice() && t.getOrigPrice() != 0 && cls_globalvariables.DiscountDetails)
+                if (product.getPrice() != product.getOrigPrice() && product.getOrigPrice() != 0 && cls_globalvariables.DiscountDetails)
                 {//DISC DETAIL
-                    dt1.Rows.Add(
+                    dt.Rows.Add(
                         "",
-                        "(P" + t.getOrigPrice().ToString("N2") + " - " + ((1 - (t.getPrice() / t.getOrigPrice())) * 100).ToString("N2") + "%)",
+                        "(P" + product.getOrigPrice().ToString("N2") + " - " + ((1 - (product.getPrice() / product.getOrigPrice())) * 100).ToString("N2") + "%)",
                         ""
                     );
                 }
 
                 // A negative quantity marks a refund line. The log entry is written every time the
                 // invoice is printed, reprints included.
-                if (t.getQty() < 0)
+                if (product.getQty() < 0)
                 {
-                    dt1.Rows.Add("", "ITEM REFUND!", "");
+                    dt.Rows.Add("", "ITEM REFUND!", "");
                     //LOG 17 -- ITEM REFUND PRINTED
                     cls.LOGS.LOG_PRINT(moduletest.mt.logprint_itemrefunded);
                 }
             }//next each item
 
 
-            int jy = y;
-            // Body height per page. With y = 103 + old_y and a limit of 269 - old_y, old_y cancels
-            // out. Item rows therefore end at most 372 units plus the heading row below the page
-            // top, above the fixed rule at 390.
-            int pageSize2 = (269 - old_y);
+            int bodyTop = y;
+            // Body height per page. With y = 103 + customerHeight and a limit of 269 -
+            // customerHeight, customerHeight cancels out. Item rows therefore end at most 372 units
+            // plus the heading row below the page top, above the fixed rule at 390.
+            int bodyHeight = (269 - customerHeight);
 
             // char length: 5, 20, 12
-            rect_list = fncHardware.create_rect_list(x, jy, pageHeight / 12, pageHeight * 4 / 6, pageHeight * 3 / 12).ToList();
-            y = DrawStringDataTablePaginated(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats, x, jy,
-                            new int[] { pageHeight / 12, pageHeight * 4 / 6, pageHeight * 3 / 12 },
-                            pageSize2, pageSize, jy);
+            rect_list = fncHardware.create_rect_list(x, bodyTop, pageWidth / 12, pageWidth * 4 / 6, pageWidth * 3 / 12).ToList();
+            y = DrawStringDataTablePaginated(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats, x, bodyTop,
+                            new int[] { pageWidth / 12, pageWidth * 4 / 6, pageWidth * 3 / 12 },
+                            bodyHeight, pageSize, bodyTop);
 
             // char length: 5, 35, 20
-            rect_list = fncHardware.create_rect_list(x, y, pageHeight / 12, pageHeight * 7 / 12, pageHeight * 4 / 12).ToList();
+            rect_list = fncHardware.create_rect_list(x, y, pageWidth / 12, pageWidth * 7 / 12, pageWidth * 4 / 12).ToList();
 
             fonts = create_font_list(2, 2, 2);
 
-            dt1.Clear();
-            dt1.Rows.Add(tran.get_productlist().get_totalqty().ToString("G29"), " ***** NOTHING FOLLOWS *****",
+            dt.Clear();
+            dt.Rows.Add(tran.get_productlist().get_totalqty().ToString("G29"), " ***** NOTHING FOLLOWS *****",
                 "AMOUNT DUE: " + tran.get_productlist().get_totalsale().ToString("N2").PadLeft(12));
 
             // Converts the absolute y to a position on the last page. Example: pages 2, y 700 and
             // pageSize 550 give 150.
-            int pos = y - ((pages - 1) * pageSize);
-            // This uses the same pageOffset jy as the items, so any overflow from this row lands
+            int lastPageY = y - ((pages - 1) * pageSize);
+            // This uses the same pageOffset bodyTop as the items, so any overflow from this row lands
             // at the same body top on the next page.
-            y = DrawStringDataTablePaginated(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats, x, jy,
-                     new int[] { pageHeight / 12, pageHeight * 7 / 12, pageHeight * 4 / 12 },
-                    pageSize2, pageSize, pos);
+            y = DrawStringDataTablePaginated(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats, x, bodyTop,
+                     new int[] { pageWidth / 12, pageWidth * 7 / 12, pageWidth * 4 / 12 },
+                    bodyHeight, pageSize, lastPageY);
 
-            int y2 = y;
-            int x2 = 0;
+            int totalsY = y;
+            int totalsX = 0;
 
 
 
@@ -953,34 +953,34 @@ namespace RetailPOS.Customizations
 
             #region " TABLE 2 "
 
-            dt1 = new DataTable();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
+            dt = new DataTable();
+            dt.Columns.Add();
+            dt.Columns.Add();
 
-            List<Rectangle> rect_list2 = fncHardware.create_rect_list(x2, y2, pageHeight / 5, pageHeight / 5).ToList();
-            List<Font> fonts2 = create_font_list(3, 3);
-            List<StringFormat> sformats2 = fncHardware.create_stringformat_list(1, 3);
+            List<Rectangle> rect_list_totals = fncHardware.create_rect_list(totalsX, totalsY, pageWidth / 5, pageWidth / 5).ToList();
+            List<Font> fonts_totals = create_font_list(3, 3);
+            List<StringFormat> sformats_totals = fncHardware.create_stringformat_list(1, 3);
 
             // The vatable sale with VAT taken out, rounded half away from zero to cents. Example
             // at a rate of 0.12: 1120.00 / 1.12 = 1000.00.
-            decimal vatCustomer = Math.Round((tran.get_productlist().get_vatablesale() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
+            decimal vatableSaleNet = Math.Round((tran.get_productlist().get_vatablesale() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
 
-            decimal nonvatCustomer = Math.Round((tran.get_productlist().get_vatablereturn() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
+            decimal vatableReturnNet = Math.Round((tran.get_productlist().get_vatablereturn() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
 
-            decimal total_cust_sale = vatCustomer + nonvatCustomer;
+            decimal vatableNet = vatableSaleNet + vatableReturnNet;
 
-            dt1.Rows.Add("Vatable Sales :", total_cust_sale.ToString("N2"));
-            dt1.Rows.Add("Vat-Exempt Sales :", tran.get_productlist().get_subtotal_nonvat().ToString("N2"));
-            dt1.Rows.Add("Zero-Rated Sales :", tran.get_productlist().get_zeroratedsale().ToString("N2"));
+            dt.Rows.Add("Vatable Sales :", vatableNet.ToString("N2"));
+            dt.Rows.Add("Vat-Exempt Sales :", tran.get_productlist().get_subtotal_nonvat().ToString("N2"));
+            dt.Rows.Add("Zero-Rated Sales :", tran.get_productlist().get_zeroratedsale().ToString("N2"));
             // VAT is what remains of the VAT-inclusive subtotal after the net amount. With a
             // subtotal of 1120.00 and 1000.00 net, it is 120.00.
-            dt1.Rows.Add("12% VAT :", (tran.get_productlist().get_subtotal_vat() - total_cust_sale).ToString("N2"));
+            dt.Rows.Add("12% VAT :", (tran.get_productlist().get_subtotal_vat() - vatableNet).ToString("N2"));
 
-            int x3 = pageHeight / 2;
+            int paymentsX = pageWidth / 2;
 
-            List<Rectangle> rect_list3 = fncHardware.create_rect_list(x3, y2, pageHeight / 4, pageHeight / 4).ToList();
-            List<Font> fonts3 = create_font_list(3, 3);
-            List<StringFormat> sformats3 = fncHardware.create_stringformat_list(1, 3);
+            List<Rectangle> rect_list_payments = fncHardware.create_rect_list(paymentsX, totalsY, pageWidth / 4, pageWidth / 4).ToList();
+            List<Font> fonts_payments = create_font_list(3, 3);
+            List<StringFormat> sformats_payments = fncHardware.create_stringformat_list(1, 3);
 
 
             decimal pymtCash = tran.getpayments().get_cash();
@@ -1000,10 +1000,10 @@ namespace RetailPOS.Customizations
             decimal change = tran.get_changeamount();
 
 
-            DataTable dt3 = new DataTable();
+            DataTable dt_payments = new DataTable();
 
-            dt3.Columns.Add();
-            dt3.Columns.Add();
+            dt_payments.Columns.Add();
+            dt_payments.Columns.Add();
 
             // Cash always adds one, even when no cash was taken, and each card, gift cheque or
             // custom block adds two. Any other tender therefore brings the count to two and prints
@@ -1011,25 +1011,25 @@ namespace RetailPOS.Customizations
             int lineItemCount = 0;
 
 
-            dt3.Rows.Add("-----PAYMENTS-----", "");
+            dt_payments.Rows.Add("-----PAYMENTS-----", "");
             if (pymtCash != 0)
             {
-                dt3.Rows.Add("Cash:", pymtCash.ToString("N2"));
+                dt_payments.Rows.Add("Cash:", pymtCash.ToString("N2"));
             }
             lineItemCount++;
             if (pymtCreditAmt != 0 || tran.getpayments().get_creditcard().Count > 0)
             {
-                dt3.Rows.Add("Credit Card(s):", pymtCreditAmt.ToString("N2"));
+                dt_payments.Rows.Add("Credit Card(s):", pymtCreditAmt.ToString("N2"));
                 lineItemCount++;
                 // Prints one block per card: name and amount, holder, number, expiry as MM-yyyy
                 // and approval code. One log entry is written per card printed.
                 foreach (cls_cardinfo ccardinfo in tran.getpayments().get_creditcard())
                 {
-                    dt3.Rows.Add(ccardinfo.getcardname().ToString(), ccardinfo.getamount().ToString("N2"));
-                    dt3.Rows.Add("    Card Holder: ", ccardinfo.getname().ToString());
-                    dt3.Rows.Add("    Card No: ", ccardinfo.getcardno().ToString());
-                    dt3.Rows.Add("    Expiry Date: ", ccardinfo.getexpdate().ToString("MM-yyyy"));
-                    dt3.Rows.Add("    Approval Code: ", ccardinfo.getapprovalcode().ToString());
+                    dt_payments.Rows.Add(ccardinfo.getcardname().ToString(), ccardinfo.getamount().ToString("N2"));
+                    dt_payments.Rows.Add("    Card Holder: ", ccardinfo.getname().ToString());
+                    dt_payments.Rows.Add("    Card No: ", ccardinfo.getcardno().ToString());
+                    dt_payments.Rows.Add("    Expiry Date: ", ccardinfo.getexpdate().ToString("MM-yyyy"));
+                    dt_payments.Rows.Add("    Approval Code: ", ccardinfo.getapprovalcode().ToString());
 
                     //LOG 18 -- CARD INFO
                     cls.LOGS.LOG_PRINT(moduletest.mt.logprint_cardinfoprinted);
@@ -1038,15 +1038,15 @@ namespace RetailPOS.Customizations
             }
             if (pymtDebitAmt != 0 || tran.getpayments().get_debitcard().Count > 0)
             {
-                dt3.Rows.Add("Debit Card(s):", pymtDebitAmt.ToString("N2"));
+                dt_payments.Rows.Add("Debit Card(s):", pymtDebitAmt.ToString("N2"));
                 lineItemCount++;
                 foreach (cls_cardinfo dcardinfo in tran.getpayments().get_debitcard())
                 {
-                    dt3.Rows.Add(dcardinfo.getcardname().ToString(), dcardinfo.getamount().ToString("N2"));
-                    dt3.Rows.Add("    Card Holder: ", dcardinfo.getname().ToString());
-                    dt3.Rows.Add("    Card No: ", dcardinfo.getcardno().ToString());
-                    dt3.Rows.Add("    Expiry Date: ", dcardinfo.getexpdate().ToString("MM-yyyy"));
-                    dt3.Rows.Add("    Approval Code: ", dcardinfo.getapprovalcode().ToString());
+                    dt_payments.Rows.Add(dcardinfo.getcardname().ToString(), dcardinfo.getamount().ToString("N2"));
+                    dt_payments.Rows.Add("    Card Holder: ", dcardinfo.getname().ToString());
+                    dt_payments.Rows.Add("    Card No: ", dcardinfo.getcardno().ToString());
+                    dt_payments.Rows.Add("    Expiry Date: ", dcardinfo.getexpdate().ToString("MM-yyyy"));
+                    dt_payments.Rows.Add("    Approval Code: ", dcardinfo.getapprovalcode().ToString());
 
                     //LOG 18 -- CARD INFO
                     cls.LOGS.LOG_PRINT(moduletest.mt.logprint_cardinfoprinted);
@@ -1055,132 +1055,132 @@ namespace RetailPOS.Customizations
             }
             if (pymtCheque != 0 || tran.getpayments().get_giftcheque().Count + tran.getpayments().get_giftchequenew().Count > 0)
             {
-                dt3.Rows.Add("Gift Cheque:", pymtCheque.ToString("N2"));
+                dt_payments.Rows.Add("Gift Cheque:", pymtCheque.ToString("N2"));
                 lineItemCount++;
 
                 // Only get_giftchequenew entries get detail rows; the others appear only in the
                 // Gift Cheque total.
-                foreach (cls_otherpaymentinfo giftchecques in tran.getpayments().get_giftchequenew())
+                foreach (cls_otherpaymentinfo giftcheque in tran.getpayments().get_giftchequenew())
                 {
-                    dt3.Rows.Add(giftchecques.get_referenceno().ToString(), giftchecques.getamount().ToString("N2"));
-                    dt3.Rows.Add("    Expiry Date: ", giftchecques.getexpdate().ToString("MM-yyyy"));
-                    dt3.Rows.Add("    Memo: ", giftchecques.get_memo().ToString());
+                    dt_payments.Rows.Add(giftcheque.get_referenceno().ToString(), giftcheque.getamount().ToString("N2"));
+                    dt_payments.Rows.Add("    Expiry Date: ", giftcheque.getexpdate().ToString("MM-yyyy"));
+                    dt_payments.Rows.Add("    Memo: ", giftcheque.get_memo().ToString());
                 }
                 lineItemCount++;
             }
             if (pymtBankCheque != 0)
             {
-                dt3.Rows.Add("Bank Cheque:", pymtBankCheque.ToString("N2"));
+                dt_payments.Rows.Add("Bank Cheque:", pymtBankCheque.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtPoints != 0)
             {
-                dt3.Rows.Add("Mem. Pts:", pymtPoints.ToString("N2"));
+                dt_payments.Rows.Add("Mem. Pts:", pymtPoints.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtEPlus != 0)
             {
-                dt3.Rows.Add("E-plus:", pymtEPlus.ToString("N2"));
+                dt_payments.Rows.Add("E-plus:", pymtEPlus.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtSMAC != 0)
             {
-                dt3.Rows.Add("SMAC:", pymtSMAC.ToString("N2"));
+                dt_payments.Rows.Add("SMAC:", pymtSMAC.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtOnlineDeal != 0)
             {
-                dt3.Rows.Add("Online Deals:", pymtOnlineDeal.ToString("N2"));
+                dt_payments.Rows.Add("Online Deals:", pymtOnlineDeal.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtCoupons != 0)
             {
-                dt3.Rows.Add("Coupons:", pymtCoupons.ToString("N2"));
+                dt_payments.Rows.Add("Coupons:", pymtCoupons.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtCustomPayments != 0 || tran.getpayments().get_custompayments().Count > 0)
             {
-                dt3.Rows.Add("Custom Payments:", pymtCustomPayments.ToString("N2"));
+                dt_payments.Rows.Add("Custom Payments:", pymtCustomPayments.ToString("N2"));
                 lineItemCount++;
                 foreach (cls_CustomPaymentsInfo custpaymentinfo in tran.getpayments().get_custompayments())
                 {
-                    dt3.Rows.Add("    " + custpaymentinfo.get_paymentname(), custpaymentinfo.get_amount().ToString("N2"));
+                    dt_payments.Rows.Add("    " + custpaymentinfo.get_paymentname(), custpaymentinfo.get_amount().ToString("N2"));
                 }
                 lineItemCount++;
             }
             // A debt is printed only when it is positive.
             if (pymtDebt > 0)
             {
-                dt3.Rows.Add("Debt:", pymtDebt.ToString("N2"));
+                dt_payments.Rows.Add("Debt:", pymtDebt.ToString("N2"));
                 lineItemCount++;
             }
             if (lineItemCount >= 2)
             {
-                dt3.Rows.Add("Total Tendered:", pymtTotal.ToString("N2"));
+                dt_payments.Rows.Add("Total Tendered:", pymtTotal.ToString("N2"));
             }
 
 
             // The VAT summary and the payments start side by side at the same spot. pages is saved
             // before the left column and restored before the right one, so both begin on the same
             // page.
-            pos = y - ((pages - 1) * pageSize);
-            int pages2 = pages;
+            lastPageY = y - ((pages - 1) * pageSize);
+            int pagesBefore = pages;
 
             // The return value is not kept; y carries on from the payments column instead.
-            DrawStringDataTablePaginated(g, dt1, fonts2, rect_list2, fncHardware.brush_Black, sformats2, x2, jy,
-                      new int[] { pageHeight / 5, pageHeight / 5 },
-                     pageSize2, pageSize, pos);
+            DrawStringDataTablePaginated(g, dt, fonts_totals, rect_list_totals, fncHardware.brush_Black, sformats_totals, totalsX, bodyTop,
+                      new int[] { pageWidth / 5, pageWidth / 5 },
+                     bodyHeight, pageSize, lastPageY);
 
             // This is the page count after the VAT column. It is compared once payments and change
             // are drawn, so the longer column decides how many pages get headers.
-            int pagesold = pages;
-            pages = pages2;
+            int pagesAfterVat = pages;
+            pages = pagesBefore;
 
-            y = DrawStringDataTablePaginated(g, dt3, fonts3, rect_list3, fncHardware.brush_Black, sformats3, x3, jy,
-                       new int[] { pageHeight / 4, pageHeight / 4 },
-                      pageSize2, pageSize, pos);
+            y = DrawStringDataTablePaginated(g, dt_payments, fonts_payments, rect_list_payments, fncHardware.brush_Black, sformats_payments, paymentsX, bodyTop,
+                       new int[] { pageWidth / 4, pageWidth / 4 },
+                      bodyHeight, pageSize, lastPageY);
 
 
-            dt1.Clear();
+            dt.Clear();
 
             // Change due goes in the payments column, below the payments.
-            x2 = x3;
+            totalsX = paymentsX;
 
-            rect_list2 = fncHardware.create_rect_list(x2, y, pageHeight / 4, pageHeight / 4).ToList();
-            fonts2 = create_font_list(2, 2);
-            sformats2 = fncHardware.create_stringformat_list(1, 3).ToList();
+            rect_list_totals = fncHardware.create_rect_list(totalsX, y, pageWidth / 4, pageWidth / 4).ToList();
+            fonts_totals = create_font_list(2, 2);
+            sformats_totals = fncHardware.create_stringformat_list(1, 3).ToList();
 
-            dt1.Rows.Add("CHANGE DUE:", change.ToString("N2"));
+            dt.Rows.Add("CHANGE DUE:", change.ToString("N2"));
 
-            pos = y - ((pages - 1) * pageSize);
-            y = DrawStringDataTablePaginated(g, dt1, fonts2, rect_list2, fncHardware.brush_Black, sformats2, x2, jy,
-                       new int[] { pageHeight / 4, pageHeight / 4 },
-                      pageSize2, pageSize, pos);
+            lastPageY = y - ((pages - 1) * pageSize);
+            y = DrawStringDataTablePaginated(g, dt, fonts_totals, rect_list_totals, fncHardware.brush_Black, sformats_totals, totalsX, bodyTop,
+                       new int[] { pageWidth / 4, pageWidth / 4 },
+                      bodyHeight, pageSize, lastPageY);
 
 
             // Keeps the larger of the two column page counts.
-            if (pages < pagesold)
+            if (pages < pagesAfterVat)
             {
-                pages = pagesold;
+                pages = pagesAfterVat;
             }
 
 
             // The accreditation and issue lines stay empty when their dates are unset. "Valid
             // Until" is appended only when GetValidUntilDate returns text.
-            string dt = "";
-            string dti = "";
+            string accDateLine = "";
+            string issuedDateLine = "";
             if (cls_globalvariables.AccDate != "")
             {
-                dt = "Date Acc.: " + cls_globalvariables.AccDate;
+                accDateLine = "Date Acc.: " + cls_globalvariables.AccDate;
                 string validuntil = fncHardware.GetValidUntilDate(true);
-                if (validuntil != "") { dt += " Valid Until: " + validuntil; }
+                if (validuntil != "") { accDateLine += " Valid Until: " + validuntil; }
             }
 
             if (cls_globalvariables.ApprovalDate != "")
             {
-                dti = "Date Issued: " + cls_globalvariables.ApprovalDate;
+                issuedDateLine = "Date Issued: " + cls_globalvariables.ApprovalDate;
                 string validuntil = fncHardware.GetValidUntilDate(false);
-                if (validuntil != "") { dti += " Valid Until: " + validuntil; }
+                if (validuntil != "") { issuedDateLine += " Valid Until: " + validuntil; }
             }
 
             #endregion
@@ -1191,93 +1191,93 @@ namespace RetailPOS.Customizations
             {
                 x = 0;
                 y = pageSize * i;
-                dt1 = new DataTable();
-                dt1.Columns.Add();
-                dt1.Columns.Add();
+                dt = new DataTable();
+                dt.Columns.Add();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(1);
                 sformats = fncHardware.create_stringformat_list(3).ToList();
 
-                dt1.Rows.Add("SALES INVOICE");
-                dt1.Rows.Add(fncHardware.format_ornumber(tran.getORnumber()));
+                dt.Rows.Add("SALES INVOICE");
+                dt.Rows.Add(fncHardware.format_ornumber(tran.getORnumber()));
 
-                fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 x = 0;
-                dt1 = new DataTable();
-                dt1.Columns.Add();
+                dt = new DataTable();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(1);
                 sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                dt1.Rows.Add((cls_globalvariables.BusinessName != "" ? cls_globalvariables.BusinessName : " "));
+                dt.Rows.Add((cls_globalvariables.BusinessName != "" ? cls_globalvariables.BusinessName : " "));
 
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
-                dt1.Clear();
+                dt.Clear();
 
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(3);
-                dt1.Rows.Add((cls_globalvariables.IsVat ? "VAT REG. " + cls_globalvariables.TIN : "NON VAT REG." + cls_globalvariables.TIN));
-                dt1.Rows.Add(cls_globalvariables.Address);
-                dt1.Rows.Add((cls_globalvariables.TelNo != "" ? "Tel.#: " + cls_globalvariables.TelNo : " "));
+                dt.Rows.Add((cls_globalvariables.IsVat ? "VAT REG. " + cls_globalvariables.TIN : "NON VAT REG." + cls_globalvariables.TIN));
+                dt.Rows.Add(cls_globalvariables.Address);
+                dt.Rows.Add((cls_globalvariables.TelNo != "" ? "Tel.#: " + cls_globalvariables.TelNo : " "));
 
 
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 x = 0;
-                dt1.Clear();
+                dt.Clear();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(3);
                 sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                dt1.Rows.Add(cls_globalvariables.MIN + " / " + cls_globalvariables.Serial);
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                dt.Rows.Add(cls_globalvariables.MIN + " / " + cls_globalvariables.Serial);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 y += 10;
 
 
-                dt1 = new DataTable();
+                dt = new DataTable();
 
-                dt1.Columns.Add();
-                dt1.Columns.Add();
-                dt1.Columns.Add();
+                dt.Columns.Add();
+                dt.Columns.Add();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight * 9 / 24, pageHeight * 7 / 24, pageHeight * 8 / 24).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth * 9 / 24, pageWidth * 7 / 24, pageWidth * 8 / 24).ToList();
                 fonts = create_font_list(3, 3, 3);
                 sformats = fncHardware.create_stringformat_list(1, 1, 1).ToList();
 
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "Sold To : " + name,
                     "Cashier  : " + tran.getclerk().getfullname(),
                     "Date     : " + tran.getdatetime().ToShortDateString() + " " + tran.getdatetime().ToLongTimeString()
                 );
 
 
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "Tel #   : " + tel,
                     "Terms    : ",
                     "Trans #  : " + fncHardware.format_transactionno(tran.gettransactionno())
                 );
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "Address : " + address,
                     "Salesman : " + tran.getsalesman().getfullname(),
                     "Terminal : " + cls_globalvariables.Terminal
                 );
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "TIN     : " + tin,
                     "",
                     ""
                 );
 
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
 
-                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageHeight + x, y);
+                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageWidth + x, y);
 
 
                 y += 5;
@@ -1287,97 +1287,97 @@ namespace RetailPOS.Customizations
                 // height.
                 y = 390 + (pageSize * i);
 
-                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageHeight + x, y);
+                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageWidth + x, y);
 
                 y += 4;
 
 
-                dt1 = new DataTable();
-                dt1.Columns.Add();
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                dt = new DataTable();
+                dt.Columns.Add();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(3).ToList();
                 sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                dt1.Rows.Add("Owned or Operated By: " + (cls_globalvariables.Owner != "" ? cls_globalvariables.Owner : " ") + " / " + cls_globalvariables.PermitNo + " / ");
-                dt1.Rows.Add(dti);
-                dt1.Rows.Add("POS Supplier: " + cls_globalvariables.PosProviderName + " " + cls_globalvariables.PosProviderAddress);
-                dt1.Rows.Add(cls_globalvariables.PosProviderTIN + " " + cls_globalvariables.Acc + " " + dt);
-                dt1.Rows.Add("THIS INVOICE/RECEIPT SHALL BE VALID FOR FIVE(5) YEARS FROM THE DATE OF THE PERMIT TO USE.");
-                dt1.Rows.Add((cls_globalvariables.OrFooter1 != "" ? cls_globalvariables.OrFooter1 : " "));
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                dt.Rows.Add("Owned or Operated By: " + (cls_globalvariables.Owner != "" ? cls_globalvariables.Owner : " ") + " / " + cls_globalvariables.PermitNo + " / ");
+                dt.Rows.Add(issuedDateLine);
+                dt.Rows.Add("POS Supplier: " + cls_globalvariables.PosProviderName + " " + cls_globalvariables.PosProviderAddress);
+                dt.Rows.Add(cls_globalvariables.PosProviderTIN + " " + cls_globalvariables.Acc + " " + accDateLine);
+                dt.Rows.Add("THIS INVOICE/RECEIPT SHALL BE VALID FOR FIVE(5) YEARS FROM THE DATE OF THE PERMIT TO USE.");
+                dt.Rows.Add((cls_globalvariables.OrFooter1 != "" ? cls_globalvariables.OrFooter1 : " "));
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
                 y = y + 3;
 
-                dt1 = new DataTable();
+                dt = new DataTable();
 
                 // A void invoice gets a VOIDED BY line instead of the Issued By / Received By
                 // pair.
                 if (isvoid)
                 {
-                    dt1.Columns.Add();
+                    dt.Columns.Add();
 
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                     fonts = create_font_list(3).ToList();
                     sformats = fncHardware.create_stringformat_list(2).ToList();
 
-                    dt1.Rows.Add("VOIDED RECEIPT!");
+                    dt.Rows.Add("VOIDED RECEIPT!");
 
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
 
-                    dt1.Clear();
+                    dt.Clear();
 
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                     sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                    dt1.Rows.Add("VOIDED BY:_________________________");
+                    dt.Rows.Add("VOIDED BY:_________________________");
 
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
                 }
                 else
                 {
-                    dt1.Columns.Add();
-                    dt1.Columns.Add();
+                    dt.Columns.Add();
+                    dt.Columns.Add();
 
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight / 2, pageHeight / 2).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth / 2, pageWidth / 2).ToList();
                     fonts = create_font_list(3, 3);
                     sformats = fncHardware.create_stringformat_list(1, 1).ToList();
 
 
 
-                    dt1.Rows.Add("Issued By:", "Received By:");
+                    dt.Rows.Add("Issued By:", "Received By:");
 
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                     y = y + 5;
 
-                    dt1.Clear();
+                    dt.Clear();
 
                     //2 row
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight / 2, pageHeight / 2).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth / 2, pageWidth / 2).ToList();
 
                     sformats = fncHardware.create_stringformat_list(2, 2).ToList();
 
-                    dt1.Rows.Add("__________________________________________", "__________________________________________");
-                    dt1.Rows.Add("Cashier/Authorized Representative", "Customer");
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                    dt.Rows.Add("__________________________________________", "__________________________________________");
+                    dt.Rows.Add("Cashier/Authorized Representative", "Customer");
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 }//end if is void
 
                 y = y + 1;
 
-                dt1 = new DataTable();
+                dt = new DataTable();
 
 
-                dt1.Columns.Add();
-                dt1.Columns.Add();
+                dt.Columns.Add();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight / 2, pageHeight / 2).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth / 2, pageWidth / 2).ToList();
                 fonts = create_font_list(3, 3);
                 sformats = fncHardware.create_stringformat_list(1, 3).ToList();
 
                 // This uses the final pages count, so every page shows the same total.
-                dt1.Rows.Add("Page " + (i + 1) + " of " + pages, "Printed: " + DateTime.Now);
+                dt.Rows.Add("Page " + (i + 1) + " of " + pages, "Printed: " + DateTime.Now);
 
-                fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
 
             }//for each page
