@@ -1391,42 +1391,42 @@ namespace RetailPOS.Customizations
         /// callers must pass only 1 to 4, one per column. Codes that repeat share one Font
         /// instance.
         /// </summary>
-        public static List<Font> create_font_list(params int[] fonts)
+        public static List<Font> create_font_list(params int[] codes)
         {
-            Font font = new Font(FontFamily.GenericMonospace, 14.25f, FontStyle.Bold);
+            Font font_title = new Font(FontFamily.GenericMonospace, 14.25f, FontStyle.Bold);
 
-            Font font2 = new Font(FontFamily.GenericMonospace, 9.25f, FontStyle.Bold);
+            Font font_bold = new Font(FontFamily.GenericMonospace, 9.25f, FontStyle.Bold);
 
-            Font font1 = new Font(FontFamily.GenericMonospace, 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            Font font_regular = new Font(FontFamily.GenericMonospace, 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
-            Font font0 = new Font(FontFamily.GenericMonospace, 12f, FontStyle.Bold);
+            Font font_status = new Font(FontFamily.GenericMonospace, 12f, FontStyle.Bold);
 
 
-            List<Font> fontss = new List<Font>();
+            List<Font> fonts = new List<Font>();
 
-            foreach (int f in fonts)
+            foreach (int code in codes)
             {
-                if (f == 1)
+                if (code == 1)
                 {
-                    fontss.Add(font);
+                    fonts.Add(font_title);
                 }
-                else if (f == 2)
+                else if (code == 2)
                 {
-                    fontss.Add(font2);
+                    fonts.Add(font_bold);
                 }
-                else if (f == 3)
+                else if (code == 3)
                 {
-                    fontss.Add(font1);
+                    fonts.Add(font_regular);
                 }
-                else if (f == 4)
+                else if (code == 4)
                 {
-                    fontss.Add(font0);
+                    fonts.Add(font_status);
                 }
 
             }
 
 
-            return fontss;
+            return fonts;
         }
 
         /// <summary>
@@ -1441,25 +1441,25 @@ namespace RetailPOS.Customizations
                                                   SolidBrush sb,
                                                   List<StringFormat> sf_list)
         {
-            int cc = rect_list.Count;
+            int col_count = rect_list.Count;
             int y_offset = 0;
-            int p = 0;
-            int k = 0;
+            int cell_height = 0;
+            int row_height = 0;
             foreach (DataRow dr in dt.Rows)
             {
-                p = 0;
-                k = 0;
-                for (int i = 0; i < cc; i++)
+                cell_height = 0;
+                row_height = 0;
+                for (int i = 0; i < col_count; i++)
                 {
                     Rectangle rect = rect_list[i];
                     rect.Y = y_offset;
-                    p = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
-                    if (p > k)
+                    cell_height = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
+                    if (cell_height > row_height)
                     {
-                        k = p;
+                        row_height = cell_height;
                     }
                 }
-                y_offset += k;
+                y_offset += row_height;
             }
             return y_offset;
         }
@@ -1473,24 +1473,24 @@ namespace RetailPOS.Customizations
                                                 SolidBrush sb,
                                                 List<StringFormat> sf_list)
         {
-            int cc = rect_list.Count;
+            int col_count = rect_list.Count;
             int y_offset = 0;
-            int p = 0;
-            int k = 0;
+            int cell_height = 0;
+            int row_height = 0;
 
-            p = 0;
-            k = 0;
-            for (int i = 0; i < cc; i++)
+            cell_height = 0;
+            row_height = 0;
+            for (int i = 0; i < col_count; i++)
             {
                 Rectangle rect = rect_list[i];
                 rect.Y = y_offset;
-                p = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
-                if (p > k)
+                cell_height = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
+                if (cell_height > row_height)
                 {
-                    k = p;
+                    row_height = cell_height;
                 }
             }
-            y_offset += k;
+            y_offset += row_height;
 
             return y_offset;
         }
@@ -1506,7 +1506,7 @@ namespace RetailPOS.Customizations
 
     /// <summary>
     /// Draws dt in page-sized chunks onto one Graphics, with each page pageSize units below the one
-    /// before. Rows are buffered in dt2 and flushed whenever the buffer plus the next row would go
+    /// before. Rows are buffered in chunk and flushed whenever the buffer plus the next row would go
     /// past the allowed height. The static pages counter is advanced for each page opened, and
     /// callers read it afterwards. Returns the absolute y below the last flushed block, or
     /// pageOffset when dt has no rows; pages is then unchanged.
@@ -1521,40 +1521,40 @@ namespace RetailPOS.Customizations
         {
             // This is the room left on a page where the table starts below the page's body top.
             // Example: height 200, pageOffset 150 and initialPageOffset 250 give 100.
-            int _currentH = height - (initialPageOffset - pageOffset);
+            int firstPageRoom = height - (initialPageOffset - pageOffset);
             
             int pos = pageOffset;
-            Boolean firstPageB = true;
+            Boolean firstPage = true;
 
-            DataTable dt2 = dt.Clone();
+            DataTable chunk = dt.Clone();
 
-            List<Rectangle> rect_list2 = new List<Rectangle>();
+            List<Rectangle> chunk_rects = new List<Rectangle>();
 
             foreach (DataRow dr in dt.Rows)
             {
                 // A table that continues on a page already opened (initialPageOffset differs from
                 // pageOffset) is placed on the last counted page, pages - 1, and limited by
-                // _currentH. Once it overflows, the rest goes to fresh pages through the other
+                // firstPageRoom. Once it overflows, the rest goes to fresh pages through the other
                 // branch.
-                if (firstPageB && initialPageOffset != pageOffset)
+                if (firstPage && initialPageOffset != pageOffset)
                 {
-                    rect_list2 = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths).ToList();
+                    chunk_rects = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths).ToList();
 
-                    int table_height = MeasureDrawStringDataTable(g, dt2, font_list, rect_list2,
+                    int table_height = MeasureDrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                       fncHardware.brush_Black, sf_list);
-                    int xy = MeasureDrawStringDataTableRow(g, dr, font_list, rect_list2,
+                    int row_height = MeasureDrawStringDataTableRow(g, dr, font_list, chunk_rects,
                                                        fncHardware.brush_Black, sf_list);
-                    if (table_height + xy > _currentH)
+                    if (table_height + row_height > firstPageRoom)
                     {
-                        pos = fncHardware.DrawStringDataTable(g, dt2, font_list, rect_list2,
+                        pos = fncHardware.DrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                    fncHardware.brush_Black, sf_list);
-                        dt2.Clear();
+                        chunk.Clear();
 
                         if (initialPageOffset == pageOffset)
                         {
                             pages++;
                         }
-                        firstPageB = false;
+                        firstPage = false;
                     }
                 }
                 else
@@ -1562,15 +1562,15 @@ namespace RetailPOS.Customizations
                     // Rows for a fresh page start at the body top of page number pages. With pages
                     // 0 this is pageOffset itself; with pages 1 it is pageOffset + 550 for the
                     // invoice.
-                    rect_list2 = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths).ToList();
-                    if (MeasureDrawStringDataTable(g, dt2, font_list, rect_list2,
+                    chunk_rects = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths).ToList();
+                    if (MeasureDrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                        fncHardware.brush_Black, sf_list) +
-                        MeasureDrawStringDataTableRow(g, dr, font_list, rect_list2,
+                        MeasureDrawStringDataTableRow(g, dr, font_list, chunk_rects,
                                                         fncHardware.brush_Black, sf_list) > height)
                     {
-                        pos = fncHardware.DrawStringDataTable(g, dt2, font_list, rect_list2,
+                        pos = fncHardware.DrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                    fncHardware.brush_Black, sf_list);
-                        dt2.Clear();
+                        chunk.Clear();
                         pages++;
                     }
                 }
@@ -1579,26 +1579,26 @@ namespace RetailPOS.Customizations
 
                 // The row is added after the overflow check, so the row that caused a flush
                 // becomes the first row of the next chunk.
-                dt2.Rows.Add(dr.ItemArray);
+                chunk.Rows.Add(dr.ItemArray);
 
             }//next DataRow
 
             // This flushes the tail. A table that started on a fresh page counts its last page
             // here. A continuation that never overflowed adds no page, since it stayed on a page
             // already counted.
-            if (dt2.Rows.Count != 0)
+            if (chunk.Rows.Count != 0)
             {
-                if (firstPageB && initialPageOffset != pageOffset)
+                if (firstPage && initialPageOffset != pageOffset)
                 {
-                    rect_list2 = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths);
+                    chunk_rects = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths);
                 }
                 else
                 {
-                    rect_list2 = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths);
+                    chunk_rects = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths);
                 }
-                pos = fncHardware.DrawStringDataTable(g, dt2, font_list, rect_list2, fncHardware.brush_Black, sf_list);
-                dt2.Clear();
-                if (!firstPageB || initialPageOffset == pageOffset)
+                pos = fncHardware.DrawStringDataTable(g, chunk, font_list, chunk_rects, fncHardware.brush_Black, sf_list);
+                chunk.Clear();
+                if (!firstPage || initialPageOffset == pageOffset)
                 {
                     pages++;
                 }
