@@ -388,13 +388,13 @@ namespace RetailPOS.Reports.Services
                 g.Clear(Color.White);
         }
 
-        DataTable GenerateHourlyReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
+        DataTable GenerateHourlyReport(DateTime dateFrom, DateTime dateTo, string cutOffWhere, bool isOldData = false)
         {
             string table_query = "";
             // Archived data sits under its own branch and terminal IDs, and getdb is told which
-            // source to query through _isOldData.
-            var _branchid = _isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
-            var _terminalno = _isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
+            // source to query through isOldData.
+            var branchid = isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
+            var terminalno = isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
 
             // Builds one row per hour from _hourFrom to _hourTo inclusive, e.g. 8 to 10 gives
             // '08:00', '09:00' and '10:00', so hours without sales still appear after the LEFT
@@ -410,49 +410,49 @@ namespace RetailPOS.Reports.Services
 
             // The hour labels are zero-padded by both LPAD and PadLeft so B.Time matches A.time
             // exactly. SUM(1) counts the joined detail rows, so AC is the amount per detail line.
-            return mySQLFunc.getdb("SELECT A.`time`, COALESCE(B.`Count`,0) as 'Count',\r\n                COALESCE(B.`AC`,0.00) as 'AC', COALESCE(B.`Amount`,0.00) as 'Amount'\r\n                FROM (  " + table_query + " ) A\r\n                LEFT JOIN ( SELECT CONCAT(LPAD(HOUR(SH.`date`),2,'0'),':00') as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM saleshead as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid` \r\n                WHERE SH.`show`= 1 AND SH.`status` = 1 \r\n                AND SD.price <> 0\r\n                AND SH.branchid = " + _branchid + "\r\n                AND SH.terminalno = " + _terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                AND " + _cutOffWhere + " GROUP BY hour(SH.`date`) ) B on B.`Time` = A.`Time`",_isOldData);
+            return mySQLFunc.getdb("SELECT A.`time`, COALESCE(B.`Count`,0) as 'Count',\r\n                COALESCE(B.`AC`,0.00) as 'AC', COALESCE(B.`Amount`,0.00) as 'Amount'\r\n                FROM (  " + table_query + " ) A\r\n                LEFT JOIN ( SELECT CONCAT(LPAD(HOUR(SH.`date`),2,'0'),':00') as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM saleshead as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid` \r\n                WHERE SH.`show`= 1 AND SH.`status` = 1 \r\n                AND SD.price <> 0\r\n                AND SH.branchid = " + branchid + "\r\n                AND SH.terminalno = " + terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",dateFrom, dateTo) + "\r\n                AND " + cutOffWhere + " GROUP BY hour(SH.`date`) ) B on B.`Time` = A.`Time`",isOldData);
         }
 
-        DataTable GenerateDailyReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
+        DataTable GenerateDailyReport(DateTime dateFrom, DateTime dateTo, string cutOffWhere, bool isOldData = false)
         {
-            var _branchid = _isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
-            var _terminalno = _isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
+            var branchid = isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
+            var terminalno = isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
 
-            return mySQLFunc.getdb("SELECT CAST(DATE(SH.`date`) as char) as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM `saleshead` as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                WHERE SH.`show`= 1 AND SH.`status` = 1\r\n                AND SD.price <> 0\r\n                AND SH.branchid = "+ _branchid + "\r\n                AND SH.terminalno = "+ _terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                AND " + _cutOffWhere + " GROUP BY DATE(SH.`date`) ORDER BY `Time`", _isOldData);
+            return mySQLFunc.getdb("SELECT CAST(DATE(SH.`date`) as char) as 'Time',\r\n                SUM(SD.`quantity`) as 'Count',\r\n                SUM(SD.`quantity`*SD.`price`)/SUM(1) as 'AC',\r\n                SUM(SD.`quantity`*SD.`price`) as 'Amount'\r\n                FROM `saleshead` as SH\r\n                LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                WHERE SH.`show`= 1 AND SH.`status` = 1\r\n                AND SD.price <> 0\r\n                AND SH.branchid = "+ branchid + "\r\n                AND SH.terminalno = "+ terminalno + "\r\n                AND SD.`headid` = SH.`wid` "+ zreadFunc.GetSQLDateRange("SH.`date`",dateFrom, dateTo) + "\r\n                AND " + cutOffWhere + " GROUP BY DATE(SH.`date`) ORDER BY `Time`", isOldData);
         }
 
-        DataTable GenerateDepartmentSalesReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
+        DataTable GenerateDepartmentSalesReport(DateTime dateFrom, DateTime dateTo, string cutOffWhere, bool isOldData = false)
         {
-            var _branchid = _isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
-            var _terminalno = _isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
+            var branchid = isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
+            var terminalno = isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
 
-            return mySQLFunc.getdb("SELECT D.`name` as 'name',\r\n                    SUM(SD.`quantity`) as 'Count',\r\n                    SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n                    '' as '%amt'\r\n                    FROM saleshead as SH\r\n                    LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                    LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                    LEFT JOIN product as P on P.`wid` = SD.`productid`\r\n                    LEFT JOIN department as D on P.`departmentid` = D.`wid`\r\n                    WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                    AND SH.branchid = " + _branchid + "\r\n                    AND SH.terminalno = " + _terminalno + "\r\n                    AND SD.`headid` = SH.`wid` " + zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n                    AND " + _cutOffWhere + " GROUP BY D.`wid`", _isOldData);
+            return mySQLFunc.getdb("SELECT D.`name` as 'name',\r\n                    SUM(SD.`quantity`) as 'Count',\r\n                    SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n                    '' as '%amt'\r\n                    FROM saleshead as SH\r\n                    LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                    LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                    LEFT JOIN product as P on P.`wid` = SD.`productid`\r\n                    LEFT JOIN department as D on P.`departmentid` = D.`wid`\r\n                    WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                    AND SH.branchid = " + branchid + "\r\n                    AND SH.terminalno = " + terminalno + "\r\n                    AND SD.`headid` = SH.`wid` " + zreadFunc.GetSQLDateRange("SH.`date`",dateFrom, dateTo) + "\r\n                    AND " + cutOffWhere + " GROUP BY D.`wid`", isOldData);
         }
 
-        DataTable GenerateOtherSalesReport(DateTime _dateFrom, DateTime _dateTo, string _cutOffWhere, bool _isOldData = false)
+        DataTable GenerateOtherSalesReport(DateTime dateFrom, DateTime dateTo, string cutOffWhere, bool isOldData = false)
         {
-            string _sqlWhere = "";
-            var _branchid = _isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
-            var _terminalno = _isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
+            string sqlWhere = "";
+            var branchid = isOldData ? cls_globalvariables.OldBranchId : cls_globalvariables.BranchId;
+            var terminalno = isOldData ? cls_globalvariables.OldTerminalNo : cls_globalvariables.Terminal;
 
             // Any other report type adds no extra filter and lists all priced products.
             if (_reportType == ReportType.VatSales)
             {
-                _sqlWhere = " AND SD.vat > 0 ";
+                sqlWhere = " AND SD.vat > 0 ";
             }
             else if (_reportType == ReportType.NONVatSales)
             {
-                _sqlWhere = " AND SD.vat <= 0 ";
+                sqlWhere = " AND SD.vat <= 0 ";
             }
             else if (_reportType == ReportType.SeniorPWDSales)
             {
                 // Senior/PWD lines need both a senior name longer than one character and a detail
                 // line flagged as senior.
-                _sqlWhere = " AND LENGTH(SH.seniorname) > 1 AND SD.`senior`=1 ";
+                sqlWhere = " AND LENGTH(SH.seniorname) > 1 AND SD.`senior`=1 ";
             }
 
             // HAVING drops products whose quantities net to zero across the range.
-            return mySQLFunc.getdb(" SELECT COALESCE(P.`product`,'N/A') as 'name',\r\n\t                        SUM(SD.`quantity`) as 'Count',\r\n\t                        SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n\t                        '' as '%amt'\r\n\t                        FROM saleshead as SH\r\n                            LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                            LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                            LEFT JOIN product as P ON P.`wid` = SD.`productid`\r\n\t                        WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                            AND SD.price <> 0\r\n                            AND SH.branchid = " + _branchid + "\r\n\t                        AND SH.terminalno = " + _terminalno + "\r\n                            AND SD.`headid` = SH.`wid`" + zreadFunc.GetSQLDateRange("SH.`date`",_dateFrom, _dateTo) + "\r\n\t                        AND P.`wid` = SD.`productid`\r\n\t                        " + _sqlWhere + "\r\n\t                        AND " + _cutOffWhere + " GROUP BY P.`wid` HAVING `Count` <> 0", _isOldData);
+            return mySQLFunc.getdb(" SELECT COALESCE(P.`product`,'N/A') as 'name',\r\n\t                        SUM(SD.`quantity`) as 'Count',\r\n\t                        SUM(SD.`quantity`*SD.`price`) as 'Amount',\r\n\t                        '' as '%amt'\r\n\t                        FROM saleshead as SH\r\n                            LEFT JOIN `transactioncutoffs` as TC ON TC.`salesheadwid` = SH.`wid`\r\n                            LEFT JOIN `salesdetail` as SD ON SD.`headid` =  TC.`salesheadwid`\r\n                            LEFT JOIN product as P ON P.`wid` = SD.`productid`\r\n\t                        WHERE SH.`show`= 1 AND SH.`status` = 1  \r\n                            AND SD.price <> 0\r\n                            AND SH.branchid = " + branchid + "\r\n\t                        AND SH.terminalno = " + terminalno + "\r\n                            AND SD.`headid` = SH.`wid`" + zreadFunc.GetSQLDateRange("SH.`date`",dateFrom, dateTo) + "\r\n\t                        AND P.`wid` = SD.`productid`\r\n\t                        " + sqlWhere + "\r\n\t                        AND " + cutOffWhere + " GROUP BY P.`wid` HAVING `Count` <> 0", isOldData);
         }
     }
 }
