@@ -255,28 +255,20 @@ namespace RetailPOS.Customizations
             int x_offset = 0;
 
             ////////////PRINT HEADER HERE///////////
-            string business_name = cls_globalvariables.BusinessName;
             Rectangle title_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             // DrawString returns the drawn height, so it is added; DrawStringDataTable returns the
             // y below the table, so it is assigned.
-            y_offset = y_offset + fncHardware.DrawString(g, business_name, fncHardware.font_Title, title_rect, fncHardware.brush_Black, fncHardware.format_center());
+            y_offset = y_offset + fncHardware.DrawString(g, cls_globalvariables.BusinessName, fncHardware.font_Title, title_rect, fncHardware.brush_Black, fncHardware.format_center());
 
-
-            string cconstants_address = cls_globalvariables.Address;
-            string cconstants_serial = cls_globalvariables.Serial;
-            string cconstants_min = cls_globalvariables.MIN;
-            string cconstants_acc = cls_globalvariables.Acc;
-            string cconstants_permitno = cls_globalvariables.PermitNo;
-            string cconstants_tin = cls_globalvariables.TIN;
 
             DataTable dt_info = new DataTable();
             dt_info.Columns.Add();
-            dt_info.Rows.Add(cconstants_address);
-            dt_info.Rows.Add(cconstants_serial);
-            dt_info.Rows.Add(cconstants_min);
-            dt_info.Rows.Add(cconstants_acc);
-            dt_info.Rows.Add(cconstants_permitno);
-            dt_info.Rows.Add(cconstants_tin);
+            dt_info.Rows.Add(cls_globalvariables.Address);
+            dt_info.Rows.Add(cls_globalvariables.Serial);
+            dt_info.Rows.Add(cls_globalvariables.MIN);
+            dt_info.Rows.Add(cls_globalvariables.Acc);
+            dt_info.Rows.Add(cls_globalvariables.PermitNo);
+            dt_info.Rows.Add(cls_globalvariables.TIN);
 
             List<Rectangle> rect_list = fncHardware.create_rect_list(x_offset, y_offset, receipt_width);
             List<StringFormat> sformats = fncHardware.create_stringformat_list(2);
