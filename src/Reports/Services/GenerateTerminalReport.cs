@@ -87,7 +87,7 @@ namespace RetailPOS.Reports.Services
             if (_print)
                 fncHardware.print_zread(GetReadType(), _fromDateTime, _toDateTime);
             else
-                SaveBitmapCashierAccountability(GetReadType(), _fromDateTime, _toDateTime);
+                SaveBitmapReading(GetReadType(), _fromDateTime, _toDateTime);
 
         }
 
@@ -322,7 +322,7 @@ namespace RetailPOS.Reports.Services
                 return 1;
         }
 
-        private void SaveBitmapCashierAccountability(int readtype, DateTime dateFrom, DateTime dateTo, int userwid = 0)
+        private void SaveBitmapReading(int readtype, DateTime dateFrom, DateTime dateTo, int userwid = 0)
         {
             // The bitmap is scaled by _zoompercent, so 200 gives twice the picture box size, at a
             // matching DPI.
