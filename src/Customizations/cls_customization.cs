@@ -35,23 +35,23 @@ namespace RetailPOS.Customizations
             {
                 g = Graphics.FromImage(bmp);
                 // In preview, previewmul 2 only stretches the rules, which then end at 180 * 2 =
-                // 360; text rectangles keep temp_width. previewmul is set back to 1 before
+                // 360; text rectangles keep receipt_width. previewmul is set back to 1 before
                 // returning.
                 cls_globalvariables.previewmul = 2;
             }
 
 
-            int temp_width = 180;
+            int receipt_width = 180;
 
 
-            // Two 90-wide columns fill temp_width 180.
-            int[] dc = { 90, 90 };
+            // Two 90-wide columns fill receipt_width 180.
+            int[] col_widths = { 90, 90 };
 
 
-            DateTime d = tran.getdatetime();
+            DateTime trandate = tran.getdatetime();
 
-            d.ToString("MM/dd/yyyy");
-            d.ToString("HH:mm:ss");
+            trandate.ToString("MM/dd/yyyy");
+            trandate.ToString("HH:mm:ss");
             tran.getclerk().getfullname();
             tran.getclerk().getwid().ToString();
             tran.getclerk().getusercode().ToString();
@@ -72,20 +72,20 @@ namespace RetailPOS.Customizations
 
             tran.get_productlist().get_isnonvat();
 
-            // dt1 and dt1_prodnames are filled in the same loop, so row i of each belongs to the
-            // same product; JMF57mm_DrawStringDataTable pairs them by index.
-            DataTable dt1 = new DataTable();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
+            // dt_items and dt_prodnames are filled in the same loop, so row i of each belongs to the
+            // same product; JNF57mm_DrawStringDataTable pairs them by index.
+            DataTable dt_items = new DataTable();
+            dt_items.Columns.Add();
+            dt_items.Columns.Add();
+            dt_items.Columns.Add();
 
-            DataTable dt1_prodnames = new DataTable();
-            dt1_prodnames.Columns.Add();
-            foreach (cls_product plst in tran.get_productlist().get_productlist())
+            DataTable dt_prodnames = new DataTable();
+            dt_prodnames.Columns.Add();
+            foreach (cls_product product in tran.get_productlist().get_productlist())
             {
-                string prod_name = plst.getProductName();
-                dt1.Rows.Add(plst.getQty(), plst.getPrice().ToString("N2"), plst.getAmount().ToString("N2"));
-                dt1_prodnames.Rows.Add(prod_name);
+                string prod_name = product.getProductName();
+                dt_items.Rows.Add(product.getQty(), product.getPrice().ToString("N2"), product.getAmount().ToString("N2"));
+                dt_prodnames.Rows.Add(prod_name);
             }
 
 
@@ -125,129 +125,129 @@ namespace RetailPOS.Customizations
 
             decimal TOTALDISCOUNT_TOTAL = TOTALDISCOUNT - TOTALDISCOUNT_LINES;
 
-            decimal PAYID01 = tran.getpayments().get_cash();
-            decimal PAYID02 = tran.getpayments().get_creditamount();
-            decimal PAYID04 = tran.getpayments().get_debitamount();
+            decimal CASH = tran.getpayments().get_cash();
+            decimal CREDITCARD = tran.getpayments().get_creditamount();
+            decimal DEBITCARD = tran.getpayments().get_debitamount();
             // Old and new gift cheques are shown as one amount.
-            decimal PAYID07 = tran.getpayments().get_giftchequeamount() + tran.getpayments().get_giftchequenewamount();
-            decimal PAYID09 = tran.getpayments().get_bankchequeamount();
-            decimal PAYID14 = tran.getpayments().get_points();
-            decimal PAYID16 = tran.getpayments().get_eplus();
-            decimal PAYID26 = tran.getpayments().get_smac();
-            decimal PAYID17 = tran.getpayments().get_onlinedeal();
-            decimal PAYID24 = tran.getpayments().get_coupons();
-            decimal DEPT = tran.getpayments().get_dept();
+            decimal GIFTCHEQUE = tran.getpayments().get_giftchequeamount() + tran.getpayments().get_giftchequenewamount();
+            decimal BANKCHEQUE = tran.getpayments().get_bankchequeamount();
+            decimal POINTS = tran.getpayments().get_points();
+            decimal EPLUS = tran.getpayments().get_eplus();
+            decimal SMAC = tran.getpayments().get_smac();
+            decimal ONLINEDEAL = tran.getpayments().get_onlinedeal();
+            decimal COUPONS = tran.getpayments().get_coupons();
+            decimal DEBT = tran.getpayments().get_dept();
             decimal TOTALPAYMENT = tran.getpayments().get_totalamount();
             decimal CHANGE = tran.get_changeamount();
 
-            DataTable dt2 = new DataTable();
-            dt2.Columns.Add();
-            dt2.Columns.Add();
+            DataTable dt_payments = new DataTable();
+            dt_payments.Columns.Add();
+            dt_payments.Columns.Add();
 
             int pcounter = 0;
-            if (PAYID01 != 0)
+            if (CASH != 0)
             {
-                dt2.Rows.Add("Cash:", PAYID01.ToString("N2"));
+                dt_payments.Rows.Add("Cash:", CASH.ToString("N2"));
                 pcounter += 1;
             }
 
             // A card row prints even at 0.00 when card entries exist; the other tenders print only
             // when nonzero.
-            if (PAYID02 != 0 || tran.getpayments().get_creditcard().Count > 0)
+            if (CREDITCARD != 0 || tran.getpayments().get_creditcard().Count > 0)
             {
-                dt2.Rows.Add("Credit Card:", PAYID02.ToString("N2"));
+                dt_payments.Rows.Add("Credit Card:", CREDITCARD.ToString("N2"));
                 pcounter += 1;
                 pcounter += 1;
             }
 
-            if (PAYID04 != 0 || tran.getpayments().get_debitcard().Count > 0)
+            if (DEBITCARD != 0 || tran.getpayments().get_debitcard().Count > 0)
             {
-                dt2.Rows.Add("Debit Card:", PAYID04.ToString("N2"));
+                dt_payments.Rows.Add("Debit Card:", DEBITCARD.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID07 != 0 || tran.getpayments().get_giftcheque().Count + tran.getpayments().get_giftchequenew().Count > 0)
+            if (GIFTCHEQUE != 0 || tran.getpayments().get_giftcheque().Count + tran.getpayments().get_giftchequenew().Count > 0)
             {
-                dt2.Rows.Add("Gift Cheque:", PAYID07.ToString("N2"));
+                dt_payments.Rows.Add("Gift Cheque:", GIFTCHEQUE.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID09 != 0)
+            if (BANKCHEQUE != 0)
             {
-                dt2.Rows.Add("Bank Cheque:", PAYID09.ToString("N2"));
+                dt_payments.Rows.Add("Bank Cheque:", BANKCHEQUE.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID14 != 0)
+            if (POINTS != 0)
             {
-                dt2.Rows.Add("Mem. Pts:", PAYID14.ToString("N2"));
+                dt_payments.Rows.Add("Mem. Pts:", POINTS.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID16 != 0)
+            if (EPLUS != 0)
             {
-                dt2.Rows.Add("E-plus:", PAYID16.ToString("N2"));
+                dt_payments.Rows.Add("E-plus:", EPLUS.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID26 != 0)
+            if (SMAC != 0)
             {
-                dt2.Rows.Add("SMAC:", PAYID26.ToString("N2"));
+                dt_payments.Rows.Add("SMAC:", SMAC.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID17 != 0)
+            if (ONLINEDEAL != 0)
             {
-                dt2.Rows.Add("Online Deals:", PAYID17.ToString("N2"));
+                dt_payments.Rows.Add("Online Deals:", ONLINEDEAL.ToString("N2"));
                 pcounter += 1;
             }
 
-            if (PAYID24 != 0)
+            if (COUPONS != 0)
             {
-                dt2.Rows.Add("Coupons:", PAYID24.ToString("N2"));
+                dt_payments.Rows.Add("Coupons:", COUPONS.ToString("N2"));
                 pcounter += 1;
             }
 
             // A debt prints only when positive, and only then does the footer get a signature
             // line.
-            if (DEPT > 0)
+            if (DEBT > 0)
             {
-                dt2.Rows.Add("Debt:", DEPT.ToString("N2"));
+                dt_payments.Rows.Add("Debt:", DEBT.ToString("N2"));
                 pcounter += 1;
             }
 
 
-            DataTable dt3 = new DataTable();
-            dt3.Columns.Add();
-            dt3.Columns.Add();
+            DataTable dt_change = new DataTable();
+            dt_change.Columns.Add();
+            dt_change.Columns.Add();
             // The change row is always printed, 0.00 included.
-            dt3.Rows.Add("Change:", CHANGE.ToString("N2"));
+            dt_change.Rows.Add("Change:", CHANGE.ToString("N2"));
 
 
-            DataTable dt6_points = new DataTable();
-            dt6_points.Columns.Add();
-            dt6_points.Columns.Add();
-            dt6_points.Rows.Add("Previous points:", tran.getmember().getPreviousPoints().ToString("N2"));
-            dt6_points.Rows.Add("Points use:", tran.getpayments().get_points().ToString("N2"));
-            dt6_points.Rows.Add("Points earned:", tran.get_memberpoint_earn().ToString("N2"));
-            dt6_points.Rows.Add("Total Points:", (tran.getmember().getPreviousPoints() - tran.getpayments().get_points() + tran.get_memberpoint_earn()).ToString("N2"));
+            DataTable dt_points = new DataTable();
+            dt_points.Columns.Add();
+            dt_points.Columns.Add();
+            dt_points.Rows.Add("Previous points:", tran.getmember().getPreviousPoints().ToString("N2"));
+            dt_points.Rows.Add("Points use:", tran.getpayments().get_points().ToString("N2"));
+            dt_points.Rows.Add("Points earned:", tran.get_memberpoint_earn().ToString("N2"));
+            dt_points.Rows.Add("Total Points:", (tran.getmember().getPreviousPoints() - tran.getpayments().get_points() + tran.get_memberpoint_earn()).ToString("N2"));
 
 
-            DataTable dt5_orfoot = new DataTable();
-            dt5_orfoot.Columns.Add();
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter1);
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter2);
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter3);
-            dt5_orfoot.Rows.Add(cls_globalvariables.OrFooter4);
+            DataTable dt_orfoot = new DataTable();
+            dt_orfoot.Columns.Add();
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter1);
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter2);
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter3);
+            dt_orfoot.Rows.Add(cls_globalvariables.OrFooter4);
 
             // The signature block follows the four OR footer lines.
-            if (DEPT > 0)
+            if (DEBT > 0)
             {
-                dt5_orfoot.Rows.Add(" ");
-                dt5_orfoot.Rows.Add(" ");
-                dt5_orfoot.Rows.Add("_________________________________");
-                dt5_orfoot.Rows.Add("CUSTOMER SIGNATURE");
-                dt5_orfoot.Rows.Add(" ");
+                dt_orfoot.Rows.Add(" ");
+                dt_orfoot.Rows.Add(" ");
+                dt_orfoot.Rows.Add("_________________________________");
+                dt_orfoot.Rows.Add("CUSTOMER SIGNATURE");
+                dt_orfoot.Rows.Add(" ");
             }
 
 
@@ -255,102 +255,94 @@ namespace RetailPOS.Customizations
             int x_offset = 0;
 
             ////////////PRINT HEADER HERE///////////
-            string business_name = cls_globalvariables.BusinessName;
-            Rectangle title_rect = new Rectangle(x_offset, y_offset, temp_width, 10);
+            Rectangle title_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             // DrawString returns the drawn height, so it is added; DrawStringDataTable returns the
             // y below the table, so it is assigned.
-            y_offset = y_offset + fncHardware.DrawString(g, business_name, fncHardware.font_Title, title_rect, fncHardware.brush_Black, fncHardware.format_center());
+            y_offset = y_offset + fncHardware.DrawString(g, cls_globalvariables.BusinessName, fncHardware.font_Title, title_rect, fncHardware.brush_Black, fncHardware.format_center());
 
 
-            string cconstants_address = cls_globalvariables.Address;
-            string cconstants_serial = cls_globalvariables.Serial;
-            string cconstants_min = cls_globalvariables.MIN;
-            string cconstants_acc = cls_globalvariables.Acc;
-            string cconstants_permitno = cls_globalvariables.PermitNo;
-            string cconstants_tin = cls_globalvariables.TIN;
+            DataTable dt_info = new DataTable();
+            dt_info.Columns.Add();
+            dt_info.Rows.Add(cls_globalvariables.Address);
+            dt_info.Rows.Add(cls_globalvariables.Serial);
+            dt_info.Rows.Add(cls_globalvariables.MIN);
+            dt_info.Rows.Add(cls_globalvariables.Acc);
+            dt_info.Rows.Add(cls_globalvariables.PermitNo);
+            dt_info.Rows.Add(cls_globalvariables.TIN);
 
-            DataTable dtFirst = new DataTable();
-            dtFirst.Columns.Add();
-            dtFirst.Rows.Add(cconstants_address);
-            dtFirst.Rows.Add(cconstants_serial);
-            dtFirst.Rows.Add(cconstants_min);
-            dtFirst.Rows.Add(cconstants_acc);
-            dtFirst.Rows.Add(cconstants_permitno);
-            dtFirst.Rows.Add(cconstants_tin);
-
-            List<Rectangle> rect_list = fncHardware.create_rect_list(x_offset, y_offset, temp_width);
+            List<Rectangle> rect_list = fncHardware.create_rect_list(x_offset, y_offset, receipt_width);
             List<StringFormat> sformats = fncHardware.create_stringformat_list(2);
             List<Font> fonts = fncHardware.create_font_list(3);
-            y_offset = fncHardware.DrawStringDataTable(g, dtFirst, fonts, rect_list, fncHardware.brush_Black, sformats);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_info, fonts, rect_list, fncHardware.brush_Black, sformats);
 
             // Each rule has 5 units of space above and below it.
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
-            DataTable dt2_computeX = new DataTable();
-            dt2_computeX.Columns.Add();
-            dt2_computeX.Columns.Add();
-            dt2_computeX.Columns.Add();
+            DataTable dt_itemheader = new DataTable();
+            dt_itemheader.Columns.Add();
+            dt_itemheader.Columns.Add();
+            dt_itemheader.Columns.Add();
 
 
-            dt2_computeX.Rows.Add("DESCRIPTION", "PRICE", "AMOUNT");
+            dt_itemheader.Rows.Add("DESCRIPTION", "PRICE", "AMOUNT");
             // 80 + 50 + 50 = 180, the receipt width.
-            List<Rectangle> rect_list2 = fncHardware.create_rect_list(x_offset, y_offset, 80, 50, 50);
-            List<StringFormat> sformats2 = fncHardware.create_stringformat_list(1, 2, 3);
-            List<Font> fonts2 = fncHardware.create_font_list(3, 3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt2_computeX, fonts2, rect_list2, fncHardware.brush_Black, sformats2);
+            List<Rectangle> rect_list_itemheader = fncHardware.create_rect_list(x_offset, y_offset, 80, 50, 50);
+            List<StringFormat> sformats_itemheader = fncHardware.create_stringformat_list(1, 2, 3);
+            List<Font> fonts_itemheader = fncHardware.create_font_list(3, 3, 3);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_itemheader, fonts_itemheader, rect_list_itemheader, fncHardware.brush_Black, sformats_itemheader);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
             //list of rect about to be printed
-            List<Rectangle> rect_list3 = fncHardware.create_rect_list(x_offset, y_offset, 40, 70, 70);
+            List<Rectangle> rect_list_items = fncHardware.create_rect_list(x_offset, y_offset, 40, 70, 70);
             // The item row columns are 40 + 70 + 70 = 180, for quantity, price and amount; the
             // name goes on its own full-width line above each row.
-            List<StringFormat> sformats3 = fncHardware.create_stringformat_list(3, 3, 3);
-            List<Font> fonts3 = fncHardware.create_font_list(3, 3, 3);
+            List<StringFormat> sformats_items = fncHardware.create_stringformat_list(3, 3, 3);
+            List<Font> fonts_items = fncHardware.create_font_list(3, 3, 3);
 
 
-            //table 3
-            List<Rectangle> _rect_list = fncHardware.create_rect_list(x_offset, y_offset, 180); //just to determine y offset position of string so it doesnt print below 2nd datatable
-            y_offset = JMF57mm_DrawStringDataTable(g, dt1, dt1_prodnames, fonts3, rect_list3, _rect_list, fncHardware.brush_Black, sformats3);
+            //items
+            List<Rectangle> rect_list_prodname = fncHardware.create_rect_list(x_offset, y_offset, 180); //just to determine y offset position of string so it doesnt print below 2nd datatable
+            y_offset = JNF57mm_DrawStringDataTable(g, dt_items, dt_prodnames, fonts_items, rect_list_items, rect_list_prodname, fncHardware.brush_Black, sformats_items);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
-            //4th table
-            List<Rectangle> rect_list4 = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
-            List<StringFormat> sformats4 = fncHardware.create_stringformat_list(1, 1);
-            List<Font> fonts4 = fncHardware.create_font_list(3, 3);
+            //item count
+            List<Rectangle> rect_list_itemcount = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
+            List<StringFormat> sformats_itemcount = fncHardware.create_stringformat_list(1, 1);
+            List<Font> fonts_itemcount = fncHardware.create_font_list(3, 3);
 
 
-            DataTable dt4 = new DataTable();
-            dt4.Columns.Add();
-            dt4.Columns.Add();
+            DataTable dt_itemcount = new DataTable();
+            dt_itemcount.Columns.Add();
+            dt_itemcount.Columns.Add();
             // ITEM counts product lines, while QTY sums their quantities.
-            dt4.Rows.Add("ITEM = " + tran.get_productlist().get_productlist().Count, "QTY = " + tran.get_productlist().get_totalqty());
-            y_offset = fncHardware.DrawStringDataTable(g, dt4, fonts4, rect_list4, fncHardware.brush_Black, sformats4);
+            dt_itemcount.Rows.Add("ITEM = " + tran.get_productlist().get_productlist().Count, "QTY = " + tran.get_productlist().get_totalqty());
+            y_offset = fncHardware.DrawStringDataTable(g, dt_itemcount, fonts_itemcount, rect_list_itemcount, fncHardware.brush_Black, sformats_itemcount);
 
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
 
-            DataTable dt5 = new DataTable();
-            dt5.Columns.Add();
-            dt5.Columns.Add();
-            dt5.Rows.Add("SUBTOTAL", TOTALAMOUNT.ToString("N2"));
-            List<Rectangle> rect_list5 = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
-            List<Font> fonts5 = fncHardware.create_font_list(3, 3);
-            List<StringFormat> sformats5 = fncHardware.create_stringformat_list(1, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt5, fonts5, rect_list5, fncHardware.brush_Black, sformats5);
+            DataTable dt_subtotal = new DataTable();
+            dt_subtotal.Columns.Add();
+            dt_subtotal.Columns.Add();
+            dt_subtotal.Rows.Add("SUBTOTAL", TOTALAMOUNT.ToString("N2"));
+            List<Rectangle> rect_list_subtotal = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
+            List<Font> fonts_subtotal = fncHardware.create_font_list(3, 3);
+            List<StringFormat> sformats_subtotal = fncHardware.create_stringformat_list(1, 3);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_subtotal, fonts_subtotal, rect_list_subtotal, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -367,11 +359,11 @@ namespace RetailPOS.Customizations
             dt_sales.Rows.Add("OTHER TAX +:", "0.00");
             // 110 + 70 = 180; this reuses the subtotal's two-column fonts and formats.
             List<Rectangle> rect_list_sales = fncHardware.create_rect_list(x_offset, y_offset, 110, 70);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_sales, fonts5, rect_list_sales, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_sales, fonts_subtotal, rect_list_sales, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 3;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -379,13 +371,13 @@ namespace RetailPOS.Customizations
             dt_amountdue.Columns.Add();
             dt_amountdue.Columns.Add();
             dt_amountdue.Rows.Add("Amount Due:", TOTALAMOUNT.ToString("N2"));
-            List<Rectangle> rect_list_amountdue = fncHardware.create_rect_list(x_offset, y_offset, dc);
+            List<Rectangle> rect_list_amountdue = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
             List<Font> fonts_amountdue = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_amountdue, fonts_amountdue, rect_list_amountdue, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_amountdue, fonts_amountdue, rect_list_amountdue, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 3;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -395,17 +387,17 @@ namespace RetailPOS.Customizations
             dt_payheader.Rows.Add("PAYMENT DESC", "AMT TENDERED");
             List<Rectangle> rect_list_payheader = fncHardware.create_rect_list(x_offset, y_offset, 90, 90);
             List<Font> fonts_payheader = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_payheader, fonts_payheader, rect_list_payheader, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_payheader, fonts_payheader, rect_list_payheader, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
             List<Rectangle> rect_list_payments = fncHardware.create_rect_list(x_offset, y_offset, 110, 70);
             List<Font> fonts_payments = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt2, fonts_payments, rect_list_payments, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_payments, fonts_payments, rect_list_payments, fncHardware.brush_Black, sformats_subtotal);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
@@ -413,20 +405,20 @@ namespace RetailPOS.Customizations
             dt_totalpaid.Columns.Add();
             dt_totalpaid.Columns.Add();
             dt_totalpaid.Rows.Add("TOTAL AMOUNT PAID", TOTALPAYMENT.ToString("N2"));
-            List<Rectangle> rect_list_totalpaid = fncHardware.create_rect_list(x_offset, y_offset, dc);
+            List<Rectangle> rect_list_totalpaid = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
             List<Font> fonts_totalpaid = fncHardware.create_font_list(3, 3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_totalpaid, fonts_totalpaid, rect_list_totalpaid, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_totalpaid, fonts_totalpaid, rect_list_totalpaid, fncHardware.brush_Black, sformats_subtotal);
 
-            List<Rectangle> rect_list_change = fncHardware.create_rect_list(x_offset, y_offset, dc);
+            List<Rectangle> rect_list_change = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
             List<Font> fonts_change = fncHardware.create_font_list(2, 2);
-            y_offset = fncHardware.DrawStringDataTable(g, dt3, fonts_change, rect_list_change, fncHardware.brush_Black, sformats5);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_change, fonts_change, rect_list_change, fncHardware.brush_Black, sformats_subtotal);
 
 
-            Rectangle datetime_rect = new Rectangle(x_offset, y_offset, temp_width, 10);
+            Rectangle datetime_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             // The time printed is the clock at printing, not the transaction time, so a reprint
             // shows when it was reprinted.
             y_offset = y_offset + fncHardware.DrawString(g, "DATE TIME : " + DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss"), fncHardware.font_Content, datetime_rect, fncHardware.brush_Black, fncHardware.format_left());
-            Rectangle si_rect = new Rectangle(x_offset, y_offset, temp_width, 10);
+            Rectangle si_rect = new Rectangle(x_offset, y_offset, receipt_width, 10);
             y_offset = y_offset + fncHardware.DrawString(g, "S.I. NO. : " + tran.getORnumber(), fncHardware.font_Content, si_rect, fncHardware.brush_Black, fncHardware.format_left());
 
 
@@ -435,8 +427,8 @@ namespace RetailPOS.Customizations
             dt_cashier.Columns.Add();
             dt_cashier.Rows.Add("CASHIER:", tran.getclerk().getfullname());
             dt_cashier.Rows.Add("TERMINAL: ", cls_globalvariables.Terminal);
-            List<Rectangle> rect_list_cashier = fncHardware.create_rect_list(x_offset, y_offset, dc);
-            y_offset = fncHardware.DrawStringDataTable(g, dt_cashier, fonts_change, rect_list_cashier, fncHardware.brush_Black, sformats5);
+            List<Rectangle> rect_list_cashier = fncHardware.create_rect_list(x_offset, y_offset, col_widths);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_cashier, fonts_change, rect_list_cashier, fncHardware.brush_Black, sformats_subtotal);
 
 
             DataTable dt_status = new DataTable();
@@ -451,18 +443,18 @@ namespace RetailPOS.Customizations
                 dt_status.Rows.Add("REPRINTED RECEIPT!");
             }
             List<StringFormat> sformats_status = fncHardware.create_stringformat_list(2);
-            List<Rectangle> rect_list_status = fncHardware.create_rect_list(0, y_offset, temp_width);
+            List<Rectangle> rect_list_status = fncHardware.create_rect_list(0, y_offset, receipt_width);
             List<Font> fonts_status = fncHardware.create_font_list(4);
             y_offset = fncHardware.DrawStringDataTable(g, dt_status, fonts_status, rect_list_status, fncHardware.brush_Black, sformats_status);
             y_offset = y_offset + 5;
-            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, temp_width * cls_globalvariables.previewmul, y_offset);
+            g.DrawLine(new Pen(fncHardware.brush_Black), x_offset, y_offset, receipt_width * cls_globalvariables.previewmul, y_offset);
             y_offset = y_offset + 5;
 
 
-            List<Rectangle> rect_list_foot = fncHardware.create_rect_list(x_offset, y_offset, temp_width);
+            List<Rectangle> rect_list_foot = fncHardware.create_rect_list(x_offset, y_offset, receipt_width);
             List<StringFormat> sformats_foot = fncHardware.create_stringformat_list(2);
             List<Font> fonts_foot = fncHardware.create_font_list(3);
-            y_offset = fncHardware.DrawStringDataTable(g, dt5_orfoot, fonts_foot, rect_list_foot, fncHardware.brush_Black, sformats_foot);
+            y_offset = fncHardware.DrawStringDataTable(g, dt_orfoot, fonts_foot, rect_list_foot, fncHardware.brush_Black, sformats_foot);
 
             // Reset so the next render on the printer draws rules at plain width.
             cls_globalvariables.previewmul = 1;
@@ -477,7 +469,7 @@ namespace RetailPOS.Customizations
         /// printed, the paper cut, and null returned.
         /// </summary>
         public static Graphics JNF57mm_render_reading(PrintPageEventArgs e, Bitmap bmp, int type,
-                                                                    DateTime datetime_d,
+                                                                    DateTime readdate,
                                                                     DataRow dr_summary, DataRow dr_cashflow)
         {
             // dr_summary needs every column read below. A DBNull in a numeric column makes
@@ -515,11 +507,11 @@ namespace RetailPOS.Customizations
             dt_info.Rows.Add(cls_globalvariables.Acc);
             dt_info.Rows.Add(cls_globalvariables.PermitNo);
 
-            DataTable dt_info3 = new DataTable();
-            dt_info3.Columns.Add();
-            dt_info3.Rows.Add("For the day of " + datetime_d.ToString("MM-dd-yyyy"));
-            dt_info3.Rows.Add("Running day: " + datetime_d.ToString("MM-dd-yyyy HH:mm:ss"));
-            dt_info3.Rows.Add("TERMINAL: " + cls_globalvariables.Terminal);
+            DataTable dt_day = new DataTable();
+            dt_day.Columns.Add();
+            dt_day.Rows.Add("For the day of " + readdate.ToString("MM-dd-yyyy"));
+            dt_day.Rows.Add("Running day: " + readdate.ToString("MM-dd-yyyy HH:mm:ss"));
+            dt_day.Rows.Add("TERMINAL: " + cls_globalvariables.Terminal);
 
             // This is written before the info tables, so the rule falls between the business name
             // and the address block.
@@ -561,18 +553,18 @@ namespace RetailPOS.Customizations
             decimal seniordisc = (seniorsaleinc / (1.0M - cls_globalvariables.senior)) * cls_globalvariables.senior;
 
             // PAYMENTS SUMMARY
-            decimal payid01 = Convert.ToDecimal(dr_summary["cash"]);
-            decimal payid10 = Convert.ToDecimal(dr_summary["bankcheque"]);
-            decimal payid02 = Convert.ToDecimal(dr_summary["creditcard"]);
-            decimal payid04 = Convert.ToDecimal(dr_summary["debitcard"]);
-            decimal payid07 = Convert.ToDecimal(dr_summary["giftcheque"]);
+            decimal cash = Convert.ToDecimal(dr_summary["cash"]);
+            decimal bankcheque = Convert.ToDecimal(dr_summary["bankcheque"]);
+            decimal creditcard = Convert.ToDecimal(dr_summary["creditcard"]);
+            decimal debitcard = Convert.ToDecimal(dr_summary["debitcard"]);
+            decimal giftcheque = Convert.ToDecimal(dr_summary["giftcheque"]);
 
-            decimal endppoints = Convert.ToDecimal(dr_cashflow["end"]);
+            decimal endcash = Convert.ToDecimal(dr_cashflow["end"]);
             decimal pickup = Convert.ToDecimal(dr_cashflow["pickup"]);
-            decimal beginpoints = Convert.ToDecimal(dr_cashflow["begin"]);
+            decimal begincash = Convert.ToDecimal(dr_cashflow["begin"]);
 
 
-            decimal diffpoints = (endppoints + pickup) - beginpoints - payid01;
+            decimal cashdiff = (endcash + pickup) - begincash - cash;
 
 
             decimal totalvoidcount = Convert.ToDecimal(dr_summary["total_void_qty"]);
@@ -595,7 +587,7 @@ namespace RetailPOS.Customizations
 
             // A new StringAlignment[1] holds Near, the enum's default, so these lines are
             // left-aligned.
-            p.WriteTable(dt_info3, new StringAlignment[1], new int[] { p.StringWidth });
+            p.WriteTable(dt_day, new StringAlignment[1], new int[] { p.StringWidth });
 
             p.WriteRepeatingCharacterLine('-');
 
@@ -629,27 +621,27 @@ namespace RetailPOS.Customizations
             dt_collection.Columns.Add();
             dt_collection.Columns.Add();
             dt_collection.Rows.Add("COLLECTION:", "  ");
-            if (payid01 != 0)
+            if (cash != 0)
             {
-                dt_collection.Rows.Add("CASH", payid01.ToString("N2"));
+                dt_collection.Rows.Add("CASH", cash.ToString("N2"));
             }
-            if (payid02 != 0)
+            if (creditcard != 0)
             {
-                dt_collection.Rows.Add("CREDIT CARD", payid02.ToString("N2"));
+                dt_collection.Rows.Add("CREDIT CARD", creditcard.ToString("N2"));
             }
-            if (payid04 != 0)
+            if (debitcard != 0)
             {
-                dt_collection.Rows.Add("DEBIT CARD", payid04.ToString("N2"));
+                dt_collection.Rows.Add("DEBIT CARD", debitcard.ToString("N2"));
             }
-            if (payid10 != 0)
+            if (bankcheque != 0)
             {
-                dt_collection.Rows.Add("BANK CHEQUE", payid10.ToString("N2"));
+                dt_collection.Rows.Add("BANK CHEQUE", bankcheque.ToString("N2"));
             }
-            if (payid07 != 0)
+            if (giftcheque != 0)
             {
-                dt_collection.Rows.Add("GIFT CHEQUE", payid07.ToString("N2"));
+                dt_collection.Rows.Add("GIFT CHEQUE", giftcheque.ToString("N2"));
             }
-            decimal totalcollection = payid01 + payid02 + payid04 + payid10 + payid07;
+            decimal totalcollection = cash + creditcard + debitcard + bankcheque + giftcheque;
             dt_collection.Rows.Add("     TOTAL(B)", totalcollection.ToString("N2"));
             p.WriteTable(dt_collection, new StringAlignment[] { StringAlignment.Near, StringAlignment.Far }, new int[] { p.StringWidth / 2, p.StringWidth / 2 });
             p.WriteRepeatingCharacterLine('-');
@@ -671,17 +663,17 @@ namespace RetailPOS.Customizations
             dt_totals.Rows.Add("NEW GRAND TTL", newgrandtotal.ToString("N2"));
             p.WriteTable(dt_totals, new StringAlignment[] { StringAlignment.Near, StringAlignment.Far }, new int[] { p.StringWidth / 2, p.StringWidth / 2 });
 
-            DataTable dt_info4 = new DataTable();
+            DataTable dt_footer = new DataTable();
 
-            dt_info4.Columns.Add();
-            dt_info4.Rows.Add(" ");
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter1);
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter2);
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter3);
-            dt_info4.Rows.Add(cls_globalvariables.OrFooter4);
-            dt_info4.Rows.Add(" ");
-            dt_info4.Rows.Add("***End of report***");
-            p.WriteTable(dt_info4, new StringAlignment[] { StringAlignment.Center }, new int[] { p.StringWidth });
+            dt_footer.Columns.Add();
+            dt_footer.Rows.Add(" ");
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter1);
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter2);
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter3);
+            dt_footer.Rows.Add(cls_globalvariables.OrFooter4);
+            dt_footer.Rows.Add(" ");
+            dt_footer.Rows.Add("***End of report***");
+            p.WriteTable(dt_footer, new StringAlignment[] { StringAlignment.Center }, new int[] { p.StringWidth });
 
             cls_globalvariables.previewmul = 1;
             if (e != null || bmp != null)
@@ -695,47 +687,47 @@ namespace RetailPOS.Customizations
 
 
         /// <summary>
-        /// Draws each row of dt as two lines. First comes the dt2 row with the same index, across
+        /// Draws each row of dt as two lines. First comes the dt_names row with the same index, across
         /// rect_prodname[0] using font_list[0]; then dt's cells side by side, with that line as
-        /// tall as its tallest cell. dt2 needs at least as many rows as dt. Returns the absolute y
+        /// tall as its tallest cell. dt_names needs at least as many rows as dt. Returns the absolute y
         /// below the last row.
         /// </summary>
-        public static int JMF57mm_DrawStringDataTable(Graphics g,
-                                                        DataTable dt, DataTable dt2, List<Font> font_list,
+        public static int JNF57mm_DrawStringDataTable(Graphics g,
+                                                        DataTable dt, DataTable dt_names, List<Font> font_list,
                                                        List<Rectangle> rect_list,
                                                        List<Rectangle> rect_prodname,
                                                        SolidBrush sb, List<StringFormat> sf_list)
         {
-            List<StringFormat> sf = fncHardware.create_stringformat_list(1);
+            List<StringFormat> sf_name = fncHardware.create_stringformat_list(1);
 
 
-            int cc = rect_list.Count;
+            int col_count = rect_list.Count;
             // Both lines of a row advance from rect_list[0].Y, so rect_prodname and rect_list
             // should start at the same y.
             int y_offset = rect_list[0].Y;
-            int p = 0;
-            int k = 0;
-            int j = 0;
+            int cell_height = 0;
+            int row_height = 0;
+            int name_row = 0;
             foreach (DataRow dr in dt.Rows)
             {
-                p = 0;
-                k = 0;
-                Rectangle rect2 = rect_prodname[0];
-                rect2.Y = y_offset;
-                y_offset = y_offset + fncHardware.DrawString(g, dt2.Rows[j][0].ToString(), font_list[0], rect2, sb, sf[0]);
-                j += 1;
+                cell_height = 0;
+                row_height = 0;
+                Rectangle rect_name = rect_prodname[0];
+                rect_name.Y = y_offset;
+                y_offset = y_offset + fncHardware.DrawString(g, dt_names.Rows[name_row][0].ToString(), font_list[0], rect_name, sb, sf_name[0]);
+                name_row += 1;
 
-                for (int i = 0; i < cc; i++)
+                for (int i = 0; i < col_count; i++)
                 {
                     Rectangle rect = rect_list[i];
                     rect.Y = y_offset;
-                    p = fncHardware.DrawString(g, dr[i].ToString(), font_list[i], rect, sb, sf_list[i]);
-                    if (p > k)
+                    cell_height = fncHardware.DrawString(g, dr[i].ToString(), font_list[i], rect, sb, sf_list[i]);
+                    if (cell_height > row_height)
                     {
-                        k = p;
+                        row_height = cell_height;
                     }
                 }
-                y_offset += k;
+                y_offset += row_height;
             }
             return y_offset;
         }
@@ -748,11 +740,11 @@ namespace RetailPOS.Customizations
         /// </summary>
         public static Graphics printpage_receipt_lq310(object sender, System.Drawing.Printing.PrintPageEventArgs e, Bitmap bmp, cls_POSTransaction tran, bool isvoid, bool isreprint)
         {
-            // pageSize is the vertical step from one page to the next, while pageHeight serves as
+            // pageSize is the vertical step from one page to the next, while pageWidth serves as
             // the full line width for column splits and rules.
             int pageSize = 550;
             pages = 0;
-            int pageHeight = 760;
+            int pageWidth = 760;
             int x = 0;
             int y = 0;
 
@@ -762,14 +754,14 @@ namespace RetailPOS.Customizations
 
             #region " TABLE 1 "
 
-            DataTable dt1 = new DataTable();
+            DataTable dt = new DataTable();
 
-            dt1.Columns.Add("");
-            dt1.Columns.Add("");
-            dt1.Columns.Add("");
+            dt.Columns.Add("");
+            dt.Columns.Add("");
+            dt.Columns.Add("");
 
             // Splitting 760 by 9/24, 7/24 and 8/24 gives 285, 221 and 253 after integer division.
-            List<Rectangle> rect_list = fncHardware.create_rect_list(x, y, pageHeight * 9 / 24, pageHeight * 7 / 24, pageHeight * 8 / 24).ToList();
+            List<Rectangle> rect_list = fncHardware.create_rect_list(x, y, pageWidth * 9 / 24, pageWidth * 7 / 24, pageWidth * 8 / 24).ToList();
 
             List<Font> fonts = create_font_list(3, 3, 3);
 
@@ -823,23 +815,23 @@ namespace RetailPOS.Customizations
             }
 
 
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "Sold To : " + name,
                 "Cashier  : " + tran.getclerk().getfullname(),
                 "Date     : " + tran.getdatetime().ToShortDateString() + " " + tran.getdatetime().ToLongTimeString()
             );
 
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "Tel #   : " + tel,
                 "Terms    : ",
                 "Trans #  : " + fncHardware.format_transactionno(tran.gettransactionno())
             );
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "Address : " + address,
                 "Salesman : " + tran.getsalesman().getfullname(),
                 "Terminal : " + cls_globalvariables.Terminal
             );
-            dt1.Rows.Add(
+            dt.Rows.Add(
                 "TIN     : " + tin,
                 "",
                 ""
@@ -848,104 +840,104 @@ namespace RetailPOS.Customizations
             // The customer block is drawn here only to measure its height; y is 0, so the returned
             // y is the height. Clear then wipes the page, and the block is drawn for real in each
             // page's header.
-            int old_y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats) - y;
+            int customerHeight = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats) - y;
             e.Graphics.Clear(Color.White);
 
 
             // The item heading starts 103 units plus the measured customer block height below the
             // page top.
-            y = 103 + old_y;
+            y = 103 + customerHeight;
 
 
-            dt1 = new DataTable();
+            dt = new DataTable();
 
-            dt1.Columns.Add();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
+            dt.Columns.Add();
+            dt.Columns.Add();
+            dt.Columns.Add();
+            dt.Columns.Add();
 
-            rect_list = fncHardware.create_rect_list(x, y, pageHeight / 12, pageHeight * 4 / 6, pageHeight * 3 / 12).ToList();
+            rect_list = fncHardware.create_rect_list(x, y, pageWidth / 12, pageWidth * 4 / 6, pageWidth * 3 / 12).ToList();
             fonts = create_font_list(2, 2, 2);
             sformats = fncHardware.create_stringformat_list(1, 1, 3).ToList();
 
-            dt1.Rows.Add("QTY", "DESCRIPTION", "AMOUNT");
+            dt.Rows.Add("QTY", "DESCRIPTION", "AMOUNT");
 
-            y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+            y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
-            dt1.Clear();
+            dt.Clear();
 
             fonts = create_font_list(3, 3, 3);
 
-            foreach (cls_product t in tran.get_productlist().get_productlist())
+            foreach (cls_product product in tran.get_productlist().get_productlist())
             {
-                string prod_desc = t.getProductName();
+                string prod_desc = product.getProductName();
 
                 // Items with wid 1 or 2 print without the "@P... ea" unit price.
-                if (t.getWid() != 1 && t.getWid() != 2)
+                if (product.getWid() != 1 && product.getWid() != 2)
                 {
-                    prod_desc = prod_desc + " @P" + t.getPrice().ToString("N2") + "ea";
+                    prod_desc = prod_desc + " @P" + product.getPrice().ToString("N2") + "ea";
                 }
 
-                dt1.Rows.Add(
-                   t.getQty().ToString("G29"),
+                dt.Rows.Add(
+                   product.getQty().ToString("G29"),
                    prod_desc,
-                   t.getAmount().ToString("N2")
+                   product.getAmount().ToString("N2")
                );
 
                 // A nonzero original price is required, which keeps the percentage from dividing
                 // by zero. Example: original 100.00 and price 80.00 print "(P100.00 - 20.00%)".
-                if (t.getPrice() != t.getOrigPrice() && t.getOrigPrice() != 0 && cls_globalvariables.DiscountDetails)
+                if (product.getPrice() != product.getOrigPrice() && product.getOrigPrice() != 0 && cls_globalvariables.DiscountDetails)
                 {//DISC DETAIL
-                    dt1.Rows.Add(
+                    dt.Rows.Add(
                         "",
-                        "(P" + t.getOrigPrice().ToString("N2") + " - " + ((1 - (t.getPrice() / t.getOrigPrice())) * 100).ToString("N2") + "%)",
+                        "(P" + product.getOrigPrice().ToString("N2") + " - " + ((1 - (product.getPrice() / product.getOrigPrice())) * 100).ToString("N2") + "%)",
                         ""
                     );
                 }
 
                 // A negative quantity marks a refund line. The log entry is written every time the
                 // invoice is printed, reprints included.
-                if (t.getQty() < 0)
+                if (product.getQty() < 0)
                 {
-                    dt1.Rows.Add("", "ITEM REFUND!", "");
+                    dt.Rows.Add("", "ITEM REFUND!", "");
                     //LOG 17 -- ITEM REFUND PRINTED
                     cls.LOGS.LOG_PRINT(moduletest.mt.logprint_itemrefunded);
                 }
             }//next each item
 
 
-            int jy = y;
-            // Body height per page. With y = 103 + old_y and a limit of 269 - old_y, old_y cancels
-            // out. Item rows therefore end at most 372 units plus the heading row below the page
-            // top, above the fixed rule at 390.
-            int pageSize2 = (269 - old_y);
+            int bodyTop = y;
+            // Body height per page. With y = 103 + customerHeight and a limit of 269 -
+            // customerHeight, customerHeight cancels out. Item rows therefore end at most 372 units
+            // plus the heading row below the page top, above the fixed rule at 390.
+            int bodyHeight = (269 - customerHeight);
 
             // char length: 5, 20, 12
-            rect_list = fncHardware.create_rect_list(x, jy, pageHeight / 12, pageHeight * 4 / 6, pageHeight * 3 / 12).ToList();
-            y = DrawStringDataTablePaginated(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats, x, jy,
-                            new int[] { pageHeight / 12, pageHeight * 4 / 6, pageHeight * 3 / 12 },
-                            pageSize2, pageSize, jy);
+            rect_list = fncHardware.create_rect_list(x, bodyTop, pageWidth / 12, pageWidth * 4 / 6, pageWidth * 3 / 12).ToList();
+            y = DrawStringDataTablePaginated(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats, x, bodyTop,
+                            new int[] { pageWidth / 12, pageWidth * 4 / 6, pageWidth * 3 / 12 },
+                            bodyHeight, pageSize, bodyTop);
 
             // char length: 5, 35, 20
-            rect_list = fncHardware.create_rect_list(x, y, pageHeight / 12, pageHeight * 7 / 12, pageHeight * 4 / 12).ToList();
+            rect_list = fncHardware.create_rect_list(x, y, pageWidth / 12, pageWidth * 7 / 12, pageWidth * 4 / 12).ToList();
 
             fonts = create_font_list(2, 2, 2);
 
-            dt1.Clear();
-            dt1.Rows.Add(tran.get_productlist().get_totalqty().ToString("G29"), " ***** NOTHING FOLLOWS *****",
+            dt.Clear();
+            dt.Rows.Add(tran.get_productlist().get_totalqty().ToString("G29"), " ***** NOTHING FOLLOWS *****",
                 "AMOUNT DUE: " + tran.get_productlist().get_totalsale().ToString("N2").PadLeft(12));
 
             // Converts the absolute y to a position on the last page. Example: pages 2, y 700 and
             // pageSize 550 give 150.
-            int pos = y - ((pages - 1) * pageSize);
-            // This uses the same pageOffset jy as the items, so any overflow from this row lands
+            int lastPageY = y - ((pages - 1) * pageSize);
+            // This uses the same pageOffset bodyTop as the items, so any overflow from this row lands
             // at the same body top on the next page.
-            y = DrawStringDataTablePaginated(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats, x, jy,
-                     new int[] { pageHeight / 12, pageHeight * 7 / 12, pageHeight * 4 / 12 },
-                    pageSize2, pageSize, pos);
+            y = DrawStringDataTablePaginated(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats, x, bodyTop,
+                     new int[] { pageWidth / 12, pageWidth * 7 / 12, pageWidth * 4 / 12 },
+                    bodyHeight, pageSize, lastPageY);
 
-            int y2 = y;
-            int x2 = 0;
+            int totalsY = y;
+            int totalsX = 0;
 
 
 
@@ -953,34 +945,34 @@ namespace RetailPOS.Customizations
 
             #region " TABLE 2 "
 
-            dt1 = new DataTable();
-            dt1.Columns.Add();
-            dt1.Columns.Add();
+            dt = new DataTable();
+            dt.Columns.Add();
+            dt.Columns.Add();
 
-            List<Rectangle> rect_list2 = fncHardware.create_rect_list(x2, y2, pageHeight / 5, pageHeight / 5).ToList();
-            List<Font> fonts2 = create_font_list(3, 3);
-            List<StringFormat> sformats2 = fncHardware.create_stringformat_list(1, 3);
+            List<Rectangle> rect_list_totals = fncHardware.create_rect_list(totalsX, totalsY, pageWidth / 5, pageWidth / 5).ToList();
+            List<Font> fonts_totals = create_font_list(3, 3);
+            List<StringFormat> sformats_totals = fncHardware.create_stringformat_list(1, 3);
 
             // The vatable sale with VAT taken out, rounded half away from zero to cents. Example
             // at a rate of 0.12: 1120.00 / 1.12 = 1000.00.
-            decimal vatCustomer = Math.Round((tran.get_productlist().get_vatablesale() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
+            decimal vatableSaleNet = Math.Round((tran.get_productlist().get_vatablesale() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
 
-            decimal nonvatCustomer = Math.Round((tran.get_productlist().get_vatablereturn() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
+            decimal vatableReturnNet = Math.Round((tran.get_productlist().get_vatablereturn() / (1.0M + cls_globalvariables.vat)), 2, MidpointRounding.AwayFromZero);
 
-            decimal total_cust_sale = vatCustomer + nonvatCustomer;
+            decimal vatableNet = vatableSaleNet + vatableReturnNet;
 
-            dt1.Rows.Add("Vatable Sales :", total_cust_sale.ToString("N2"));
-            dt1.Rows.Add("Vat-Exempt Sales :", tran.get_productlist().get_subtotal_nonvat().ToString("N2"));
-            dt1.Rows.Add("Zero-Rated Sales :", tran.get_productlist().get_zeroratedsale().ToString("N2"));
+            dt.Rows.Add("Vatable Sales :", vatableNet.ToString("N2"));
+            dt.Rows.Add("Vat-Exempt Sales :", tran.get_productlist().get_subtotal_nonvat().ToString("N2"));
+            dt.Rows.Add("Zero-Rated Sales :", tran.get_productlist().get_zeroratedsale().ToString("N2"));
             // VAT is what remains of the VAT-inclusive subtotal after the net amount. With a
             // subtotal of 1120.00 and 1000.00 net, it is 120.00.
-            dt1.Rows.Add("12% VAT :", (tran.get_productlist().get_subtotal_vat() - total_cust_sale).ToString("N2"));
+            dt.Rows.Add("12% VAT :", (tran.get_productlist().get_subtotal_vat() - vatableNet).ToString("N2"));
 
-            int x3 = pageHeight / 2;
+            int paymentsX = pageWidth / 2;
 
-            List<Rectangle> rect_list3 = fncHardware.create_rect_list(x3, y2, pageHeight / 4, pageHeight / 4).ToList();
-            List<Font> fonts3 = create_font_list(3, 3);
-            List<StringFormat> sformats3 = fncHardware.create_stringformat_list(1, 3);
+            List<Rectangle> rect_list_payments = fncHardware.create_rect_list(paymentsX, totalsY, pageWidth / 4, pageWidth / 4).ToList();
+            List<Font> fonts_payments = create_font_list(3, 3);
+            List<StringFormat> sformats_payments = fncHardware.create_stringformat_list(1, 3);
 
 
             decimal pymtCash = tran.getpayments().get_cash();
@@ -1000,10 +992,10 @@ namespace RetailPOS.Customizations
             decimal change = tran.get_changeamount();
 
 
-            DataTable dt3 = new DataTable();
+            DataTable dt_payments = new DataTable();
 
-            dt3.Columns.Add();
-            dt3.Columns.Add();
+            dt_payments.Columns.Add();
+            dt_payments.Columns.Add();
 
             // Cash always adds one, even when no cash was taken, and each card, gift cheque or
             // custom block adds two. Any other tender therefore brings the count to two and prints
@@ -1011,25 +1003,25 @@ namespace RetailPOS.Customizations
             int lineItemCount = 0;
 
 
-            dt3.Rows.Add("-----PAYMENTS-----", "");
+            dt_payments.Rows.Add("-----PAYMENTS-----", "");
             if (pymtCash != 0)
             {
-                dt3.Rows.Add("Cash:", pymtCash.ToString("N2"));
+                dt_payments.Rows.Add("Cash:", pymtCash.ToString("N2"));
             }
             lineItemCount++;
             if (pymtCreditAmt != 0 || tran.getpayments().get_creditcard().Count > 0)
             {
-                dt3.Rows.Add("Credit Card(s):", pymtCreditAmt.ToString("N2"));
+                dt_payments.Rows.Add("Credit Card(s):", pymtCreditAmt.ToString("N2"));
                 lineItemCount++;
                 // Prints one block per card: name and amount, holder, number, expiry as MM-yyyy
                 // and approval code. One log entry is written per card printed.
                 foreach (cls_cardinfo ccardinfo in tran.getpayments().get_creditcard())
                 {
-                    dt3.Rows.Add(ccardinfo.getcardname().ToString(), ccardinfo.getamount().ToString("N2"));
-                    dt3.Rows.Add("    Card Holder: ", ccardinfo.getname().ToString());
-                    dt3.Rows.Add("    Card No: ", ccardinfo.getcardno().ToString());
-                    dt3.Rows.Add("    Expiry Date: ", ccardinfo.getexpdate().ToString("MM-yyyy"));
-                    dt3.Rows.Add("    Approval Code: ", ccardinfo.getapprovalcode().ToString());
+                    dt_payments.Rows.Add(ccardinfo.getcardname().ToString(), ccardinfo.getamount().ToString("N2"));
+                    dt_payments.Rows.Add("    Card Holder: ", ccardinfo.getname().ToString());
+                    dt_payments.Rows.Add("    Card No: ", ccardinfo.getcardno().ToString());
+                    dt_payments.Rows.Add("    Expiry Date: ", ccardinfo.getexpdate().ToString("MM-yyyy"));
+                    dt_payments.Rows.Add("    Approval Code: ", ccardinfo.getapprovalcode().ToString());
 
                     //LOG 18 -- CARD INFO
                     cls.LOGS.LOG_PRINT(moduletest.mt.logprint_cardinfoprinted);
@@ -1038,15 +1030,15 @@ namespace RetailPOS.Customizations
             }
             if (pymtDebitAmt != 0 || tran.getpayments().get_debitcard().Count > 0)
             {
-                dt3.Rows.Add("Debit Card(s):", pymtDebitAmt.ToString("N2"));
+                dt_payments.Rows.Add("Debit Card(s):", pymtDebitAmt.ToString("N2"));
                 lineItemCount++;
                 foreach (cls_cardinfo dcardinfo in tran.getpayments().get_debitcard())
                 {
-                    dt3.Rows.Add(dcardinfo.getcardname().ToString(), dcardinfo.getamount().ToString("N2"));
-                    dt3.Rows.Add("    Card Holder: ", dcardinfo.getname().ToString());
-                    dt3.Rows.Add("    Card No: ", dcardinfo.getcardno().ToString());
-                    dt3.Rows.Add("    Expiry Date: ", dcardinfo.getexpdate().ToString("MM-yyyy"));
-                    dt3.Rows.Add("    Approval Code: ", dcardinfo.getapprovalcode().ToString());
+                    dt_payments.Rows.Add(dcardinfo.getcardname().ToString(), dcardinfo.getamount().ToString("N2"));
+                    dt_payments.Rows.Add("    Card Holder: ", dcardinfo.getname().ToString());
+                    dt_payments.Rows.Add("    Card No: ", dcardinfo.getcardno().ToString());
+                    dt_payments.Rows.Add("    Expiry Date: ", dcardinfo.getexpdate().ToString("MM-yyyy"));
+                    dt_payments.Rows.Add("    Approval Code: ", dcardinfo.getapprovalcode().ToString());
 
                     //LOG 18 -- CARD INFO
                     cls.LOGS.LOG_PRINT(moduletest.mt.logprint_cardinfoprinted);
@@ -1055,132 +1047,132 @@ namespace RetailPOS.Customizations
             }
             if (pymtCheque != 0 || tran.getpayments().get_giftcheque().Count + tran.getpayments().get_giftchequenew().Count > 0)
             {
-                dt3.Rows.Add("Gift Cheque:", pymtCheque.ToString("N2"));
+                dt_payments.Rows.Add("Gift Cheque:", pymtCheque.ToString("N2"));
                 lineItemCount++;
 
                 // Only get_giftchequenew entries get detail rows; the others appear only in the
                 // Gift Cheque total.
-                foreach (cls_otherpaymentinfo giftchecques in tran.getpayments().get_giftchequenew())
+                foreach (cls_otherpaymentinfo giftcheque in tran.getpayments().get_giftchequenew())
                 {
-                    dt3.Rows.Add(giftchecques.get_referenceno().ToString(), giftchecques.getamount().ToString("N2"));
-                    dt3.Rows.Add("    Expiry Date: ", giftchecques.getexpdate().ToString("MM-yyyy"));
-                    dt3.Rows.Add("    Memo: ", giftchecques.get_memo().ToString());
+                    dt_payments.Rows.Add(giftcheque.get_referenceno().ToString(), giftcheque.getamount().ToString("N2"));
+                    dt_payments.Rows.Add("    Expiry Date: ", giftcheque.getexpdate().ToString("MM-yyyy"));
+                    dt_payments.Rows.Add("    Memo: ", giftcheque.get_memo().ToString());
                 }
                 lineItemCount++;
             }
             if (pymtBankCheque != 0)
             {
-                dt3.Rows.Add("Bank Cheque:", pymtBankCheque.ToString("N2"));
+                dt_payments.Rows.Add("Bank Cheque:", pymtBankCheque.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtPoints != 0)
             {
-                dt3.Rows.Add("Mem. Pts:", pymtPoints.ToString("N2"));
+                dt_payments.Rows.Add("Mem. Pts:", pymtPoints.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtEPlus != 0)
             {
-                dt3.Rows.Add("E-plus:", pymtEPlus.ToString("N2"));
+                dt_payments.Rows.Add("E-plus:", pymtEPlus.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtSMAC != 0)
             {
-                dt3.Rows.Add("SMAC:", pymtSMAC.ToString("N2"));
+                dt_payments.Rows.Add("SMAC:", pymtSMAC.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtOnlineDeal != 0)
             {
-                dt3.Rows.Add("Online Deals:", pymtOnlineDeal.ToString("N2"));
+                dt_payments.Rows.Add("Online Deals:", pymtOnlineDeal.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtCoupons != 0)
             {
-                dt3.Rows.Add("Coupons:", pymtCoupons.ToString("N2"));
+                dt_payments.Rows.Add("Coupons:", pymtCoupons.ToString("N2"));
                 lineItemCount++;
             }
             if (pymtCustomPayments != 0 || tran.getpayments().get_custompayments().Count > 0)
             {
-                dt3.Rows.Add("Custom Payments:", pymtCustomPayments.ToString("N2"));
+                dt_payments.Rows.Add("Custom Payments:", pymtCustomPayments.ToString("N2"));
                 lineItemCount++;
                 foreach (cls_CustomPaymentsInfo custpaymentinfo in tran.getpayments().get_custompayments())
                 {
-                    dt3.Rows.Add("    " + custpaymentinfo.get_paymentname(), custpaymentinfo.get_amount().ToString("N2"));
+                    dt_payments.Rows.Add("    " + custpaymentinfo.get_paymentname(), custpaymentinfo.get_amount().ToString("N2"));
                 }
                 lineItemCount++;
             }
             // A debt is printed only when it is positive.
             if (pymtDebt > 0)
             {
-                dt3.Rows.Add("Debt:", pymtDebt.ToString("N2"));
+                dt_payments.Rows.Add("Debt:", pymtDebt.ToString("N2"));
                 lineItemCount++;
             }
             if (lineItemCount >= 2)
             {
-                dt3.Rows.Add("Total Tendered:", pymtTotal.ToString("N2"));
+                dt_payments.Rows.Add("Total Tendered:", pymtTotal.ToString("N2"));
             }
 
 
             // The VAT summary and the payments start side by side at the same spot. pages is saved
             // before the left column and restored before the right one, so both begin on the same
             // page.
-            pos = y - ((pages - 1) * pageSize);
-            int pages2 = pages;
+            lastPageY = y - ((pages - 1) * pageSize);
+            int pagesBefore = pages;
 
             // The return value is not kept; y carries on from the payments column instead.
-            DrawStringDataTablePaginated(g, dt1, fonts2, rect_list2, fncHardware.brush_Black, sformats2, x2, jy,
-                      new int[] { pageHeight / 5, pageHeight / 5 },
-                     pageSize2, pageSize, pos);
+            DrawStringDataTablePaginated(g, dt, fonts_totals, rect_list_totals, fncHardware.brush_Black, sformats_totals, totalsX, bodyTop,
+                      new int[] { pageWidth / 5, pageWidth / 5 },
+                     bodyHeight, pageSize, lastPageY);
 
             // This is the page count after the VAT column. It is compared once payments and change
             // are drawn, so the longer column decides how many pages get headers.
-            int pagesold = pages;
-            pages = pages2;
+            int pagesAfterVat = pages;
+            pages = pagesBefore;
 
-            y = DrawStringDataTablePaginated(g, dt3, fonts3, rect_list3, fncHardware.brush_Black, sformats3, x3, jy,
-                       new int[] { pageHeight / 4, pageHeight / 4 },
-                      pageSize2, pageSize, pos);
+            y = DrawStringDataTablePaginated(g, dt_payments, fonts_payments, rect_list_payments, fncHardware.brush_Black, sformats_payments, paymentsX, bodyTop,
+                       new int[] { pageWidth / 4, pageWidth / 4 },
+                      bodyHeight, pageSize, lastPageY);
 
 
-            dt1.Clear();
+            dt.Clear();
 
             // Change due goes in the payments column, below the payments.
-            x2 = x3;
+            totalsX = paymentsX;
 
-            rect_list2 = fncHardware.create_rect_list(x2, y, pageHeight / 4, pageHeight / 4).ToList();
-            fonts2 = create_font_list(2, 2);
-            sformats2 = fncHardware.create_stringformat_list(1, 3).ToList();
+            rect_list_totals = fncHardware.create_rect_list(totalsX, y, pageWidth / 4, pageWidth / 4).ToList();
+            fonts_totals = create_font_list(2, 2);
+            sformats_totals = fncHardware.create_stringformat_list(1, 3).ToList();
 
-            dt1.Rows.Add("CHANGE DUE:", change.ToString("N2"));
+            dt.Rows.Add("CHANGE DUE:", change.ToString("N2"));
 
-            pos = y - ((pages - 1) * pageSize);
-            y = DrawStringDataTablePaginated(g, dt1, fonts2, rect_list2, fncHardware.brush_Black, sformats2, x2, jy,
-                       new int[] { pageHeight / 4, pageHeight / 4 },
-                      pageSize2, pageSize, pos);
+            lastPageY = y - ((pages - 1) * pageSize);
+            y = DrawStringDataTablePaginated(g, dt, fonts_totals, rect_list_totals, fncHardware.brush_Black, sformats_totals, totalsX, bodyTop,
+                       new int[] { pageWidth / 4, pageWidth / 4 },
+                      bodyHeight, pageSize, lastPageY);
 
 
             // Keeps the larger of the two column page counts.
-            if (pages < pagesold)
+            if (pages < pagesAfterVat)
             {
-                pages = pagesold;
+                pages = pagesAfterVat;
             }
 
 
             // The accreditation and issue lines stay empty when their dates are unset. "Valid
             // Until" is appended only when GetValidUntilDate returns text.
-            string dt = "";
-            string dti = "";
+            string accDateLine = "";
+            string issuedDateLine = "";
             if (cls_globalvariables.AccDate != "")
             {
-                dt = "Date Acc.: " + cls_globalvariables.AccDate;
+                accDateLine = "Date Acc.: " + cls_globalvariables.AccDate;
                 string validuntil = fncHardware.GetValidUntilDate(true);
-                if (validuntil != "") { dt += " Valid Until: " + validuntil; }
+                if (validuntil != "") { accDateLine += " Valid Until: " + validuntil; }
             }
 
             if (cls_globalvariables.ApprovalDate != "")
             {
-                dti = "Date Issued: " + cls_globalvariables.ApprovalDate;
+                issuedDateLine = "Date Issued: " + cls_globalvariables.ApprovalDate;
                 string validuntil = fncHardware.GetValidUntilDate(false);
-                if (validuntil != "") { dti += " Valid Until: " + validuntil; }
+                if (validuntil != "") { issuedDateLine += " Valid Until: " + validuntil; }
             }
 
             #endregion
@@ -1191,93 +1183,93 @@ namespace RetailPOS.Customizations
             {
                 x = 0;
                 y = pageSize * i;
-                dt1 = new DataTable();
-                dt1.Columns.Add();
-                dt1.Columns.Add();
+                dt = new DataTable();
+                dt.Columns.Add();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(1);
                 sformats = fncHardware.create_stringformat_list(3).ToList();
 
-                dt1.Rows.Add("SALES INVOICE");
-                dt1.Rows.Add(fncHardware.format_ornumber(tran.getORnumber()));
+                dt.Rows.Add("SALES INVOICE");
+                dt.Rows.Add(fncHardware.format_ornumber(tran.getORnumber()));
 
-                fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 x = 0;
-                dt1 = new DataTable();
-                dt1.Columns.Add();
+                dt = new DataTable();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(1);
                 sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                dt1.Rows.Add((cls_globalvariables.BusinessName != "" ? cls_globalvariables.BusinessName : " "));
+                dt.Rows.Add((cls_globalvariables.BusinessName != "" ? cls_globalvariables.BusinessName : " "));
 
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
-                dt1.Clear();
+                dt.Clear();
 
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(3);
-                dt1.Rows.Add((cls_globalvariables.IsVat ? "VAT REG. " + cls_globalvariables.TIN : "NON VAT REG." + cls_globalvariables.TIN));
-                dt1.Rows.Add(cls_globalvariables.Address);
-                dt1.Rows.Add((cls_globalvariables.TelNo != "" ? "Tel.#: " + cls_globalvariables.TelNo : " "));
+                dt.Rows.Add((cls_globalvariables.IsVat ? "VAT REG. " + cls_globalvariables.TIN : "NON VAT REG." + cls_globalvariables.TIN));
+                dt.Rows.Add(cls_globalvariables.Address);
+                dt.Rows.Add((cls_globalvariables.TelNo != "" ? "Tel.#: " + cls_globalvariables.TelNo : " "));
 
 
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 x = 0;
-                dt1.Clear();
+                dt.Clear();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(3);
                 sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                dt1.Rows.Add(cls_globalvariables.MIN + " / " + cls_globalvariables.Serial);
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                dt.Rows.Add(cls_globalvariables.MIN + " / " + cls_globalvariables.Serial);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 y += 10;
 
 
-                dt1 = new DataTable();
+                dt = new DataTable();
 
-                dt1.Columns.Add();
-                dt1.Columns.Add();
-                dt1.Columns.Add();
+                dt.Columns.Add();
+                dt.Columns.Add();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight * 9 / 24, pageHeight * 7 / 24, pageHeight * 8 / 24).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth * 9 / 24, pageWidth * 7 / 24, pageWidth * 8 / 24).ToList();
                 fonts = create_font_list(3, 3, 3);
                 sformats = fncHardware.create_stringformat_list(1, 1, 1).ToList();
 
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "Sold To : " + name,
                     "Cashier  : " + tran.getclerk().getfullname(),
                     "Date     : " + tran.getdatetime().ToShortDateString() + " " + tran.getdatetime().ToLongTimeString()
                 );
 
 
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "Tel #   : " + tel,
                     "Terms    : ",
                     "Trans #  : " + fncHardware.format_transactionno(tran.gettransactionno())
                 );
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "Address : " + address,
                     "Salesman : " + tran.getsalesman().getfullname(),
                     "Terminal : " + cls_globalvariables.Terminal
                 );
-                dt1.Rows.Add(
+                dt.Rows.Add(
                     "TIN     : " + tin,
                     "",
                     ""
                 );
 
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
 
-                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageHeight + x, y);
+                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageWidth + x, y);
 
 
                 y += 5;
@@ -1287,97 +1279,97 @@ namespace RetailPOS.Customizations
                 // height.
                 y = 390 + (pageSize * i);
 
-                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageHeight + x, y);
+                g.DrawLine(new Pen(fncHardware.brush_Black), x, y, pageWidth + x, y);
 
                 y += 4;
 
 
-                dt1 = new DataTable();
-                dt1.Columns.Add();
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                dt = new DataTable();
+                dt.Columns.Add();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                 fonts = create_font_list(3).ToList();
                 sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                dt1.Rows.Add("Owned or Operated By: " + (cls_globalvariables.Owner != "" ? cls_globalvariables.Owner : " ") + " / " + cls_globalvariables.PermitNo + " / ");
-                dt1.Rows.Add(dti);
-                dt1.Rows.Add("POS Supplier: " + cls_globalvariables.PosProviderName + " " + cls_globalvariables.PosProviderAddress);
-                dt1.Rows.Add(cls_globalvariables.PosProviderTIN + " " + cls_globalvariables.Acc + " " + dt);
-                dt1.Rows.Add("THIS INVOICE/RECEIPT SHALL BE VALID FOR FIVE(5) YEARS FROM THE DATE OF THE PERMIT TO USE.");
-                dt1.Rows.Add((cls_globalvariables.OrFooter1 != "" ? cls_globalvariables.OrFooter1 : " "));
-                y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                dt.Rows.Add("Owned or Operated By: " + (cls_globalvariables.Owner != "" ? cls_globalvariables.Owner : " ") + " / " + cls_globalvariables.PermitNo + " / ");
+                dt.Rows.Add(issuedDateLine);
+                dt.Rows.Add("POS Supplier: " + cls_globalvariables.PosProviderName + " " + cls_globalvariables.PosProviderAddress);
+                dt.Rows.Add(cls_globalvariables.PosProviderTIN + " " + cls_globalvariables.Acc + " " + accDateLine);
+                dt.Rows.Add("THIS INVOICE/RECEIPT SHALL BE VALID FOR FIVE(5) YEARS FROM THE DATE OF THE PERMIT TO USE.");
+                dt.Rows.Add((cls_globalvariables.OrFooter1 != "" ? cls_globalvariables.OrFooter1 : " "));
+                y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
                 y = y + 3;
 
-                dt1 = new DataTable();
+                dt = new DataTable();
 
                 // A void invoice gets a VOIDED BY line instead of the Issued By / Received By
                 // pair.
                 if (isvoid)
                 {
-                    dt1.Columns.Add();
+                    dt.Columns.Add();
 
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                     fonts = create_font_list(3).ToList();
                     sformats = fncHardware.create_stringformat_list(2).ToList();
 
-                    dt1.Rows.Add("VOIDED RECEIPT!");
+                    dt.Rows.Add("VOIDED RECEIPT!");
 
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
 
-                    dt1.Clear();
+                    dt.Clear();
 
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth).ToList();
                     sformats = fncHardware.create_stringformat_list(1).ToList();
 
-                    dt1.Rows.Add("VOIDED BY:_________________________");
+                    dt.Rows.Add("VOIDED BY:_________________________");
 
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats) + 5;
                 }
                 else
                 {
-                    dt1.Columns.Add();
-                    dt1.Columns.Add();
+                    dt.Columns.Add();
+                    dt.Columns.Add();
 
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight / 2, pageHeight / 2).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth / 2, pageWidth / 2).ToList();
                     fonts = create_font_list(3, 3);
                     sformats = fncHardware.create_stringformat_list(1, 1).ToList();
 
 
 
-                    dt1.Rows.Add("Issued By:", "Received By:");
+                    dt.Rows.Add("Issued By:", "Received By:");
 
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                     y = y + 5;
 
-                    dt1.Clear();
+                    dt.Clear();
 
                     //2 row
-                    rect_list = fncHardware.create_rect_list(x, y, pageHeight / 2, pageHeight / 2).ToList();
+                    rect_list = fncHardware.create_rect_list(x, y, pageWidth / 2, pageWidth / 2).ToList();
 
                     sformats = fncHardware.create_stringformat_list(2, 2).ToList();
 
-                    dt1.Rows.Add("__________________________________________", "__________________________________________");
-                    dt1.Rows.Add("Cashier/Authorized Representative", "Customer");
-                    y = fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                    dt.Rows.Add("__________________________________________", "__________________________________________");
+                    dt.Rows.Add("Cashier/Authorized Representative", "Customer");
+                    y = fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
                 }//end if is void
 
                 y = y + 1;
 
-                dt1 = new DataTable();
+                dt = new DataTable();
 
 
-                dt1.Columns.Add();
-                dt1.Columns.Add();
+                dt.Columns.Add();
+                dt.Columns.Add();
 
-                rect_list = fncHardware.create_rect_list(x, y, pageHeight / 2, pageHeight / 2).ToList();
+                rect_list = fncHardware.create_rect_list(x, y, pageWidth / 2, pageWidth / 2).ToList();
                 fonts = create_font_list(3, 3);
                 sformats = fncHardware.create_stringformat_list(1, 3).ToList();
 
                 // This uses the final pages count, so every page shows the same total.
-                dt1.Rows.Add("Page " + (i + 1) + " of " + pages, "Printed: " + DateTime.Now);
+                dt.Rows.Add("Page " + (i + 1) + " of " + pages, "Printed: " + DateTime.Now);
 
-                fncHardware.DrawStringDataTable(g, dt1, fonts, rect_list, fncHardware.brush_Black, sformats);
+                fncHardware.DrawStringDataTable(g, dt, fonts, rect_list, fncHardware.brush_Black, sformats);
 
 
             }//for each page
@@ -1391,42 +1383,42 @@ namespace RetailPOS.Customizations
         /// callers must pass only 1 to 4, one per column. Codes that repeat share one Font
         /// instance.
         /// </summary>
-        public static List<Font> create_font_list(params int[] fonts)
+        public static List<Font> create_font_list(params int[] codes)
         {
-            Font font = new Font(FontFamily.GenericMonospace, 14.25f, FontStyle.Bold);
+            Font font_title = new Font(FontFamily.GenericMonospace, 14.25f, FontStyle.Bold);
 
-            Font font2 = new Font(FontFamily.GenericMonospace, 9.25f, FontStyle.Bold);
+            Font font_bold = new Font(FontFamily.GenericMonospace, 9.25f, FontStyle.Bold);
 
-            Font font1 = new Font(FontFamily.GenericMonospace, 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            Font font_regular = new Font(FontFamily.GenericMonospace, 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
-            Font font0 = new Font(FontFamily.GenericMonospace, 12f, FontStyle.Bold);
+            Font font_status = new Font(FontFamily.GenericMonospace, 12f, FontStyle.Bold);
 
 
-            List<Font> fontss = new List<Font>();
+            List<Font> fonts = new List<Font>();
 
-            foreach (int f in fonts)
+            foreach (int code in codes)
             {
-                if (f == 1)
+                if (code == 1)
                 {
-                    fontss.Add(font);
+                    fonts.Add(font_title);
                 }
-                else if (f == 2)
+                else if (code == 2)
                 {
-                    fontss.Add(font2);
+                    fonts.Add(font_bold);
                 }
-                else if (f == 3)
+                else if (code == 3)
                 {
-                    fontss.Add(font1);
+                    fonts.Add(font_regular);
                 }
-                else if (f == 4)
+                else if (code == 4)
                 {
-                    fontss.Add(font0);
+                    fonts.Add(font_status);
                 }
 
             }
 
 
-            return fontss;
+            return fonts;
         }
 
         /// <summary>
@@ -1441,25 +1433,25 @@ namespace RetailPOS.Customizations
                                                   SolidBrush sb,
                                                   List<StringFormat> sf_list)
         {
-            int cc = rect_list.Count;
+            int col_count = rect_list.Count;
             int y_offset = 0;
-            int p = 0;
-            int k = 0;
+            int cell_height = 0;
+            int row_height = 0;
             foreach (DataRow dr in dt.Rows)
             {
-                p = 0;
-                k = 0;
-                for (int i = 0; i < cc; i++)
+                cell_height = 0;
+                row_height = 0;
+                for (int i = 0; i < col_count; i++)
                 {
                     Rectangle rect = rect_list[i];
                     rect.Y = y_offset;
-                    p = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
-                    if (p > k)
+                    cell_height = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
+                    if (cell_height > row_height)
                     {
-                        k = p;
+                        row_height = cell_height;
                     }
                 }
-                y_offset += k;
+                y_offset += row_height;
             }
             return y_offset;
         }
@@ -1473,24 +1465,24 @@ namespace RetailPOS.Customizations
                                                 SolidBrush sb,
                                                 List<StringFormat> sf_list)
         {
-            int cc = rect_list.Count;
+            int col_count = rect_list.Count;
             int y_offset = 0;
-            int p = 0;
-            int k = 0;
+            int cell_height = 0;
+            int row_height = 0;
 
-            p = 0;
-            k = 0;
-            for (int i = 0; i < cc; i++)
+            cell_height = 0;
+            row_height = 0;
+            for (int i = 0; i < col_count; i++)
             {
                 Rectangle rect = rect_list[i];
                 rect.Y = y_offset;
-                p = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
-                if (p > k)
+                cell_height = (int)(g.MeasureString(dr[i].ToString(), font_list[i], rect.Width).Height);
+                if (cell_height > row_height)
                 {
-                    k = p;
+                    row_height = cell_height;
                 }
             }
-            y_offset += k;
+            y_offset += row_height;
 
             return y_offset;
         }
@@ -1506,7 +1498,7 @@ namespace RetailPOS.Customizations
 
     /// <summary>
     /// Draws dt in page-sized chunks onto one Graphics, with each page pageSize units below the one
-    /// before. Rows are buffered in dt2 and flushed whenever the buffer plus the next row would go
+    /// before. Rows are buffered in chunk and flushed whenever the buffer plus the next row would go
     /// past the allowed height. The static pages counter is advanced for each page opened, and
     /// callers read it afterwards. Returns the absolute y below the last flushed block, or
     /// pageOffset when dt has no rows; pages is then unchanged.
@@ -1521,40 +1513,40 @@ namespace RetailPOS.Customizations
         {
             // This is the room left on a page where the table starts below the page's body top.
             // Example: height 200, pageOffset 150 and initialPageOffset 250 give 100.
-            int _currentH = height - (initialPageOffset - pageOffset);
+            int firstPageRoom = height - (initialPageOffset - pageOffset);
             
             int pos = pageOffset;
-            Boolean firstPageB = true;
+            Boolean firstPage = true;
 
-            DataTable dt2 = dt.Clone();
+            DataTable chunk = dt.Clone();
 
-            List<Rectangle> rect_list2 = new List<Rectangle>();
+            List<Rectangle> chunk_rects = new List<Rectangle>();
 
             foreach (DataRow dr in dt.Rows)
             {
                 // A table that continues on a page already opened (initialPageOffset differs from
                 // pageOffset) is placed on the last counted page, pages - 1, and limited by
-                // _currentH. Once it overflows, the rest goes to fresh pages through the other
+                // firstPageRoom. Once it overflows, the rest goes to fresh pages through the other
                 // branch.
-                if (firstPageB && initialPageOffset != pageOffset)
+                if (firstPage && initialPageOffset != pageOffset)
                 {
-                    rect_list2 = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths).ToList();
+                    chunk_rects = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths).ToList();
 
-                    int table_height = MeasureDrawStringDataTable(g, dt2, font_list, rect_list2,
+                    int table_height = MeasureDrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                       fncHardware.brush_Black, sf_list);
-                    int xy = MeasureDrawStringDataTableRow(g, dr, font_list, rect_list2,
+                    int row_height = MeasureDrawStringDataTableRow(g, dr, font_list, chunk_rects,
                                                        fncHardware.brush_Black, sf_list);
-                    if (table_height + xy > _currentH)
+                    if (table_height + row_height > firstPageRoom)
                     {
-                        pos = fncHardware.DrawStringDataTable(g, dt2, font_list, rect_list2,
+                        pos = fncHardware.DrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                    fncHardware.brush_Black, sf_list);
-                        dt2.Clear();
+                        chunk.Clear();
 
                         if (initialPageOffset == pageOffset)
                         {
                             pages++;
                         }
-                        firstPageB = false;
+                        firstPage = false;
                     }
                 }
                 else
@@ -1562,15 +1554,15 @@ namespace RetailPOS.Customizations
                     // Rows for a fresh page start at the body top of page number pages. With pages
                     // 0 this is pageOffset itself; with pages 1 it is pageOffset + 550 for the
                     // invoice.
-                    rect_list2 = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths).ToList();
-                    if (MeasureDrawStringDataTable(g, dt2, font_list, rect_list2,
+                    chunk_rects = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths).ToList();
+                    if (MeasureDrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                        fncHardware.brush_Black, sf_list) +
-                        MeasureDrawStringDataTableRow(g, dr, font_list, rect_list2,
+                        MeasureDrawStringDataTableRow(g, dr, font_list, chunk_rects,
                                                         fncHardware.brush_Black, sf_list) > height)
                     {
-                        pos = fncHardware.DrawStringDataTable(g, dt2, font_list, rect_list2,
+                        pos = fncHardware.DrawStringDataTable(g, chunk, font_list, chunk_rects,
                                                    fncHardware.brush_Black, sf_list);
-                        dt2.Clear();
+                        chunk.Clear();
                         pages++;
                     }
                 }
@@ -1579,26 +1571,26 @@ namespace RetailPOS.Customizations
 
                 // The row is added after the overflow check, so the row that caused a flush
                 // becomes the first row of the next chunk.
-                dt2.Rows.Add(dr.ItemArray);
+                chunk.Rows.Add(dr.ItemArray);
 
             }//next DataRow
 
             // This flushes the tail. A table that started on a fresh page counts its last page
             // here. A continuation that never overflowed adds no page, since it stayed on a page
             // already counted.
-            if (dt2.Rows.Count != 0)
+            if (chunk.Rows.Count != 0)
             {
-                if (firstPageB && initialPageOffset != pageOffset)
+                if (firstPage && initialPageOffset != pageOffset)
                 {
-                    rect_list2 = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths);
+                    chunk_rects = fncHardware.create_rect_list(x, initialPageOffset + ((pages - 1) * pageSize), widths);
                 }
                 else
                 {
-                    rect_list2 = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths);
+                    chunk_rects = fncHardware.create_rect_list(x, pageOffset + (pages * pageSize), widths);
                 }
-                pos = fncHardware.DrawStringDataTable(g, dt2, font_list, rect_list2, fncHardware.brush_Black, sf_list);
-                dt2.Clear();
-                if (!firstPageB || initialPageOffset == pageOffset)
+                pos = fncHardware.DrawStringDataTable(g, chunk, font_list, chunk_rects, fncHardware.brush_Black, sf_list);
+                chunk.Clear();
+                if (!firstPage || initialPageOffset == pageOffset)
                 {
                     pages++;
                 }
