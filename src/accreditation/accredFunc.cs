@@ -235,8 +235,6 @@ namespace RetailPOS.accreditation
             string accred_SalesDept = cls_globalvariables.Accred_SalesDept;
             string accred_TenantNoOrAccountNo = cls_globalvariables.Accred_TenantNoOrAccountNo;
             string terminalNo = cls_globalvariables.Terminal.PadLeft(2, '0');
-            _ = cls_globalvariables.BranchId;
-            _ = cls_globalvariables.vat / (1 + cls_globalvariables.vat);
             // Inner query totals each sales head; the outer query sums those totals. A head counts
             // as valid only when show and status are both 1. Voided heads still count toward
             // TotalTransactionCount and are also reported in the void columns. VAT is taken as
@@ -248,13 +246,13 @@ namespace RetailPOS.accreditation
             DataTable dataTable = mySQLFunc.getdb(sqlcode + "\r\n                GROUP BY\r\n\t                HOUR(`Date`)");
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
-                string hourLine = "" + "01 \"" + accred_TenantNoOrAccountNo + "\" " + displayDate + " " + dataTable.Rows[i]["Hour"].ToString() + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalGross"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalVat"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalDiscount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalServiceCharge"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[i]["TotalTransactionCount"]).ToString() + " \"" + accred_SalesDept + "\" " + Convert.ToInt32(dataTable.Rows[i]["TotalRefundQuantity"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalRefundAmount"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[i]["TotalVoidTransactionCount"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalVoidTransactionAmount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalNonvat"]).ToString("0.00");
+                string hourLine = "01 \"" + accred_TenantNoOrAccountNo + "\" " + displayDate + " " + dataTable.Rows[i]["Hour"].ToString() + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalGross"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalVat"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalDiscount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalServiceCharge"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[i]["TotalTransactionCount"]).ToString() + " \"" + accred_SalesDept + "\" " + Convert.ToInt32(dataTable.Rows[i]["TotalRefundQuantity"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalRefundAmount"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[i]["TotalVoidTransactionCount"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalVoidTransactionAmount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[i]["TotalNonvat"]).ToString("0.00");
                 lines.Add(hourLine);
             }
             dataTable = mySQLFunc.getdb(sqlcode);
             for (int j = 0; j < dataTable.Rows.Count; j++)
             {
-                string dayTotalLine = "" + "99 \"" + accred_TenantNoOrAccountNo + "\" " + displayDate + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalGross"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalVat"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalDiscount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalServiceCharge"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[j]["TotalTransactionCount"]).ToString() + " \"" + accred_SalesDept + "\" " + Convert.ToInt32(dataTable.Rows[j]["TotalRefundQuantity"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalRefundAmount"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[j]["TotalVoidTransactionCount"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalVoidTransactionAmount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalNonvat"]).ToString("0.00");
+                string dayTotalLine = "99 \"" + accred_TenantNoOrAccountNo + "\" " + displayDate + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalGross"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalVat"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalDiscount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalServiceCharge"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[j]["TotalTransactionCount"]).ToString() + " \"" + accred_SalesDept + "\" " + Convert.ToInt32(dataTable.Rows[j]["TotalRefundQuantity"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalRefundAmount"]).ToString("0.00") + " " + Convert.ToInt32(dataTable.Rows[j]["TotalVoidTransactionCount"]).ToString() + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalVoidTransactionAmount"]).ToString("0.00") + " " + Convert.ToDecimal(dataTable.Rows[j]["TotalNonvat"]).ToString("0.00");
                 lines.Add(dayTotalLine);
             }
             // Old grand total plus today's total, each rounded to 2 places away from zero.
@@ -278,13 +276,11 @@ namespace RetailPOS.accreditation
             string accred_SalesDept = cls_globalvariables.Accred_SalesDept;
             string accred_TenantNoOrAccountNo = cls_globalvariables.Accred_TenantNoOrAccountNo;
             string branchId = cls_globalvariables.BranchId;
-            _ = cls_globalvariables.vat / (1 + cls_globalvariables.vat);
-            _ = cls_globalvariables.Terminal.PadLeft(2, '0');
             List<int> terminals = mySQLFunc.BranchPOSTerminals();
             // StartTime and EndTime are added as seconds after midnight of the report date. An
             // EndTime before StartTime still yields one hour row, because the loop is do-while.
-            DateTime startTime = datetime.Date.AddSeconds((double)cls_globalvariables.StartTime);
-            DateTime endTime = datetime.Date.AddSeconds((double)cls_globalvariables.EndTime);
+            DateTime startTime = datetime.Date.AddSeconds(cls_globalvariables.StartTime);
+            DateTime endTime = datetime.Date.AddSeconds(cls_globalvariables.EndTime);
             DateTime hourStart = startTime;
             string hourRows = "";
             // Builds a UNION ALL list of hourly timestamps starting at StartTime. Example: with
