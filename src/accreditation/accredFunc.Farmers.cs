@@ -57,14 +57,14 @@ namespace RetailPOS.accreditation
                 if (salesPerTerminal.Rows.Count != orPerZread.Rows.Count)
                 {
                     HasNoOrCount = true;
-                    foreach (DataRow item in salesPerTerminal.Rows)
+                    foreach (DataRow terminalRow in salesPerTerminal.Rows)
                     {
                         // An orcount of 0 for a terminal with no closing reading is what raises
                         // the prompt below.
-                        var save = Convert.ToInt32(item["orcount"].ToString());
-                        if (orPerZread.Select("terminalno = '" + item["terminalno"].ToString() + "'").Length == 0)
+                        var orCount = Convert.ToInt32(terminalRow["orcount"].ToString());
+                        if (orPerZread.Select("terminalno = '" + terminalRow["terminalno"].ToString() + "'").Length == 0)
                         {
-                            if (save == 0)
+                            if (orCount == 0)
                                 HasSalesButNoORs = true;
                         }
                     }
@@ -73,11 +73,11 @@ namespace RetailPOS.accreditation
                 // number. The list stores the row index, not the terminal number.
                 for (int i = 0; i < orPerZread.Rows.Count; i++)
                 {
-                    int R = 0;
-                    int T = 0;
-                    int.TryParse(orPerZread.Rows[i]["totalor"].ToString(), out R);
-                    int.TryParse(salesPerTerminal.Select("terminalno = '" + orPerZread.Rows[i]["terminalno"].ToString() + "'").Select(row => row["orcount"].ToString()).FirstOrDefault(), out T);
-                    if (R != T)
+                    int zreadOrCount = 0;
+                    int salesOrCount = 0;
+                    int.TryParse(orPerZread.Rows[i]["totalor"].ToString(), out zreadOrCount);
+                    int.TryParse(salesPerTerminal.Select("terminalno = '" + orPerZread.Rows[i]["terminalno"].ToString() + "'").Select(row => row["orcount"].ToString()).FirstOrDefault(), out salesOrCount);
+                    if (zreadOrCount != salesOrCount)
                         TerminalsWithOR.Add(i);
                 }
                 // The user may choose to continue. Answering no returns the empty list.
