@@ -240,7 +240,7 @@ namespace RetailPOS.accreditation
             int DebitCardCount = Convert.ToInt32(dt_payments.Rows[0]["debitcount"]);
             // Counts are collection detail lines with a positive amount, not receipts. A split
             // payment counts once per method used.
-            int OtherModeCount = Convert.ToInt32(Sales_Trans_Count - CashInDrawerCount - CardSlipsCount - DebitCardCount - GiftCheckCount);
+            int OtherModeCount = Sales_Trans_Count - CashInDrawerCount - CardSlipsCount - DebitCardCount - GiftCheckCount;
 
             decimal MC = Convert.ToDecimal(dt_cardtypepayments.Rows[0]["mccreditcard"]);
             decimal VISA = Convert.ToDecimal(dt_cardtypepayments.Rows[0]["visacreditcard"]);
@@ -275,7 +275,7 @@ namespace RetailPOS.accreditation
             // Receipt count is the inclusive span of receipt numbers, for example 101 to 150 gives
             // 150 - 101 + 1 = 50. It is 0 when startOR is 0 or less, and 1 when the range was
             // collapsed to the last issued number.
-            long Transaction_Count_2 = Convert.ToInt64(startOR) > 0 ? (Convert.ToInt64(endOR) - Convert.ToInt64(startOR) + 1) : 0;
+            long ReceiptCount = Convert.ToInt64(startOR) > 0 ? (Convert.ToInt64(endOR) - Convert.ToInt64(startOR) + 1) : 0;
             // The Z counter is the read count only when a Z read already exists for this date;
             // otherwise it is "0".
             string currreadcount = zreadFunc.Zread_exist(datetime, 3, false, false) ? zreadFunc.get_readcount(3, datetime).ToString() : "0";
@@ -333,7 +333,7 @@ namespace RetailPOS.accreditation
             // below.
             list.Add(fnc.fncHardware.format_ornumber(startOR)); //beginningornumber
             list.Add(fnc.fncHardware.format_ornumber(endOR)); //endingornumber
-            list.Add(Transaction_Count_2.ToString()); //numberofreceipts
+            list.Add(ReceiptCount.ToString()); //numberofreceipts
             list.Add(fnc.fncHardware.format_ornumber(startOR)); //isasequencenumber
             list.Add(fnc.fncHardware.format_ornumber(endOR)); //iesequencenumber
             list.Add(CashInDrawerCount.ToString());//numberofccash
