@@ -9,7 +9,7 @@ namespace RetailPOS.accreditation
     {
         public static List<String> SalesFormat_GALVOVEL(DateTime dateTime)
         {
-            List<String> txt = new List<String>();
+            List<String> lines = new List<String>();
             List<int> Terminals = new List<int>();
             // The cutoff filter is rebuilt before each query, with the table alias that query
             // uses: H for sales-head queries and SH for the collection and less-VAT queries.
@@ -18,7 +18,7 @@ namespace RetailPOS.accreditation
             {
                 Terminals = mySQLFunc.BranchPOSTerminals();
                 // In consolidated mode with no terminals, an empty report is returned.
-                if (Terminals.Count <= 0) { return txt; }
+                if (Terminals.Count <= 0) { return lines; }
             }
             else
             {
@@ -44,18 +44,18 @@ namespace RetailPOS.accreditation
                 decimal returns = Math.Abs(vatreturn) + Math.Abs(nonvatreturn);
                 decimal netnonvatsales = nonvat + nonvatreturn;
 
-                decimal beo = decimal.Round(Convert.ToDecimal(row["oldgrandtotal"]), 2, MidpointRounding.AwayFromZero);
-                decimal eoo = decimal.Round(Convert.ToDecimal(row["newgrandtotal"]), 2, MidpointRounding.AwayFromZero);
+                decimal oldGrandTotal = decimal.Round(Convert.ToDecimal(row["oldgrandtotal"]), 2, MidpointRounding.AwayFromZero);
+                decimal newGrandTotal = decimal.Round(Convert.ToDecimal(row["newgrandtotal"]), 2, MidpointRounding.AwayFromZero);
                 
-                var fiorst = Convert.ToInt64(row["startor"]);
-                var fiorend = Convert.ToInt64(row["endor"]);
-                int fisuccesst = Convert.ToInt32(row["success_trans"]);
+                var startOR = Convert.ToInt64(row["startor"]);
+                var endOR = Convert.ToInt64(row["endor"]);
+                int successTrans = Convert.ToInt32(row["success_trans"]);
                 // This is the inclusive count of receipt numbers issued, for example 101..150
                 // gives 50. It is zero when either end is zero. Field 6 later subtracts the
                 // successful transactions from it.
-                int ficancel = (int)(fiorst == 0 || fiorend == 0 ? 0 : fiorend - fiorst + 1);
+                int issuedReceipts = (int)(startOR == 0 || endOR == 0 ? 0 : endOR - startOR + 1);
                 cutoffWhere = zreadFunc.getCutOffWhere(dateTime, dateTime).Replace("saleshead", "H");
-                string sqll = @"SELECT        
+                string sql = @"SELECT        
                 COALESCE(SUM(IF(H.`show`=1 AND H.`status`=1 AND D.`productid`=2, D.`price`*D.`quantity`,0 )),0) AS 'localtax',            
                 COALESCE(SUM(IF(H.`show`=1 AND H.`status`=1 AND D.`productid`=1, D.`price`*D.`quantity`,0 )),0) AS 'ServiceCharge',
                 COALESCE(SUM(IF(H.`show`=1 AND H.`status`=1 AND P.`departmentid`=2, D.`price`*D.`quantity`,0 )),0) AS 'Noveltysales',
@@ -76,14 +76,14 @@ namespace RetailPOS.accreditation
 
                 // Consolidated mode reads from the branch database. Otherwise the local one is
                 // used.
-                DataTable DT = cls.cls_globalvariables.ACCRED_Consolidate ? mySQLFunc.getdb_branch(sqll) : mySQLFunc.getdb(sqll, false);
+                DataTable salesTable = cls.cls_globalvariables.ACCRED_Consolidate ? mySQLFunc.getdb_branch(sql) : mySQLFunc.getdb(sql, false);
 
-                decimal serviceCharge = decimal.Round(Convert.ToDecimal(DT.Rows[0]["ServiceCharge"]), 2, MidpointRounding.AwayFromZero);
-                decimal noveltySales = decimal.Round(Convert.ToDecimal(DT.Rows[0]["Noveltysales"]), 2, MidpointRounding.AwayFromZero);
-                decimal voidAmount = decimal.Round(Convert.ToDecimal(DT.Rows[0]["Void_Amount"]), 2, MidpointRounding.AwayFromZero);
-                var localtax = decimal.Round(Convert.ToDecimal(DT.Rows[0]["localtax"]), 2, MidpointRounding.AwayFromZero);
+                decimal serviceCharge = decimal.Round(Convert.ToDecimal(salesTable.Rows[0]["ServiceCharge"]), 2, MidpointRounding.AwayFromZero);
+                decimal noveltySales = decimal.Round(Convert.ToDecimal(salesTable.Rows[0]["Noveltysales"]), 2, MidpointRounding.AwayFromZero);
+                decimal voidAmount = decimal.Round(Convert.ToDecimal(salesTable.Rows[0]["Void_Amount"]), 2, MidpointRounding.AwayFromZero);
+                var localtax = decimal.Round(Convert.ToDecimal(salesTable.Rows[0]["localtax"]), 2, MidpointRounding.AwayFromZero);
 
-                sqll = @"
+                sql = @"
                 SELECT
                     COALESCE(SUM(`TransactionDiscountCount`), 0) AS 'TransactionDiscountCount',
                     COALESCE(SUM(`TransactionRefundCount`), 0) AS 'TransactionRefundCount',
@@ -104,17 +104,17 @@ namespace RetailPOS.accreditation
                     GROUP BY H.wid
                 ) A";
 
-                DataTable dtt = (cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sqll) : mySQLFunc.getdb(sqll, false);
+                DataTable countsTable = (cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sql) : mySQLFunc.getdb(sql, false);
 
-                var seniorCount = int.Parse(dtt.Rows[0]["SeniorCount"].ToString());
+                var seniorCount = int.Parse(countsTable.Rows[0]["SeniorCount"].ToString());
                 // Every senior transaction is also counted as a discounted transaction, so senior
                 // transactions are removed here to leave only ordinary discounts.
-                var discountCount = int.Parse(dtt.Rows[0]["TransactionDiscountCount"].ToString()) - seniorCount;
-                var refundCount = int.Parse(dtt.Rows[0]["TransactionRefundCount"].ToString());
+                var discountCount = int.Parse(countsTable.Rows[0]["TransactionDiscountCount"].ToString()) - seniorCount;
+                var refundCount = int.Parse(countsTable.Rows[0]["TransactionRefundCount"].ToString());
 
                 // The alias becomes SH here, and the less-VAT query below reuses this same filter.
                 cutoffWhere = zreadFunc.getCutOffWhere(dateTime, dateTime).Replace("saleshead", "SH");
-                sqll = @"SELECT 
+                sql = @"SELECT 
                 COALESCE(SUM(IF(D.`method` = 5,D.`amount`,0)),0) AS 'creditcard'
                 FROM `collectionhead` AS H, `collectiondetail` AS D, (SELECT `headid`, MIN(`saleswid`) AS `saleswid` FROM `collectionsales` GROUP BY `headid`) AS S, saleshead as SH
                 LEFT JOIN  (SELECT DISTINCT `salesheadwid`, `cutoffid` 
@@ -125,7 +125,7 @@ namespace RetailPOS.accreditation
                     AND H.`branchid`='" + cls.cls_globalvariables.BranchId + @"'
                 AND SH.`terminalno`='" + TerminalNo.ToString() + @"' AND " + cutoffWhere + zreadFunc.GetSQLDateRange("H.`collectiondate`", dateTime, dateTime);
 
-                var creditcard = decimal.Parse((cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sqll).Rows[0]["creditcard"].ToString() : mySQLFunc.getdb(sqll, false).Rows[0]["creditcard"].ToString());
+                var creditcard = decimal.Parse((cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sql).Rows[0]["creditcard"].ToString() : mySQLFunc.getdb(sql, false).Rows[0]["creditcard"].ToString());
                 // Same 12/112 share applied to credit card collections. 1120.00 gives 120.00.
                 string creditcardVat = (creditcard / (decimal)1.12 * (decimal)0.12).ToString("0.00");
 
@@ -148,7 +148,7 @@ namespace RetailPOS.accreditation
                     catch { }
                 }
 
-                sqll = @"
+                sql = @"
                 SELECT
                     COALESCE(SUM(SD.`quantity` * SDD.`amount`), 0) AS 'less_vat'
                 FROM
@@ -164,7 +164,7 @@ namespace RetailPOS.accreditation
                     AND SH.`terminalno`='" + TerminalNo.ToString() + @"' AND SDD.`type` = 3
                     AND SH.`show`= 1 AND SH.`status`= 1 AND " + cutoffWhere + zreadFunc.GetSQLDateRange("SH.`date`", dateTime, dateTime);
 
-                var less_vat = decimal.Parse((cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sqll).Rows[0]["less_vat"].ToString() : mySQLFunc.getdb(sqll, false).Rows[0]["less_vat"].ToString());
+                var less_vat = decimal.Parse((cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sql).Rows[0]["less_vat"].ToString() : mySQLFunc.getdb(sql, false).Rows[0]["less_vat"].ToString());
                 // Discount lines of type 3 are taken out of the total discount before it feeds
                 // SalesAmount and the senior-less field.
                 discount -= less_vat;
@@ -181,9 +181,9 @@ namespace RetailPOS.accreditation
                     // it as a table, so the query names the file.
                     var logConnection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OleDb.4.0; Data Source = " + System.Windows.Forms.Application.StartupPath + "\\Logs; Extended Properties = \"Text;HDR=YES;FMT=Delimited\"");
                     logConnection.Open();
-                    var fc = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM " + Path.GetFileName(fileName), logConnection);
+                    var logAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM " + Path.GetFileName(fileName), logConnection);
                     DataSet logData = new DataSet("Temp");
-                    fc.Fill(logData);
+                    logAdapter.Fill(logData);
                     logConnection.Close();
                     string reprintSql = "SELECT `wid` FROM reprintcount WHERE `terminalnocreate` = " + TerminalNo.ToString() +
                                     " AND DATE(`datecreate`) = '" + dateTime.Date.ToString("yyyy-MM-dd") + "'";
@@ -196,7 +196,7 @@ namespace RetailPOS.accreditation
                     // only when reprints exist.
                     if (wids.Count() != 0)
                     {
-                        sqll = @"SELECT
+                        sql = @"SELECT
                         COALESCE(SUM(D.`price`*D.`quantity`),0) AS 'amount',
                         H.`wid` AS 'wid'
                         FROM 
@@ -214,7 +214,7 @@ namespace RetailPOS.accreditation
                         // Each receipt's amount is multiplied by the number of times its wid
                         // appears in the reprint list, so a receipt reprinted twice is counted
                         // twice in the reprint amount.
-                        reprintAmount = (cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sqll).AsEnumerable().Sum(x => decimal.Parse(x["amount"].ToString()) * wids.Count(y => y.Equals(x["wid"].ToString()))) : mySQLFunc.getdb(sqll, false).AsEnumerable().Sum(x => decimal.Parse(x["amount"].ToString()) * wids.Count(y => y.Equals(x["wid"].ToString())));
+                        reprintAmount = (cls.cls_globalvariables.ACCRED_Consolidate) ? mySQLFunc.getdb_branch(sql).AsEnumerable().Sum(x => decimal.Parse(x["amount"].ToString()) * wids.Count(y => y.Equals(x["wid"].ToString()))) : mySQLFunc.getdb(sql, false).AsEnumerable().Sum(x => decimal.Parse(x["amount"].ToString()) * wids.Count(y => y.Equals(x["wid"].ToString())));
                     }
                 }
                 catch { }
@@ -222,8 +222,8 @@ namespace RetailPOS.accreditation
                 // Terminal numbers are padded to two digits, for example 3 becomes "03".
                 var Terminal = TerminalNo.ToString().PadLeft(2, '0');
                 string Date = dateTime.ToString("MM/dd/yyyy");
-                var EndingBalance = beo.ToString("0.00");
-                var NewEndingBalance = eoo.ToString("0.00");
+                var EndingBalance = oldGrandTotal.ToString("0.00");
+                var NewEndingBalance = newGrandTotal.ToString("0.00");
                 // Service charge and local tax are taken out of non-VAT sales, so the VAT base in
                 // field 4 and field 24 exclude them.
                 netnonvatsales = netnonvatsales - serviceCharge - localtax;
@@ -233,17 +233,17 @@ namespace RetailPOS.accreditation
                 // The GrossSales field holds the absolute total of returns, not the gross sales.
                 var GrossSales = returns.ToString("0.00");
                 var VoidDistribution = voidAmount.ToString("0.00");
-                var FirstReset = int.Parse(row["readcount"].ToString());
-                var ResetCounter = FirstReset.ToString();
+                var ResetCount = int.Parse(row["readcount"].ToString());
+                var ResetCounter = ResetCount.ToString();
                 // The read counter is one less than the reset count and never goes below 0.
-                var ReadCounter = (FirstReset == 0 ? 0 : FirstReset - 1).ToString();
-                var SalesAmount = eoo - beo + discount;
-                var CountCancel = (ficancel - fisuccesst).ToString();
+                var ReadCounter = (ResetCount == 0 ? 0 : ResetCount - 1).ToString();
+                var SalesAmount = newGrandTotal - oldGrandTotal + discount;
+                var CountCancel = (issuedReceipts - successTrans).ToString();
                 var ServiceCharge = serviceCharge.ToString("0.00");
                 var LocalGovt = localtax.ToString("0.00");
                 // This takes the 12/112 share of the vatable portion. After senior and net non-VAT
                 // sales are removed, 112.00 gives 112.00 / 1.12 * 0.12 = 12.00.
-                var vat73 = ((SalesAmount - seniorpayable - netnonvatsales) / (decimal)1.12 * (decimal)0.12).ToString("0.00");
+                var VatAmount = ((SalesAmount - seniorpayable - netnonvatsales) / (decimal)1.12 * (decimal)0.12).ToString("0.00");
 
                 // The order of Add calls fixes the field numbers 01–30 in the output, so inserting
                 // or moving an entry renumbers every field after it.
@@ -251,7 +251,7 @@ namespace RetailPOS.accreditation
                 lst.Add(TenantNo);
                 lst.Add(Terminal);
                 lst.Add(SalesAmount.ToString("0.00"));
-                lst.Add(vat73);
+                lst.Add(VatAmount);
                 lst.Add(VoidDistribution);
                 lst.Add(CountCancel);
                 lst.Add(seniorless);
@@ -282,9 +282,9 @@ namespace RetailPOS.accreditation
                 lst.Add(wids.Count().ToString());
                 for (int i = 0; i < lst.Count; i++)
                     lst[i] = ((i + 1).ToString()).PadLeft(2, '0') + (lst[i].StartsWith("-") ? "-" + lst[i].Substring(1).PadLeft(15, '0') : lst[i].PadLeft(16, '0'));
-                txt.AddRange(lst);
+                lines.AddRange(lst);
             }
-            return txt;
+            return lines;
         }
     }
 }
