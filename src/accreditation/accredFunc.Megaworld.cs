@@ -23,22 +23,22 @@ namespace RetailPOS.accreditation
 
             // The 3 passed here and to the OR lookups below is the same sales type the discount
             // query filters on (H.type = 3), so all figures cover the same transactions.
-            DataRow r = zreadFunc.get_values_from_posxyzread(datetime, 3, false);
+            DataRow zread_values = zreadFunc.get_values_from_posxyzread(datetime, 3, false);
 
-            Decimal old_grandtotal = Convert.ToDecimal(r["oldgrandtotal"]);
-            Decimal new_grandtotal = Convert.ToDecimal(r["newgrandtotal"]);
+            Decimal old_grandtotal = Convert.ToDecimal(zread_values["oldgrandtotal"]);
+            Decimal new_grandtotal = Convert.ToDecimal(zread_values["newgrandtotal"]);
 
-            String readcount = r["readcount"].ToString();
-            Decimal vatable_sale = Convert.ToDecimal(r["vatable_sale"]);
-            Decimal vatable_return = Convert.ToDecimal(r["vatable_return"]);
+            String readcount = zread_values["readcount"].ToString();
+            Decimal vatable_sale = Convert.ToDecimal(zread_values["vatable_sale"]);
+            Decimal vatable_return = Convert.ToDecimal(zread_values["vatable_return"]);
 
-            Decimal nonvat_sale = Convert.ToDecimal(r["nonvat_sale"]);
-            Decimal nonvat_return = Convert.ToDecimal(r["nonvat_return"]);
+            Decimal nonvat_sale = Convert.ToDecimal(zread_values["nonvat_sale"]);
+            Decimal nonvat_return = Convert.ToDecimal(zread_values["nonvat_return"]);
 
-            Decimal senior_sale = Convert.ToDecimal(r["senior_sale"]);
-            Decimal senior_return = Convert.ToDecimal(r["senior_return"]);
+            Decimal senior_sale = Convert.ToDecimal(zread_values["senior_sale"]);
+            Decimal senior_return = Convert.ToDecimal(zread_values["senior_return"]);
 
-            Decimal discountsalesamt = Convert.ToDecimal(r["total_discount"]);
+            Decimal discountsalesamt = Convert.ToDecimal(zread_values["total_discount"]);
 
             // Returns are taken as absolute values so they subtract from sales whether the read
             // stores them as negative or positive.
@@ -51,23 +51,23 @@ namespace RetailPOS.accreditation
             Decimal NetSales = GrossSales - discountsalesamt - TotalReturns;
 
             //------- FOR THE DISCOUNTS AMOUNT 
-            Decimal SeniorDiscountAmount = Convert.ToDecimal(r["senior_vat_amount"]);
+            Decimal SeniorDiscountAmount = Convert.ToDecimal(zread_values["senior_vat_amount"]);
 
-            Decimal TotalQty = Convert.ToDecimal(r["total_qty"]);
-            Decimal ReturnedTotalQty = Convert.ToDecimal(r["total_return_qty"]);
+            Decimal TotalQty = Convert.ToDecimal(zread_values["total_qty"]);
+            Decimal ReturnedTotalQty = Convert.ToDecimal(zread_values["total_return_qty"]);
 
-            Decimal totalcash = Convert.ToDecimal(r["cash"]);
-            Decimal chequepayment = Convert.ToDecimal(r["bankcheque"]);
-            Decimal creditcardpayment = Convert.ToDecimal(r["creditcard"]);
-            Decimal debitcardpayment = Convert.ToDecimal(r["debitcard"]);
+            Decimal totalcash = Convert.ToDecimal(zread_values["cash"]);
+            Decimal chequepayment = Convert.ToDecimal(zread_values["bankcheque"]);
+            Decimal creditcardpayment = Convert.ToDecimal(zread_values["creditcard"]);
+            Decimal debitcardpayment = Convert.ToDecimal(zread_values["debitcard"]);
 
-            Decimal giftcheque = Convert.ToDecimal(r["giftcheque"]);
-            Decimal memberpoints = Convert.ToDecimal(r["memberpoints"]);
-            Decimal othertenders = Convert.ToDecimal(r["othertenders"]);
+            Decimal giftcheque = Convert.ToDecimal(zread_values["giftcheque"]);
+            Decimal memberpoints = Convert.ToDecimal(zread_values["memberpoints"]);
+            Decimal othertenders = Convert.ToDecimal(zread_values["othertenders"]);
 
-            Decimal mobilepayments = Convert.ToDecimal(r["mobilepayments"]);
+            Decimal mobilepayments = Convert.ToDecimal(zread_values["mobilepayments"]);
 
-            Decimal excess = Convert.ToDecimal(r["gcexcessamt"]);
+            Decimal excess = Convert.ToDecimal(zread_values["gcexcessamt"]);
 
             Decimal aggregateCashEquivalent = giftcheque + memberpoints + othertenders + mobilepayments + chequepayment;
 
@@ -90,7 +90,7 @@ namespace RetailPOS.accreditation
             cutoffWhere = zreadFunc.getCutOffWhere(datetime, datetime).Replace("saleshead", "H");
 
             // employeedc == EMPLOYEE DISCOUNT, pwddc == PWD DISCOUNT
-            String discCols = @"select 
+            String discountsQuery = @"select 
                     COALESCE(sum(`employeedc`),0) as 'employeedc',
                     COALESCE(sum(`pwddc`),0) as 'pwddc',
                     COALESCE(sum(`gpcdc`),0) as 'gpcdc',
@@ -155,21 +155,21 @@ namespace RetailPOS.accreditation
 
             // The outermost select has only aggregates and no GROUP BY, so it returns exactly one
             // row and Rows[0] is always present.
-            DataTable dt = mySQLFunc.getdb(discCols, false);
+            DataTable discountsTable = mySQLFunc.getdb(discountsQuery, false);
 
-            Decimal regulardc = Convert.ToDecimal(dt.Rows[0]["regulardc"]);
-            Decimal employeedc = Convert.ToDecimal(dt.Rows[0]["employeedc"]);
-            Decimal seniordc = Convert.ToDecimal(dt.Rows[0]["seniordc"]);
-            Decimal vipdc = Convert.ToDecimal(dt.Rows[0]["vipdc"]);
-            Decimal gpcdc = Convert.ToDecimal(dt.Rows[0]["gpcdc"]);
-            Decimal pwddc = Convert.ToDecimal(dt.Rows[0]["pwddc"]);
+            Decimal regulardc = Convert.ToDecimal(discountsTable.Rows[0]["regulardc"]);
+            Decimal employeedc = Convert.ToDecimal(discountsTable.Rows[0]["employeedc"]);
+            Decimal seniordc = Convert.ToDecimal(discountsTable.Rows[0]["seniordc"]);
+            Decimal vipdc = Convert.ToDecimal(discountsTable.Rows[0]["vipdc"]);
+            Decimal gpcdc = Convert.ToDecimal(discountsTable.Rows[0]["gpcdc"]);
+            Decimal pwddc = Convert.ToDecimal(discountsTable.Rows[0]["pwddc"]);
 
-            Decimal dc1 = Convert.ToDecimal(dt.Rows[0]["dc1"]);
-            Decimal dc2 = Convert.ToDecimal(dt.Rows[0]["dc2"]);
-            Decimal dc3 = Convert.ToDecimal(dt.Rows[0]["dc3"]);
-            Decimal dc4 = Convert.ToDecimal(dt.Rows[0]["dc4"]);
-            Decimal dc5 = Convert.ToDecimal(dt.Rows[0]["dc5"]);
-            Decimal dc6 = Convert.ToDecimal(dt.Rows[0]["dc6"]);
+            Decimal dc1 = Convert.ToDecimal(discountsTable.Rows[0]["dc1"]);
+            Decimal dc2 = Convert.ToDecimal(discountsTable.Rows[0]["dc2"]);
+            Decimal dc3 = Convert.ToDecimal(discountsTable.Rows[0]["dc3"]);
+            Decimal dc4 = Convert.ToDecimal(discountsTable.Rows[0]["dc4"]);
+            Decimal dc5 = Convert.ToDecimal(discountsTable.Rows[0]["dc5"]);
+            Decimal dc6 = Convert.ToDecimal(discountsTable.Rows[0]["dc6"]);
 
             // Vatable sales include returns as stored and are rounded to cents, with halves
             // rounded away from zero.
@@ -183,10 +183,10 @@ namespace RetailPOS.accreditation
             // discounts and returns.
             Decimal nonvatablesales = NetSales - vatablesales;
 
-            Decimal seniorwpd = senior_sale + senior_return;
+            Decimal seniorpwd = senior_sale + senior_return;
 
             //SubSelect the seniorpwd_details table to split the discount between Senior citizen and PWD
-            String disc = @"
+            String seniorPwdQuery = @"
                 SELECT
 	               COALESCE(SUM(COALESCE(IF(sf.`mode` = 1 OR sf.`mode` IS NULL,sdd.`amount` * sd.`quantity`, 0),0)),0) AS 'senior_disc',
                    COALESCE(SUM(COALESCE(IF(sf.`mode` = 2 AND sf.`mode` IS NOT NULL,sdd.`amount` * sd.`quantity`, 0),0)),0) AS 'pwd_disc'
@@ -215,14 +215,14 @@ namespace RetailPOS.accreditation
 
             // The senior/PWD split query runs only when the read shows any senior sales or senior
             // VAT. Otherwise both discounts stay zero.
-            if (seniorwpd != 0 || SeniorDiscountAmount != 0)
+            if (seniorpwd != 0 || SeniorDiscountAmount != 0)
             {
                 // Detail discount types 2 and 5 are summed. A sale with no seniorpwd_details row,
                 // or with mode 1, counts as senior; mode 2 counts as PWD.
-                foreach(DataRow rows in mySQLFunc.getdb(disc, false).Rows)
+                foreach(DataRow row in mySQLFunc.getdb(seniorPwdQuery, false).Rows)
                 {
-                    senior_disc += (Decimal)rows["senior_disc"];
-                    pwd_disc += (Decimal)rows["pwd_disc"];
+                    senior_disc += (Decimal)row["senior_disc"];
+                    pwd_disc += (Decimal)row["pwd_disc"];
                 }
             }
 
@@ -230,11 +230,11 @@ namespace RetailPOS.accreditation
             // senior VAT amounts are taken out.
             Decimal regdisc = discountsalesamt - senior_disc - pwd_disc - SeniorDiscountAmount;
 
-            Decimal servcharge = Convert.ToDecimal(r["total_servicecharge_amount"]); // service charge
-            Decimal localtax = Convert.ToDecimal(r["total_localtax_amount"]); // localtax charge
+            Decimal servcharge = Convert.ToDecimal(zread_values["total_servicecharge_amount"]); // service charge
+            Decimal localtax = Convert.ToDecimal(zread_values["total_localtax_amount"]); // localtax charge
 
-            Decimal void_qty = Convert.ToDecimal(r["total_void_qty"]); // void qty
-            Decimal void_amount = Convert.ToDecimal(r["total_void_amount"]); // void amount
+            Decimal void_qty = Convert.ToDecimal(zread_values["total_void_qty"]); // void qty
+            Decimal void_amount = Convert.ToDecimal(zread_values["total_void_amount"]); // void amount
 
             Int64 transcount = 0; // TRANSACTION COUNT
             // The count is the span of OR numbers and is left at 0 when there is no positive
@@ -243,7 +243,7 @@ namespace RetailPOS.accreditation
             {
                 transcount = Convert.ToInt64(max_or) - Convert.ToInt64(min_or) + 1;
             }
-            Int64 success_trans = Convert.ToInt64(r["success_trans"]); // SUCCESSFUL TRANSACTION COUNT
+            Int64 success_trans = Convert.ToInt64(zread_values["success_trans"]); // SUCCESSFUL TRANSACTION COUNT
 
             String TenantNo = cls_globalvariables.Accred_TenantNoOrAccountNo;
 
