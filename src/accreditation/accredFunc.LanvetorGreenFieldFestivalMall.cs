@@ -30,7 +30,7 @@ namespace RetailPOS.accreditation
             List<string> output = new List<string>();
 
             string acc = cls_globalvariables.Accred_TenantNoOrAccountNo.PadLeft(5, ' '); //5
-            string their = cls_globalvariables.Terminal.PadLeft(4, ' '); //9
+            string terminal = cls_globalvariables.Terminal.PadLeft(4, ' '); //9
 
             // The old grand total is rounded to cents before the day's total is added, and the sum
             // is rounded again, so new equals old plus the day to the cent.
@@ -44,7 +44,7 @@ namespace RetailPOS.accreditation
 
             // S line layout: account(5), terminal(4), old grand(17), new grand(17), date(17), all
             // right-aligned.
-            output.Add("S" + acc.PadLeft(5, '0') + their + oldGrand + newGrand + zdate);
+            output.Add("S" + acc.PadLeft(5, '0') + terminal + oldGrand + newGrand + zdate);
 
 
             // The shared cutoffWhere field is rebuilt here with the "saleshead" table name swapped
@@ -179,13 +179,13 @@ namespace RetailPOS.accreditation
 
             // All three queries run before any output is written. The headers drive the loop, and
             // the transactions and returns are looked up from the tables already in memory.
-            DataTable dt = mySQLFunc.getdb(query_head, false);
-            DataTable dt2 = mySQLFunc.getdb(query_transactions, false);
-            DataTable dt3 = mySQLFunc.getdb(query_returns, false);
+            DataTable headsTable = mySQLFunc.getdb(query_head, false);
+            DataTable transactionsTable = mySQLFunc.getdb(query_transactions, false);
+            DataTable returnsTable = mySQLFunc.getdb(query_returns, false);
 
             decimal totaldc = 0;
             decimal totaldc2 = 0;
-            foreach(DataRow dr in dt.Rows)
+            foreach(DataRow headRow in headsTable.Rows)
             {
                 /*
                  "01" TIN
@@ -200,23 +200,23 @@ namespace RetailPOS.accreditation
                  "10" E Void
                  */
 
-                string tin = dr["ornumber"].ToString().PadRight(14, ' ');//14
-                DateTime date = Convert.ToDateTime(dr["datetime"]);
+                string tin = headRow["ornumber"].ToString().PadRight(14, ' ');//14
+                DateTime date = Convert.ToDateTime(headRow["datetime"]);
                 // The hour uses a 24-hour clock, so 1:05 PM is written as "13:05".
                 string dateandtime = date.ToString("MM/dd/yyyy HH:mm").PadRight(17, ' ');//17
-                decimal sale = Convert.ToDecimal(dr["totalsaleamount"]);
+                decimal sale = Convert.ToDecimal(headRow["totalsaleamount"]);
                 string sales = sale.ToString("0.00").PadRight(17, ' ');//17
-                decimal tax = Convert.ToDecimal(dr["totalvat"]);
+                decimal tax = Convert.ToDecimal(headRow["totalvat"]);
                 string vat = tax.ToString("0.00").PadRight(17, ' ');//17
-                decimal discount = Convert.ToDecimal(dr["govtdc"]);
+                decimal discount = Convert.ToDecimal(headRow["govtdc"]);
                 string ac = discount.ToString("0.00").PadRight(17, ' ');//17
-                decimal discount2 = Convert.ToDecimal(dr["otherdc"]);
-                string mano = discount2.ToString("0.00").PadRight(17, ' ');//17
-                decimal service = Convert.ToDecimal(dr["servicecharge"]);
+                decimal discount2 = Convert.ToDecimal(headRow["otherdc"]);
+                string otherdisc = discount2.ToString("0.00").PadRight(17, ' ');//17
+                decimal service = Convert.ToDecimal(headRow["servicecharge"]);
                 string sc = service.ToString("0.00").PadRight(17, ' ');//17
                 // isvoid is 1 when the head is hidden or its status is 0, and 0 otherwise. It is
                 // the one-character last field of the H line.
-                string evoid = dr["isvoid"].ToString();
+                string evoid = headRow["isvoid"].ToString();
 
                 output.Add(
                     "H" +
@@ -225,11 +225,11 @@ namespace RetailPOS.accreditation
                     sales +
                     vat +
                     ac +
-                    mano +
+                    otherdisc +
                     sc +
                     evoid);
 
-                totaldc += Convert.ToDecimal(dr["govtdc"]) + Convert.ToDecimal(dr["otherdc"]);
+                totaldc += Convert.ToDecimal(headRow["govtdc"]) + Convert.ToDecimal(headRow["otherdc"]);
 
                 //transactions
                 /*
@@ -247,7 +247,7 @@ namespace RetailPOS.accreditation
                   "12" Others Discount of Item
                 */
 
-                var query = from row in dt2.AsEnumerable() where row.Field<string>("invoiceno") == dr["ornumber"].ToString() select row;
+                var query = from row in transactionsTable.AsEnumerable() where row.Field<string>("invoiceno") == headRow["ornumber"].ToString() select row;
                 // CopyToDataTable throws when the filter matches no rows. So every H line needs at
                 // least one transaction row with the same ornumber.
                 DataTable filteredRows = new DataTable();
@@ -260,30 +260,30 @@ namespace RetailPOS.accreditation
                 // 1234 and the next 1235. This needs a transactionno of at least seven characters
                 // that are not all zeros.
                 long transno = Convert.ToInt64(firsttransno.Substring(firsttransno.Length - 7).TrimStart(new Char[] { '0' })) - 1;
-                foreach (DataRow dr2 in filteredRows.Rows) 
+                foreach (DataRow transactionRow in filteredRows.Rows) 
                 {
-                    string headtin = dr2["invoiceno"].ToString().PadRight(14, ' ');//14
+                    string headtin = transactionRow["invoiceno"].ToString().PadRight(14, ' ');//14
                     transno++;
                     // Item numbers are left-aligned in 14 characters, so any value longer than
                     // that widens the line.
                     string transaction = transno.ToString().PadRight(14, ' '); //14
-                    string code = dr2["itemcode"].ToString().PadRight(15, ' ');//15
+                    string code = transactionRow["itemcode"].ToString().PadRight(15, ' ');//15
                     // Descriptions longer than 50 characters are not cut, which pushes every later
                     // field on that line to the right.
-                    string desctiption = dr2["description"].ToString().PadRight(50,' ');//50
-                    decimal prices = Convert.ToDecimal(dr2["price"]);
+                    string description = transactionRow["description"].ToString().PadRight(50,' ');//50
+                    decimal prices = Convert.ToDecimal(transactionRow["price"]);
                     string price = prices.ToString("0.00").PadRight(17, ' ');//17
                     // Quantity is the absolute value from the query, and the price carries the
                     // sign instead.
-                    int qty = Convert.ToInt32(dr2["quantity"]);
+                    int qty = Convert.ToInt32(transactionRow["quantity"]);
                     string quantity = qty.ToString().PadRight(10, ' ');//10
-                    decimal amounts = Convert.ToDecimal(dr2["saleamount"]);
+                    decimal amounts = Convert.ToDecimal(transactionRow["saleamount"]);
                     string amount = amounts.ToString("0.00").PadRight(17, ' ');//17
-                    decimal taxes = Convert.ToDecimal(dr2["vat"]);
-                    string tax2 = taxes.ToString("0.00").PadRight(17, ' ');//17
-                    decimal tDc = Convert.ToDecimal(dr2["govtdc"]);
+                    decimal taxes = Convert.ToDecimal(transactionRow["vat"]);
+                    string itemvat = taxes.ToString("0.00").PadRight(17, ' ');//17
+                    decimal tDc = Convert.ToDecimal(transactionRow["govtdc"]);
                     string acdisc = tDc.ToString("0.00").PadRight(17, ' ');//17
-                    decimal oDc = Convert.ToDecimal(dr2["otherdc"]);
+                    decimal oDc = Convert.ToDecimal(transactionRow["otherdc"]);
                     string odisc = oDc.ToString("0.00").PadRight(17, ' ');//17
 
                     output.Add(
@@ -291,15 +291,15 @@ namespace RetailPOS.accreditation
                         headtin +
                         transaction +
                         code +
-                        desctiption +
+                        description +
                         price +
                         quantity +
                         amount +
-                        tax2 +
+                        itemvat +
                         acdisc +
                         odisc);
 
-                    totaldc2 += Convert.ToDecimal(dr2["govtdc"]) + Convert.ToDecimal(dr2["otherdc"]);
+                    totaldc2 += Convert.ToDecimal(transactionRow["govtdc"]) + Convert.ToDecimal(transactionRow["otherdc"]);
                 }
             }
 
@@ -310,14 +310,14 @@ namespace RetailPOS.accreditation
                   "03" Refund Amount
             */
             decimal returnAmount = 0;
-            foreach (DataRow dr3 in dt3.Rows)
+            foreach (DataRow returnRow in returnsTable.Rows)
             {
-                string refin = dr3["ornumber"].ToString().PadRight(14,' ');//14
+                string refin = returnRow["ornumber"].ToString().PadRight(14,' ');//14
                 // The refund date is the head's date column, not the time it was created, so its
                 // time part depends on how that column is stored.
-                DateTime date = Convert.ToDateTime(dr3["date"]);
+                DateTime date = Convert.ToDateTime(returnRow["date"]);
                 string refdate = date.ToString("MM/dd/yyyy hh:mm").PadRight(17, ' ');//17
-                decimal refa = Convert.ToDecimal(dr3["refundamount"]);
+                decimal refa = Convert.ToDecimal(returnRow["refundamount"]);
                 string refamount = refa.ToString("0.00").PadRight(17,' ');//17
 
                 output.Add(
@@ -326,7 +326,7 @@ namespace RetailPOS.accreditation
                     refdate +
                     refamount);
 
-                returnAmount += Convert.ToDecimal(dr3["refundamount"]);
+                returnAmount += Convert.ToDecimal(returnRow["refundamount"]);
             }
 
             // compute md5
@@ -342,16 +342,16 @@ namespace RetailPOS.accreditation
                     sb.Append(Environment.NewLine);
                 }
             }
-            System.Security.Cryptography.MD5CryptoServiceProvider x = new System.Security.Cryptography.MD5CryptoServiceProvider();
+            System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
             // Encoding.Default is the machine's ANSI code page, so the same text can hash
             // differently on machines with other regional settings.
             byte[] mdbyte = System.Text.Encoding.Default.GetBytes(sb.ToString());
             // Written as 32 lowercase hex characters with the dashes removed, for example
             // "d41d8cd9..." rather than "D4-1D-8C-D9...".
-            string md = BitConverter.ToString(x.ComputeHash(mdbyte)).Replace("-", "").ToLower();
-            x.Dispose();
+            string md = BitConverter.ToString(md5.ComputeHash(mdbyte)).Replace("-", "").ToLower();
+            md5.Dispose();
 
-            output.Add(md.ToString());
+            output.Add(md);
             return output;
         }
 
@@ -451,7 +451,7 @@ namespace RetailPOS.accreditation
 
             // This holds the 12/112 VAT share of vatable sales plus returns. It is written as
             // field 18, and field 17 is the gross less this amount.
-            decimal zero_rated_sale = Math.Round((vatable_sales + vatable_return) * 0.12m / 1.12m, 2, MidpointRounding.AwayFromZero);
+            decimal vat_amount = Math.Round((vatable_sales + vatable_return) * 0.12m / 1.12m, 2, MidpointRounding.AwayFromZero);
 
             decimal grandtotal_old = Math.Round(Convert.ToDecimal(dr["oldgrandtotal"]), 2, MidpointRounding.AwayFromZero);
             decimal grandtotal_new = Math.Round(Convert.ToDecimal(dr["newgrandtotal"]), 2, MidpointRounding.AwayFromZero);
@@ -484,8 +484,8 @@ namespace RetailPOS.accreditation
             string Refund = ((long)(total_return * 100)).ToString();
             string Void = ((long)(void_total * 100)).ToString();
             string ReadCount = dr["readcount"].ToString();
-            string GrossVat = ((long)(zero_rated_sale * 100)).ToString();
-            string NetVat = ((long)((total_gross - zero_rated_sale) * 100)).ToString();
+            string GrossVat = ((long)(vat_amount * 100)).ToString();
+            string NetVat = ((long)((total_gross - vat_amount) * 100)).ToString();
             string VatOnDiscount = "0";
             string TotalNumberOfTransactions = successtransactions.ToString();
             string TotalNumberOfTransactionsWithSale = withsaletransactions.ToString();
@@ -534,7 +534,7 @@ namespace RetailPOS.accreditation
 
             // The date is formatted as yyyy-MM-dd so it compares as text against DATE(`date`) and
             // builds the 24 hour rows.
-            string datetime = dateTime.ToString("yyyy-MM-dd");
+            string reportDate = dateTime.ToString("yyyy-MM-dd");
             cutoffWhere = zreadFunc.getCutOffWhere(dateTime, dateTime).Replace("saleshead", "SH");
 
             // The RIGHT JOIN against 24 fixed rows means every hour appears even when it had no
@@ -566,36 +566,36 @@ namespace RetailPOS.accreditation
 		                `department` as D ON D.`wid` = P.`departmentid`
 	                WHERE
 		                `terminalno` = " + cls_globalvariables.Terminal + @" AND SH.`branchid` = " + cls_globalvariables.BranchId + @" AND
-		                DATE(`date`) = '"+ datetime + @"' AND " + cutoffWhere + @"
+		                DATE(`date`) = '"+ reportDate + @"' AND " + cutoffWhere + @"
                     GROUP BY
 		                SH.wid
                 ) AS Y
 				RIGHT JOIN
 				(
-					SELECT '" + datetime + @" 00:00:00' AS `Date` UNION ALL
-					SELECT '" + datetime + @" 01:00:00' UNION ALL
-					SELECT '" + datetime + @" 02:00:00' UNION ALL
-					SELECT '" + datetime + @" 03:00:00' UNION ALL
-					SELECT '" + datetime + @" 04:00:00' UNION ALL
-					SELECT '" + datetime + @" 05:00:00' UNION ALL
-					SELECT '" + datetime + @" 06:00:00' UNION ALL
-					SELECT '" + datetime + @" 07:00:00' UNION ALL
-					SELECT '" + datetime + @" 08:00:00' UNION ALL
-					SELECT '" + datetime + @" 09:00:00' UNION ALL
-					SELECT '" + datetime + @" 10:00:00' UNION ALL
-					SELECT '" + datetime + @" 11:00:00' UNION ALL
-					SELECT '" + datetime + @" 12:00:00' UNION ALL
-					SELECT '" + datetime + @" 13:00:00' UNION ALL
-					SELECT '" + datetime + @" 14:00:00' UNION ALL
-					SELECT '" + datetime + @" 15:00:00' UNION ALL
-					SELECT '" + datetime + @" 16:00:00' UNION ALL
-					SELECT '" + datetime + @" 17:00:00' UNION ALL
-					SELECT '" + datetime + @" 18:00:00' UNION ALL
-					SELECT '" + datetime + @" 19:00:00' UNION ALL
-					SELECT '" + datetime + @" 20:00:00' UNION ALL
-					SELECT '" + datetime + @" 21:00:00' UNION ALL
-					SELECT '" + datetime + @" 22:00:00' UNION ALL
-					SELECT '" + datetime + @" 23:00:00'
+					SELECT '" + reportDate + @" 00:00:00' AS `Date` UNION ALL
+					SELECT '" + reportDate + @" 01:00:00' UNION ALL
+					SELECT '" + reportDate + @" 02:00:00' UNION ALL
+					SELECT '" + reportDate + @" 03:00:00' UNION ALL
+					SELECT '" + reportDate + @" 04:00:00' UNION ALL
+					SELECT '" + reportDate + @" 05:00:00' UNION ALL
+					SELECT '" + reportDate + @" 06:00:00' UNION ALL
+					SELECT '" + reportDate + @" 07:00:00' UNION ALL
+					SELECT '" + reportDate + @" 08:00:00' UNION ALL
+					SELECT '" + reportDate + @" 09:00:00' UNION ALL
+					SELECT '" + reportDate + @" 10:00:00' UNION ALL
+					SELECT '" + reportDate + @" 11:00:00' UNION ALL
+					SELECT '" + reportDate + @" 12:00:00' UNION ALL
+					SELECT '" + reportDate + @" 13:00:00' UNION ALL
+					SELECT '" + reportDate + @" 14:00:00' UNION ALL
+					SELECT '" + reportDate + @" 15:00:00' UNION ALL
+					SELECT '" + reportDate + @" 16:00:00' UNION ALL
+					SELECT '" + reportDate + @" 17:00:00' UNION ALL
+					SELECT '" + reportDate + @" 18:00:00' UNION ALL
+					SELECT '" + reportDate + @" 19:00:00' UNION ALL
+					SELECT '" + reportDate + @" 20:00:00' UNION ALL
+					SELECT '" + reportDate + @" 21:00:00' UNION ALL
+					SELECT '" + reportDate + @" 22:00:00' UNION ALL
+					SELECT '" + reportDate + @" 23:00:00'
 				) AS X ON HOUR(X.`Date`) = HOUR(Y.`Date`)
                 GROUP BY
 	                HOUR(X.`Date`)
