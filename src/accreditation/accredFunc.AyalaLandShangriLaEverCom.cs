@@ -34,8 +34,8 @@ namespace RetailPOS.accreditation
         {
             // START ACCREDITED FORMAT
 
-            List<String> var1 = new List<string>();
-            List<String> SA_DATA = new List<string>();
+            List<String> lines = new List<string>();
+            List<String> dbfRows = new List<string>();
             List<String> terminalList = new List<String>();
 
             // A consolidated report covers every terminal registered at the branch. Terminal 0 is
@@ -58,10 +58,10 @@ namespace RetailPOS.accreditation
                 terminalList.Add(cls.cls_globalvariables.Terminal);
             
 
-            // This column order must match both the SA_DATA value order and the column dictionary
-            // built below. The INSERT lists the dictionary keys and pairs them with SA_DATA values
+            // This column order must match both the dbfRows value order and the column dictionary
+            // built below. The INSERT lists the dictionary keys and pairs them with dbfRows values
             // by position.
-            var1.Add("TRANDATE,OLDGT,NEWGT,DLYSALE,TOTDISC,TOTREF,TOTCAN,VAT,TENTNAME,BEGINV,ENDINV,BEGOR,ENDOR,TRANCNT,LOCALTX,SERVCHARGE,NOTAXSALE,RAWGROSS,DLYLOCTAX,OTHERS,TERMNUM");
+            lines.Add("TRANDATE,OLDGT,NEWGT,DLYSALE,TOTDISC,TOTREF,TOTCAN,VAT,TENTNAME,BEGINV,ENDINV,BEGOR,ENDOR,TRANCNT,LOCALTX,SERVCHARGE,NOTAXSALE,RAWGROSS,DLYLOCTAX,OTHERS,TERMNUM");
                 foreach (var terminal in terminalList)
                 {
                     // Read type 3 is passed to the z-read helpers. Only the consolidated path
@@ -74,7 +74,7 @@ namespace RetailPOS.accreditation
                     string startOR = zread_values["startor"].ToString();
                     string endOR = zread_values["endor"].ToString();
 
-                    decimal grandtotal1 = Convert.ToDecimal(zread_values["newgrandtotal"]);
+                    decimal newgrandtotal = Convert.ToDecimal(zread_values["newgrandtotal"]);
                     decimal oldgrandtotal = Convert.ToDecimal(zread_values["oldgrandtotal"]);
                     decimal vatable_sale = Convert.ToDecimal(zread_values["vatable_sale"]);
                     decimal nonvat_sale = Convert.ToDecimal(zread_values["nonvat_sale"]);
@@ -108,10 +108,10 @@ namespace RetailPOS.accreditation
                     // For OR numbers 1 to 14 it gives 14 - 1 + 1 = 14. If startOR is 0 (no
                     // receipts), the count stays 0. Both OR values must parse as Int64, or Convert
                     // throws.
-                    long beginornum = 0;
+                    long trancount = 0;
                     if (Convert.ToInt64(startOR) > 0)
                     {
-                        beginornum = Convert.ToInt64(endOR) - Convert.ToInt64(startOR) + 1;
+                        trancount = Convert.ToInt64(endOR) - Convert.ToInt64(startOR) + 1;
                     }
                     long tranCnt = Convert.ToInt64(zread_values["success_trans"]);
 
@@ -120,9 +120,9 @@ namespace RetailPOS.accreditation
                     decimal localTax = Convert.ToDecimal(zread_values["total_localtax_amount"]);
                     // DLYSALE is the net sale minus the extracted VAT. DLYLOCTAX below then
                     // subtracts the local tax from this figure.
-                    decimal dlylocaltax = total_sale - vat_to_display;
+                    decimal dailysale = total_sale - vat_to_display;
                     // Raw gross adds back returns, voids and discount onto the net sale.
-                    decimal grandtotal = total_sale + totalreturn + total_void_amount + total_discount;
+                    decimal rawgrosstotal = total_sale + totalreturn + total_void_amount + total_discount;
 
                     string date = dateTime.ToString("MM'/'dd'/'yyyy");
                     // "N2" adds thousands separators that depend on the culture. They are stripped
@@ -130,8 +130,8 @@ namespace RetailPOS.accreditation
                     // comma-separated line and a numeric dBase column. The decimal point still
                     // follows the current culture.
                     string ogt = oldgrandtotal.ToString("N2").Replace(",", "");
-                    string ngt = grandtotal1.ToString("N2").Replace(",", "");
-                    string dlysale = dlylocaltax.ToString("N2").Replace(",", "");
+                    string ngt = newgrandtotal.ToString("N2").Replace(",", "");
+                    string dlysale = dailysale.ToString("N2").Replace(",", "");
                     string totdisc = total_discount.ToString("N2").Replace(",", "");
                     string totref = totalreturn.ToString("N2").Replace(",","");
                     string totc = total_void_amount.ToString("N2").Replace(",", "");
@@ -143,12 +143,12 @@ namespace RetailPOS.accreditation
                     string endInv = endOR;
                     string begor = startOR;
                     string endor = endOR;
-                    string totTrans = beginornum.ToString();
+                    string totTrans = trancount.ToString();
                     string localtax = localTax.ToString("N2").Replace(",", "");
                     string servcharge = servCharge.ToString("N2").Replace(",", "");
                     string notaxsale = dlyExmptSale.ToString("N2").Replace(",", "");
-                    string rawgross = grandtotal.ToString("N2").Replace(",", "");
-                    decimal dlylocTaxCalculated = dlylocaltax - localTax;
+                    string rawgross = rawgrosstotal.ToString("N2").Replace(",", "");
+                    decimal dlylocTaxCalculated = dailysale - localTax;
                     string dlyLocalTax = dlylocTaxCalculated.ToString("N2").Replace(",", "");
                     // PadRight pads a one-digit terminal to two characters. Longer values are left
                     // unchanged.
@@ -177,54 +177,54 @@ namespace RetailPOS.accreditation
                     }
 
                     // The literal 0 fills the OTHERS column in the file output.
-                    var1.Add(date + "," + ogt + "," + ngt + "," + dlysale + "," + totdisc + "," + totref + "," + totc + "," + vat + "," + tent + "," + begInv + "," + endInv + "," + begor + "," + endor + "," + totTrans + "," + localtax + "," +
+                    lines.Add(date + "," + ogt + "," + ngt + "," + dlysale + "," + totdisc + "," + totref + "," + totc + "," + vat + "," + tent + "," + begInv + "," + endInv + "," + begor + "," + endor + "," + totTrans + "," + localtax + "," +
                        servcharge + "," + notaxsale + "," + rawgross + "," + dlyLocalTax + ",0," + term);
                     // These values go straight into the INSERT text. The date is in double quotes
                     // in yyyy-MM-dd form, and every other value is single-quoted. Quotes in the
                     // tenant name are doubled so they stay inside the SQL string literal.
-                    SA_DATA.Add("\"" + dateTime.ToString("yyyy-MM-dd") + "\",'" + ogt + "','" + ngt + "','" + dlysale + "','" + totdisc + "','" + totref + "','" + totc + "','" + vat + "','" + tent.Replace("'", "''") + "','" + begInv + "','" + endInv + "','" + begor + "','" + endor + "','" + totTrans + "','" + localtax + "','" +
+                    dbfRows.Add("\"" + dateTime.ToString("yyyy-MM-dd") + "\",'" + ogt + "','" + ngt + "','" + dlysale + "','" + totdisc + "','" + totref + "','" + totc + "','" + vat + "','" + tent.Replace("'", "''") + "','" + begInv + "','" + endInv + "','" + begor + "','" + endor + "','" + totTrans + "','" + localtax + "','" +
                        servcharge + "','" + notaxsale + "','" + rawgross + "','" + dlyLocalTax + "','0','" + term + "'");
                 }
 
                 // SKIP DBF GENERATION, JUST RETURN THE VALUES
                 if (!dbfFlag)
-                    return var1;
+                    return lines;
 
                 // Keys are backquoted column names and values are dBase IV column types.
                 // Dictionary order sets both the CREATE TABLE column order and the INSERT column
-                // list, so it must follow the SA_DATA value order.
-                Dictionary<string, string> temp = new Dictionary<string, string>();
-                temp.Add("`TRANDATE`", "Date");
-                temp.Add("`OLDGT`", "Numeric(15, 2)");
-                temp.Add("`NEWGT`", "Numeric(15, 2)");
-                temp.Add("`DLYSALE`", "Numeric(11, 2)");
-                temp.Add("`TOTDISC`", "Numeric(11, 2)");
-                temp.Add("`TOTREF`", "Numeric(11, 2)");
-                temp.Add("`TOTCAN`", "Numeric(11, 2)");
-                temp.Add("`VAT`", "Numeric(11, 2)");
+                // list, so it must follow the dbfRows value order.
+                Dictionary<string, string> columns = new Dictionary<string, string>();
+                columns.Add("`TRANDATE`", "Date");
+                columns.Add("`OLDGT`", "Numeric(15, 2)");
+                columns.Add("`NEWGT`", "Numeric(15, 2)");
+                columns.Add("`DLYSALE`", "Numeric(11, 2)");
+                columns.Add("`TOTDISC`", "Numeric(11, 2)");
+                columns.Add("`TOTREF`", "Numeric(11, 2)");
+                columns.Add("`TOTCAN`", "Numeric(11, 2)");
+                columns.Add("`VAT`", "Numeric(11, 2)");
                 // TENTNAME holds 15 characters. The tenant name is not trimmed to fit before
                 // insert.
-                temp.Add("`TENTNAME`", "Character(15)");
-                temp.Add("`BEGINV`", "Numeric(15)");
-                temp.Add("`ENDINV`", "Numeric(15)");
-                temp.Add("`BEGOR`", "Numeric(15)");
-                temp.Add("`ENDOR`", "Numeric(15)");
-                temp.Add("`TRANCNT`", "Numeric(9)");
-                temp.Add("`LOCALTX`", "Numeric(11, 2)");
-                temp.Add("`SERVCHARGE`", "Numeric(11, 2)");
-                temp.Add("`NOTAXSALE`", "Numeric(11, 2)");
-                temp.Add("`RAWGROSS`", "Numeric(11, 2)");
-                temp.Add("`DLYLOCTAX`", "Numeric(11, 2)");
-                temp.Add("`OTHERS`", "Numeric(11)");
-                temp.Add("`TERMNUM`", "Numeric(3)");
+                columns.Add("`TENTNAME`", "Character(15)");
+                columns.Add("`BEGINV`", "Numeric(15)");
+                columns.Add("`ENDINV`", "Numeric(15)");
+                columns.Add("`BEGOR`", "Numeric(15)");
+                columns.Add("`ENDOR`", "Numeric(15)");
+                columns.Add("`TRANCNT`", "Numeric(9)");
+                columns.Add("`LOCALTX`", "Numeric(11, 2)");
+                columns.Add("`SERVCHARGE`", "Numeric(11, 2)");
+                columns.Add("`NOTAXSALE`", "Numeric(11, 2)");
+                columns.Add("`RAWGROSS`", "Numeric(11, 2)");
+                columns.Add("`DLYLOCTAX`", "Numeric(11, 2)");
+                columns.Add("`OTHERS`", "Numeric(11)");
+                columns.Add("`TERMNUM`", "Numeric(3)");
 
 
                 // The table file goes in a folder per year under the configured drive path. For
                 // example, day 26 of month 11 with code "AYA" gives the table AYA1126 in folder
                 // path + yyyy/.
-                OleDbHelper.method(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0'), temp, SA_DATA);
+                OleDbHelper.method(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0'), columns, dbfRows);
 
-                return var1;
+                return lines;
             // END ACCREDITED FORMAT
         }
 
@@ -234,8 +234,8 @@ namespace RetailPOS.accreditation
         /// </summary>
         public static List<String> SalesFormat_AyalaLandHourly(DateTime dateTime, bool dbfFlag, bool consolidated)
         {
-            List<String> var1 = new List<string>();
-            List<String> SA_DATA = new List<string>();
+            List<String> lines = new List<string>();
+            List<String> dbfRows = new List<string>();
             List<String> terminalList = new List<String>();
 
             string startTime = dateTime.ToString("yyyy-MM-dd");
@@ -245,7 +245,7 @@ namespace RetailPOS.accreditation
             DateTime endDate = dateTime.Date.AddSeconds(cls.cls_globalvariables.EndTime);
 
             // ADDING UNION HOUR TIME FOR ALL CASES
-            DateTime tempDT = startDate;
+            DateTime hourStart = startDate;
             string unionDate = "";
 
             // This builds a derived table of hour-start timestamps, which RIGHT JOIN uses so hours
@@ -254,13 +254,13 @@ namespace RetailPOS.accreditation
             // emits at least one row, even when the end is not after the start.
             do
             {
-                unionDate += "SELECT '" + tempDT.ToString("yyyy-MM-dd HH:mm:ss") + "' AS `Date` ";
-                tempDT = tempDT.AddHours(1);
+                unionDate += "SELECT '" + hourStart.ToString("yyyy-MM-dd HH:mm:ss") + "' AS `Date` ";
+                hourStart = hourStart.AddHours(1);
                 // UNION ALL is appended only when another SELECT will follow. Otherwise the union
                 // text would end with a dangling keyword.
-                if (tempDT <= endDate)
+                if (hourStart <= endDate)
                     unionDate += "UNION ALL \n";
-            } while (tempDT <= endDate);
+            } while (hourStart <= endDate);
                   
             if (consolidated)
             {
@@ -283,7 +283,7 @@ namespace RetailPOS.accreditation
             // SH alias because the query refers to saleshead only through that alias.
             cutoffWhere = zreadFunc.getCutOffWhere(dateTime, dateTime).Replace("saleshead", "SH");
 
-            var1.Add("TRANDATE,HOUR,SALES,TRANCNT,TENTNAME,TERMNUM");
+            lines.Add("TRANDATE,HOUR,SALES,TRANCNT,TENTNAME,TERMNUM");
 
             foreach (string terminal in terminalList)
             {
@@ -294,7 +294,7 @@ namespace RetailPOS.accreditation
                 // total. The outer query matches sales to hour slots by hour of day only, not by
                 // date. Any transaction count above 0 therefore comes from rows whose IsValid is
                 // not NULL.
-                string query1 = @"
+                string hourlyQuery = @"
                 SELECT
 					X.`Date` AS 'Date',
 	                LPAD(CONCAT(HOUR(X.`Date`), ':00'), 5, '0') AS 'Hour',
@@ -334,45 +334,45 @@ namespace RetailPOS.accreditation
 					X.`Date`";
 
                 // GENERATE HOURLY
-                DataTable dt = consolidated ? mySQLFunc.getdb_branch(query1) : mySQLFunc.getdb(query1, false);
+                DataTable dt = consolidated ? mySQLFunc.getdb_branch(hourlyQuery) : mySQLFunc.getdb(hourlyQuery, false);
 
                 // Each hour produces two forms: a display line with an MM/dd/yyyy date, and a
                 // dBase value row with a quoted yyyy-MM-dd date.
                 for (int x = 0; x < dt.Rows.Count; x++)
                 {
-                    string date = "";
+                    string line = "";
 
-                    date = DateTime.Parse(dt.Rows[x]["Date"].ToString()).ToString("MM'/'dd'/'yyyy") + "," + dt.Rows[x]["Hour"].ToString() + "," +
+                    line = DateTime.Parse(dt.Rows[x]["Date"].ToString()).ToString("MM'/'dd'/'yyyy") + "," + dt.Rows[x]["Hour"].ToString() + "," +
                         dt.Rows[x]["Sales"].ToString() + "," + dt.Rows[x]["TotalTransactionCount"].ToString() + "," +
                         (cls.cls_globalvariables.Accred_TenantName != "" ? cls.cls_globalvariables.Accred_TenantName : cls.cls_globalvariables.Accred_TenantNoOrAccountNo) + "," +
                         terminal;
 
-                    var1.Add(date);
+                    lines.Add(line);
 
-                    date = "\"" + DateTime.Parse(dt.Rows[x]["Date"].ToString()).ToString("yyyy-MM-dd") + "\",'" + dt.Rows[x]["Hour"].ToString() + "','" +
+                    line = "\"" + DateTime.Parse(dt.Rows[x]["Date"].ToString()).ToString("yyyy-MM-dd") + "\",'" + dt.Rows[x]["Hour"].ToString() + "','" +
                         dt.Rows[x]["Sales"].ToString() + "','" + dt.Rows[x]["TotalTransactionCount"].ToString() + "','" + (cls.cls_globalvariables.Accred_TenantName != "" ? cls.cls_globalvariables.Accred_TenantName : cls.cls_globalvariables.Accred_TenantNoOrAccountNo).Replace("'", "''") + "','" +
                         terminal + "'";
 
-                    SA_DATA.Add(date);
+                    dbfRows.Add(line);
                 }
             }
 
                 // SKIP DBF GENERATION, JUST RETURN THE VALUES
                 if (!dbfFlag)
-                    return var1;
+                    return lines;
 
-                Dictionary<string, string> temp = new Dictionary<string, string>();
-                temp.Add("`TRANDATE`", "Date");
-                temp.Add("`HOUR`", "Character(5)");
-                temp.Add("`SALES`", "Numeric(11, 2)");
-                temp.Add("`TRANCNT`", "Numeric(9)");
-                temp.Add("`TENTNAME`", "Character(15)");
-                temp.Add("`TERMNUM`", "Numeric(3)");
+                Dictionary<string, string> columns = new Dictionary<string, string>();
+                columns.Add("`TRANDATE`", "Date");
+                columns.Add("`HOUR`", "Character(5)");
+                columns.Add("`SALES`", "Numeric(11, 2)");
+                columns.Add("`TRANCNT`", "Numeric(9)");
+                columns.Add("`TENTNAME`", "Character(15)");
+                columns.Add("`TERMNUM`", "Numeric(3)");
 
                 // The hourly table uses the same name as the daily one plus "H", so both can sit
                 // in the same year folder.
-                OleDbHelper.method(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0') + "H", temp, SA_DATA); // PADING 0 TO MONTH AND DAY
-            return var1;
+                OleDbHelper.method(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0') + "H", columns, dbfRows); // PADING 0 TO MONTH AND DAY
+            return lines;
             // END ACCREDITED FORMAT
         }
 
@@ -385,20 +385,20 @@ namespace RetailPOS.accreditation
         {
             // START ACCREDITED FORMAT
 
-            List<String> var1 = new List<string>();
+            List<String> lines = new List<string>();
             string startTime = dateTime.ToString("yyyy-MM-dd");
             // Slots start at 10 and the loop stops at 22, so hours 10 through 21 are produced.
             // Twelve-hour display is applied in the query, so 13:00 appears as 01:00.
-            int x = 10;
+            int hour = 10;
             string unionDate = "";
 
             do
             {
-                unionDate += "SELECT '" + startTime + " " + x.ToString("00") + ":00:00' AS `Date` ";
-                x++;
-                if (x <= 21)
+                unionDate += "SELECT '" + startTime + " " + hour.ToString("00") + ":00:00' AS `Date` ";
+                hour++;
+                if (hour <= 21)
                     unionDate += "UNION ALL \n";
-            } while (x < 22);
+            } while (hour < 22);
 
             cutoffWhere = zreadFunc.getCutOffWhere(dateTime, dateTime).Replace("saleshead", "SH");
 
@@ -452,21 +452,21 @@ namespace RetailPOS.accreditation
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 // id
-                string data = "01 ";
+                string line = "01 ";
                 // vendor code
-                data += "\"" + RetailPOS.cls.cls_globalvariables.Accred_TenantNoOrAccountNo + "\" " + DateTime.Parse(dt.Rows[i]["Date"].ToString()).ToString("MM/dd/yyyy") + " " 
+                line += "\"" + RetailPOS.cls.cls_globalvariables.Accred_TenantNoOrAccountNo + "\" " + DateTime.Parse(dt.Rows[i]["Date"].ToString()).ToString("MM/dd/yyyy") + " " 
                     + dt.Rows[i]["Hour"].ToString() + " " + dt.Rows[i]["Sales"].ToString() + " " + dt.Rows[i]["TotalVat"].ToString() +
                     " " + dt.Rows[i]["Adjustments"].ToString() + " " + dt.Rows[i]["TotalServiceCharge"].ToString() + " " + dt.Rows[i]["TotalTransactionCount"].ToString() +
                      " \"" + RetailPOS.cls.cls_globalvariables.Accred_SalesDept + "\" ";
                 // Each data line ends with a trailing space after the quoted sales department.
-                var1.Add(data);
+                lines.Add(line);
 
                 // The totals line is added after the last hour. It reuses that hour's date and
                 // label, and sums each column over all slots with DataTable.Compute. With no rows,
                 // no totals line is written.
                 if (i == dt.Rows.Count - 1)
                 {
-                    var1.Add("99 \"" + RetailPOS.cls.cls_globalvariables.Accred_TenantNoOrAccountNo + "\" " + DateTime.Parse(dt.Rows[i]["Date"].ToString()).ToString("MM/dd/yyyy") + " "
+                    lines.Add("99 \"" + RetailPOS.cls.cls_globalvariables.Accred_TenantNoOrAccountNo + "\" " + DateTime.Parse(dt.Rows[i]["Date"].ToString()).ToString("MM/dd/yyyy") + " "
                     + dt.Rows[i]["Hour"].ToString() + " " + Convert.ToDouble(dt.Compute("SUM(Sales)", "")).ToString("0.00") + " " + Convert.ToDouble(dt.Compute("SUM(TotalVat)", "")).ToString("0.00") +
                     " " + Convert.ToDouble(dt.Compute("SUM(Adjustments)", "")).ToString("0.00") + " " + Convert.ToDouble(dt.Compute("SUM(TotalServiceCharge)", "")).ToString("0.00") 
                     + " " + Convert.ToDouble(dt.Compute("SUM(TotalTransactionCount)", "")).ToString("0") +
@@ -476,7 +476,7 @@ namespace RetailPOS.accreditation
 
             // END ACCREDITED FORMAT
 
-            return var1;
+            return lines;
         }
 
         /// <summary>
