@@ -222,7 +222,7 @@ namespace RetailPOS.accreditation
                 // The table file goes in a folder per year under the configured drive path. For
                 // example, day 26 of month 11 with code "AYA" gives the table AYA1126 in folder
                 // path + yyyy/.
-                OleDbHelper.method(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0'), columns, dbfRows);
+                OleDbHelper.CreateDbfTable(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0'), columns, dbfRows);
 
                 return lines;
             // END ACCREDITED FORMAT
@@ -371,7 +371,7 @@ namespace RetailPOS.accreditation
 
                 // The hourly table uses the same name as the daily one plus "H", so both can sit
                 // in the same year folder.
-                OleDbHelper.method(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0') + "H", columns, dbfRows); // PADING 0 TO MONTH AND DAY
+                OleDbHelper.CreateDbfTable(cls.cls_globalvariables.Accred_LocalDrivePath + dateTime.ToString("yyyy") + "/", cls.cls_globalvariables.Accred_3Letters + dateTime.Month.ToString().PadLeft(2, '0') + dateTime.Day.ToString().PadLeft(2, '0') + "H", columns, dbfRows); // PADING 0 TO MONTH AND DAY
             return lines;
             // END ACCREDITED FORMAT
         }
@@ -579,7 +579,7 @@ namespace RetailPOS.accreditation
         /// Writes two fixed sample daily rows to a dBase table under d:\temp, using the unquoted
         /// daily column set.
         /// </summary>
-        public static void method()
+        public static void WriteSampleDbfTable()
         {
             Dictionary<string, string> columns = new Dictionary<string, string>();
             columns.Add("TRANDATE", "Date");
@@ -609,7 +609,7 @@ namespace RetailPOS.accreditation
             data.Add("\"2015-11-26\",'0.00','13950.00','12455.35','550.00','800.00','1000.00','1494.65','AYALA','1','14','1','14','14','0.00','0.00','0.00','16300.00','12455.35','15','1'");
             data.Add("\"2015-11-26\",'0.00','4900.00','4375.01','500.00','500.00','300.00','524.99','AYALA','1','8','1','8','8','0.00','0.00','0.00','6200.00','4375.01','8','2'");
 
-            OleDbHelper.method("d:\\temp", "AYA1126", columns, data);
+            OleDbHelper.CreateDbfTable("d:\\temp", "AYA1126", columns, data);
         }
     }
 
@@ -619,7 +619,7 @@ namespace RetailPOS.accreditation
     /// </summary>
     public static class OleDbHelper
     {
-        public static void method(string folderPath, string tableName, Dictionary<string, string> columnDictionary, List<string> data)
+        public static void CreateDbfTable(string folderPath, string tableName, Dictionary<string, string> columnDictionary, List<string> data)
         {
             // With dBase, the Data Source is the folder, and each table is a .dbf file inside it.
             string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + folderPath + ";Extended Properties=dBase IV";
