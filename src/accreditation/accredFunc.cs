@@ -19,7 +19,7 @@ namespace RetailPOS.accreditation
         {
             // The report generation runs before the accreditation check, so it happens even when
             // no mall is configured.
-            GenerateAccredReport generateReport = new GenerateAccredReport(1, DateTime.Now, DateTime.Now, cls_globalvariables.Accreditation, null, GenerationMode.AllAvailable, fncFilter.getAllAvaialble(cls_globalvariables.Accreditation), true);
+            GenerateAccredReport generateReport = new GenerateAccredReport((int)ReportMode.SINGLE_DAY, DateTime.Now, DateTime.Now, cls_globalvariables.Accreditation, null, GenerationMode.AllAvailable, fncFilter.getAllAvaialble(cls_globalvariables.Accreditation), true);
             generateReport.Run();
             
             // Zero means no mall accreditation is configured. In that case no user is stored and
@@ -149,8 +149,8 @@ namespace RetailPOS.accreditation
             switch (cls_globalvariables.Accreditation)
             {
                 case MallKeyword.AYALALAND:
-                    // Any file type other than the enum's zero value is treated as hourly.
-                    if (fileType != 0)
+                    // Any file type other than Summary is treated as hourly.
+                    if (fileType != Type.Summary)
                     {
                         return SalesFormat_AyalaLandHourly(datetime, dbfFlag, consolidated);
                     }
@@ -164,7 +164,7 @@ namespace RetailPOS.accreditation
                 case MallKeyword.LANVETOR:
                     return SalesFormat_Lanvetor(datetime);
                 case MallKeyword.FESTIVALMALL:
-                    if (fileType != 0)
+                    if (fileType != Type.Summary)
                     {
                         return SalesFormat_FestivalMallHourly(datetime);
                     }
