@@ -16,7 +16,7 @@ namespace RetailPOS.accreditation
         /// </summary>
         public static List<string> SalesFormat_OLDRLC(DateTime datetime)
         {
-            List<string> _mylist = new List<string>();
+            List<string> fields = new List<string>();
             string branchid = cls_globalvariables.BranchId;
 
             // The cut-off filter is written against "saleshead", so that table name is rewritten
@@ -146,51 +146,51 @@ namespace RetailPOS.accreditation
 
             // Each prefix is a fixed two-digit field number, and the list order follows those
             // numbers. A receiver matching by position depends on this order.
-            _mylist.Add("01" + RPPAD(cls_globalvariables.Accred_TenantNoOrAccountNo));             //1.TenantNo or Account No 
-            _mylist.Add("02" + RPPAD(cls_globalvariables.Terminal));                        //2.Terminal
+            fields.Add("01" + RPPAD(cls_globalvariables.Accred_TenantNoOrAccountNo));             //1.TenantNo or Account No 
+            fields.Add("02" + RPPAD(cls_globalvariables.Terminal));                        //2.Terminal
             // Field 3 reports sales net of returns, with discounts still included.
-            _mylist.Add("03" + RPPAD((gross_sale - gross_return).ToString("0.00")));          //3.Gross Sales
-            _mylist.Add("04" + RPPAD(addon.ToString("0.00")));                                       //4.Gross add-on VAT for Regular VAT
-            _mylist.Add("05" + RPPAD(total_void_amount.ToString("0.00")));                            //5.Void Amount  
-            _mylist.Add("06" + RPPAD(void_trans.ToString()));                        //6.Total void transactions
-            _mylist.Add("07" + RPPAD(total_discount.ToString("0.00")));                    //7.Total discount amount
-            _mylist.Add("08" + RPPAD(tot_dc_trans.ToString()));                                   //8.Total number of discounted transactions
-            _mylist.Add("09" + RPPAD(gross_return.ToString("0.00")));                          //9.Total Amount of Return
-            _mylist.Add("10" + RPPAD(total_return_qty.ToString()));                       //10.Total quantity of return
-            _mylist.Add("11" + RPPAD(other.ToString("0.00")));                                       //11.Local Tax
-            _mylist.Add("12" + RPPAD(""));                                      //12.reset counter
-            _mylist.Add("13" + RPPAD("0.00"));                                               //13.Old Accumulated Sales
+            fields.Add("03" + RPPAD((gross_sale - gross_return).ToString("0.00")));          //3.Gross Sales
+            fields.Add("04" + RPPAD(addon.ToString("0.00")));                                       //4.Gross add-on VAT for Regular VAT
+            fields.Add("05" + RPPAD(total_void_amount.ToString("0.00")));                            //5.Void Amount  
+            fields.Add("06" + RPPAD(void_trans.ToString()));                        //6.Total void transactions
+            fields.Add("07" + RPPAD(total_discount.ToString("0.00")));                    //7.Total discount amount
+            fields.Add("08" + RPPAD(tot_dc_trans.ToString()));                                   //8.Total number of discounted transactions
+            fields.Add("09" + RPPAD(gross_return.ToString("0.00")));                          //9.Total Amount of Return
+            fields.Add("10" + RPPAD(total_return_qty.ToString()));                       //10.Total quantity of return
+            fields.Add("11" + RPPAD(other.ToString("0.00")));                                       //11.Local Tax
+            fields.Add("12" + RPPAD(""));                                      //12.reset counter
+            fields.Add("13" + RPPAD("0.00"));                                               //13.Old Accumulated Sales
             // The previous Z-reading number is taken as one less than the present one. With read =
             // 1 this gives 0.
-            _mylist.Add("14" + RPPAD((read-1).ToString()));                                        //14.Previous Z-reading no.
-            _mylist.Add("15" + RPPAD(old_grandtotal.ToString("0.00")));                                       //15.Previous Grand Accumulated
-            _mylist.Add("16" + RPPAD(read.ToString()));                                //16.Present Z-read no
-            _mylist.Add("17" + RPPAD(new_grandtotal.ToString("0.00")));             //17.New Grand Accumulated
-            _mylist.Add("18" + RPPAD(datetime.ToString("MM/dd/yyyy")));                              //18.Journal date of business date
-            _mylist.Add("19" + RPPAD("0.00"));
-            _mylist.Add("20" + RPPAD("0.00"));
-            _mylist.Add("21" + RPPAD("0.00"));
-            _mylist.Add("22" + RPPAD(creditcard.ToString("0.00")));
+            fields.Add("14" + RPPAD((read-1).ToString()));                                        //14.Previous Z-reading no.
+            fields.Add("15" + RPPAD(old_grandtotal.ToString("0.00")));                                       //15.Previous Grand Accumulated
+            fields.Add("16" + RPPAD(read.ToString()));                                //16.Present Z-read no
+            fields.Add("17" + RPPAD(new_grandtotal.ToString("0.00")));             //17.New Grand Accumulated
+            fields.Add("18" + RPPAD(datetime.ToString("MM/dd/yyyy")));                              //18.Journal date of business date
+            fields.Add("19" + RPPAD("0.00"));
+            fields.Add("20" + RPPAD("0.00"));
+            fields.Add("21" + RPPAD("0.00"));
+            fields.Add("22" + RPPAD(creditcard.ToString("0.00")));
             // Field 23 is the VAT contained in card payments, using the same inclusive-VAT
             // extraction as the add-on amount. Example: 1120 / 1.12 * 0.12 = 120.
-            _mylist.Add("23" + RPPAD((creditcard / (1 + cls_globalvariables.vat) * cls_globalvariables.vat).ToString("0.00")));
-            _mylist.Add("24" + RPPAD(nonvat_net.ToString("0.00")));
-            _mylist.Add("25" + RPPAD("0.00"));
-            _mylist.Add("26" + RPPAD("0.00"));
-            _mylist.Add("27" + RPPAD(other_return.ToString("0.00")));
-            _mylist.Add("28" + RPPAD("0.00"));
-            _mylist.Add("29" + RPPAD(reprint_total.ToString("0.00")));
-            _mylist.Add("30" + RPPAD(reprint_count.ToString()));
+            fields.Add("23" + RPPAD((creditcard / (1 + cls_globalvariables.vat) * cls_globalvariables.vat).ToString("0.00")));
+            fields.Add("24" + RPPAD(nonvat_net.ToString("0.00")));
+            fields.Add("25" + RPPAD("0.00"));
+            fields.Add("26" + RPPAD("0.00"));
+            fields.Add("27" + RPPAD(other_return.ToString("0.00")));
+            fields.Add("28" + RPPAD("0.00"));
+            fields.Add("29" + RPPAD(reprint_total.ToString("0.00")));
+            fields.Add("30" + RPPAD(reprint_count.ToString()));
 
-            return _mylist;
+            return fields;
         }
         /// <summary>
         /// Joins all fields into a single comma-separated record. Each element's own text is kept
         /// as it is.
         /// </summary>
-        public static List<string> SalesFormat_SM(List<string> mylist)
+        public static List<string> SalesFormat_SM(List<string> fields)
         {
-            string line = String.Join(",", mylist.Select(x => x.ToString()).ToArray());
+            string line = String.Join(",", fields.Select(x => x.ToString()).ToArray());
             return new List<string>() {line};
         }
         /// <summary>
@@ -198,18 +198,18 @@ namespace RetailPOS.accreditation
         /// record break. The ",\n," replacement must run first so a break surrounded by commas
         /// leaves no stray commas. Example: ["a","b\n","c"] becomes "a,b\r\nc".
         /// </summary>
-        public static List<string> SalesFormat_Consolidated(List<string> mylist)
+        public static List<string> SalesFormat_Consolidated(List<string> fields)
         {
-            List<string> _mylist = new List<string>();
+            List<string> lines = new List<string>();
 
             // An empty input yields an empty list rather than a list holding one blank line.
-            if (mylist.Count > 0)
+            if (fields.Count > 0)
             {
-                string line = String.Join(",", mylist.Select(x => x.ToString()).ToArray()).Replace(",\n,", "\r\n").Replace(",\n", "\r\n");
-                _mylist.Add(line);
+                string line = String.Join(",", fields.Select(x => x.ToString()).ToArray()).Replace(",\n,", "\r\n").Replace(",\n", "\r\n");
+                lines.Add(line);
             }
 
-            return _mylist;
+            return lines;
         }
     }
 }
