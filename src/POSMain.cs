@@ -231,7 +231,7 @@ namespace RetailPOS
                 fncFilter.alert("Can't create invoice after cut off time! The new cut off time takes effect on " + cls_cutoffdata.GetNewCutoffEffectiveDate() + ".");
                 return;
             }
-            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
+            DateTime day = cls_cutoffdata.GetCutOffByDateTime(DateTime.Now).Date;
             if (zreadFunc.Zread_exist(day, 3))
             {
                 // Only the super user may unlock the day's Z-reading (in the module tester's runs

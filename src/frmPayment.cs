@@ -86,7 +86,7 @@ namespace RetailPOS
                     if (amount == null || !decimal.TryParse(amount, out value))
                         return;
                     var cheque = new cls_bankcheque();
-                    cheque.setbankchqueinfo(DateTime.Today, chequeno, value, account, bank, true);
+                    cheque.setbankchequeinfo(DateTime.Today, chequeno, value, account, bank, true);
                     paymentdata.get_bankcheque().Add(cheque);
                     break;
                 case Keys.F6:

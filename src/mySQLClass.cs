@@ -292,7 +292,7 @@ namespace RetailPOS
                 else if (method == 2)
                 {
                     var cheque = new cls_bankcheque();
-                    cheque.setbankchqueinfo(row["chequedate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["chequedate"]), row["chequeno"].ToString(), amount, row["accountname"].ToString(), row["bankname"].ToString(), true);
+                    cheque.setbankchequeinfo(row["chequedate"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["chequedate"]), row["chequeno"].ToString(), amount, row["accountname"].ToString(), row["bankname"].ToString(), true);
                     payment.get_bankcheque().Add(cheque);
                 }
                 else if (method == 16)

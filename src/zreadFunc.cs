@@ -50,7 +50,7 @@ namespace RetailPOS
         /// </summary>
         public static DateTime getZreadDate(DateTime readingDate)
         {
-            return cls_cutoffdata.GetCuttOffByDateTime(readingDate).Date;
+            return cls_cutoffdata.GetCutOffByDateTime(readingDate).Date;
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace RetailPOS
         /// </summary>
         public static bool generate_posxyzread(DateTime date, int readtype, bool isposd)
         {
-            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(date).Date;
+            DateTime day = cls_cutoffdata.GetCutOffByDateTime(date).Date;
             if (readtype == 3 && Zread_exist(day, 3, isposd, false))
                 return false;
             string table = "posxyzread" + (isposd ? "_posd" : "");
@@ -216,7 +216,7 @@ namespace RetailPOS
                 FROM " + table + " WHERE readtype = @readtype AND terminalno = @terminal AND branchid = @branchid; SELECT ROW_COUNT()", parameters.ToArray()).Rows.Count > 0;
             // The day's Z-reading makes the mall's daily file at once: the sales report's
             // generate-only mode, which closes itself as it loads.
-            if (made && readtype == 3 && !isposd && cls_globalvariables.Accreditation != Enums.MallKeyword.None && day == cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date)
+            if (made && readtype == 3 && !isposd && cls_globalvariables.Accreditation != Enums.MallKeyword.None && day == cls_cutoffdata.GetCutOffByDateTime(DateTime.Now).Date)
                 using (var report = new accreditation.AccreditationSalesReport { mode = 2, datetime = date })
                     report.Show();
             return made;
@@ -236,9 +236,9 @@ namespace RetailPOS
         /// </summary>
         public static void generate_ungenerated_readings(int readtype, bool isposd = false)
         {
-            DateTime today = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
+            DateTime today = cls_cutoffdata.GetCutOffByDateTime(DateTime.Now).Date;
             DateTime first = FirstValue("SELECT MIN(`date`) FROM saleshead WHERE terminalno = @terminal AND branchid = @branchid", DateTime.Now);
-            for (DateTime day = cls_cutoffdata.GetCuttOffByDateTime(first).Date; day < today; day = day.AddDays(1))
+            for (DateTime day = cls_cutoffdata.GetCutOffByDateTime(first).Date; day < today; day = day.AddDays(1))
                 if (!Zread_exist(day, readtype, isposd, false))
                     generate_posxyzread(day.AddSeconds(cls_globalvariables.StartTime), readtype, isposd);
         }

@@ -136,7 +136,7 @@ namespace RetailPOS.Customizations
             decimal SMAC = tran.getpayments().get_smac();
             decimal ONLINEDEAL = tran.getpayments().get_onlinedeal();
             decimal COUPONS = tran.getpayments().get_coupons();
-            decimal DEBT = tran.getpayments().get_dept();
+            decimal DEBT = tran.getpayments().get_debt();
             decimal TOTALPAYMENT = tran.getpayments().get_totalamount();
             decimal CHANGE = tran.get_changeamount();
 
@@ -986,7 +986,7 @@ namespace RetailPOS.Customizations
             decimal pymtOnlineDeal = tran.getpayments().get_onlinedeal();
             decimal pymtCoupons = tran.getpayments().get_coupons();
             decimal pymtCustomPayments = tran.getpayments().get_custompaymentamount();
-            decimal pymtDebt = tran.getpayments().get_dept();
+            decimal pymtDebt = tran.getpayments().get_debt();
             decimal pymtTotal = tran.getpayments().get_totalamount();
 
             decimal change = tran.get_changeamount();

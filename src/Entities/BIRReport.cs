@@ -6,7 +6,7 @@ namespace RetailPOS.Entities
     {
         public DateTime Date { get; set; }
         public decimal NetSales { get; set; }
-        public string BegginningOR { get; set; }
+        public string BeginningOR { get; set; }
         public string EndingOR { get; set; }
         public int ReadCount { get; set; }
         public decimal OldGrandTotal { get; set; }

@@ -682,7 +682,7 @@ namespace RetailPOS.Reports
             cbSendingType.Items.Clear();
             // An empty list hides the sending controls and disables Send, so no report can be sent
             // from this screen.
-            _allAvailable = fnc.fncFilter.getAllAvaialble(cls_globalvariables.Accreditation);
+            _allAvailable = fnc.fncFilter.getAllAvailable(cls_globalvariables.Accreditation);
 
             cbSendingType.DataSource = _allAvailable;
             if (cbSendingType.Items.Count > 0)

@@ -62,7 +62,7 @@ namespace RetailPOS.Reports
         /// </summary>
         private void Reading(int readtype)
         {
-            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(DateTime.Now).Date;
+            DateTime day = cls_cutoffdata.GetCutOffByDateTime(DateTime.Now).Date;
             if (readtype == 3 && zreadFunc.Zread_exist(day, 3))
             {
                 fncFilter.alert("Z-reading for " + day.ToString("yyyy-MM-dd") + " is already generated!");

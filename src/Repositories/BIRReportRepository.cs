@@ -102,7 +102,7 @@ namespace RetailPOS.Repositories
                     var report = new BIRReport()
                     {
                         Date = DateTime.TryParse(row["date"].ToString(), out date) ? date : date,
-                        BegginningOR = row["startor"].ToString(),
+                        BeginningOR = row["startor"].ToString(),
                         EndingOR = row["endor"].ToString(),
                         OldGrandTotal = (decimal)row["oldgrandtotal"],
                         NewGrandTotal = (decimal)row["newgrandtotal"],

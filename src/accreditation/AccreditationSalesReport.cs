@@ -538,7 +538,7 @@ namespace RetailPOS.accreditation
             // that is already marked sent (sent = 1). Unsent rows keep their batch, so only
             // readings that went out before count as a resend. The date is compared by
             // DATE(`date`), so any time of day on that date matches.
-            string sql1 =
+            string sql =
                 @"UPDATE `posxyzread` set `batch`=`batch`+1
                         WHERE DATE(`date`)= '" + datetime.ToString("yyyy-MM-dd") + @"' AND branchid='" + cls_globalvariables.BranchId +
                 "' AND terminalno='" + cls_globalvariables.Terminal + @"' AND `readtype`=3 AND `sent` = 1";
@@ -550,13 +550,13 @@ namespace RetailPOS.accreditation
                 // statement is run again through setdb. A consolidated run can therefore end up
                 // touching only the local database.
                 if (cls_globalvariables.ACCRED_Consolidate)
-                    mySQLFunc.setdb_branch(sql1);
+                    mySQLFunc.setdb_branch(sql);
                 else
-                    mySQLFunc.setdb(sql1,20);
+                    mySQLFunc.setdb(sql,20);
             }
             catch
             {
-                mySQLFunc.setdb(sql1,20);
+                mySQLFunc.setdb(sql,20);
             }
 
 

@@ -19,7 +19,7 @@ namespace RetailPOS.accreditation
         {
             // The report generation runs before the accreditation check, so it happens even when
             // no mall is configured.
-            GenerateAccredReport generateReport = new GenerateAccredReport((int)ReportMode.SINGLE_DAY, DateTime.Now, DateTime.Now, cls_globalvariables.Accreditation, null, GenerationMode.AllAvailable, fncFilter.getAllAvaialble(cls_globalvariables.Accreditation), true);
+            GenerateAccredReport generateReport = new GenerateAccredReport((int)ReportMode.SINGLE_DAY, DateTime.Now, DateTime.Now, cls_globalvariables.Accreditation, null, GenerationMode.AllAvailable, fncFilter.getAllAvailable(cls_globalvariables.Accreditation), true);
             generateReport.Run();
             
             // Zero means no mall accreditation is configured. In that case no user is stored and

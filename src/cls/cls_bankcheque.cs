@@ -13,7 +13,7 @@ namespace RetailPOS.cls
         private string accountname = "";
         private string bankname = "";
 
-        public void setbankchqueinfo(DateTime chequedate_d, string chequeno_d, decimal amount_d, string accountname_d, string bankname_d, bool flag)
+        public void setbankchequeinfo(DateTime chequedate_d, string chequeno_d, decimal amount_d, string accountname_d, string bankname_d, bool flag)
         {
             chequedate = chequedate_d;
             chequeno = chequeno_d;

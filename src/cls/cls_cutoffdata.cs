@@ -230,7 +230,7 @@ namespace RetailPOS.cls
 
         public static DateTime GetCurrentDateTimeCutoff()
         {
-            return GetCuttOffByDateTime(DateTime.Now);
+            return GetCutOffByDateTime(DateTime.Now);
         }
 
         public static DateTime GetCutOffByDate(DateTime date)
@@ -238,7 +238,7 @@ namespace RetailPOS.cls
             return GetCuttOffByDateTimeGeneral(date, true);
         }
 
-        public static DateTime GetCuttOffByDateTime(DateTime date)
+        public static DateTime GetCutOffByDateTime(DateTime date)
         {
             return GetCuttOffByDateTimeGeneral(date, false);
         }

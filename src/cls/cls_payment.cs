@@ -53,7 +53,7 @@ namespace RetailPOS.cls
         public decimal get_points() { return 0; }
         public List<cls_otherpaymentinfo> get_giftchequenew() { return new List<cls_otherpaymentinfo>(); }
         public decimal get_giftchequenewamount() { return 0; }
-        public decimal get_dept() { return 0; }
+        public decimal get_debt() { return 0; }
         public List<cls_CustomPaymentsInfo> get_custompayments() { return new List<cls_CustomPaymentsInfo>(); }
         public decimal get_custompaymentamount() { return 0; }
 

@@ -16,7 +16,7 @@ namespace RetailPOS.cls
         public bool print_reading_posd(DateTime date, int readtype, int userwid)
         {
             zreadFunc.generate_posxyzread(date, readtype, true);
-            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(date).Date;
+            DateTime day = cls_cutoffdata.GetCutOffByDateTime(date).Date;
             var doc = new PrintDocument();
             doc.DocumentName = "POSD Reading";
             doc.PrintPage += (sender, e) => fncHardware.printpage_read(sender, e, null, readtype, day, day, true, userwid);

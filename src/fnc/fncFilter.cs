@@ -111,7 +111,7 @@ namespace RetailPOS.fnc
         /// The places the mall's files can be sent: those whose setting is filled, then all of
         /// them together.
         /// </summary>
-        public static List<GenerationMode> getAllAvaialble(MallKeyword mall)
+        public static List<GenerationMode> getAllAvailable(MallKeyword mall)
         {
             var modes = new List<GenerationMode>();
             if (mall == MallKeyword.None)

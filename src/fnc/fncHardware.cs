@@ -177,7 +177,7 @@ namespace RetailPOS.fnc
         /// </summary>
         public static bool print_zread(DateTime date)
         {
-            DateTime day = cls_cutoffdata.GetCuttOffByDateTime(date).Date;
+            DateTime day = cls_cutoffdata.GetCutOffByDateTime(date).Date;
             zreadFunc.generate_ungenerated_readings(3);
             zreadFunc.generate_posxyzread(date, 3, false);
             return print_read(3, day, day);

@@ -405,7 +405,7 @@ namespace RetailPOS.moduletest
                         foreach (string bc in bcnolist)
                         {
                             bankcheque = new cls.cls_bankcheque();
-                            bankcheque.setbankchqueinfo(datenow, bc, amount, "Bank Cheque Test", "Bank Test", true);
+                            bankcheque.setbankchequeinfo(datenow, bc, amount, "Bank Cheque Test", "Bank Test", true);
                             lstbankcheque.Add(bankcheque);
                         }
                         pay.set_bankcheque(lstbankcheque);
@@ -495,7 +495,7 @@ namespace RetailPOS.moduletest
 
                                 case 4:
                                     bankcheque = new cls.cls_bankcheque();
-                                    bankcheque.setbankchqueinfo(datenow, bcnolist[bcindex].ToString(), Convert.ToDecimal(dr[i]), "Bank Cheque Test", "Bank Test", true);
+                                    bankcheque.setbankchequeinfo(datenow, bcnolist[bcindex].ToString(), Convert.ToDecimal(dr[i]), "Bank Cheque Test", "Bank Test", true);
                                     lstbankcheque.Add(bankcheque);
                                     bcindex++;
                                     break;

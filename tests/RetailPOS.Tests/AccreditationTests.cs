@@ -204,7 +204,7 @@ namespace RetailPOS.Tests
         public void Each_mall_has_its_files_with_the_days_totals(MallKeyword mall, string names, string lines)
         {
             cls_globalvariables.Accreditation = mall;
-            new GenerateAccredReport(2, day, day, mall, null, GenerationMode.Local, fncFilter.getAllAvaialble(mall), true).Run();
+            new GenerateAccredReport(2, day, day, mall, null, GenerationMode.Local, fncFilter.getAllAvailable(mall), true).Run();
 
             string ext = day.Month.ToString("X") + day.ToString("dd");
             string[] files = names.Split('|').Select(n => string.Format(n, day, ext)).ToArray();

@@ -185,7 +185,7 @@ namespace RetailPOS.Reports.Services
             _dayTexts.ForEach(x => _dtUnsent.Add(Convert.ToDateTime(x)));
             // Refreshes the target list for the configured mall before sending, because an
             // AllAvailable send walks this list.
-            _allAvailable = fncFilter.getAllAvaialble(cls_globalvariables.Accreditation);
+            _allAvailable = fncFilter.getAllAvailable(cls_globalvariables.Accreditation);
             _dtUnsent.ForEach(x =>
             {
 

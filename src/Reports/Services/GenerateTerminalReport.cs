@@ -196,7 +196,7 @@ namespace RetailPOS.Reports.Services
                 foreach (string column in new[] { "DATE", "Z COUNTER", "BEGINNING OR", "ENDING OR", "OLD GRAND TOTAL", "NEW GRAND TOTAL", "NET SALES", "VATABLE SALES", "NON-VAT SALES", "VAT-EXEMPT SALES" })
                     dt.Columns.Add(column);
                 foreach (BIRReport r in daily ? BIRReportRepository.GenerateDetailedReports(false, _fromDateTime, _toDateTime) : BIRReportRepository.GenerateSummaryReports(false, _fromDateTime, _toDateTime))
-                    dt.Rows.Add(r.Date.ToString(daily ? "yyyy-MM-dd" : "yyyy-MM"), r.ReadCount, r.BegginningOR, r.EndingOR, r.OldGrandTotal.ToString("N2"), r.NewGrandTotal.ToString("N2"),
+                    dt.Rows.Add(r.Date.ToString(daily ? "yyyy-MM-dd" : "yyyy-MM"), r.ReadCount, r.BeginningOR, r.EndingOR, r.OldGrandTotal.ToString("N2"), r.NewGrandTotal.ToString("N2"),
                         r.NetSales.ToString("N2"), r.VATableSales.ToString("N2"), r.NonVatSales.ToString("N2"), r.VATExemptSales.ToString("N2"));
             }
             else {
