@@ -148,7 +148,7 @@ namespace RetailPOS.cls
         /// 03:30 maps to 06:00 of the previous day when dateOnly is false, and to 06:00 of the same
         /// day when it is true. With no record, midnight of the date is used.
         /// </summary>
-        private static DateTime GetCuttOffByDateTimeGeneral(DateTime date, bool dateOnly)
+        private static DateTime GetCutOffByDateTimeGeneral(DateTime date, bool dateOnly)
         {
             DateTime cutoff = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
 
@@ -235,12 +235,12 @@ namespace RetailPOS.cls
 
         public static DateTime GetCutOffByDate(DateTime date)
         {
-            return GetCuttOffByDateTimeGeneral(date, true);
+            return GetCutOffByDateTimeGeneral(date, true);
         }
 
         public static DateTime GetCutOffByDateTime(DateTime date)
         {
-            return GetCuttOffByDateTimeGeneral(date, false);
+            return GetCutOffByDateTimeGeneral(date, false);
         }
 
         /// <summary>
