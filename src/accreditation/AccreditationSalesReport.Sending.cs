@@ -151,11 +151,11 @@ namespace RetailPOS.accreditation
             
            
             DateTime minDate = MinSalesDate.Date;
-            TimeSpan dayz = DateTime.Now.Date - minDate;
+            TimeSpan since_first_sale = DateTime.Now.Date - minDate;
 
             // The count includes both the first sales day and today. For example, a first sale on
             // the 1st seen on the 5th gives 4 + 1 = 5 days.
-            int number_of_days = Convert.ToInt32(Math.Floor(dayz.TotalDays)) + 1;
+            int number_of_days = Convert.ToInt32(Math.Floor(since_first_sale.TotalDays)) + 1;
             lbl_Pos_Daysval.Text = number_of_days.ToString();
 
             // Only readings of readtype 3 are counted; the sent and unsent counts reuse this query
